@@ -1,0 +1,6 @@
+namespace gartenix.Communication.Client
+{
+    public partial class TcpParallelBackend : ICommBackend
+    {
+    }
+}

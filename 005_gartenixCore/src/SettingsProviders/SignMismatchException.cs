@@ -1,0 +1,12 @@
+using System;
+
+namespace gartenix.Core.SettingsProviders
+{
+	public class SignMismatchException : Exception
+	{
+		public SignMismatchException()
+			: base()
+		{
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace gartenix.GL.UI
+{
+	/// <summary>
+	/// Has no members.
+	/// </summary>
+	public class Style
+	{
+	}
+}

@@ -1,0 +1,13 @@
+namespace gartenix.OpenGL
+{
+	public class FontManager
+	{
+		/// <summary>
+		/// Has no members.
+		/// </summary>
+		public FontManager()
+		{
+			
+		}
+	}
+}

@@ -1,0 +1,29 @@
+using GGExplorer.Client.Map.Net;
+using gartenix.Calc;
+using GGExplorer.Client.BusinessLogic;
+using GGExplorer.Client.BusinessLogic.Data;
+using System.Net.Sockets;
+using System.Xml.Serialization;
+using GGExplorer.Client.Forms;
+using System.Windows.Forms;
+using GGExplorer.Client.Map.Sqlite;
+using gartenix.Core;
+
+namespace GGExplorer.Client.Map
+{
+    /// <summary>
+    /// One search hit; ToString returns the address so a list control shows it directly.
+    /// </summary>
+    internal class MapSearchResult
+    {
+        public override string ToString()
+        {
+            return Address;
+        }
+
+        public string Address;
+        public Vector2F PointCoords;
+    }
+
+
+}

@@ -1,0 +1,12 @@
+using System;
+
+namespace GGExplorer.Client.Report
+{
+	public class DataLoadException : Exception
+	{
+		public DataLoadException()
+		{
+			
+		}
+	}
+}

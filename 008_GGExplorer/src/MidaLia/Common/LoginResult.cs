@@ -1,0 +1,13 @@
+using MidaLia.DataLib;
+
+namespace MidaLia.Common {
+    /// <summary>
+    /// Holds the outcome code together with the user, company and group rows.
+    /// </summary>
+    internal class LoginResult {
+        public ELoginResult ProcessResult;
+        public TUserRow User;
+        public TCompanyRow Company;
+        public TUserGroupRow UserGroup;
+    }
+}
