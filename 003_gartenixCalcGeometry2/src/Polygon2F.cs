@@ -120,8 +120,8 @@ public class Polygon2F : CycledLinkedList<Vector2F>
         {
             if (mCache == null)
                 mCache = new Polygon2FCache();
-            // Left as Unknown for fewer than three points.
-            if (mCache.Direction == EPolygonDirection.Unknown && Count >= 3)
+            // Left as NotDefined for fewer than three points.
+            if (mCache.Direction == EPolygonDirection.NotDefined && Count >= 3)
             {
                 // The vertex with the smallest X is convex, so the turn there gives the winding of
                 // the whole polygon.
@@ -136,7 +136,7 @@ public class Polygon2F : CycledLinkedList<Vector2F>
                 while (!cursor.IsFirst);
                 // A positive orientation at that vertex is reported as Clockwise.
                 mCache.Direction = Vector2F.DotProduct(min.Value, min.Prev.Value, min.Next.Value) > 0 ? 
-                    EPolygonDirection.Clockwise : EPolygonDirection.Counterclockwise;
+                    EPolygonDirection.Clockwise : EPolygonDirection.UnClockwise;
             }
 
             return mCache.Direction;
@@ -377,7 +377,7 @@ public class Polygon2F : CycledLinkedList<Vector2F>
         if (Count == 1)
             return pPiece.IsOnPiece(First.Value) == ECollideTestResult.Inside;
 
-        var cursorOuter = First.Next;
+        var cursorOuter = First;
         do
         {
             var piece = new Piece2F(cursorOuter.Prev.Value, cursorOuter.Value);

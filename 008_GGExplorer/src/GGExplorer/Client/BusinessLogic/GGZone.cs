@@ -492,8 +492,8 @@ namespace GGExplorer.Client.BusinessLogic
                                     // Pieces.Length - 2 skips the two edges that touch the last
                                     // vertex. With fewer than two edges the loop body never runs.
                                     for (int i = 0; i < Polygon.Pieces.Length - 2; i++)
-                                        if (Polygon.Pieces[i].Test(LastPiece) == ECollideTestResult.Collided
-                                            || Polygon.Pieces[i].Test(PrevPiece) == ECollideTestResult.Collided)
+                                        if (Polygon.Pieces[i].Test(LastPiece) == ECollideTestResult.Intersect
+                                            || Polygon.Pieces[i].Test(PrevPiece) == ECollideTestResult.Intersect)
                                         {
                                             mayBeAdded = false;
                                             break;
