@@ -30,7 +30,7 @@ namespace MidaLia.Updater {
 			// The main program starts whether or not the update succeeded.
 			Environment.CurrentDirectory += "/bin";
 			// Запускаем основную оболочку
-			Process.Start("MidaLia.exe");
+			Process.Start("GGExplorer.exe");
 		}
 
 		public static string GetExceptionString(Exception ex) {
