@@ -12,7 +12,7 @@ namespace MidaLia.Updater {
 
 			// Other running copies are closed first so the update can replace files they hold
 			// open.
-			KillAll("MidaLia");
+			KillAll("GGExplorer");
 			KillAll("MidaLia.Updater");
 			KillAll("MidaLia.Refresh");
 			
