@@ -113,6 +113,7 @@ namespace gartenix.GL
 		
 		public static void Disable()
 		{
+			Gl.glBindTexture(Gl.GL_TEXTURE_2D, 0);
 		}
 		
 		public void Dispose()
