@@ -29,7 +29,7 @@ namespace gartenix.GL
 			set
 			{
 				mAmbient = value;
-				Gl.glLightiv(mNumber, Gl.GL_AMBIENT, value.IntArray4());
+				Gl.glLightfv(mNumber, Gl.GL_AMBIENT, value.FloatArray4());
 			}
 			get { return mAmbient; }
 		}
@@ -38,7 +38,7 @@ namespace gartenix.GL
 			set
 			{
 				mSpecular = value;
-				Gl.glLightiv(mNumber, Gl.GL_SPECULAR, value.IntArray4());
+				Gl.glLightfv(mNumber, Gl.GL_SPECULAR, value.FloatArray4());
 			}
 			get { return mSpecular; }
 		}
@@ -47,7 +47,7 @@ namespace gartenix.GL
 			set
 			{
 				mDiffuse = value;
-				Gl.glLightiv(mNumber, Gl.GL_DIFFUSE, value.IntArray4());
+				Gl.glLightfv(mNumber, Gl.GL_DIFFUSE, value.FloatArray4());
 			}
 			get { return mDiffuse; }
 		}
@@ -126,7 +126,7 @@ namespace gartenix.GL
         /// <param name="pColor">SColor</param>
         public static void SetGlobalAmbient(SColor pColor)
         {
-            Gl.glLightModeliv(Gl.GL_LIGHT_MODEL_AMBIENT, pColor.IntArray4());
+            Gl.glLightModelfv(Gl.GL_LIGHT_MODEL_AMBIENT, pColor.FloatArray4());
         }
     }
 }

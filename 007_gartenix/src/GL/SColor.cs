@@ -45,6 +45,14 @@ namespace gartenix.GL
             // Alpha is dropped here; use the Array4 methods to keep it.
             return new float[3] { mRed / 255.0f, mGreen / 255.0f, mBlue / 255.0f };
         }
+        /// <summary>
+        /// OpenGL reads integer light colours as fractions of int.MaxValue, so lights take these
+        /// 0..1 floats.
+        /// </summary>
+        public float[] FloatArray4()
+        {
+            return new float[4] { mRed / 255.0f, mGreen / 255.0f, mBlue / 255.0f, mAlpha / 255.0f };
+        }
         public byte[] ByteArray4()
         {
             return new byte[4] { mRed, mGreen, mBlue, mAlpha };
