@@ -47,19 +47,6 @@ namespace gartenix.Core
 				OnAdd(this, pItem);
 		}
 
-		public new void AddRange(IEnumerable<T> pItems)
-		{
-			foreach (T xitem in pItems)
-				Add(xitem);
-		}
-
-		public new void Insert(int pIndex, T pItem)
-		{
-			base.Insert(pIndex, pItem);
-			if (OnAdd != null)
-				OnAdd(this, pItem);
-		}
-
 		public new bool Remove(T pItem)
 		{
 			if (!base.Remove(pItem))
@@ -67,14 +54,6 @@ namespace gartenix.Core
 			if (OnRemove != null)
 				OnRemove(this, pItem);
 			return true;
-		}
-
-		public new void RemoveAt(int pIndex)
-		{
-			T lItem = base[pIndex];
-			base.RemoveAt(pIndex);
-			if (OnRemove != null)
-				OnRemove(this, lItem);
 		}
 
 		public new void Clear()

@@ -150,9 +150,10 @@ namespace gartenix.Core
 		}
 
 		/// <summary>
-		/// Seconds since 1970-01-01; the kind of the time is not looked at.
+		/// Seconds since 1970-01-01; the kind of the time is not looked at. Also an extension of
+		/// DateTime.
 		/// </summary>
-		public static int DateTimeToUnixTime(DateTime pTime)
+		public static int DateTimeToUnixTime(this DateTime pTime)
 		{
 			return (int)(pTime - mUnixEpoch).TotalSeconds;
 		}
