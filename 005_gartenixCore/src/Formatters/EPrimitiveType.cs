@@ -25,14 +25,15 @@ namespace gartenix.Core.Formatters
 	}
 
 	/// <summary>
-	/// What a reference object holds beside its members; stored as one byte.
+	/// What a reference object holds beside its members; stored as one byte. A list of primitive
+	/// values is a list too, so that the formatter creates it with its length.
 	/// </summary>
 	[Flags]
 	public enum EReferenceFlags : byte
 	{
 		None = 0,
 		IList = 1,
-		IListValue = 2,
+		IListValue = IList | 2,
 		IDictionary = 4
 	}
 }
