@@ -12,6 +12,9 @@ namespace gartenix.Core
 	/// </summary>
 	public class CDictionary<TKey, TValue> : Dictionary<TKey, TValue>, IXmlSerializable
 	{
+		private static XmlSerializer mKeySerializer;
+		private static XmlSerializer mValueSerializer;
+
 		public new TValue this[TKey pKey]
 		{
 			get { return TryGetValue(pKey, default(TValue)); }
@@ -36,10 +39,21 @@ namespace gartenix.Core
 			return null;
 		}
 
+		/// <summary>
+		/// Made once per type, and only when written or read: XmlSerializer leaks an assembly each
+		/// time it is made with a root, and fails for types that are never saved.
+		/// </summary>
+		private static void MakeSerializers()
+		{
+			if (mValueSerializer != null)
+				return;
+			mKeySerializer = new XmlSerializer(typeof(TKey), new XmlRootAttribute("key"));
+			mValueSerializer = new XmlSerializer(typeof(TValue), new XmlRootAttribute("value"));
+		}
+
 		public void ReadXml(XmlReader pReader)
 		{
-			var lKeySerializer = new XmlSerializer(typeof(TKey), new XmlRootAttribute("key"));
-			var lValueSerializer = new XmlSerializer(typeof(TValue), new XmlRootAttribute("value"));
+			MakeSerializers();
 			bool lEmpty = pReader.IsEmptyElement;
 
 			pReader.ReadStartElement();
@@ -49,8 +63,8 @@ namespace gartenix.Core
 			while (pReader.MoveToContent() == XmlNodeType.Element)
 			{
 				pReader.ReadStartElement("item");
-				TKey lKey = (TKey)lKeySerializer.Deserialize(pReader);
-				base[lKey] = (TValue)lValueSerializer.Deserialize(pReader);
+				TKey lKey = (TKey)mKeySerializer.Deserialize(pReader);
+				base[lKey] = (TValue)mValueSerializer.Deserialize(pReader);
 				pReader.ReadEndElement();
 			}
 			pReader.ReadEndElement();
@@ -58,16 +72,15 @@ namespace gartenix.Core
 
 		public void WriteXml(XmlWriter pWriter)
 		{
-			var lKeySerializer = new XmlSerializer(typeof(TKey), new XmlRootAttribute("key"));
-			var lValueSerializer = new XmlSerializer(typeof(TValue), new XmlRootAttribute("value"));
+			MakeSerializers();
 			var lNamespaces = new XmlSerializerNamespaces();
 			lNamespaces.Add("", "");
 
 			foreach (KeyValuePair<TKey, TValue> xpair in this)
 			{
 				pWriter.WriteStartElement("item");
-				lKeySerializer.Serialize(pWriter, xpair.Key, lNamespaces);
-				lValueSerializer.Serialize(pWriter, xpair.Value, lNamespaces);
+				mKeySerializer.Serialize(pWriter, xpair.Key, lNamespaces);
+				mValueSerializer.Serialize(pWriter, xpair.Value, lNamespaces);
 				pWriter.WriteEndElement();
 			}
 		}
