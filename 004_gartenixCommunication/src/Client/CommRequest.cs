@@ -414,7 +414,7 @@ namespace gartenix.Communication.Client {
                 mAbsSentBytes = lNewBackend.BytesSent;
             }
             Response = (TResponse)BaseStreamOperations.Deserialize(lReq, Formatter, Compressor, Encryptor);
-            pBackend.RequestDisconnect();
+            lNewBackend.RequestDisconnect();
             pBackend.ReleaseLock();
             State = ECommRequestState.Completed;
         }

@@ -6,6 +6,8 @@ namespace gartenix.Communication.Client
     {
         #region ICommBackend implementation
 
+        public CommConfig Config { get; protected set; }
+
         public long BytesSent { get; protected set; }
         public long BytesRecv { get; protected set; }
 

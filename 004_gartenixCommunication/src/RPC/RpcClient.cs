@@ -106,7 +106,7 @@ namespace gartenix.Communication.RPC
             {
                 if (State != ERpcClientState.Disabled)
                 {
-                    if (State == ERpcClientState.Disconnected)
+                    if (State == ERpcClientState.Connecting)
                         ((IRpcRequest)req).Freeze();
 
                     if (mCurrentBackend == null)
