@@ -23,11 +23,12 @@ namespace gartenix.Communication.Tests
 		public static readonly byte[] Key = { 7, 1, 9, 3, 5 };
 		public static readonly List<Exception> Errors = new List<Exception>();
 		public static readonly Dictionary<ICommServerFace, int> Loads = new Dictionary<ICommServerFace, int>();
+		public static Type Compression = typeof(GZipCompression);
 
 		public TestSession(ISessionBack pBack) : base(pBack)
 		{
 			Serializer = new CaldavoBinFormatter();
-			Compressor = new GZipCompression();
+			Compressor = (ICompression)Activator.CreateInstance(Compression);
 			Encryptor = new CXorEncryption(Key);
 		}
 
@@ -50,7 +51,7 @@ namespace gartenix.Communication.Tests
 		public TestClient(params CommConfig[] pServers) { Config.Servers.AddRange(pServers); StartNetwork(); }
 		protected override int GetServerLoad(ICommBackend pBackend) => InvokeOnBackend<int>(pBackend, "GetConnectionsCount").Start();
 		protected override void OnBackendSelected<TResult>(ICommBackend pBackend, RpcRequest<TResult> pRequest) { }
-		protected override ICompression OnCompressorNeeded() => new GZipCompression();
+		protected override ICompression OnCompressorNeeded() => (ICompression)Activator.CreateInstance(TestSession.Compression);
 		protected override IFormatter OnFormatterNeeded() => new CaldavoBinFormatter();
 		protected override IEncryptionProvider OnEncryptorNeeded() => new CXorEncryption(TestSession.Key);
 		public RpcRequest<T> Request<T>(string pMethod, params object[] pParams) => InvokeWithName<T>(false, pMethod, pParams);
@@ -63,7 +64,11 @@ namespace gartenix.Communication.Tests
 		readonly List<CommServer<TestSession>> mServers = new List<CommServer<TestSession>>();
 		readonly List<Exception> mFaceErrors = new List<Exception>();
 
-		public CommunicationTests() { lock (TestSession.Errors) TestSession.Errors.Clear(); }
+		public CommunicationTests()
+		{
+			lock (TestSession.Errors) TestSession.Errors.Clear();
+			TestSession.Compression = typeof(GZipCompression);
+		}
 
 		public void Dispose() { foreach (var server in mServers) server.Stop(true); }
 
@@ -95,9 +100,10 @@ namespace gartenix.Communication.Tests
 			return false;
 		}
 
-		[Theory, InlineData(false), InlineData(true)]
-		public void Shared_method_answers_and_server_errors_come_back(bool pHttp)
+		[Theory, InlineData(false, typeof(LzmaCompression)), InlineData(true, typeof(GZipCompression))]
+		public void Shared_method_answers_and_server_errors_come_back(bool pHttp, Type pCompression)
 		{
+			TestSession.Compression = pCompression;
 			var client = new TestClient(StartServer(pHttp));
 			Assert.Equal(5, client.Call("Add", 2, 3));
 			Assert.Equal(ERpcClientState.Connected, client.State);
