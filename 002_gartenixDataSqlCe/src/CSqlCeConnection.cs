@@ -145,6 +145,43 @@ namespace gartenix.Data.SqlCe
 
 		public string ProcedureParamPrefix { get { return "@"; } }
 
+		// SQL Server Compact has no stored procedures: their code is empty, as with the dummy
+		// provider, and running one is not supported.
+		public string GenerateUpdateProcedureCode(CProcedureSchema pProc, CTableSchema pTable) { return ""; }
+		public string GenerateInsertProcedureCode(CProcedureSchema pProc, CTableSchema pTable) { return ""; }
+		public string GenerateDeleteProcedureCode(CProcedureSchema pProc, CTableSchema pTable) { return ""; }
+		public string GenerateSelectRowProcedureCode(CProcedureSchema pProc, CTableSchema pTable) { return ""; }
+		public string GenerateGrabProcedureCode(CProcedureSchema pProc, CTableSchema pTable) { return ""; }
+		public string GetProcHeaderCode(CProcedureSchema pProc) { return ""; }
+
+		public object ExecuteProcedure(string pProcName, System.Collections.Generic.List<object> pResults, params object[] pParams)
+		{
+			throw new NotSupportedException("SQL Server Compact has no stored procedures");
+		}
+
+		public gartenix.Core.CEventList<TRow> ExecuteProcedure<TRow>(string pProcName, System.Collections.Generic.List<object> pResults, params object[] pParams)
+		{
+			throw new NotSupportedException("SQL Server Compact has no stored procedures");
+		}
+
+		/// <summary>
+		/// Creates every table of the schema through GenerateTable; returns the errors, or an
+		/// empty string.
+		/// </summary>
+		public string GenerateDataBase(CDataSchema pSchema, bool pGenProcsOnly, string pPrefix)
+		{
+			string errors = "";
+			if (!pGenProcsOnly)
+				foreach (CTableSchema t in pSchema.Tables)
+					try { GenerateTable(t); }
+					catch (Exception e) { errors += t.Name + " creation failed, because: " + e.Message + "\r\n"; }
+			return errors;
+		}
+
+		public string GenerateSqlCode(CDataSchema pSchema, string pPrefix) { throw new NotSupportedException(); }
+		public void GenerateSchemaTable(CDataSchema pSchema) { throw new NotSupportedException(); }
+		public void ApplyDifferenceToSchema(CDataSchema pSchema) { throw new NotSupportedException(); }
+
 		#endregion
 
 		#region IDisposable Members
@@ -204,9 +241,9 @@ namespace gartenix.Data.SqlCe
 
 			foreach (CColumnSchema i in pTable.Columns)
 			{
-				// Blob and MemoText columns both map to ntext, so they get no index here and no
-				// UNIQUE constraint in the table command.
-				if (i.DataBaseIndexed && i.Type != EDataBaseTypes.Blob && i.Type != EDataBaseTypes.MemoText)
+				// Text columns map to ntext, so they get no index here and no UNIQUE constraint in
+				// the table command.
+				if (i.DataBaseIndexed && i.Type != EDataBaseTypes.Text)
 				{
 					cmd = GetIndexCreateCmd(pTable, i);
 					Execute(cmd);
@@ -246,7 +283,7 @@ namespace gartenix.Data.SqlCe
 				{
 					ret += " PRIMARY KEY";
 				}
-				if (i.Unique && i.Type != EDataBaseTypes.Blob && i.Type != EDataBaseTypes.MemoText)
+				if (i.Unique && i.Type != EDataBaseTypes.Text)
 				{
 					ret += " UNIQUE";
 				}
@@ -273,25 +310,23 @@ namespace gartenix.Data.SqlCe
 		{
 			switch (pType)
 			{
-				case EDataBaseTypes.Bit:
+				case EDataBaseTypes.Boolean:
 					return "bit";
-				case EDataBaseTypes.Blob:
-					return "ntext";
 				case EDataBaseTypes.Byte:
 					return "tinyint";
 				case EDataBaseTypes.DateTime:
 					return "datetime";
 				case EDataBaseTypes.Guid:
 					return "uniqueidentifier";
-				case EDataBaseTypes.Int:
+				case EDataBaseTypes.Int32:
 					return "int";
-				case EDataBaseTypes.Long:
+				case EDataBaseTypes.Int64:
 					return "bigint";
-				case EDataBaseTypes.MemoText:
+				case EDataBaseTypes.Text:
 					return "ntext";
-				case EDataBaseTypes.Short:
+				case EDataBaseTypes.Int16:
 					return "smallint";
-				case EDataBaseTypes.Single:
+				case EDataBaseTypes.Double:
 					return "float";
 			}
 

@@ -437,6 +437,9 @@ namespace gartenix.Data
 
         public string ProcedureParamPrefix { get { return "@"; } }
 
+        public void GenerateSchemaTable(CDataSchema pSchema) { throw new NotSupportedException(); }
+        public void ApplyDifferenceToSchema(CDataSchema pSchema) { throw new NotSupportedException(); }
+
         #endregion
 
         #region IDisposable Members

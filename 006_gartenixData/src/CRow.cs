@@ -4,7 +4,7 @@ namespace gartenix.Data
 {
     /// <summary>
     /// Base for generated rows. The state starts as New, and Modify moves it to Modified only from
-    /// Original.
+    /// Normal.
     /// </summary>
     [Serializable]
     public abstract class CRow
@@ -22,19 +22,19 @@ namespace gartenix.Data
         public abstract void MakeNormal();
         public ERowState GetRowState()
         {
-            return mRowState;
+            return __mRowState__;
         }
         #endregion
 
         #region Protected methods
         /// <summary>
-        /// New and Modified rows stay as they are; only a row in the Original state becomes
+        /// New and Modified rows stay as they are; only a row in the Normal state becomes
         /// Modified.
         /// </summary>
         protected void Modify()
         {
-            if (mRowState == ERowState.Original)
-                mRowState = ERowState.Modified;
+            if (__mRowState__ == ERowState.Normal)
+                __mRowState__ = ERowState.Modified;
         }
         #endregion
 
@@ -44,7 +44,7 @@ namespace gartenix.Data
         public object RowTag = null;
 
         #region Protected fields
-        protected ERowState mRowState = ERowState.New;
+        protected ERowState __mRowState__ = ERowState.New;
 
         #endregion
 
