@@ -14,17 +14,14 @@ namespace gartenix.Data.Tests
 	public class DataTests : IDisposable
 	{
 		private readonly string mDir = Path.Combine(Path.GetTempPath(), "gartenix.Data.Tests." + Guid.NewGuid().ToString("N"));
-		private readonly string mConnString;
 
-		public DataTests()
-		{
-			Directory.CreateDirectory(mDir);
-			mConnString = "Data Source=\"" + Path.Combine(mDir, "local.sdf") + "\";Persist Security Info=False;Max Database Size=2048";
-		}
+		// The folder is made on first use: CDataSchema's provider scan creates this class too.
+		private string Dir { get { Directory.CreateDirectory(mDir); return mDir; } }
+		private string ConnString { get { return "Data Source=\"" + Path.Combine(Dir, "local.sdf") + "\";Persist Security Info=False;Max Database Size=2048"; } }
 
 		public void Dispose()
 		{
-			Directory.Delete(mDir, true);
+			if (Directory.Exists(mDir)) Directory.Delete(mDir, true);
 		}
 
 		private static CTableSchema Orders()
@@ -50,7 +47,7 @@ namespace gartenix.Data.Tests
 		/// </summary>
 		private Assembly Compile(CDataSchema pSchema)
 		{
-			string dir = Path.Combine(mDir, "code" + pSchema.Procedures.Count);
+			string dir = Path.Combine(Dir, "code" + pSchema.Procedures.Count);
 			Directory.CreateDirectory(dir);
 			CCodeBuilder.GenerateCode(pSchema, dir);
 			CompilerParameters p = new CompilerParameters(new[] { "System.dll", "System.Data.dll", typeof(CRow).Assembly.Location, typeof(CEventList<int>).Assembly.Location });
@@ -67,9 +64,9 @@ namespace gartenix.Data.Tests
 		[Fact]
 		public void CreatesDatabaseAndTableFromSchemaAndReadsSchemaBack()
 		{
-			using (CSqlCeConnection c = new CSqlCeConnection(mConnString))
+			using (CSqlCeConnection c = new CSqlCeConnection(ConnString))
 			{
-				c.CreateDatabase(Path.Combine(mDir, "second.sdf"));
+				c.CreateDatabase(Path.Combine(Dir, "second.sdf"));
 				Assert.True(File.Exists(Path.Combine(mDir, "second.sdf")));
 
 				c.BeginTransaction();
@@ -91,7 +88,7 @@ namespace gartenix.Data.Tests
 		[Fact]
 		public void TransactionsCommitAndRollBack()
 		{
-			using (CSqlCeConnection c = new CSqlCeConnection(mConnString))
+			using (CSqlCeConnection c = new CSqlCeConnection(ConnString))
 			{
 				c.GenerateTable(Orders());
 				c.BeginTransaction();
@@ -104,7 +101,7 @@ namespace gartenix.Data.Tests
 				c.BeginTransaction();
 				Assert.Equal(1, c.Execute(new CSqlCommand("update TOrder set Name=@pName where Name=@pOld", "pName", "lost", "pOld", "kept")));
 			}
-			using (CSqlCeConnection c = new CSqlCeConnection(mConnString))
+			using (CSqlCeConnection c = new CSqlCeConnection(ConnString))
 				Assert.Equal(new[] { "kept" }, Names(c));
 		}
 
@@ -114,7 +111,7 @@ namespace gartenix.Data.Tests
 			CDataSchema s = Schema();
 			Assembly a = Compile(s);
 			Type rowType = a.GetType("Generated.TOrderRow");
-			GetConnectionHandler handler = pReadOnly => new CSqlCeConnection(mConnString);
+			GetConnectionHandler handler = pReadOnly => new CSqlCeConnection(ConnString);
 			CConnectionSource.OnConnectionNeeded += handler;
 			try
 			{
