@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using MidaLia.DataLib;
+using GGExplorer.DataLib;
 using System.Reflection;
 using System.Xml;
 using gartenix.Calc;
 using gartenix.Core;
 
-namespace MidaLia.Common {
+namespace GGExplorer.Common {
    /// <summary>
    /// Smooths ADC readings by flattening short spikes and dips, then simplifies the curve with
    /// Douglas-Peucker and fills dropped points by linear interpolation.
@@ -176,7 +176,7 @@ namespace MidaLia.Common {
       public void ShowSettingsForm() {
          // The settings form is looked up by name through reflection; when the type is absent
          // nothing is shown.
-         Type set = Assembly.GetExecutingAssembly().GetType("MidaLia.Client.Forms.Sensor.FAdcFilterCombine");
+         Type set = Assembly.GetExecutingAssembly().GetType("GGExplorer.Client.Forms.Sensor.FAdcFilterCombine");
          if (set == null) {
             return;
          }
@@ -186,7 +186,7 @@ namespace MidaLia.Common {
 
       public void Save(XmlWriter pWriter) {
          pWriter.WriteStartElement("Filter");
-         pWriter.WriteAttributeString("ClassName", "MidaLia.Common.AdcFilterCombine");
+         pWriter.WriteAttributeString("ClassName", "GGExplorer.Common.AdcFilterCombine");
          pWriter.WriteAttributeString("Width", Width.ToString());
          pWriter.WriteAttributeString("RunCount", RunCount.ToString());
          pWriter.WriteAttributeString("MaxPointDiff", MaxPointDiff.ToString());

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 
-namespace MidaLia.Common {
+namespace GGExplorer.Common {
     internal static class AdcFilterFactory {
         public static IAdcFilter CreateFilter(string pClassName, SensorConfigAdc pAdc) {
             // GetType returns null for an unknown class name, and Activator.CreateInstance then

@@ -2,7 +2,7 @@ using System.Xml;
 using gartenix.Core;
 
 
-namespace MidaLia.Common
+namespace GGExplorer.Common
 {
 	/// <summary>
 	/// Хранит определенные в настройках маршруты и параметры их связи EWaya

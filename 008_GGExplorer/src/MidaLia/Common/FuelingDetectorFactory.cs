@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 
-namespace MidaLia.Common {
+namespace GGExplorer.Common {
     internal static class FuelingDetectorFactory {
         public static IFuelingDetector CreateDetector(string pClassName, SensorConfigAdc pAdc) {
             // The same null outcomes apply here: an unknown name throws, and a type that is not an

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 
-namespace MidaLia.Common {
+namespace GGExplorer.Common {
     internal static class HaltDetectorFactory {
         public static IHaltDetector CreateFilter(string pClassName) {
             // Returns null when the type exists but is not an IHaltDetector. An unknown name

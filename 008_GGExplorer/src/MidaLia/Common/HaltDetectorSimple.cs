@@ -2,11 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml;
-using MidaLia.Client.Forms.Transport;
+using GGExplorer.Client.Forms.Transport;
 using gartenix.Calc;
 using gartenix.Core;
 
-namespace MidaLia.Common {
+namespace GGExplorer.Common {
     /// <summary>
     /// Scans a track from a start index and returns a halt when points stay within Radius of a
     /// running centre, are slow or have ignition off, and last at least MinTime seconds.
@@ -206,7 +206,7 @@ namespace MidaLia.Common {
         public void ShowSettingsForm() {
             // The settings form is found by name at run time, so nothing happens when that type is
             // not in this assembly.
-            Type formType = System.Reflection.Assembly.GetExecutingAssembly().GetType("MidaLia.Client.Forms.Transport.FHaltDetectorSimple");
+            Type formType = System.Reflection.Assembly.GetExecutingAssembly().GetType("GGExplorer.Client.Forms.Transport.FHaltDetectorSimple");
             if (formType == null)
                 return;
             object form = Activator.CreateInstance(formType, this);
@@ -214,7 +214,7 @@ namespace MidaLia.Common {
         }
         public void SaveV1(System.Xml.XmlWriter pWriter) {
             pWriter.WriteStartElement("HaltSettings"); 
-            pWriter.WriteAttributeString("ClassName", "MidaLia.Common.HaltDetectorSimple");
+            pWriter.WriteAttributeString("ClassName", "GGExplorer.Common.HaltDetectorSimple");
 
             pWriter.WriteElementString("Enabled", Enabled.ToString() );
             pWriter.WriteElementString("AngleDriveEnd", AngleDriveEnd.ToString() );
@@ -240,7 +240,7 @@ namespace MidaLia.Common {
         /// </summary>
         public void SaveV2(System.Xml.XmlWriter pWriter) {
             pWriter.WriteStartElement("HaltSettings");
-            pWriter.WriteAttributeString("ClassName", "MidaLia.Common.HaltDetectorSimple");
+            pWriter.WriteAttributeString("ClassName", "GGExplorer.Common.HaltDetectorSimple");
 
             pWriter.WriteAttributeString("Enabled", Enabled.ToString());
             pWriter.WriteAttributeString("AngleDriveEnd", AngleDriveEnd.ToString());

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Xml;
 using gartenix.Core;
 
-namespace MidaLia.Common {
+namespace GGExplorer.Common {
     internal class LineDescriptor {
         public Color Color;
         public ELineType Type;

@@ -1,6 +1,6 @@
-using MidaLia.DataLib;
+using GGExplorer.DataLib;
 
-namespace MidaLia.Common {
+namespace GGExplorer.Common {
     /// <summary>
     /// Holds the outcome code together with the user, company and group rows.
     /// </summary>

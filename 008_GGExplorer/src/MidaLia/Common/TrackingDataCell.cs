@@ -5,11 +5,11 @@ using System.Windows.Forms;
 using gartenix.Calc;
 using gartenix.Core;
 using gartenix.GL;
-using MidaLia.Client.BusinessLogic;
-using MidaLia.DataLib;
+using GGExplorer.Client.BusinessLogic;
+using GGExplorer.DataLib;
 using System.Collections.Generic;
 
-namespace MidaLia.Common
+namespace GGExplorer.Common
 {
 	/// <summary>
 	/// Содержит одну строку данных трекера(GPRS), в распакованном бинарном виде

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using MidaLia.DataLib;
+using GGExplorer.DataLib;
 using System.Xml;
 using gartenix.Core;
 
-namespace MidaLia.Common
+namespace GGExplorer.Common
 {
 	class TransportAccess
 	{

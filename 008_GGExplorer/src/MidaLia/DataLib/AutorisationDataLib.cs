@@ -5,7 +5,7 @@ using gartenix.Core;
 using gartenix.Data;
 using System.Windows.Forms;
 
-namespace MidaLia.DataLib
+namespace GGExplorer.DataLib
 {
     /// <summary>
     /// Row for the TAutoMark table. It follows the same two-copy scheme as TApplicationRow: the

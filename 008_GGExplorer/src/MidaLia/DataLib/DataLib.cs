@@ -8,7 +8,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Data;
 
-namespace MidaLia.DataLib
+namespace GGExplorer.DataLib
 {
     #region TMapMarkGroup
 

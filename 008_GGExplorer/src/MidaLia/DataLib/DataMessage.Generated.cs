@@ -5,11 +5,11 @@ using System.ComponentModel;
 using gartenix.Core; 
 using gartenix.Data; 
  
-using MidaLia; 
-using MidaLia.DataLib; 
+using GGExplorer; 
+using GGExplorer.DataLib; 
  
  
-namespace MidaLia.DataLib 
+namespace GGExplorer.DataLib 
 { 
 	/// <summary> 
 	/// Row of dataset. Contains values of (), wich represents columns of table. 

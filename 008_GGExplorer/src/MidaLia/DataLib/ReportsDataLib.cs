@@ -5,7 +5,7 @@ using gartenix.Core;
 using gartenix.Data;
 using System.Windows.Forms;
 
-namespace MidaLia.DataLib
+namespace GGExplorer.DataLib
 {
     /// <summary>
     /// Row for the TApplication table. Each column is kept twice: the m-field holds the current

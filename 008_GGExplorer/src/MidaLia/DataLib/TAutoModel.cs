@@ -2,7 +2,7 @@ using System;
 using gartenix.Core;
 using gartenix.Data;
 using System.ComponentModel;
-namespace MidaLia.DataLib
+namespace GGExplorer.DataLib
 {
 	[Serializable]
 	[DataObject(true)]

@@ -4,7 +4,7 @@ using gartenix.Data;
 using System.ComponentModel;
 using System.Collections.ObjectModel;
 
-namespace MidaLia.DataLib
+namespace GGExplorer.DataLib
 {
 	/// <summary>
 	/// Row of classificator table TAutoModel.

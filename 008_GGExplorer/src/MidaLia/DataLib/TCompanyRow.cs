@@ -10,7 +10,7 @@ using gartenix.Core;
 using gartenix.Data;
 using gartenix;
 
-namespace MidaLia.DataLib
+namespace GGExplorer.DataLib
 {
 /// <summary>
 /// Each column is held twice: the m-field is the current value and the _m-field is the value last

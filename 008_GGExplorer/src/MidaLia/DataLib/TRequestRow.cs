@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using gartenix.Data;
 using gartenix.Core;
 
-namespace MidaLia.DataLib
+namespace GGExplorer.DataLib
 {
   /// <summary>
   /// One row of the TRequest table. Every column has two fields: the m-field holds the current

@@ -2,7 +2,7 @@ using System;
 using gartenix.Core;
 using gartenix.Data;
 
-namespace MidaLia.DataLib {
+namespace GGExplorer.DataLib {
     /// <summary>
     /// Table wrapper for TTire rows; the primary key column is always "ID" and the table name is
     /// fixed to "TTire".

@@ -1,4 +1,4 @@
-namespace MidaLia.DataLib {
+namespace GGExplorer.DataLib {
   using System;
   using System.Collections.Generic;
   using System.Collections.ObjectModel;

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using gartenix.Data;
 using gartenix.Core;
 
-namespace MidaLia.DataLib
+namespace GGExplorer.DataLib
 {
     [Serializable()]
     [DataObject(true)]    

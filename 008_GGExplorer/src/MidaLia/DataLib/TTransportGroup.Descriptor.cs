@@ -4,7 +4,7 @@ using System.ComponentModel;
 using gartenix.Core;
 using gartenix.Data;
 
-namespace MidaLia.DataLib
+namespace GGExplorer.DataLib
 {
 	[Serializable()]
     [DataObject(true)]

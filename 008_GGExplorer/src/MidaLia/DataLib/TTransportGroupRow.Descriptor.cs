@@ -8,7 +8,7 @@ using System.ComponentModel;
 using gartenix.Data;
 using gartenix.Core;
 
-namespace MidaLia.DataLib
+namespace GGExplorer.DataLib
 {
     /// <summary>
     /// Each column keeps two fields: m-prefixed holds the current value and _m-prefixed holds the

@@ -7,7 +7,7 @@ using System.Collections.ObjectModel;
 using gartenix.Data;
 using gartenix.Core;
 
-namespace MidaLia.DataLib
+namespace GGExplorer.DataLib
 {
     /// <summary>
     /// One row of the TTransport table. Each column is held twice: the m-fields carry the current,

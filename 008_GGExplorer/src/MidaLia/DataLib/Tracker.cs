@@ -5,7 +5,7 @@ using System.Data;
 using gartenix.Core;
 using gartenix.Data;
 
-namespace MidaLia.DataLib {
+namespace GGExplorer.DataLib {
     /// <summary>
     /// One TTracker row. Each column is held twice: the m-field is the current value and the
     /// _m-field is the value last loaded or saved, which revert, original-value lookup and the

@@ -3,14 +3,14 @@ using System.Drawing;
 using System.Drawing.Design;
 using System.Linq;
 using System.Text;
-using MidaLia.Client.BusinessLogic.Gui;
-using MidaLia.Client.Common;
-using MidaLia.Client.Controls.Editor;
-using MidaLia.Client.Forms;
-using MidaLia.Common;
-using MidaLia.Communication;
-using MidaLia.Data;
-using MidaLia.DataLib;
+using GGExplorer.Client.BusinessLogic.Gui;
+using GGExplorer.Client.Common;
+using GGExplorer.Client.Controls.Editor;
+using GGExplorer.Client.Forms;
+using GGExplorer.Common;
+using GGExplorer.Communication;
+using GGExplorer.Data;
+using GGExplorer.DataLib;
 using gartenix.Core;
 using gartenix.Data;
 using gartenix.GL;
@@ -20,7 +20,7 @@ using System.ComponentModel;
 using System.Xml.Serialization;
 using System.Runtime.Serialization;
 
-namespace MidaLia.Client.BusinessLogic {
+namespace GGExplorer.Client.BusinessLogic {
    /// <summary>
    /// One saved column of a grid; Order holds the column's DisplayIndex and is applied on load only
    /// when it is below the grid's current column count.

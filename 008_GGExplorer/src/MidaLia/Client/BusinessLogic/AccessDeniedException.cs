@@ -1,9 +1,9 @@
 using System;
 
-using MidaLia.Client.Tools;
-using MidaLia.DataLib;
+using GGExplorer.Client.Tools;
+using GGExplorer.DataLib;
 
-namespace MidaLia.Client.BusinessLogic
+namespace GGExplorer.Client.BusinessLogic
 {
 	class AccessDeniedException : Exception
 	{

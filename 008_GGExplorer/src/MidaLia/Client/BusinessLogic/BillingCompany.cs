@@ -1,10 +1,10 @@
 using System;
 
-using MidaLia.DataLib;
+using GGExplorer.DataLib;
 using gartenix.Core;
-using MidaLia.Client.Properties;
+using GGExplorer.Client.Properties;
 
-namespace MidaLia.Client.BusinessLogic
+namespace GGExplorer.Client.BusinessLogic
 {
 	/// <summary>
 	/// Sums the monthly billing of all of the company's vehicles and caches the result per month.

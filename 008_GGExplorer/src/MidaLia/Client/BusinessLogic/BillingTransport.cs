@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 
-using MidaLia.DataLib;
+using GGExplorer.DataLib;
 using gartenix.Core;
-using MidaLia.Client.Properties;
+using GGExplorer.Client.Properties;
 
-namespace MidaLia.Client.BusinessLogic
+namespace GGExplorer.Client.BusinessLogic
 {
 	class BillingServiceStatus
 	{
@@ -233,16 +233,16 @@ namespace MidaLia.Client.BusinessLogic
 		}
 
 		// Для визначення кешу по днях
-		private MidaLia.Common.EApplicationAction mNowAccess;
+		private GGExplorer.Common.EApplicationAction mNowAccess;
 		private DateTime mNowAccessCache;
-		public MidaLia.Common.EApplicationAction GetNowAccess()
+		public GGExplorer.Common.EApplicationAction GetNowAccess()
 		{
 			// Access is recalculated once a day; the bits of every service whose current request
 			// is On are combined with OR.
 			if ((mNowAccess < 0) || DateTime.Now.Date != this.mNowAccessCache)
 			{
 				this.mNowAccessCache = DateTime.Now.Date;
-				this.mNowAccess = MidaLia.Common.EApplicationAction.No;
+				this.mNowAccess = GGExplorer.Common.EApplicationAction.No;
 				var stu = GetNow().ServiceStatus;
 				foreach (var svc in stu)
 				{

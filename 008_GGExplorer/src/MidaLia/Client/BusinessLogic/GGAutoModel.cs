@@ -1,5 +1,5 @@
-using MidaLia.Client.Forms.Object;
-using MidaLia.DataLib;
+using GGExplorer.Client.Forms.Object;
+using GGExplorer.DataLib;
 using gartenix.Core;
 using System;
 using System.Collections.Generic;
@@ -10,7 +10,7 @@ using System.Windows.Forms;
 using System.Xml;
 using gartenix.Data;
 
-namespace MidaLia.Client.BusinessLogic
+namespace GGExplorer.Client.BusinessLogic
 {
     /// <summary>
     /// Модель транспорта.

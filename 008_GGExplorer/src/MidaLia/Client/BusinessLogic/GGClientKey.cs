@@ -1,11 +1,11 @@
-using MidaLia.DataLib;
+using GGExplorer.DataLib;
 using gartenix.Core;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.IO;
 
-namespace MidaLia.Client.BusinessLogic
+namespace GGExplorer.Client.BusinessLogic
 {
     /// <summary>
     /// Model-класс для ключа удаленного доступа к жестяловщику.

@@ -1,4 +1,4 @@
-namespace MidaLia.Client.BusinessLogic
+namespace GGExplorer.Client.BusinessLogic
 {
     using System;
     using System.Collections.Generic;
@@ -14,8 +14,8 @@ namespace MidaLia.Client.BusinessLogic
     using System.IO;
     using System.Management;
     using System.IO.Ports;
-    using MidaLia.DataLib;
-    using MidaLia.Client.Tools;
+    using GGExplorer.DataLib;
+    using GGExplorer.Client.Tools;
 
     /// <summary>
     /// Owns the local SQL Server Compact database. It creates the file, serves connections and
@@ -94,7 +94,7 @@ namespace MidaLia.Client.BusinessLogic
         private static IDataConnection CConnectionSource_OnConnectionNeeded(Boolean pReadOnly)
         {
             // Проверяем поток
-            if (System.Threading.Thread.CurrentThread.ManagedThreadId != MidaLiaMain.MainThread.ManagedThreadId)
+            if (System.Threading.Thread.CurrentThread.ManagedThreadId != GGExplorerMain.MainThread.ManagedThreadId)
             {
                 CLog.Instance.AppendWarning("Trying to access database connection not from main thread");
                 CLog.Instance.AppendStackTrace();
@@ -122,7 +122,7 @@ namespace MidaLia.Client.BusinessLogic
                 dsSchema = c.GetSchemaFromDb();
 
             // Every public field of GGDatabase whose name starts with "T" is taken as a table
-            // name. A MidaLia.DataLib.<name>Row type with a public static ColumnsDescription
+            // name. A GGExplorer.DataLib.<name>Row type with a public static ColumnsDescription
             // field must exist, or the reflection chain throws NullReferenceException.
             foreach (FieldInfo fi in gDB)
                 if (fi.Name.StartsWith("T"))
@@ -139,7 +139,7 @@ namespace MidaLia.Client.BusinessLogic
             DataTable dtColumns = dsSchema.Tables["Columns"];
 
             // Получим описание структуры таблицы
-            ReadOnlyCollection<CColumnSchema> dtColSchema = (ReadOnlyCollection<CColumnSchema>)Type.GetType("MidaLia.DataLib." + pTabName + "Row").GetField("ColumnsDescription", BindingFlags.Static | BindingFlags.Public).GetValue(null);
+            ReadOnlyCollection<CColumnSchema> dtColSchema = (ReadOnlyCollection<CColumnSchema>)Type.GetType("GGExplorer.DataLib." + pTabName + "Row").GetField("ColumnsDescription", BindingFlags.Static | BindingFlags.Public).GetValue(null);
 
             // Если в базе данных еще хоть одной строчки нет - то мы нагло создаем таблицу, не зуясь моральными принципами
             if (dtTables.Select("Name='" + pTabName + "'").Length == 0)
@@ -324,8 +324,8 @@ namespace MidaLia.Client.BusinessLogic
         public static Type GetTypeOfTableRowByID(ETableID tabid)
         {
             // The type name is the enum name plus "Row": ETableID.TRoute gives
-            // MidaLia.DataLib.TRouteRow. Type.GetType returns null when no such type is found.
-            return Type.GetType("MidaLia.DataLib." + tabid + "Row");
+            // GGExplorer.DataLib.TRouteRow. Type.GetType returns null when no such type is found.
+            return Type.GetType("GGExplorer.DataLib." + tabid + "Row");
         }
 
         /// <summary>
@@ -346,7 +346,7 @@ namespace MidaLia.Client.BusinessLogic
                 conn.Execute(cmd);
 
             // Обновляем кэш класса-обертки хлопцы
-            Type t = Assembly.GetExecutingAssembly().GetType("MidaLia.Client.BusinessLogic.GG" + pTable.ToString().Substring(1));
+            Type t = Assembly.GetExecutingAssembly().GetType("GGExplorer.Client.BusinessLogic.GG" + pTable.ToString().Substring(1));
             // The wrapper class name drops the leading "T" and adds "GG", so TRoute becomes
             // GGRoute. A missing class or RefreshRevisions method is skipped without error.
             if (t != null)

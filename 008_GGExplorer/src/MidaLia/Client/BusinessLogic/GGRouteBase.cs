@@ -1,7 +1,7 @@
-namespace MidaLia.Client.BusinessLogic
+namespace GGExplorer.Client.BusinessLogic
 {
-    using MidaLia.Common;
-    using MidaLia.DataLib;
+    using GGExplorer.Common;
+    using GGExplorer.DataLib;
     using gartenix.Calc;
     using gartenix.Core;
     using gartenix.Calc.Geometry2;
@@ -437,14 +437,14 @@ namespace MidaLia.Client.BusinessLogic
             // pLine: [A,B,C] with places [P,Q] gives [A,P,Q,B,C]. The routed result replaces the
             // current line.
             List<Vector2F> t = new List<Vector2F>();
-            List<Vector2F> p = MidaLia.Client.Map.VisicomAPI.ResolvePlaces(pPlaces);
+            List<Vector2F> p = GGExplorer.Client.Map.VisicomAPI.ResolvePlaces(pPlaces);
             if (pLine.Count > 0)
                 t.Add(pLine[0]);
             t.AddRange(p);
             for (Int32 i = 1; i < pLine.Count; i++)
                 t.Add(pLine[i]);
 
-            mLine = new Polyline2F(MidaLia.Client.Map.VisicomAPI.Route(t));
+            mLine = new Polyline2F(GGExplorer.Client.Map.VisicomAPI.Route(t));
         }
     }
 }

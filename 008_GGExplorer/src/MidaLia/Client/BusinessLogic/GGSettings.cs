@@ -1,4 +1,4 @@
-namespace MidaLia.Client.BusinessLogic
+namespace GGExplorer.Client.BusinessLogic
 {
     using System;
     using System.Windows.Forms;

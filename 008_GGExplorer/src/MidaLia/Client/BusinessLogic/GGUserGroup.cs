@@ -1,14 +1,14 @@
-namespace MidaLia.Client.BusinessLogic
+namespace GGExplorer.Client.BusinessLogic
 {
     using System;
     using System.Collections.Generic;
 
-    using MidaLia.DataLib;
+    using GGExplorer.DataLib;
 
     using gartenix.Calc;
     using gartenix.Core;
     using System.Collections.ObjectModel;
-    using MidaLia.Client.Forms.Admin;
+    using GGExplorer.Client.Forms.Admin;
 
     /// <summary>
     /// Wrapper over a user group row. Permissions are a flag set, which a company status can narrow

@@ -4,7 +4,7 @@ using System.Xml;
 using gartenix.Core;
 using System.Text;
 
-namespace MidaLia.Client.Common {
+namespace GGExplorer.Client.Common {
    /// <summary>
    /// Access to a map object for each principal. A principal without an entry has full access, so
    /// entries only restrict.

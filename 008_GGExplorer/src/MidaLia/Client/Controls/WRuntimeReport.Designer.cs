@@ -1,4 +1,4 @@
-namespace MidaLia.Client.Controls
+namespace GGExplorer.Client.Controls
 {
 	partial class WRuntimeReport
 	{
@@ -24,7 +24,7 @@ namespace MidaLia.Client.Controls
 			this.mnuProfile2 = new System.Windows.Forms.ToolStripMenuItem();
 			this.mnuProfile3 = new System.Windows.Forms.ToolStripMenuItem();
 			this.mnuProfile4 = new System.Windows.Forms.ToolStripMenuItem();
-			this.pnlMulti = new MidaLia.Client.Controls.Panel.WMultiPagePanel();
+			this.pnlMulti = new GGExplorer.Client.Controls.Panel.WMultiPagePanel();
 			this.pnlFlow1 = new System.Windows.Forms.FlowLayoutPanel();
 			this.pnlFlow3 = new System.Windows.Forms.FlowLayoutPanel();
 			this.pnlFlow2 = new System.Windows.Forms.FlowLayoutPanel();
@@ -50,7 +50,7 @@ namespace MidaLia.Client.Controls
 			// 
 			this.btnClearTransport.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
 			this.btnClearTransport.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.btnClearTransport.Image = global::MidaLia.Client.Properties.Resources.cancel;
+			this.btnClearTransport.Image = global::GGExplorer.Client.Properties.Resources.cancel;
 			this.btnClearTransport.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnClearTransport.Name = "btnClearTransport";
 			this.btnClearTransport.Size = new System.Drawing.Size(23, 22);
@@ -61,7 +61,7 @@ namespace MidaLia.Client.Controls
 			// 
 			this.btnAddTransport.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
 			this.btnAddTransport.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.btnAddTransport.Image = global::MidaLia.Client.Properties.Resources.carmodeladd;
+			this.btnAddTransport.Image = global::GGExplorer.Client.Properties.Resources.carmodeladd;
 			this.btnAddTransport.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnAddTransport.Name = "btnAddTransport";
 			this.btnAddTransport.Size = new System.Drawing.Size(23, 22);
@@ -206,6 +206,6 @@ namespace MidaLia.Client.Controls
 		private System.Windows.Forms.FlowLayoutPanel pnlFlow4;
 		private System.Windows.Forms.FlowLayoutPanel pnlFlow3;
 		private System.Windows.Forms.FlowLayoutPanel pnlFlow2;
-		private MidaLia.Client.Controls.Panel.WMultiPagePanel pnlMulti;
+		private GGExplorer.Client.Controls.Panel.WMultiPagePanel pnlMulti;
 	}
 }

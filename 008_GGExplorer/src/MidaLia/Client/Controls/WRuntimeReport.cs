@@ -2,13 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using MidaLia.Client.BusinessLogic;
-using MidaLia.Client.Forms.Transport;
-using MidaLia.DataLib;
-using MidaLia.Client.Tools;
-using MidaLia.Client.Controls.Panel;
+using GGExplorer.Client.BusinessLogic;
+using GGExplorer.Client.Forms.Transport;
+using GGExplorer.DataLib;
+using GGExplorer.Client.Tools;
+using GGExplorer.Client.Controls.Panel;
 
-namespace MidaLia.Client.Controls
+namespace GGExplorer.Client.Controls
 {
 	public partial class WRuntimeReport : UserControl
 	{

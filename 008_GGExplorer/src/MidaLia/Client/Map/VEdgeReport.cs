@@ -1,14 +1,14 @@
 using System;
 using System.Collections.Generic;
 using gartenix.Calc;
-using MidaLia.Client.Report;
+using GGExplorer.Client.Report;
 using System.Windows.Forms;
-using MidaLia.Client.Map;
-using MidaLia.Client.Forms;
-using MidaLia.Client.BusinessLogic;
-using MidaLia.Common;
+using GGExplorer.Client.Map;
+using GGExplorer.Client.Forms;
+using GGExplorer.Client.BusinessLogic;
+using GGExplorer.Common;
 
-namespace MidaLia.Client.Map
+namespace GGExplorer.Client.Map
 {
     class VEdgeReport : ICustomMapObject, IComparable
     {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using gartenix.Communication.Client;
 using gartenix.Communication.RPC;
-using MidaLia.Common;
+using GGExplorer.Common;
 using gartenix.Core.Formatters;
 using System.Runtime.Serialization;
 using gartenix.Core.EncryptionProviders;
@@ -10,12 +10,12 @@ using gartenix.Core.Compression;
 using gartenix.Core;
 using gartenix.Core.Serialization;
 using System.Reflection;
-using MidaLia.Client.BusinessLogic;
-using MidaLia.Client.Tools;
-using MidaLia.DataLib;
-using MidaLia.Client.Forms;
+using GGExplorer.Client.BusinessLogic;
+using GGExplorer.Client.Tools;
+using GGExplorer.DataLib;
+using GGExplorer.Client.Forms;
 
-namespace MidaLia.Client.Network
+namespace GGExplorer.Client.Network
 {
     class GGNetwork : RpcClient
     {

@@ -1,11 +1,11 @@
 using gartenix.Calc.Geometry2;
-using MidaLia.Client.BusinessLogic;
-using MidaLia.Client.Map;
-using MidaLia.Client.Controls.ReportPanel;
-using MidaLia.Client.Forms;
-using MidaLia.Client.Network;
-using MidaLia.Client.Tools;
-using MidaLia.Client.Controls;
+using GGExplorer.Client.BusinessLogic;
+using GGExplorer.Client.Map;
+using GGExplorer.Client.Controls.ReportPanel;
+using GGExplorer.Client.Forms;
+using GGExplorer.Client.Network;
+using GGExplorer.Client.Tools;
+using GGExplorer.Client.Controls;
 using gartenix.Calc;
 using gartenix.Core;
 using gartenix.Communication.RPC;
@@ -21,12 +21,12 @@ using System.IO;
 using System.Drawing;
 using gartenix.GL;
 using SharpSvn;
-using MidaLia.Tools;
-using MidaLia.Common;
-using MidaLia.DataLib;
-using DataRow = MidaLia.DataLib.TStabilityReportRow;
+using GGExplorer.Tools;
+using GGExplorer.Common;
+using GGExplorer.DataLib;
+using DataRow = GGExplorer.DataLib.TStabilityReportRow;
 
-namespace MidaLia.Client.Report
+namespace GGExplorer.Client.Report
 {
   internal delegate void ReportCompleteHandler(ReportResult pResult);
 
@@ -284,7 +284,7 @@ namespace MidaLia.Client.Report
     private void CreateTripSheet()
     {
       mTripSheets = new List<WReportTripSheet>();
-      string lFileDir = MidaLiaMain.MidaLiaPath + "/var/template/report";
+      string lFileDir = GGExplorerMain.GGExplorerPath + "/var/template/report";
       if (!Directory.Exists(lFileDir))
         return;
       string[] lFiles = Directory.GetFiles(lFileDir, "*.html");
@@ -1175,7 +1175,7 @@ namespace MidaLia.Client.Report
         // coordinates to world coordinates.
         halt.Region =
           FMain.Instance.GeoRegions.GetObjectByPoint(
-            MidaLia.Common.GeoTools.MercatorToWorld(halt.ReplacementCell.Position)).Name;
+            GGExplorer.Common.GeoTools.MercatorToWorld(halt.ReplacementCell.Position)).Name;
       }
     }
 
@@ -1686,7 +1686,7 @@ namespace MidaLia.Client.Report
         {
           if (lLastCell != null)
           {
-            float dist = (float)MidaLia.Common.GeoTools.GetMeterDistance(lCell.Position, lLastCell.Position, lCell.Alt, true);
+            float dist = (float)GGExplorer.Common.GeoTools.GetMeterDistance(lCell.Position, lLastCell.Position, lCell.Alt, true);
             Distance += dist;
             // A segment counts as driven without ignition when the previous cell has ignition off
             // and is not a halt replacement.
@@ -2182,7 +2182,7 @@ namespace MidaLia.Client.Report
       // Meters per degree are estimated from the view diagonal, so a width given in meters can be
       // turned into pixels. The result is never narrower than OutlineMinWidth.
       double lRegionExtentMeterPerDegree = (pBounds.A - pBounds.C).Length() /
-                                           MidaLia.Common.GeoTools.GetMeterDistance(pBounds.A, pBounds.C, 0, true);
+                                           GGExplorer.Common.GeoTools.GetMeterDistance(pBounds.A, pBounds.C, 0, true);
       float lOutlineWidthInDegree = (float)(pDigi.OutlineWidth * lRegionExtentMeterPerDegree);
       float lTmpWidth = pMap.DegreeToPixel(lOutlineWidthInDegree);
       if (lTmpWidth < pDigi.OutlineMinWidth)
@@ -2252,7 +2252,7 @@ namespace MidaLia.Client.Report
       TrackingDataCell lLastCell = null;
       bool lInLine = false;
 
-      double lRegionExtentMeterPerDegree = (pBounds.A - pBounds.C).Length()/MidaLia.Common.GeoTools.GetMeterDistance(pBounds.A, pBounds.C, 0, true);
+      double lRegionExtentMeterPerDegree = (pBounds.A - pBounds.C).Length()/GGExplorer.Common.GeoTools.GetMeterDistance(pBounds.A, pBounds.C, 0, true);
       float lOutlineWidthInDegree = (float)(pAdc.OutlineWidth * lRegionExtentMeterPerDegree);
       float lTmpWidth = pMap.DegreeToPixel(lOutlineWidthInDegree);
       if (lTmpWidth < pAdc.OutlineMinWidth)

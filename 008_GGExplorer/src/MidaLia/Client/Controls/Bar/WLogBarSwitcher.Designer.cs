@@ -1,4 +1,4 @@
-namespace MidaLia.Client.Controls.Bar
+namespace GGExplorer.Client.Controls.Bar
 {
 	partial class WLogBarSwitcher
 	{

@@ -2,9 +2,9 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-using MidaLia.Client.Properties;
+using GGExplorer.Client.Properties;
 
-namespace MidaLia.Client.Controls.Bar
+namespace GGExplorer.Client.Controls.Bar
 {
 	public partial class WLogBarSwitcher : Control
 	{

@@ -1,4 +1,4 @@
-namespace MidaLia.Client.Controls.Bar
+namespace GGExplorer.Client.Controls.Bar
 {
 	partial class WLogbarPanel
 	{
@@ -28,18 +28,18 @@ namespace MidaLia.Client.Controls.Bar
 		/// </summary>
 		private void InitializeComponent()
 		{
-			MidaLia.Client.Controls.Button.ImageButtonAppearanceCollection imageButtonAppearanceCollection1 = new MidaLia.Client.Controls.Button.ImageButtonAppearanceCollection();
-			MidaLia.Client.Controls.Button.ImageButtonAppearance imageButtonAppearance1 = new MidaLia.Client.Controls.Button.ImageButtonAppearance();
-			MidaLia.Client.Controls.Button.ImageButtonAppearance imageButtonAppearance2 = new MidaLia.Client.Controls.Button.ImageButtonAppearance();
-			MidaLia.Client.Controls.Button.ImageButtonAppearance imageButtonAppearance3 = new MidaLia.Client.Controls.Button.ImageButtonAppearance();
-			MidaLia.Client.Controls.Button.ImageButtonAppearance imageButtonAppearance4 = new MidaLia.Client.Controls.Button.ImageButtonAppearance();
-			MidaLia.Client.Controls.Button.ImageButtonAppearance imageButtonAppearance5 = new MidaLia.Client.Controls.Button.ImageButtonAppearance();
-			MidaLia.Client.Controls.Button.ImageButtonAppearance imageButtonAppearance6 = new MidaLia.Client.Controls.Button.ImageButtonAppearance();
-			MidaLia.Client.Controls.Button.ImageButtonAppearance imageButtonAppearance7 = new MidaLia.Client.Controls.Button.ImageButtonAppearance();
-			MidaLia.Client.Controls.Button.ImageButtonAppearance imageButtonAppearance8 = new MidaLia.Client.Controls.Button.ImageButtonAppearance();
-			this.pnlSwitcher = new MidaLia.Client.Controls.Bar.WLogBarSwitcher();
+			GGExplorer.Client.Controls.Button.ImageButtonAppearanceCollection imageButtonAppearanceCollection1 = new GGExplorer.Client.Controls.Button.ImageButtonAppearanceCollection();
+			GGExplorer.Client.Controls.Button.ImageButtonAppearance imageButtonAppearance1 = new GGExplorer.Client.Controls.Button.ImageButtonAppearance();
+			GGExplorer.Client.Controls.Button.ImageButtonAppearance imageButtonAppearance2 = new GGExplorer.Client.Controls.Button.ImageButtonAppearance();
+			GGExplorer.Client.Controls.Button.ImageButtonAppearance imageButtonAppearance3 = new GGExplorer.Client.Controls.Button.ImageButtonAppearance();
+			GGExplorer.Client.Controls.Button.ImageButtonAppearance imageButtonAppearance4 = new GGExplorer.Client.Controls.Button.ImageButtonAppearance();
+			GGExplorer.Client.Controls.Button.ImageButtonAppearance imageButtonAppearance5 = new GGExplorer.Client.Controls.Button.ImageButtonAppearance();
+			GGExplorer.Client.Controls.Button.ImageButtonAppearance imageButtonAppearance6 = new GGExplorer.Client.Controls.Button.ImageButtonAppearance();
+			GGExplorer.Client.Controls.Button.ImageButtonAppearance imageButtonAppearance7 = new GGExplorer.Client.Controls.Button.ImageButtonAppearance();
+			GGExplorer.Client.Controls.Button.ImageButtonAppearance imageButtonAppearance8 = new GGExplorer.Client.Controls.Button.ImageButtonAppearance();
+			this.pnlSwitcher = new GGExplorer.Client.Controls.Bar.WLogBarSwitcher();
 			this.pnlTabButtons = new System.Windows.Forms.Panel();
-			this.btnNetwork = new MidaLia.Client.Controls.Button.WImageButton();
+			this.btnNetwork = new GGExplorer.Client.Controls.Button.WImageButton();
 			this.pnlTabPages = new System.Windows.Forms.Panel();
 			this.barStatus = new System.Windows.Forms.StatusStrip();
 			this.pnlTabButtons.SuspendLayout();
@@ -72,21 +72,21 @@ namespace MidaLia.Client.Controls.Bar
 			// 
 			imageButtonAppearance1.Font = new System.Drawing.Font("Nina", 8.25F);
 			imageButtonAppearance1.ForeColor = System.Drawing.Color.SteelBlue;
-			imageButtonAppearance1.Image = global::MidaLia.Client.Properties.Resources.logbartab;
+			imageButtonAppearance1.Image = global::GGExplorer.Client.Properties.Resources.logbartab;
 			imageButtonAppearance1.ImagePadding = new System.Windows.Forms.Padding(0);
 			imageButtonAppearance1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			imageButtonAppearance1.TextPadding = new System.Windows.Forms.Padding(3, 0, 0, 0);
 			imageButtonAppearanceCollection1.Active = imageButtonAppearance1;
 			imageButtonAppearance2.Font = new System.Drawing.Font("Nina", 8.25F);
 			imageButtonAppearance2.ForeColor = System.Drawing.Color.RoyalBlue;
-			imageButtonAppearance2.Image = global::MidaLia.Client.Properties.Resources.logbartabchecked;
+			imageButtonAppearance2.Image = global::GGExplorer.Client.Properties.Resources.logbartabchecked;
 			imageButtonAppearance2.ImagePadding = new System.Windows.Forms.Padding(0);
 			imageButtonAppearance2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			imageButtonAppearance2.TextPadding = new System.Windows.Forms.Padding(3, 0, 0, 0);
 			imageButtonAppearanceCollection1.Checked = imageButtonAppearance2;
 			imageButtonAppearance3.Font = new System.Drawing.Font("Nina", 8.25F);
 			imageButtonAppearance3.ForeColor = System.Drawing.Color.DodgerBlue;
-			imageButtonAppearance3.Image = global::MidaLia.Client.Properties.Resources.logbartabchecked;
+			imageButtonAppearance3.Image = global::GGExplorer.Client.Properties.Resources.logbartabchecked;
 			imageButtonAppearance3.ImagePadding = new System.Windows.Forms.Padding(0);
 			imageButtonAppearance3.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			imageButtonAppearance3.TextPadding = new System.Windows.Forms.Padding(3, 0, 0, 0);
@@ -100,7 +100,7 @@ namespace MidaLia.Client.Controls.Bar
 			imageButtonAppearanceCollection1.CheckedDisabled = imageButtonAppearance4;
 			imageButtonAppearance5.Font = new System.Drawing.Font("Nina", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
 			imageButtonAppearance5.ForeColor = System.Drawing.Color.Aqua;
-			imageButtonAppearance5.Image = global::MidaLia.Client.Properties.Resources.logbartabchecked;
+			imageButtonAppearance5.Image = global::GGExplorer.Client.Properties.Resources.logbartabchecked;
 			imageButtonAppearance5.ImagePadding = new System.Windows.Forms.Padding(0);
 			imageButtonAppearance5.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			imageButtonAppearance5.TextPadding = new System.Windows.Forms.Padding(3, 0, 0, 0);
@@ -114,14 +114,14 @@ namespace MidaLia.Client.Controls.Bar
 			imageButtonAppearanceCollection1.Disabled = imageButtonAppearance6;
 			imageButtonAppearance7.Font = new System.Drawing.Font("Nina", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
 			imageButtonAppearance7.ForeColor = System.Drawing.Color.DimGray;
-			imageButtonAppearance7.Image = global::MidaLia.Client.Properties.Resources.logbartab;
+			imageButtonAppearance7.Image = global::GGExplorer.Client.Properties.Resources.logbartab;
 			imageButtonAppearance7.ImagePadding = new System.Windows.Forms.Padding(0);
 			imageButtonAppearance7.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			imageButtonAppearance7.TextPadding = new System.Windows.Forms.Padding(3, 0, 0, 0);
 			imageButtonAppearanceCollection1.Normal = imageButtonAppearance7;
 			imageButtonAppearance8.Font = new System.Drawing.Font("Nina", 8.25F);
 			imageButtonAppearance8.ForeColor = System.Drawing.Color.Aqua;
-			imageButtonAppearance8.Image = global::MidaLia.Client.Properties.Resources.logbartab;
+			imageButtonAppearance8.Image = global::GGExplorer.Client.Properties.Resources.logbartab;
 			imageButtonAppearance8.ImagePadding = new System.Windows.Forms.Padding(0);
 			imageButtonAppearance8.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			imageButtonAppearance8.TextPadding = new System.Windows.Forms.Padding(3, 0, 0, 0);
@@ -179,10 +179,10 @@ namespace MidaLia.Client.Controls.Bar
 
 		#endregion
 
-		private MidaLia.Client.Controls.Bar.WLogBarSwitcher pnlSwitcher;
+		private GGExplorer.Client.Controls.Bar.WLogBarSwitcher pnlSwitcher;
 		private System.Windows.Forms.Panel pnlTabButtons;
 		private System.Windows.Forms.Panel pnlTabPages;
-		private MidaLia.Client.Controls.Button.WImageButton btnNetwork;
+		private GGExplorer.Client.Controls.Button.WImageButton btnNetwork;
 		public  System.Windows.Forms.StatusStrip barStatus;
 	}
 }

@@ -4,12 +4,12 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 
-using MidaLia.Client.BusinessLogic;
-using MidaLia.Client.Controls;
-using MidaLia.Client.Controls.Button;
-using MidaLia.DataLib;
+using GGExplorer.Client.BusinessLogic;
+using GGExplorer.Client.Controls;
+using GGExplorer.Client.Controls.Button;
+using GGExplorer.DataLib;
 
-namespace MidaLia.Client.Controls.Bar
+namespace GGExplorer.Client.Controls.Bar
 {
 	partial class WLogbarPanel : GGUserControl
 	{

@@ -1,4 +1,4 @@
-namespace MidaLia.Client.Controls.List
+namespace GGExplorer.Client.Controls.List
 {
     using System;
     using System.Collections;

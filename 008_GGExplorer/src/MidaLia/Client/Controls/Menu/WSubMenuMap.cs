@@ -5,13 +5,13 @@ using System.IO;
 using System.Windows.Forms;
 using gartenix.Util;
 using gartenix.Communication;
-using MidaLia.Client.Forms;
-using MidaLia.Client.Forms.Map;
-using MidaLia.Client.Structures;
-using MidaLia.Client.Controls.Button;
-using MidaLia.Client.Map;
+using GGExplorer.Client.Forms;
+using GGExplorer.Client.Forms.Map;
+using GGExplorer.Client.Structures;
+using GGExplorer.Client.Controls.Button;
+using GGExplorer.Client.Map;
 
-namespace MidaLia.Client.Controls.Menu
+namespace GGExplorer.Client.Controls.Menu
 {
 	class WSubMenuMap : GGUserControl, ISubMenu
 	{
@@ -29,13 +29,13 @@ namespace MidaLia.Client.Controls.Menu
 
 			// Each web-map button shows only when its local page exists.
 			this.btnGoogle.Visible =
-				File.Exists(MidaLiaMain.MidaLiaPath + "/res/html/Google.html");
+				File.Exists(GGExplorerMain.GGExplorerPath + "/res/html/Google.html");
             this.btnOSM.Visible =
-				File.Exists(MidaLiaMain.MidaLiaPath + "/res/html/OpenStreetMap.html");
+				File.Exists(GGExplorerMain.GGExplorerPath + "/res/html/OpenStreetMap.html");
             this.btnYandex.Visible =
-                File.Exists(MidaLiaMain.MidaLiaPath + "/res/html/Yandex.html");
+                File.Exists(GGExplorerMain.GGExplorerPath + "/res/html/Yandex.html");
             this.btnVisicom.Visible =
-                File.Exists(MidaLiaMain.MidaLiaPath + "/res/html/Visicom.html");
+                File.Exists(GGExplorerMain.GGExplorerPath + "/res/html/Visicom.html");
 
 
 			// Only visible buttons count, so the submenu shrinks to fit them. With zero margins
@@ -173,11 +173,11 @@ namespace MidaLia.Client.Controls.Menu
 		private void InitializeComponent() {
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(WSubMenuMap));
 			this.pnlFlow = new System.Windows.Forms.FlowLayoutPanel();
-			this.btnLoadGGMap = new MidaLia.Client.Controls.Button.WMenuButton();
-			this.btnGoogle = new MidaLia.Client.Controls.Button.WMenuButton();
-			this.btnOSM = new MidaLia.Client.Controls.Button.WMenuButton();
-			this.btnYandex = new MidaLia.Client.Controls.Button.WMenuButton();
-			this.btnVisicom = new MidaLia.Client.Controls.Button.WMenuButton();
+			this.btnLoadGGMap = new GGExplorer.Client.Controls.Button.WMenuButton();
+			this.btnGoogle = new GGExplorer.Client.Controls.Button.WMenuButton();
+			this.btnOSM = new GGExplorer.Client.Controls.Button.WMenuButton();
+			this.btnYandex = new GGExplorer.Client.Controls.Button.WMenuButton();
+			this.btnVisicom = new GGExplorer.Client.Controls.Button.WMenuButton();
 			this.pnlFlow.SuspendLayout();
 			this.SuspendLayout();
 			// 
@@ -199,7 +199,7 @@ namespace MidaLia.Client.Controls.Menu
 			this.btnLoadGGMap.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(211)))), ((int)(((byte)(209)))), ((int)(((byte)(212)))));
 			this.btnLoadGGMap.Desaturated = false;
 			this.btnLoadGGMap.Font = new System.Drawing.Font("Nina", 8F);
-			this.btnLoadGGMap.Icon = global::MidaLia.Client.Properties.Resources.loadmap;
+			this.btnLoadGGMap.Icon = global::GGExplorer.Client.Properties.Resources.loadmap;
 			this.btnLoadGGMap.Location = new System.Drawing.Point(0, 0);
 			this.btnLoadGGMap.Margin = new System.Windows.Forms.Padding(0);
 			this.btnLoadGGMap.Name = "btnLoadGGMap";
@@ -214,7 +214,7 @@ namespace MidaLia.Client.Controls.Menu
 			this.btnGoogle.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(211)))), ((int)(((byte)(209)))), ((int)(((byte)(212)))));
 			this.btnGoogle.Desaturated = false;
 			this.btnGoogle.Font = new System.Drawing.Font("Nina", 8F);
-			this.btnGoogle.Icon = global::MidaLia.Client.Properties.Resources.google;
+			this.btnGoogle.Icon = global::GGExplorer.Client.Properties.Resources.google;
 			this.btnGoogle.Location = new System.Drawing.Point(55, 0);
 			this.btnGoogle.Margin = new System.Windows.Forms.Padding(0);
 			this.btnGoogle.Name = "btnGoogle";
@@ -259,7 +259,7 @@ namespace MidaLia.Client.Controls.Menu
 			this.btnVisicom.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(211)))), ((int)(((byte)(209)))), ((int)(((byte)(212)))));
 			this.btnVisicom.Desaturated = false;
 			this.btnVisicom.Font = new System.Drawing.Font("Nina", 8F);
-			this.btnVisicom.Icon = global::MidaLia.Client.Properties.Resources.visicom;
+			this.btnVisicom.Icon = global::GGExplorer.Client.Properties.Resources.visicom;
 			this.btnVisicom.Location = new System.Drawing.Point(220, 0);
 			this.btnVisicom.Margin = new System.Windows.Forms.Padding(0);
 			this.btnVisicom.Name = "btnVisicom";

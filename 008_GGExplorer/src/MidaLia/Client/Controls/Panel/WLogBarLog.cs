@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using MidaLia.Client.BusinessLogic;
-using MidaLia.Client.Tools;
-using MidaLia.DataLib;
+using GGExplorer.Client.BusinessLogic;
+using GGExplorer.Client.Tools;
+using GGExplorer.DataLib;
 
-namespace MidaLia.Client.Controls.Panel
+namespace GGExplorer.Client.Controls.Panel
 {
     /// <summary>
     /// Log pane that buffers row events per table between syncs and writes them to the list only

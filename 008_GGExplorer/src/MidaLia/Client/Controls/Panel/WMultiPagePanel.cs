@@ -6,9 +6,9 @@ using System.ComponentModel.Design;
 using System.Drawing.Design;
 using System.Drawing.Drawing2D;
 
-using MidaLia.Client.Tools;
+using GGExplorer.Client.Tools;
 
-namespace MidaLia.Client.Controls.Panel
+namespace GGExplorer.Client.Controls.Panel
 {
     /// <summary>
     /// Panel that shows exactly one child at a time; every added child fills the panel and becomes

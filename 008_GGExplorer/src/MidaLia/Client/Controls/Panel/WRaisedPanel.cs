@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.ComponentModel;
 
-namespace MidaLia.Client.Controls.Panel
+namespace GGExplorer.Client.Controls.Panel
 {
     /// <summary>
     /// Panel whose whole client area is cleared and drawn with a raised 3D border.

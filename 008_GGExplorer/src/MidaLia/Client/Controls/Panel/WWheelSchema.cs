@@ -3,10 +3,10 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
 
-using MidaLia.DataLib;
+using GGExplorer.DataLib;
 using gartenix.Core;
 
-namespace MidaLia.Client.Controls.Panel
+namespace GGExplorer.Client.Controls.Panel
 {
     /// <summary>
     /// Draws a vehicle wheel layout from an EWheelSchema name, one horizontal band per axle.

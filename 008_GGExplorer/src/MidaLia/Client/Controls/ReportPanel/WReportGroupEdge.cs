@@ -7,14 +7,14 @@ using System.Drawing.Imaging;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using gartenix.Calc;
-using MidaLia.Client.BusinessLogic;
-using MidaLia.Client.Forms;
-using MidaLia.Client.Tools;
-using MidaLia.Client.Report;
-using MidaLia.Common;
-using MidaLia.Client.Map;
+using GGExplorer.Client.BusinessLogic;
+using GGExplorer.Client.Forms;
+using GGExplorer.Client.Tools;
+using GGExplorer.Client.Report;
+using GGExplorer.Common;
+using GGExplorer.Client.Map;
 
-namespace MidaLia.Client.Controls.ReportPanel
+namespace GGExplorer.Client.Controls.ReportPanel
 {
 	class	WReportGroupEdge : WReportPanelBase
 	{

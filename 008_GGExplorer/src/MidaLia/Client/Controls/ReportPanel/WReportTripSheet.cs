@@ -4,15 +4,15 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using MidaLia.Client.BusinessLogic;
-using MidaLia.Client.Report;
-using MidaLia.DataLib;
-using MidaLia.Client.Tools;
-using MidaLia.Client.Controls;
+using GGExplorer.Client.BusinessLogic;
+using GGExplorer.Client.Report;
+using GGExplorer.DataLib;
+using GGExplorer.Client.Tools;
+using GGExplorer.Client.Controls;
 using System.Text;
 using System.Drawing.Printing;
 
-namespace MidaLia.Client.Controls.ReportPanel
+namespace GGExplorer.Client.Controls.ReportPanel
 {
     internal class WReportTripSheet : WReportPanelBase
     {

@@ -7,13 +7,13 @@ using System.Windows.Forms;
 using gartenix.Core;
 using gartenix.Calc;
 
-using MidaLia.Common;
-using MidaLia.Client.BusinessLogic;
+using GGExplorer.Common;
+using GGExplorer.Client.BusinessLogic;
 using System.Windows.Forms.DataVisualization.Charting;
-using MidaLia.Client.Report;
-using MidaLia.Client.Forms;
+using GGExplorer.Client.Report;
+using GGExplorer.Client.Forms;
 
-namespace MidaLia.Client.Controls.ReportPanel
+namespace GGExplorer.Client.Controls.ReportPanel
 {
     /// <summary>
     /// Live two-hour chart for one vehicle: a halt strip at the bottom with optional ADC and

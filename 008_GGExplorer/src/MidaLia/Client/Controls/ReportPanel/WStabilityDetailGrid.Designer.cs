@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace MidaLia.Client.Controls.ReportPanel {
+namespace GGExplorer.Client.Controls.ReportPanel {
 	partial class WStabilityDetailGrid {
 		/// <summary> 
 		/// Required designer variable.

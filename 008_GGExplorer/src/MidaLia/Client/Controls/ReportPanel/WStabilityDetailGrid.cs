@@ -3,15 +3,15 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using MidaLia.Client.BusinessLogic;
-using MidaLia.Client.Controls.Grid;
-using MidaLia.Client.Forms.Transport;
-using MidaLia.Client.Report;
-using MidaLia.Client.Tools;
-using MidaLia.DataLib;
-using MidaLia.Common;
+using GGExplorer.Client.BusinessLogic;
+using GGExplorer.Client.Controls.Grid;
+using GGExplorer.Client.Forms.Transport;
+using GGExplorer.Client.Report;
+using GGExplorer.Client.Tools;
+using GGExplorer.DataLib;
+using GGExplorer.Common;
 
-namespace MidaLia.Client.Controls.ReportPanel {
+namespace GGExplorer.Client.Controls.ReportPanel {
 	internal partial class WStabilityDetailGrid : GGUserControl {
 		public WStabilityDetailGrid() {
 			InitializeComponent();

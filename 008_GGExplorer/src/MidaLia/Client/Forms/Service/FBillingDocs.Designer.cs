@@ -1,6 +1,6 @@
-using MidaLia.Client.Controls.List;
+using GGExplorer.Client.Controls.List;
 
-namespace MidaLia.Client.Forms.Service
+namespace GGExplorer.Client.Forms.Service
 {
 	internal partial class FBillingDocs
 	{
@@ -32,7 +32,7 @@ namespace MidaLia.Client.Forms.Service
 		{
 			this.statusStrip1 = new System.Windows.Forms.StatusStrip();
 			this.splitContainer1 = new System.Windows.Forms.SplitContainer();
-			this.lstDoc = new MidaLia.Client.Controls.List.WListView();
+			this.lstDoc = new GGExplorer.Client.Controls.List.WListView();
 			this.columnHeader1 = new System.Windows.Forms.ColumnHeader();
 			this.columnHeader2 = new System.Windows.Forms.ColumnHeader();
 			this.toolStrip3 = new System.Windows.Forms.ToolStrip();
@@ -168,7 +168,7 @@ namespace MidaLia.Client.Forms.Service
 			// btnRemove
 			// 
 			this.btnRemove.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.btnRemove.Image = global::MidaLia.Client.Properties.Resources.requestdelete;
+			this.btnRemove.Image = global::GGExplorer.Client.Properties.Resources.requestdelete;
 			this.btnRemove.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnRemove.Name = "btnRemove";
 			this.btnRemove.Size = new System.Drawing.Size(23, 22);
@@ -183,7 +183,7 @@ namespace MidaLia.Client.Forms.Service
 			// btnPrint
 			// 
 			this.btnPrint.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.btnPrint.Image = global::MidaLia.Client.Properties.Resources.print;
+			this.btnPrint.Image = global::GGExplorer.Client.Properties.Resources.print;
 			this.btnPrint.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnPrint.Name = "btnPrint";
 			this.btnPrint.Size = new System.Drawing.Size(23, 22);
@@ -193,7 +193,7 @@ namespace MidaLia.Client.Forms.Service
 			// btnSend
 			// 
 			this.btnSend.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.btnSend.Image = global::MidaLia.Client.Properties.Resources.message16;
+			this.btnSend.Image = global::GGExplorer.Client.Properties.Resources.message16;
 			this.btnSend.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnSend.Name = "btnSend";
 			this.btnSend.Size = new System.Drawing.Size(23, 22);
@@ -203,7 +203,7 @@ namespace MidaLia.Client.Forms.Service
 			// btnExport
 			// 
 			this.btnExport.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.btnExport.Image = global::MidaLia.Client.Properties.Resources.exportreport;
+			this.btnExport.Image = global::GGExplorer.Client.Properties.Resources.exportreport;
 			this.btnExport.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnExport.Name = "btnExport";
 			this.btnExport.Size = new System.Drawing.Size(23, 22);
@@ -213,7 +213,7 @@ namespace MidaLia.Client.Forms.Service
 			// btnCompanyEdit
 			// 
 			this.btnCompanyEdit.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.btnCompanyEdit.Image = global::MidaLia.Client.Properties.Resources.companyedit;
+			this.btnCompanyEdit.Image = global::GGExplorer.Client.Properties.Resources.companyedit;
 			this.btnCompanyEdit.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnCompanyEdit.Name = "btnCompanyEdit";
 			this.btnCompanyEdit.Size = new System.Drawing.Size(23, 22);
@@ -223,7 +223,7 @@ namespace MidaLia.Client.Forms.Service
 			// btnServiceEdit
 			// 
 			this.btnServiceEdit.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.btnServiceEdit.Image = global::MidaLia.Client.Properties.Resources.carmarkedit;
+			this.btnServiceEdit.Image = global::GGExplorer.Client.Properties.Resources.carmarkedit;
 			this.btnServiceEdit.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnServiceEdit.Name = "btnServiceEdit";
 			this.btnServiceEdit.Size = new System.Drawing.Size(23, 22);
@@ -259,7 +259,7 @@ namespace MidaLia.Client.Forms.Service
 			// btnPrintOne
 			// 
 			this.btnPrintOne.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.btnPrintOne.Image = global::MidaLia.Client.Properties.Resources.print;
+			this.btnPrintOne.Image = global::GGExplorer.Client.Properties.Resources.print;
 			this.btnPrintOne.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnPrintOne.Name = "btnPrintOne";
 			this.btnPrintOne.Size = new System.Drawing.Size(23, 22);
@@ -269,7 +269,7 @@ namespace MidaLia.Client.Forms.Service
 			// btnSendOne
 			// 
 			this.btnSendOne.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.btnSendOne.Image = global::MidaLia.Client.Properties.Resources.message16;
+			this.btnSendOne.Image = global::GGExplorer.Client.Properties.Resources.message16;
 			this.btnSendOne.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnSendOne.Name = "btnSendOne";
 			this.btnSendOne.Size = new System.Drawing.Size(23, 22);
@@ -279,7 +279,7 @@ namespace MidaLia.Client.Forms.Service
 			// btnExportOne
 			// 
 			this.btnExportOne.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.btnExportOne.Image = global::MidaLia.Client.Properties.Resources.exportreport;
+			this.btnExportOne.Image = global::GGExplorer.Client.Properties.Resources.exportreport;
 			this.btnExportOne.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnExportOne.Name = "btnExportOne";
 			this.btnExportOne.Size = new System.Drawing.Size(23, 22);
@@ -289,7 +289,7 @@ namespace MidaLia.Client.Forms.Service
 			// 
 			this.btnMonthNext.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
 			this.btnMonthNext.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.btnMonthNext.Image = global::MidaLia.Client.Properties.Resources.arrowright;
+			this.btnMonthNext.Image = global::GGExplorer.Client.Properties.Resources.arrowright;
 			this.btnMonthNext.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnMonthNext.Name = "btnMonthNext";
 			this.btnMonthNext.Size = new System.Drawing.Size(23, 22);
@@ -308,7 +308,7 @@ namespace MidaLia.Client.Forms.Service
 			// 
 			this.btnMonthBack.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
 			this.btnMonthBack.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.btnMonthBack.Image = global::MidaLia.Client.Properties.Resources.arrowleft;
+			this.btnMonthBack.Image = global::GGExplorer.Client.Properties.Resources.arrowleft;
 			this.btnMonthBack.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnMonthBack.Name = "btnMonthBack";
 			this.btnMonthBack.Size = new System.Drawing.Size(23, 22);

@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using MidaLia.Client.BusinessLogic;
-using MidaLia.Client.Forms.Admin;
-using MidaLia.Client.Network;
-using MidaLia.Client.Tools;
-using MidaLia.DataLib;
-using MidaLia.Client.Properties;
+using GGExplorer.Client.BusinessLogic;
+using GGExplorer.Client.Forms.Admin;
+using GGExplorer.Client.Network;
+using GGExplorer.Client.Tools;
+using GGExplorer.DataLib;
+using GGExplorer.Client.Properties;
 using ListToDBF;
 using System.Drawing;
 using System.Drawing.Imaging;
@@ -18,7 +18,7 @@ using gartenix.Core;
 using gartenix.Calc;
 
 
-namespace MidaLia.Client.Forms.Service
+namespace GGExplorer.Client.Forms.Service
 {
 	/// <summary>
 	/// Формирование, просмотр, печать, рассылка и экспорт биллинговых документов (счетов и актов) по компаниям.

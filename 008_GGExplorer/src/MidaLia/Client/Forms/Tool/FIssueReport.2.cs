@@ -1,4 +1,4 @@
-namespace MidaLia.Client.Forms.Tool {
+namespace GGExplorer.Client.Forms.Tool {
     using gartenix.Core;
     using System;
     using System.Collections.Generic;
@@ -7,7 +7,7 @@ namespace MidaLia.Client.Forms.Tool {
     using System.IO;
     using System.Drawing;
     using System.Windows.Forms.VisualStyles;
-    using MidaLia.Client.Tools;
+    using GGExplorer.Client.Tools;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "2.0.50727.5420")]
     [System.SerializableAttribute()]
@@ -96,7 +96,7 @@ namespace MidaLia.Client.Forms.Tool {
         }
         private void PrepareFiles() {
             try {
-                string logFileName = string.Format("{0}/MidaLia.{1}.log", MidaLiaMain.LogPath, DateTime.Now.ToString("dd.MM.yyyy"));
+                string logFileName = string.Format("{0}/MidaLia.{1}.log", GGExplorerMain.LogPath, DateTime.Now.ToString("dd.MM.yyyy"));
                 FileAttach attach = GetFileAttach(logFileName);
                 if (attach != null) mAttaches.Add(attach);
 
@@ -120,7 +120,7 @@ namespace MidaLia.Client.Forms.Tool {
                 Bitmap bmp = new Bitmap(pForm.Width, pForm.Height);
                 pForm.DrawToBitmap(bmp, new Rectangle(0, 0, pForm.Width, pForm.Height));
 
-                string tempFile = MidaLiaMain.GetTempFileName();
+                string tempFile = GGExplorerMain.GetTempFileName();
                 tempFile = SaveImage(bmp, tempFile);
 
                 return GetFileAttach(tempFile);
@@ -155,7 +155,7 @@ namespace MidaLia.Client.Forms.Tool {
                     graphics.CopyFromScreen(Point.Empty, Point.Empty, Screen.PrimaryScreen.WorkingArea.Size);
                 }
 
-                string tempFile = MidaLiaMain.GetTempFileName();
+                string tempFile = GGExplorerMain.GetTempFileName();
 
                 tempFile = SaveImage(screenshot, tempFile);
 
@@ -257,7 +257,7 @@ namespace MidaLia.Client.Forms.Tool {
         }
 
         void lnk_Click(object sender, EventArgs e) {
-            MidaLiaMain.StartProcess(((FileAttach)((LinkLabel)sender).Tag).FileName);
+            GGExplorerMain.StartProcess(((FileAttach)((LinkLabel)sender).Tag).FileName);
         }
     }
 }

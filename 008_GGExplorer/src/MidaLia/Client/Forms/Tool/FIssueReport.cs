@@ -8,16 +8,16 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using gartenix.Core;
 using gartenix.Core.Compression;
-using MidaLia.Client.Controls;
-using MidaLia.Client.Report;
-using MidaLia.Client.BusinessLogic;
-using MidaLia.Client.Tools;
+using GGExplorer.Client.Controls;
+using GGExplorer.Client.Report;
+using GGExplorer.Client.BusinessLogic;
+using GGExplorer.Client.Tools;
 using Microsoft.Win32;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using MidaLia.DataLib;
+using GGExplorer.DataLib;
 
-namespace MidaLia.Client.Forms.Tool
+namespace GGExplorer.Client.Forms.Tool
 {
 
 	internal class FIssueReport: FBase
@@ -53,8 +53,8 @@ namespace MidaLia.Client.Forms.Tool
 			// Clears the designer's placeholder rows panel5 and panel6. Their Controls[1] is a
 			// Button, not the CheckBox that PostIssue and PostIssueAction expect.
 			pnlFileList.Controls.Clear();
-			string logPath = string.Format("{0}/MidaLia.{1}.log", MidaLiaMain.LogPath, DateTime.Now.ToString("dd.MM.yyyy"));
-			string tempGzLog = MidaLiaMain.GetTempFileName(".log.gz");
+			string logPath = string.Format("{0}/MidaLia.{1}.log", GGExplorerMain.LogPath, DateTime.Now.ToString("dd.MM.yyyy"));
+			string tempGzLog = GGExplorerMain.GetTempFileName(".log.gz");
             try
             {
                 // FileShare.ReadWrite lets the open succeed while the log file is also open for
@@ -96,7 +96,7 @@ namespace MidaLia.Client.Forms.Tool
 					gfxScreenshot.CopyFromScreen(new Point(0, 0), new Point(0, 0), Screen.PrimaryScreen.WorkingArea.Size);
 				}
 
-				string fileName = MidaLiaMain.GetTempFileName();
+				string fileName = GGExplorerMain.GetTempFileName();
 				fileName = SaveImage(fileName, bmpScreenshot);
 				AddFileAttach(fileName, "Знімок екрану");
 			}
@@ -118,7 +118,7 @@ namespace MidaLia.Client.Forms.Tool
 					return;
 				var bmp = new Bitmap(pForm.Width, pForm.Height);
 				pForm.DrawToBitmap(bmp, new Rectangle(0, 0, pForm.Width, pForm.Height));
-				string fileName = MidaLiaMain.GetTempFileName();
+				string fileName = GGExplorerMain.GetTempFileName();
 				fileName = SaveImage(fileName, bmp);
 				AddFileAttach(fileName, "Знімок вікна '" + pForm.Text + "'");
 			}
@@ -183,7 +183,7 @@ namespace MidaLia.Client.Forms.Tool
 
 		private void lnkFileAttach_Click(object sender, EventArgs e)
 		{
-			MidaLiaMain.StartProcess((sender as LinkLabel).Tag.ToString());
+			GGExplorerMain.StartProcess((sender as LinkLabel).Tag.ToString());
 		}
 
 		private void LoadRequestSchema()
@@ -200,7 +200,7 @@ namespace MidaLia.Client.Forms.Tool
 			catch (Exception error)
 			{
 				CLog.Instance.AppendError(error);
-				string filename = MidaLiaMain.MidaLiaPath + "/var/template/issue.json";
+				string filename = GGExplorerMain.GGExplorerPath + "/var/template/issue.json";
 				try
 				{
 					using (var reader = new StreamReader(filename))
@@ -273,9 +273,9 @@ namespace MidaLia.Client.Forms.Tool
 			{
 				try
 				{
-					// The icon path is relative to MidaLiaPath. A load failure is logged and the
+					// The icon path is relative to GGExplorerPath. A load failure is logged and the
 					// icon area stays hidden.
-					var image = Image.FromFile(MidaLiaMain.MidaLiaPath + "/" + mCurrentPage["icon"].Value<string>());
+					var image = Image.FromFile(GGExplorerMain.GGExplorerPath + "/" + mCurrentPage["icon"].Value<string>());
 					imgIcon.Image = image;
 					imgIcon.Visible = pnlIcon.Visible = true;
 				}
@@ -1160,7 +1160,7 @@ namespace MidaLia.Client.Forms.Tool
 
 		private void InitializeComponent()
 		{
-			this.pnlMulti = new MidaLia.Client.Controls.Panel.WMultiPagePanel();
+			this.pnlMulti = new GGExplorer.Client.Controls.Panel.WMultiPagePanel();
 			this.pnlFileAttach = new System.Windows.Forms.Panel();
 			this.label1 = new System.Windows.Forms.Label();
 			this.pnlFileList = new System.Windows.Forms.Panel();
@@ -1372,7 +1372,7 @@ namespace MidaLia.Client.Forms.Tool
 			// imgLoading
 			// 
 			this.imgLoading.Anchor = System.Windows.Forms.AnchorStyles.None;
-			this.imgLoading.Image = global::MidaLia.Client.Properties.Resources.loading;
+			this.imgLoading.Image = global::GGExplorer.Client.Properties.Resources.loading;
 			this.imgLoading.Location = new System.Drawing.Point(370, 36);
 			this.imgLoading.Name = "imgLoading";
 			this.imgLoading.Size = new System.Drawing.Size(45, 45);
@@ -1480,7 +1480,7 @@ namespace MidaLia.Client.Forms.Tool
 			this.ResumeLayout(false);
 		}
 
-		private MidaLia.Client.Controls.Panel.WMultiPagePanel pnlMulti;
+		private GGExplorer.Client.Controls.Panel.WMultiPagePanel pnlMulti;
 		private System.Windows.Forms.Panel pnlControl;
 		private System.Windows.Forms.Button btnCancel;
 		private System.Windows.Forms.Button btnBack;

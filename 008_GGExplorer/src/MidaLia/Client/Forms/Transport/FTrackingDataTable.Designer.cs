@@ -1,4 +1,4 @@
-namespace MidaLia.Client.Forms.Transport
+namespace GGExplorer.Client.Forms.Transport
 {
 	partial class FTrackingDataTable
 	{
@@ -61,7 +61,7 @@ namespace MidaLia.Client.Forms.Transport
 			// btnCancel
 			// 
 			this.btnCancel.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-			this.btnCancel.Image = global::MidaLia.Client.Properties.Resources.cancel;
+			this.btnCancel.Image = global::GGExplorer.Client.Properties.Resources.cancel;
 			this.btnCancel.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnCancel.Name = "btnCancel";
 			this.btnCancel.ShowDropDownArrow = false;
@@ -109,7 +109,7 @@ namespace MidaLia.Client.Forms.Transport
 			this.btnView.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
 			this.toolStripSeparator1,
 			this.mnuPresets});
-			this.btnView.Image = global::MidaLia.Client.Properties.Resources.admin;
+			this.btnView.Image = global::GGExplorer.Client.Properties.Resources.admin;
 			this.btnView.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnView.Name = "btnView";
 			this.btnView.Size = new System.Drawing.Size(122, 22);
@@ -149,7 +149,7 @@ namespace MidaLia.Client.Forms.Transport
 			// 
 			this.btnExport.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
 			this.mnuExportExcel});
-			this.btnExport.Image = global::MidaLia.Client.Properties.Resources.barmenuup;
+			this.btnExport.Image = global::GGExplorer.Client.Properties.Resources.barmenuup;
 			this.btnExport.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnExport.Name = "btnExport";
 			this.btnExport.Size = new System.Drawing.Size(81, 22);
@@ -217,7 +217,7 @@ namespace MidaLia.Client.Forms.Transport
 			// btnHideInit
 			// 
 			this.btnHideInit.CheckOnClick = true;
-			this.btnHideInit.Image = global::MidaLia.Client.Properties.Resources.dbevents;
+			this.btnHideInit.Image = global::GGExplorer.Client.Properties.Resources.dbevents;
 			this.btnHideInit.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.btnHideInit.Name = "btnHideInit";
 			this.btnHideInit.Size = new System.Drawing.Size(88, 22);

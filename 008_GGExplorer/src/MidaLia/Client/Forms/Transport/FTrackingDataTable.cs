@@ -3,16 +3,16 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using gartenix.Core;
-using MidaLia.Client.BusinessLogic;
-using MidaLia.Common;
-using MidaLia.Client.Tools;
-using MidaLia.Client.Network;
+using GGExplorer.Client.BusinessLogic;
+using GGExplorer.Common;
+using GGExplorer.Client.Tools;
+using GGExplorer.Client.Network;
 using System.Data;
-using MidaLia.Client.Report;
-using MidaLia.Client.Forms.Tool;
-using MidaLia.DataLib;
+using GGExplorer.Client.Report;
+using GGExplorer.Client.Forms.Tool;
+using GGExplorer.DataLib;
 
-namespace MidaLia.Client.Forms.Transport
+namespace GGExplorer.Client.Forms.Transport
 {
 	internal partial class FTrackingDataTable : FBase, ICmdClient
 	{
@@ -536,7 +536,7 @@ namespace MidaLia.Client.Forms.Transport
 		{
 			if (dlgExportDtToHtml.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 			{
-				MidaLia.Client.Tools.ReportExportHtml exp = new MidaLia.Client.Tools.ReportExportHtml();
+				GGExplorer.Client.Tools.ReportExportHtml exp = new GGExplorer.Client.Tools.ReportExportHtml();
 				exp.Export(dlgExportDtToHtml.FileName, grdTrackingData);
 			}
 		}
