@@ -7,6 +7,7 @@ using System.Windows.Forms;
 
 namespace GGExplorer.DataLib
 {
+#if false // a stale copy with other columns: TApplicationRow builds from GGExplorer/DataLib/TApplicationRow.cs
     /// <summary>
     /// Row for the TApplication table. Each column is kept twice: the m-field holds the current
     /// value and the _m-field holds the value last read from or written to the database, so changes
@@ -402,6 +403,7 @@ namespace GGExplorer.DataLib
         }
 
     }
+#endif
 
     /// <summary>
     /// Table wrapper for TApplication with ID as primary key. Its static reads open connections

@@ -21,7 +21,11 @@ namespace GGExplorer.Client.Map.WebMap
         KeyUp,
         DragStart,
         DragOver,
-        DragEnd
+        DragEnd,
+        Draw,
+        MapLoaded,
+        MouseDoubleClick,
+        Close
     }
 
     /// <summary>
