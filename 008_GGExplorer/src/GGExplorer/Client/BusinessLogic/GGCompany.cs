@@ -8,7 +8,6 @@ using gartenix.Data;
 
 using GGExplorer.DataLib;
 using Newtonsoft.Json;
-using GGExplorer.Client.ExtServices.TransEu;
 
 
 namespace GGExplorer.Client.BusinessLogic

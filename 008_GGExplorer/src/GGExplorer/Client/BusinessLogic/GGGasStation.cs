@@ -13,7 +13,6 @@ using Tao.OpenGl;
 using Newtonsoft.Json;
 using GGExplorer.Client.Tools;
 using gartenix.Core;
-using GGExplorer.Client.Map.Highlighters;
 using GGExplorer.Client.Forms;
 
 namespace GGExplorer.Client.BusinessLogic

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using GGExplorer.Client.Backends;
 using GGExplorer.Client.Tools;
-using GGExplorer.Communication;
 using GGExplorer.DataLib;
 using System.Windows.Forms;
 

@@ -5,7 +5,6 @@ using Microsoft.CSharp;
 using gartenix.Calc;
 using GGExplorer.Client.Forms;
 using GGExplorer.Client.BusinessLogic;
-using GGExplorer.Client.Map.Statez;
 using System.Drawing;
 using gartenix.GL;
 using gartenix.Calc.Geometry2;

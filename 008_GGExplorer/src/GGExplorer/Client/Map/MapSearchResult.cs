@@ -1,12 +1,9 @@
-using GGExplorer.Client.Map.Net;
 using gartenix.Calc;
 using GGExplorer.Client.BusinessLogic;
-using GGExplorer.Client.BusinessLogic.Data;
 using System.Net.Sockets;
 using System.Xml.Serialization;
 using GGExplorer.Client.Forms;
 using System.Windows.Forms;
-using GGExplorer.Client.Map.Sqlite;
 using gartenix.Core;
 
 namespace GGExplorer.Client.Map

@@ -22,7 +22,6 @@ using Font = System.Drawing.Font;
 using gartenix.Core;
 using System.IO;
 using gartenix.Calc;
-using GGExplorer.Client.Map.Sqlite;
 
 namespace GGExplorer.Client.Map
 {

@@ -3,7 +3,6 @@ using gartenix.Calc;
 using GGExplorer.Client.BusinessLogic;
 using GGExplorer.Client.Forms;
 using System.Windows.Forms;
-using GGExplorer.Client.Map.Statez;
 
 namespace GGExplorer.Client.Map
 {

@@ -14,16 +14,9 @@ using gartenix.Data.SqlCe;
 using GGExplorer;
 using GGExplorer.Client;
 using GGExplorer.Common;
-using GGExplorer.Common.Data;
 using GGExplorer.Client.BusinessLogic;
-using GGExplorer.Common.Network;
-using GGExplorer.Client.Data;
-using GGExplorer.Common.Slots;
 using GGExplorer.Client.Forms;
-using GGExplorer.Client.Forms.Panel;
-using GGExplorer.Client.Map.ChartLooterMap;
 using GGExplorer.Client.Forms.Map;
-using GGExplorer.Client.Forms.Control;
 
 using row = System.Double;
 using col = System.Double;

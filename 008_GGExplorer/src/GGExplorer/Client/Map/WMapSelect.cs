@@ -12,7 +12,6 @@ using gartenix.Core;
 using gartenix.Calc;
 using gartenix.Calc.Geometry2;
 
-using GGExplorer.Common.Data;
 using GGExplorer.Client.Controls;
 using System.Drawing.Imaging;
 

@@ -7,12 +7,9 @@ using gartenix.Communication;
 using gartenix.Core;
 using GGExplorer.Client.BusinessLogic;
 using GGExplorer.Client.Forms;
-using GGExplorer.Client.Controls.Window;
 using GGExplorer.Client.Controls.Grid;
 using GGExplorer.Client.Controls.Button;
 using GGExplorer.Client.Controls.Menu;
-using GGExplorer.Client.Util;
-using GGExplorer.Client.Util.Themes;
 
 namespace GGExplorer.Client.Controls.Editor
 {

@@ -5,12 +5,9 @@ using gartenix.Core;
 using gartenix.Data;
 using gartenix.Calc;
 using GGExplorer.Client.BusinessLogic;
-using GGExplorer.Client.Controls.Window;
 using GGExplorer.Client.Controls.Button;
 using GGExplorer.Client.Forms;
 using GGExplorer.Client.Network;
-using GGExplorer.Client.Util;
-using GGExplorer.Client.Util.Themes;
 
 namespace GGExplorer.Client.Controls.Grid
 {

@@ -1,5 +1,4 @@
 using GGExplorer.Client.Controls.Button;
-using GGExplorer.Client.Controls.Window;
 
 namespace GGExplorer.Client.Controls.Menu
 {

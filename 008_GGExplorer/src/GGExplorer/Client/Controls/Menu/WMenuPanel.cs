@@ -9,7 +9,6 @@ using GGExplorer.Client.Network;
 using GGExplorer.Client.Controls.Button;
 using GGExplorer.DataLib;
 using GGExplorer.Client.Properties;
-using GGExplorer.Client.Services;
 
 namespace GGExplorer.Client.Controls.Menu
 {

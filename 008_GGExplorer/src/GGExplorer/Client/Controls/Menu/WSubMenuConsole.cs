@@ -9,19 +9,14 @@ using GGExplorer.Client.BusinessLogic;
 using GGExplorer.DataLib;
 using GGExplorer.Client.Forms;
 
-using GGExplorer.Client.Controls.Console;
 using GGExplorer.Client.Controls.Button;
 
-using GGExplorer.Client.Data.Connection;
 
 using GGExplorer.Client.Forms.Admin;
 using GGExplorer.Client.Forms.Tool;
 using GGExplorer.Client.Forms.Transport;
-using GGExplorer.Client.Forms.Event;
 using GGExplorer.Client.Forms.Object;
 
-using GGExplorer.Client.Forms.Reports;
-using GGExplorerGateway;
 
 namespace GGExplorer.Client.Controls.Menu
 {

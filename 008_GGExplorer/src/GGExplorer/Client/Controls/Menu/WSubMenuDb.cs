@@ -9,7 +9,6 @@ using GGExplorer.Client.BusinessLogic;
 using GGExplorer.DataLib;
 using GGExplorer.Client.Forms.Transport;
 using GGExplorer.Client.Forms.Object;
-using GGExplorer.Client.Forms.Event;
 using GGExplorer.Client.Forms.Admin;
 
 namespace GGExplorer.Client.Controls.Menu

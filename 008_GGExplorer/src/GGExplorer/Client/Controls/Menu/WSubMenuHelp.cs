@@ -7,7 +7,6 @@ using GGExplorer.Client.Controls.Button;
 using GGExplorer.Client.Forms;
 using System.Diagnostics;
 using GGExplorer.Client.Forms.Tool;
-using GGExplorerGateway;
 
 namespace GGExplorer.Client.Controls.Menu
 {

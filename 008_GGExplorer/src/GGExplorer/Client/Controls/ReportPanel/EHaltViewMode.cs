@@ -8,18 +8,13 @@ using gartenix.Calc;
 using gartenix.Communication;
 using GGExplorer.Client.BusinessLogic;
 using GGExplorer.Client.Report;
-using GGExplorer.Client.Controls.Window;
 using GGExplorer.Client.Controls.Panel;
 using GGExplorer.Client.Controls.Editor;
 using GGExplorer.Client.Controls.Grid;
 using GGExplorer.Client.Controls.Button;
 using GGExplorer.Client.Controls.Menu;
 using GGExplorer.Client.Forms;
-using GGExplorer.Client.Util;
 using GGExplorer.Client.Forms.Tool;
-using GGExplorer.Report;
-using GGExplorer.Client.Util.Themes;
-using GGExplorer.Client.Controls.Chart;
 
 namespace GGExplorer.Client.Controls.ReportPanel
 {

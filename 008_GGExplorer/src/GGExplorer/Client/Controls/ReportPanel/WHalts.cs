@@ -9,7 +9,6 @@ using System.Windows.Forms;
 
 using GGExplorer.Common;
 using GGExplorer.Client.BusinessLogic;
-using GGExplorer.Client.Devices;
 using GGExplorer.Client.Forms;
 using GGExplorer.Client.Report;
 using GGExplorer.Client.Tools;

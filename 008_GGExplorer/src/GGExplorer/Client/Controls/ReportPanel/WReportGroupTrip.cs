@@ -7,7 +7,6 @@ using System.Drawing.Printing;
 using System.Linq;
 using System.Windows.Forms;
 using GGExplorer.Client.BusinessLogic;
-using GGExplorer.Client.Control;
 using GGExplorer.Client.Forms;
 using GGExplorer.Client.Report;
 using GGExplorer.Client.Tools;

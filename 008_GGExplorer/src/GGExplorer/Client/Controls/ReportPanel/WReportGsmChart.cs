@@ -2,11 +2,9 @@ using System;
 using System.Windows.Forms;
 using GGExplorer.Client.BusinessLogic;
 using System.Windows.Forms.DataVisualization.Charting;
-using GGExplorer.Client.Abstraction;
 using GGExplorer.Common;
 using GGExplorer.Client.Report;
 using System.Drawing.Printing;
-using GGExplorer.Client.BusinessLogic.Module;
 
 namespace GGExplorer.Client.Controls.ReportPanel
 {

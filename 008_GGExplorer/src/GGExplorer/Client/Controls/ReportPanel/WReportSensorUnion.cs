@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using GGExplorer.Client.BusinessLogic;
-using GGExplorer.Client.BusinessLogic.GUIKernel;
 using GGExplorer.Client.Properties;
 using GGExplorer.Client.Report;
 using GGExplorer.Common;

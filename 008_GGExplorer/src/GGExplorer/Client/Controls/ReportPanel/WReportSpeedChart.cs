@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using GGExplorer.Client.BusinessLogic;
-using GGExplorer.Client.Misc;
 using GGExplorer.Common;
 using GGExplorer.Client.Report;
 using gartenix.Calc.Drawing;

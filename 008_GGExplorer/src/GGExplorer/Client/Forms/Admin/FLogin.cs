@@ -6,7 +6,6 @@ namespace GGExplorer.Client.Forms.Admin
     using System.ComponentModel;
     using System.Windows.Forms;
     using System.IO;
-    using Prod;
 
     using gartenix.Communication.RPC;
     using gartenix.Communication.Client;
@@ -24,11 +23,8 @@ namespace GGExplorer.Client.Forms.Admin
     using gartenix.Data;
     using System.Security.Cryptography;
     using gartenix.Core.EncryptionProviders;
-    using GGExplorer.Common.DTO;
     using gartenix.Core.Types;
-    using GGExplorer.Client.Network.Api.SComm.DTO;
     using gartenix.Communication.SVC;
-    using GGExplorer.Client.Network.Api.SComm.DTO.AdminApi;
 
     public class FLogin : Form
     {

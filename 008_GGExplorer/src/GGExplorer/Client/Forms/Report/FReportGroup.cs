@@ -5,10 +5,8 @@ using System.Windows.Forms;
 using gartenix.Core;
 using gartenix.Data;
 
-using GGExplorer.BusinessLogic;
 using GGExplorer.DataLib;
 using GGExplorer.Client.Tools;
-using GGExplorer.Core;
 using GGExplorer.Client.Controls.Panel;
 using GGExplorer.Client.Controls.ReportPanel;
 using GGExplorer.Client.Report;

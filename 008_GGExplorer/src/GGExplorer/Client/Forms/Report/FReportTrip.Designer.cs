@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using GGExplorer.Client.Controls.Selectors;
 using GGExplorer.Client.Properties;
 
 namespace GGExplorer.Client.Forms.Report

@@ -10,7 +10,6 @@ using GGExplorer.Client.BusinessLogic;
 using System.Collections.ObjectModel;
 using GGExplorer.Client.Controls.Grid;
 using System.Data;
-using GGExplorer.Client.Controls.Map;
 using GGExplorer.Client.Forms.Transport;
 using GGExplorer.Client.Report;
 using System.Drawing;

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using GGExplorer.Client.Forms.Base;
 using GGExplorer.Common;
 using System.ComponentModel;
 using System.Drawing;

@@ -2,16 +2,12 @@ using System.Windows.Forms;
 
 using gartenix.Calc;
 using gartenix.Core.Work;
-using GGExplorer.Client.Controls.Window;
-using GGExplorer.Client.Forms.Config;
 using GGExplorer.Client.Tools;
-using GGExplorer.Client.Util;
 using GGExplorer.Client.BusinessLogic;
 using GGExplorer.Client.Network;
 using GGExplorer.Client.Forms;
 using GGExplorer.Client.Controls.Button;
 using GGExplorer.Common;
-using GGExplorer.Client.Util.Themes;
 using gartenix.Core;
 
 namespace GGExplorer.Client.Forms.Tool

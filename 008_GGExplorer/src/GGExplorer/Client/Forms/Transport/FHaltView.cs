@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using GGExplorer.Client.BusinessLogic.Halts;
 using GGExplorer.Common;
 using GGExplorer.Client.Tools;
 using GGExplorer.Client.BusinessLogic;

@@ -7,7 +7,6 @@ using gartenix.Util;
 using gartenix.Communication;
 using GGExplorer.Client.Forms;
 using GGExplorer.Client.Forms.Map;
-using GGExplorer.Client.Structures;
 using GGExplorer.Client.Controls.Button;
 using GGExplorer.Client.Map;
 
