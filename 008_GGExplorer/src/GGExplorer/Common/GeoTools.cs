@@ -2,8 +2,6 @@ using System;
 using gartenix.Calc;
 using System.Windows.Forms;
 using gartenix.Core;
-using gartenix.Data.Local;
-using gartenix.Calc.Geometry;
 using GGExplorer.DataLib;
 using GGExplorer.Client;
 

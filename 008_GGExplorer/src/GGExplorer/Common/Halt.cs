@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using GGExplorer.Client.BusinessLogic;
 using gartenix.Core;
-using gartenix.Calc.Geometry;
 using gartenix.Calc;
 using GGExplorer.Client.Map;
 

@@ -5,7 +5,6 @@ namespace GGExplorer.Client.Report
     using GGExplorer.Common;
     using gartenix.Calc;
     using gartenix.Core;
-    using gartenix.Core.Data;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;
     using System;

@@ -6,7 +6,6 @@ namespace GGExplorer.Client.Report
     using GGExplorer.Common;
     using gartenix.Calc;
     using gartenix.Core;
-    using gartenix.Core.Data;
     using System;
     using System.Collections.Generic;
     using System.Collections.ObjectModel;

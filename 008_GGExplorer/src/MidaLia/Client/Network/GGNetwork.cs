@@ -8,7 +8,6 @@ using System.Runtime.Serialization;
 using gartenix.Core.EncryptionProviders;
 using gartenix.Core.Compression;
 using gartenix.Core;
-using gartenix.Core.Serialization;
 using System.Reflection;
 using GGExplorer.Client.BusinessLogic;
 using GGExplorer.Client.Tools;

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 
 using gartenix.Core;
-using gartenix.Core.Work;
 using gartenix.Data;
 using gartenix.Calc;
 using gartenix.Communication;

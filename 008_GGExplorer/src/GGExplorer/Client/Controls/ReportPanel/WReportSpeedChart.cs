@@ -6,7 +6,6 @@ using System.Windows.Forms.DataVisualization.Charting;
 using GGExplorer.Client.BusinessLogic;
 using GGExplorer.Common;
 using GGExplorer.Client.Report;
-using gartenix.Calc.Drawing;
 
 
 namespace GGExplorer.Client.Controls.ReportPanel

@@ -23,8 +23,6 @@ namespace GGExplorer.Client.Forms.Admin
     using gartenix.Data;
     using System.Security.Cryptography;
     using gartenix.Core.EncryptionProviders;
-    using gartenix.Core.Types;
-    using gartenix.Communication.SVC;
 
     public class FLogin : Form
     {

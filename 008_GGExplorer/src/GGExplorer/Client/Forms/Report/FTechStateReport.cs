@@ -10,7 +10,6 @@ using GGExplorer.Client.Controls.Grid;
 using GGExplorer.Client.Forms.Transport;
 using GGExplorer.Client.Tools;
 using gartenix.Core;
-using gartenix.Core.Extensions;
 
 namespace GGExplorer.Client.Forms.Report
 {

@@ -10,7 +10,6 @@ using GGExplorer.Client.Controls.Editor;
 using GGExplorer.Client.Forms.Admin;
 using GGExplorer.Client.Tools;
 using GGExplorer.DataLib;
-using gartenix.Communication.Protocol;
 using gartenix.Core;
 using GGExplorer.Client.Controls.Grid;
 using System.Text;

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 
 using gartenix.Calc;
-using gartenix.Core.Work;
 using GGExplorer.Client.Tools;
 using GGExplorer.Client.BusinessLogic;
 using GGExplorer.Client.Network;

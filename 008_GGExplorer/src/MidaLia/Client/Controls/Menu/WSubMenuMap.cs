@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using gartenix.Util;
 using gartenix.Communication;
 using GGExplorer.Client.Forms;
 using GGExplorer.Client.Forms.Map;
