@@ -39,7 +39,7 @@ namespace gartenix.Data
         /// Sets every property. The caller must supply a step itself, since 0 is not replaced with
         /// 1.
         /// </summary>
-        public CColumnSchema(string pName, EDataBaseTypes pType, string pDescription, bool pAllowNull, bool pAutoincrement, int pAutoincrementStart, int pAutoincrementStep, bool pCodeIndexed, int pColumnWidth, bool pDataBaseIndexed, string pForeignColumn, string pForeignTable, string pGroup, bool pPrimary, bool pReadOnly, bool pUnique, bool pVisible, string pEnumType, EColumnAccessModifier pAcccessModifier, EColumnAccessModifier pSetterAccessModifier)
+        public CColumnSchema(string pName, EDataBaseTypes pType, string pDescription, bool pAllowNull, bool pAutoincrement, int pAutoincrementStart, int pAutoincrementStep, bool pCodeIndexed, int pColumnWidth, bool pDataBaseIndexed = false, string pForeignColumn = "", string pForeignTable = "", string pGroup = "", bool pPrimary = false, bool pReadOnly = false, bool pUnique = false, bool pVisible = false, string pEnumType = "", EColumnAccessModifier pAcccessModifier = EColumnAccessModifier.Public, EColumnAccessModifier pSetterAccessModifier = EColumnAccessModifier.Public)
             : base()
         {
             AllowNull = pAllowNull;

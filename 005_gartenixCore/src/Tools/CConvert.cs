@@ -19,7 +19,7 @@ namespace gartenix.Core
 			return lText == null ? pValue : lText.Trim().Replace(',', '.');
 		}
 
-		public static int GetInt(object pValue)
+		public static int GetInt(this object pValue)
 		{
 			return GetInt(pValue, 0);
 		}
@@ -53,7 +53,7 @@ namespace gartenix.Core
 			}
 		}
 
-		public static float GetFloat(object pValue)
+		public static float GetFloat(this object pValue)
 		{
 			return (float)GetDouble(pValue);
 		}
@@ -85,7 +85,7 @@ namespace gartenix.Core
 		/// <summary>
 		/// True, "true" in any case, or a number other than 0.
 		/// </summary>
-		public static bool GetBoolean(object pValue)
+		public static bool GetBoolean(this object pValue)
 		{
 			bool lResult;
 			if (pValue is bool)
@@ -129,7 +129,7 @@ namespace gartenix.Core
 		/// <summary>
 		/// The member's name, in any case, or its number.
 		/// </summary>
-		public static T GetEnum<T>(object pValue, T pDefault) where T : struct
+		public static T GetEnum<T>(this object pValue, T pDefault) where T : struct
 		{
 			T lResult;
 			return Enum.TryParse(Convert.ToString(pValue), true, out lResult) ? lResult : pDefault;

@@ -61,22 +61,22 @@ namespace GGExplorer
 			public static readonly ReadOnlyCollection<CColumnSchema> ColumnsDescription =
 				new ReadOnlyCollection<CColumnSchema>(new CColumnSchema[]
 			{
-				new CColumnSchema("ID", EDataBaseTypes.Int64, "ID", false, false, 0, 1, false, 0, false, "", "", "", true, false, false, false, "", EColumnAccessModifier.PUBLIC, EColumnAccessModifier.PUBLIC),
-				new CColumnSchema("Deleted", EDataBaseTypes.Boolean, "Вилучений?", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.PUBLIC, EColumnAccessModifier.PUBLIC),
-				new CColumnSchema("Revision", EDataBaseTypes.Int32, "Revision", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.PUBLIC, EColumnAccessModifier.PUBLIC),
-				new CColumnSchema("CompanyID", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.PUBLIC, EColumnAccessModifier.PUBLIC),
-				new CColumnSchema("GasProviderID", EDataBaseTypes.Int64, "Торгова марка", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.PUBLIC, EColumnAccessModifier.PUBLIC),
-				new CColumnSchema("Lat", EDataBaseTypes.Double, "Положення заправки", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.PUBLIC, EColumnAccessModifier.PUBLIC),
-				new CColumnSchema("Lng", EDataBaseTypes.Double, "Положення заправки", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.PUBLIC, EColumnAccessModifier.PUBLIC),
-				new CColumnSchema("Radius", EDataBaseTypes.Double, "Радіус 'дії' заправки", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.PUBLIC, EColumnAccessModifier.PUBLIC),
-				new CColumnSchema("Description", EDataBaseTypes.String, "Опис", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.PUBLIC, EColumnAccessModifier.PUBLIC),
-				new CColumnSchema("Phone", EDataBaseTypes.AnsiString, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.PUBLIC, EColumnAccessModifier.PUBLIC),
-				new CColumnSchema("Address", EDataBaseTypes.AnsiString, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.PUBLIC, EColumnAccessModifier.PUBLIC),
-				new CColumnSchema("FuelTypes", EDataBaseTypes.Int32, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "EFuelType", EColumnAccessModifier.PUBLIC, EColumnAccessModifier.PUBLIC),
-				new CColumnSchema("Approved", EDataBaseTypes.Boolean, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.PUBLIC, EColumnAccessModifier.PUBLIC),
-				new CColumnSchema("ServiceQuality", EDataBaseTypes.UInt8, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "EServiceQuality", EColumnAccessModifier.PUBLIC, EColumnAccessModifier.PUBLIC),
-				new CColumnSchema("Color", EDataBaseTypes.Int32, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.PUBLIC, EColumnAccessModifier.PUBLIC),
-				new CColumnSchema("MinRadiusPx", EDataBaseTypes.UInt8, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.PUBLIC, EColumnAccessModifier.PUBLIC),
+				new CColumnSchema("ID", EDataBaseTypes.Int64, "ID", false, false, 0, 1, false, 0, false, "", "", "", true, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+				new CColumnSchema("Deleted", EDataBaseTypes.Boolean, "Вилучений?", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+				new CColumnSchema("Revision", EDataBaseTypes.Int32, "Revision", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+				new CColumnSchema("CompanyID", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+				new CColumnSchema("GasProviderID", EDataBaseTypes.Int64, "Торгова марка", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+				new CColumnSchema("Lat", EDataBaseTypes.Double, "Положення заправки", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+				new CColumnSchema("Lng", EDataBaseTypes.Double, "Положення заправки", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+				new CColumnSchema("Radius", EDataBaseTypes.Double, "Радіус 'дії' заправки", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+				new CColumnSchema("Description", EDataBaseTypes.String, "Опис", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+				new CColumnSchema("Phone", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+				new CColumnSchema("Address", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+				new CColumnSchema("FuelTypes", EDataBaseTypes.Int32, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "EFuelType", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+				new CColumnSchema("Approved", EDataBaseTypes.Boolean, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+				new CColumnSchema("ServiceQuality", EDataBaseTypes.Byte, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "EServiceQuality", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+				new CColumnSchema("Color", EDataBaseTypes.Int32, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+				new CColumnSchema("MinRadiusPx", EDataBaseTypes.Byte, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
 			});
 
 			public TGasStationRow()
@@ -542,7 +542,7 @@ namespace GGExplorer
 
 			public override void Delete()
 			{
-				using (IDataConnection dc = CConnectionSource.GetConnection())
+				using (IDataConnection dc = CConnectionSource.GetConnection(false))
 					Delete(dc);
 			}
 
@@ -558,7 +558,7 @@ namespace GGExplorer
 
 			public override void Insert()
 			{
-				using (IDataConnection dc = CConnectionSource.GetConnection())
+				using (IDataConnection dc = CConnectionSource.GetConnection(false))
 					Insert(dc);
 			}
 
@@ -611,7 +611,7 @@ namespace GGExplorer
 
 			public override void Replace()
 			{
-				using (IDataConnection dc = CConnectionSource.GetConnection())
+				using (IDataConnection dc = CConnectionSource.GetConnection(false))
 					Replace(dc);
 			}
 
@@ -632,7 +632,7 @@ namespace GGExplorer
 
 			public override void Update()
 			{
-				using (IDataConnection dc = CConnectionSource.GetConnection())
+				using (IDataConnection dc = CConnectionSource.GetConnection(false))
 					Update(dc);
 			}
 

@@ -1,4 +1,3 @@
-using CarlosAg.ExcelXmlWriter;
 using System;
 using System.Collections.Generic;
 using System.Data.Odbc;

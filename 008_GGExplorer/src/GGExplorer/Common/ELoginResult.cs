@@ -13,6 +13,7 @@ namespace GGExplorer.Common
 		Deleted			= 5,
 		AccessDenied	= 6,
 		Error			= 7,
-        Expired         = 8
+        Expired         = 8,
+        ExpirationWarning = 9
 	}
 }

@@ -45,7 +45,7 @@ namespace GGExplorer.Common
         }
         // EOF MERCATOR SHIT
 
-        public static double GetMeterDistance(Vector2F pPoint1, Vector2F pPoint2, float pAltitude, bool pIsMercator)
+        public static double GetMeterDistance(Vector2F pPoint1, Vector2F pPoint2, float pAltitude = 0, bool pIsMercator = true)
         {
             // Inputs in Mercator form are brought back to latitude/longitude first, since the
             // formula below needs true angles.

@@ -46,9 +46,9 @@ namespace GGExplorer.Common
         public AdcCalibration Calibration;
         public IAdcFilter Filter;
         public IFuelingDetector FuelingDetector;
-        public EChartType ChartType = EChartType.Default;
+        public EChartType ChartType = EChartType.Date;
         public bool PrefChartFiltered = false;
-        public EAdcSensorType SensorType = EAdcSensorType.None;
+        public EAdcSensorType SensorType = EAdcSensorType.Generic;
         public int ValueSearchAvgCount = 10;
         public string VirtualSumExpression = "0";
         public short VirtMinValue = short.MinValue;
@@ -245,7 +245,7 @@ namespace GGExplorer.Common
             if (!en.MoveNext()) { return false; }
             this.IgnitionTinkDots = CConvert.GetInt(en.Current);
             if (!en.MoveNext()) { return false; }
-            this.ChartType = CConvert.GetEnum(en.Current, EChartType.Default);
+            this.ChartType = CConvert.GetEnum(en.Current, EChartType.Date);
             if (!en.MoveNext()) { return false; }
             this.PrefChartFiltered = CConvert.GetBoolean(en.Current);
             if (!en.MoveNext()) { return false; }
@@ -253,7 +253,7 @@ namespace GGExplorer.Common
             if (!en.MoveNext()) { return false; }
             this.ValueSearchAvgCount = CConvert.GetInt(en.Current);
             if (!en.MoveNext()) { return false; }
-            this.SensorType = CConvert.GetEnum(en.Current, EAdcSensorType.None);
+            this.SensorType = CConvert.GetEnum(en.Current, EAdcSensorType.Generic);
             if (!en.MoveNext()) { return false; }
             this.RelatedMotohourAdcID = CConvert.GetInt(en.Current);
             if (!en.MoveNext()) { return false; }
@@ -269,7 +269,7 @@ namespace GGExplorer.Common
             if (!en.MoveNext()) { return false; }
             this.OutlineWidth = CConvert.GetInt(en.Current);
             if (!en.MoveNext()) { return false; }
-            this.OutlineMode = CConvert.GetEnum(en.Current, EOutlineMode.None);
+            this.OutlineMode = CConvert.GetEnum(en.Current, EOutlineMode.Hidden);
             if (!en.MoveNext()) { return false; }
             this.IOEventID = CConvert.GetInt(en.Current);
             if (!en.MoveNext()) { return false; }
@@ -690,7 +690,7 @@ namespace GGExplorer.Common
                 {
                     case EAdcSensorType.Flowmeter:
                     case EAdcSensorType.Fueling:
-                        ActionCode = (byte)(EApplicationAction.DataflashUpdate);
+                        ActionCode = (byte)(EApplicationAction.Fuel);
                         break;
                     default:
                         {
@@ -698,7 +698,7 @@ namespace GGExplorer.Common
 
                             if (lName.Contains("паливо") || lName.Contains("бак"))
                             {
-                                ActionCode = (byte)(EApplicationAction.DataflashUpdate);
+                                ActionCode = (byte)(EApplicationAction.Fuel);
                             }
                         }
                         break;
@@ -1228,7 +1228,7 @@ namespace GGExplorer.Common
             return (short)pCell.ADC[lResultIndex];
         }
 
-        public float GetValueFiltered(TrackingDataCell pCell, SensorConfigDigital pIgnintion)
+        public float GetValueFiltered(TrackingDataCell pCell, SensorConfigDigital pIgnintion = null)
         {
             if (pCell.ADCFiltered == null)
             {

@@ -187,11 +187,11 @@ namespace GGExplorer.Common
             if (!it.MoveNext()) return false; PrefChartByDate = CConvert.GetBoolean(it.Current);
             if (!it.MoveNext()) return false; TreatAsEvent = CConvert.GetBoolean(it.Current);
             // Unlike the V1 Enum.Parse path, unknown enum text falls back to a default here.
-            if (!it.MoveNext()) return false; SensorType = CConvert.GetEnum(it.Current, EDigitalSensorType.Snd);
+            if (!it.MoveNext()) return false; SensorType = CConvert.GetEnum(it.Current, EDigitalSensorType.Generic);
             if (!it.MoveNext()) return false; ChartVisible = CConvert.GetBoolean(it.Current);
             if (!it.MoveNext()) return false; ShowIcon01 = CConvert.GetBoolean(it.Current);
             if (!it.MoveNext()) return false; ShowIcon10 = CConvert.GetBoolean(it.Current);
-            if (!it.MoveNext()) return false; OutlineMode = CConvert.GetEnum(it.Current, EOutlineMode.None);
+            if (!it.MoveNext()) return false; OutlineMode = CConvert.GetEnum(it.Current, EOutlineMode.Hidden);
             if (!it.MoveNext()) return false; OutlineColor = Color.FromArgb(CConvert.GetInt(it.Current));
             if (!it.MoveNext()) return false; OutlineWidth = CConvert.GetInt(it.Current);
             if (!it.MoveNext()) return false; OutlineMinWidth = CConvert.GetInt(it.Current);

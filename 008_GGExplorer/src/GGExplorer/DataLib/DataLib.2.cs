@@ -21,12 +21,12 @@ namespace GGExplorer.DataLib {
 		/// </summary>
 		public static readonly ReadOnlyCollection<CColumnSchema> ColumnsDescription = new ReadOnlyCollection<CColumnSchema>(new CColumnSchema[]
 		{
-			new CColumnSchema(  "ID", EDataBaseTypes.BigInt, "", false, false, 0, 1, false, 0, false, "", "", "", true, false, false, false, "", EColumnAccessModifier.NotSet, EColumnAccessModifier.NotSet  ),
-			new CColumnSchema(  "Deleted", EDataBaseTypes.Bit, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.NotSet, EColumnAccessModifier.NotSet  ),
-			new CColumnSchema(  "Revision", EDataBaseTypes.Int, "Revision", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.NotSet, EColumnAccessModifier.NotSet  ),
-			new CColumnSchema(  "CompanyID", EDataBaseTypes.BigInt, "", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.NotSet, EColumnAccessModifier.NotSet  ),
-			new CColumnSchema(  "Name", EDataBaseTypes.NVarChar, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.NotSet, EColumnAccessModifier.NotSet  ),
-			new CColumnSchema(  "Description", EDataBaseTypes.NText, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.NotSet, EColumnAccessModifier.NotSet  ),
+			new CColumnSchema(  "ID", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, false, "", "", "", true, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public  ),
+			new CColumnSchema(  "Deleted", EDataBaseTypes.Boolean, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public  ),
+			new CColumnSchema(  "Revision", EDataBaseTypes.Int32, "Revision", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public  ),
+			new CColumnSchema(  "CompanyID", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public  ),
+			new CColumnSchema(  "Name", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public  ),
+			new CColumnSchema(  "Description", EDataBaseTypes.Text, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public  ),
 		});
 
 		private long _mID;

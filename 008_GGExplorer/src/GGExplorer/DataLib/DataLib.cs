@@ -34,10 +34,10 @@ namespace GGExplorer.DataLib
 		public static readonly System.Collections.ObjectModel.ReadOnlyCollection < CColumnSchema > ColumnsDescription = new System.Collections.ObjectModel.ReadOnlyCollection < CColumnSchema >( new CColumnSchema[] {
 				new CColumnSchema( "ID", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, false, "", "", "", true, false, false, false, "",  EColumnAccessModifier.Public, EColumnAccessModifier.Public ),
 				new CColumnSchema( "Deleted", EDataBaseTypes.Boolean, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "",  EColumnAccessModifier.Public, EColumnAccessModifier.Public ),
-				new CColumnSchema( "Revision", EDataBaseTypes.Integer, "Revision", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "",  EColumnAccessModifier.Public, EColumnAccessModifier.Public ),
+				new CColumnSchema( "Revision", EDataBaseTypes.Int32, "Revision", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "",  EColumnAccessModifier.Public, EColumnAccessModifier.Public ),
 				new CColumnSchema( "CompanyID", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "",  EColumnAccessModifier.Public, EColumnAccessModifier.Public ),
 				new CColumnSchema( "StateNumber", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "",  EColumnAccessModifier.Public, EColumnAccessModifier.Public ),
-				new CColumnSchema( "WheelSchema", EDataBaseTypes.PorterEnum, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "EWheelSchema",  EColumnAccessModifier.Public, EColumnAccessModifier.Public ),
+				new CColumnSchema( "WheelSchema", EDataBaseTypes.Byte, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "EWheelSchema",  EColumnAccessModifier.Public, EColumnAccessModifier.Public ),
 				new CColumnSchema( "Tonnage", EDataBaseTypes.Double, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "",  EColumnAccessModifier.Public, EColumnAccessModifier.Public ),
 				new CColumnSchema( "TransportID", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "",  EColumnAccessModifier.Public, EColumnAccessModifier.Public )
 		});
@@ -95,7 +95,7 @@ namespace GGExplorer.DataLib
 			}
 			// A freshly loaded row has its current and original values equal, so it starts in the
 			// Original state.
-			this.__mRowState__	=	ERowState.Original;
+			this.__mRowState__	=	ERowState.Normal;
 		}
 
 		public TTrailerRow( TTrailerRow pRow )
@@ -374,7 +374,7 @@ namespace GGExplorer.DataLib
 			this._mWheelSchema	=	this.mWheelSchema;
 			this._mTonnage	=	this.mTonnage;
 			this._mTransportID	=	this.mTransportID;
-			this.__mRowState__	=	ERowState.Original;
+			this.__mRowState__	=	ERowState.Normal;
 		}
 
 		public override void Replace()
@@ -428,7 +428,7 @@ namespace GGExplorer.DataLib
 			this._mWheelSchema	=	this.mWheelSchema;
 			this._mTonnage	=	this.mTonnage;
 			this._mTransportID	=	this.mTransportID;
-			this.__mRowState__	=	ERowState.Original;
+			this.__mRowState__	=	ERowState.Normal;
 		}
 
 		public override String ToString()
@@ -482,7 +482,7 @@ namespace GGExplorer.DataLib
 				Tonnage	=	this._mTonnage, 
 				TransportID	=	this._mTransportID, 
 				RowTag		= this.RowTag,
-				__mRowState__	=	ERowState.Original
+				__mRowState__	=	ERowState.Normal
 			};
 		}
 
@@ -566,7 +566,7 @@ namespace GGExplorer.DataLib
 			this._mWheelSchema	=	this.mWheelSchema;
 			this._mTonnage	=	this.mTonnage;
 			this._mTransportID	=	this.mTransportID;
-			this.__mRowState__	=	ERowState.Original;
+			this.__mRowState__	=	ERowState.Normal;
 		}
 
 		ERowState ISyncRow.GetRowState ()

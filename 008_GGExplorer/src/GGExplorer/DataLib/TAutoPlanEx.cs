@@ -44,18 +44,18 @@ namespace GGExplorer.DataLib
         /// </summary>
         public static readonly ReadOnlyCollection<CColumnSchema> ColumnsDescription = new ReadOnlyCollection<CColumnSchema>((IList<CColumnSchema>)new CColumnSchema[12]
     {
-      new CColumnSchema("ID", EDataBaseTypes.Bigint, "ID", false, false, 0, 1, false, 0, false, "", "", "", true, false, false, false, "", EColumnAccessModifier.None, EColumnAccessModifier.None),
-      new CColumnSchema("Deleted", EDataBaseTypes.Bit, "Вилучений?", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.None, EColumnAccessModifier.None),
-      new CColumnSchema("Revision", EDataBaseTypes.Int, "Revision", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.None, EColumnAccessModifier.None),
-      new CColumnSchema("CompanyID", EDataBaseTypes.Bigint, "Компанія", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.None, EColumnAccessModifier.None),
-      new CColumnSchema("TrackerID", EDataBaseTypes.Bigint, "Авто", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.None, EColumnAccessModifier.None),
-      new CColumnSchema("DateFrom", EDataBaseTypes.Datetime, "Дата початку події", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.None, EColumnAccessModifier.None),
-      new CColumnSchema("DateTo", EDataBaseTypes.Datetime, "Дата кінця події", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.None, EColumnAccessModifier.None),
-      new CColumnSchema("AdvRouteID", EDataBaseTypes.Bigint, "Розширений маршрут за подією", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.None, EColumnAccessModifier.None),
-      new CColumnSchema("Driver1ID", EDataBaseTypes.Bigint, "Перший водій", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.None, EColumnAccessModifier.None),
-      new CColumnSchema("Driver2ID", EDataBaseTypes.Bigint, "Другий водій", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.None, EColumnAccessModifier.None),
-      new CColumnSchema("Name", EDataBaseTypes.String, "Заголовок події", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.None, EColumnAccessModifier.None),
-      new CColumnSchema("Description", EDataBaseTypes.Text, "Опис події", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.None, EColumnAccessModifier.None)
+      new CColumnSchema("ID", EDataBaseTypes.Int64, "ID", false, false, 0, 1, false, 0, false, "", "", "", true, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+      new CColumnSchema("Deleted", EDataBaseTypes.Boolean, "Вилучений?", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+      new CColumnSchema("Revision", EDataBaseTypes.Int32, "Revision", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+      new CColumnSchema("CompanyID", EDataBaseTypes.Int64, "Компанія", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+      new CColumnSchema("TrackerID", EDataBaseTypes.Int64, "Авто", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+      new CColumnSchema("DateFrom", EDataBaseTypes.DateTime, "Дата початку події", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+      new CColumnSchema("DateTo", EDataBaseTypes.DateTime, "Дата кінця події", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+      new CColumnSchema("AdvRouteID", EDataBaseTypes.Int64, "Розширений маршрут за подією", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+      new CColumnSchema("Driver1ID", EDataBaseTypes.Int64, "Перший водій", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+      new CColumnSchema("Driver2ID", EDataBaseTypes.Int64, "Другий водій", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+      new CColumnSchema("Name", EDataBaseTypes.String, "Заголовок події", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+      new CColumnSchema("Description", EDataBaseTypes.Text, "Опис події", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public)
     });
 
         public ReadOnlyCollection<CColumnSchema> GetColumnSchema()
@@ -125,7 +125,7 @@ namespace GGExplorer.DataLib
             }
             // Only rows read from the database are marked Original here. A row made with the
             // parameterless constructor keeps the base class default state.
-            __mRowState__ = ERowState.Original;
+            __mRowState__ = ERowState.Normal;
         }
 
         public TAutoPlanRow(TAutoPlanRow pRow)
@@ -390,7 +390,7 @@ namespace GGExplorer.DataLib
             _mDriver2ID = mDriver2ID;
             _mName = mName;
             _mDescription = mDescription;
-            __mRowState__ = ERowState.Original;
+            __mRowState__ = ERowState.Normal;
         }
 
         public override void Replace()
@@ -454,7 +454,7 @@ namespace GGExplorer.DataLib
             _mDriver2ID = mDriver2ID;
             _mName = mName;
             _mDescription = mDescription;
-            __mRowState__ = ERowState.Original;
+            __mRowState__ = ERowState.Normal;
         }
 
         public override string ToString()
@@ -531,7 +531,7 @@ namespace GGExplorer.DataLib
                 Name = _mName,
                 Description = _mDescription,
                 RowTag = RowTag,
-                __mRowState__ = ERowState.Original
+                __mRowState__ = ERowState.Normal
             };
         }
 
@@ -619,7 +619,7 @@ namespace GGExplorer.DataLib
             _mDriver2ID = mDriver2ID;
             _mName = mName;
             _mDescription = mDescription;
-            __mRowState__ = ERowState.Original;
+            __mRowState__ = ERowState.Normal;
         }
 
         /// <summary>

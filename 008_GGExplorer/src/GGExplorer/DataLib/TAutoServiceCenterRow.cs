@@ -735,22 +735,22 @@ namespace GGExplorer.DataLib
         public static readonly ReadOnlyCollection<CColumnSchema> ColumnsDescription = new ReadOnlyCollection<CColumnSchema>(
             new CColumnSchema[]
 			{
-                new CColumnSchema("ID", EDataBaseTypes.dbtInt64, "", false, false, 0, 1, false, 0, false, "", "", "", true, false, false, false, "", EColumnAccessModifier.DefaultInternalModified, EColumnAccessModifier.DefaultInternalModified ),
-                new CColumnSchema("Deleted", EDataBaseTypes.dbtBoolean, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.DefaultInternalModified, EColumnAccessModifier.DefaultInternalModified ),
-                new CColumnSchema("Revision", EDataBaseTypes.dbtInt32, "Revision", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.DefaultInternalModified, EColumnAccessModifier.DefaultInternalModified ),
-                new CColumnSchema("CompanyID", EDataBaseTypes.dbtInt64, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.DefaultInternalModified, EColumnAccessModifier.DefaultInternalModified ),
-                new CColumnSchema("Name", EDataBaseTypes.dbtString, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.DefaultInternalModified, EColumnAccessModifier.DefaultInternalModified ),
-                new CColumnSchema("Description", EDataBaseTypes.dbtUnicodeString, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.DefaultInternalModified, EColumnAccessModifier.DefaultInternalModified ),
-                new CColumnSchema("IconTxt", EDataBaseTypes.dbtUnicodeString, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.DefaultInternalModified, EColumnAccessModifier.DefaultInternalModified ),
-                new CColumnSchema("Lat", EDataBaseTypes.dbtDouble, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.DefaultInternalModified, EColumnAccessModifier.DefaultInternalModified ),
-                new CColumnSchema("Lng", EDataBaseTypes.dbtDouble, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.DefaultInternalModified, EColumnAccessModifier.DefaultInternalModified ),
-                new CColumnSchema("URL", EDataBaseTypes.dbtString, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.DefaultInternalModified, EColumnAccessModifier.DefaultInternalModified ),
-                new CColumnSchema("Email", EDataBaseTypes.dbtString, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.DefaultInternalModified, EColumnAccessModifier.DefaultInternalModified ),
-                new CColumnSchema("Phone", EDataBaseTypes.dbtString, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.DefaultInternalModified, EColumnAccessModifier.DefaultInternalModified ),
-                new CColumnSchema("Address", EDataBaseTypes.dbtString, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.DefaultInternalModified, EColumnAccessModifier.DefaultInternalModified ),
-                new CColumnSchema("AutoMarkIDs", EDataBaseTypes.dbtUnicodeString, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.DefaultInternalModified, EColumnAccessModifier.DefaultInternalModified ),
-                new CColumnSchema("Approved", EDataBaseTypes.dbtBoolean, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.DefaultInternalModified, EColumnAccessModifier.DefaultInternalModified ),
-                new CColumnSchema("Radius", EDataBaseTypes.dbtDouble, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.DefaultInternalModified, EColumnAccessModifier.DefaultInternalModified )
+                new CColumnSchema("ID", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, false, "", "", "", true, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public ),
+                new CColumnSchema("Deleted", EDataBaseTypes.Boolean, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public ),
+                new CColumnSchema("Revision", EDataBaseTypes.Int32, "Revision", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public ),
+                new CColumnSchema("CompanyID", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public ),
+                new CColumnSchema("Name", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public ),
+                new CColumnSchema("Description", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public ),
+                new CColumnSchema("IconTxt", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public ),
+                new CColumnSchema("Lat", EDataBaseTypes.Double, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public ),
+                new CColumnSchema("Lng", EDataBaseTypes.Double, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public ),
+                new CColumnSchema("URL", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public ),
+                new CColumnSchema("Email", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public ),
+                new CColumnSchema("Phone", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public ),
+                new CColumnSchema("Address", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public ),
+                new CColumnSchema("AutoMarkIDs", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public ),
+                new CColumnSchema("Approved", EDataBaseTypes.Boolean, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public ),
+                new CColumnSchema("Radius", EDataBaseTypes.Double, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public )
 			});
 
 

@@ -118,7 +118,7 @@ namespace GGExplorer.DataLib
 
 			// A freshly read row is marked unmodified. The baseline and the current values start
 			// out the same.
-			__mRowState__ = ERowState.Original;
+			__mRowState__ = ERowState.Normal;
 		}
 
 		/// <summary>
@@ -534,7 +534,7 @@ namespace GGExplorer.DataLib
 			_mUserIDs = mUserIDs;
 			_mLogins = mLogins;
 
-			__mRowState__ = ERowState.Original;
+			__mRowState__ = ERowState.Normal;
 		}
 
 		public override void Replace()
@@ -612,7 +612,7 @@ namespace GGExplorer.DataLib
 			_mUserIDs = mUserIDs;
 			_mLogins = mLogins;
 
-			__mRowState__ = ERowState.Original;
+			__mRowState__ = ERowState.Normal;
 		}
 
 		public override string ToString()
@@ -689,7 +689,7 @@ namespace GGExplorer.DataLib
 			orgRow.UserIDs = this._mUserIDs;
 			orgRow.Logins = this._mLogins;
 			orgRow.RowTag = this.RowTag;
-			orgRow.__mRowState__ = ERowState.Original;
+			orgRow.__mRowState__ = ERowState.Normal;
 			return orgRow;
 		}
 
@@ -749,8 +749,8 @@ namespace GGExplorer.DataLib
 			new CColumnSchema("GGVersion", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
 			new CColumnSchema("Processors", EDataBaseTypes.Int32, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
 			new CColumnSchema("PhysMem", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
-			new CColumnSchema("UserIDs", EDataBaseTypes.Xml, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
-			new CColumnSchema("Logins", EDataBaseTypes.Xml, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+			new CColumnSchema("UserIDs", EDataBaseTypes.Text, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+			new CColumnSchema("Logins", EDataBaseTypes.Text, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
 		});
 
 		public object Clone()
@@ -832,7 +832,7 @@ namespace GGExplorer.DataLib
 			_mPhysMem = mPhysMem;
 			_mUserIDs = mUserIDs;
 			_mLogins = mLogins;
-			__mRowState__ = ERowState.Original;
+			__mRowState__ = ERowState.Normal;
 		}
 
 

@@ -15,18 +15,18 @@ namespace GGExplorer.DataLib
     /// </summary>
     public static readonly System.Collections.ObjectModel.ReadOnlyCollection<CColumnSchema> ColumnsDescription = 
       new System.Collections.ObjectModel.ReadOnlyCollection<CColumnSchema>(new CColumnSchema[]{
-      new CColumnSchema("ID", EDataBaseTypes.INT64, "", false, false, 0, 1, false, 0, false, "", "", "", true, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
-      new CColumnSchema("Deleted", EDataBaseTypes.BOOLEAN, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
-      new CColumnSchema("Revision", EDataBaseTypes.System_Int32, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
-      new CColumnSchema("CompanyID", EDataBaseTypes.INT64, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
-      new CColumnSchema("KeyText", EDataBaseTypes.System_String, "", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
-      new CColumnSchema("TransportList", EDataBaseTypes.TEXT, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
-      new CColumnSchema("DateFrom", EDataBaseTypes.DATETIME, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
-      new CColumnSchema("DateTo", EDataBaseTypes.DATETIME, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
-      new CColumnSchema("Notes", EDataBaseTypes.TEXT, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
-      new CColumnSchema("Enabled", EDataBaseTypes.BOOLEAN, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
-      new CColumnSchema("Destination", EDataBaseTypes.System_String, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
-      new CColumnSchema("CreatedUserID", EDataBaseTypes.INT64, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),   });
+      new CColumnSchema("ID", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, false, "", "", "", true, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+      new CColumnSchema("Deleted", EDataBaseTypes.Boolean, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+      new CColumnSchema("Revision", EDataBaseTypes.Int32, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+      new CColumnSchema("CompanyID", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+      new CColumnSchema("KeyText", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+      new CColumnSchema("TransportList", EDataBaseTypes.Text, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+      new CColumnSchema("DateFrom", EDataBaseTypes.DateTime, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+      new CColumnSchema("DateTo", EDataBaseTypes.DateTime, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+      new CColumnSchema("Notes", EDataBaseTypes.Text, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+      new CColumnSchema("Enabled", EDataBaseTypes.Boolean, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+      new CColumnSchema("Destination", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+      new CColumnSchema("CreatedUserID", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),   });
     public System.Collections.ObjectModel.ReadOnlyCollection<CColumnSchema> GetColumnSchema()
     {
       return ColumnsDescription;
@@ -137,7 +137,7 @@ namespace GGExplorer.DataLib
       } 
       // The state is set only after every field is filled, because the setters are bypassed here
       // and Modify() is never called.
-      __mRowState__ = ERowState.Original;
+      __mRowState__ = ERowState.Normal;
     } 
       
     /// <summary>
@@ -599,7 +599,7 @@ namespace GGExplorer.DataLib
       _mEnabled = mEnabled;
       _mDestination = mDestination;
       _mCreatedUserID = mCreatedUserID;
-      __mRowState__ = ERowState.Original;
+      __mRowState__ = ERowState.Normal;
     }
     
     /// <summary>
@@ -685,7 +685,7 @@ namespace GGExplorer.DataLib
       _mEnabled = mEnabled;
       _mDestination = mDestination;
       _mCreatedUserID = mCreatedUserID;
-      __mRowState__ = ERowState.Original;
+      __mRowState__ = ERowState.Normal;
     }
     
     /// <summary>
@@ -781,7 +781,7 @@ namespace GGExplorer.DataLib
       row.Destination = _mDestination;
       row.CreatedUserID = _mCreatedUserID;
       row.RowTag = RowTag;
-      row.__mRowState__ = ERowState.Original;
+      row.__mRowState__ = ERowState.Normal;
       return row;
     }
     
@@ -902,7 +902,7 @@ namespace GGExplorer.DataLib
       _mEnabled = mEnabled;
       _mDestination = mDestination;
       _mCreatedUserID = mCreatedUserID;
-      __mRowState__ = ERowState.Original;
+      __mRowState__ = ERowState.Normal;
     }
     
     /// <summary>

@@ -27,11 +27,11 @@ namespace GGExplorer.DataLib
 		/// </summary>
 		public static readonly ReadOnlyCollection<CColumnSchema> ColumnsDescription = new ReadOnlyCollection<CColumnSchema>(
 			new CColumnSchema[] {
-				new CColumnSchema("ID", EDataBaseTypes.Int64, "ID", false, false, 0, 1, false, 0, false, "", "", "", true, false, false, false, "",EColumnAccessModifier.AccessedThroughProperty,EColumnAccessModifier.AccessedThroughProperty),
-				new CColumnSchema("Deleted", EDataBaseTypes.Boolean, "Вилучений?", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "",EColumnAccessModifier.AccessedThroughProperty,EColumnAccessModifier.AccessedThroughProperty),
-				new CColumnSchema("Revision", EDataBaseTypes.Int32, "Revision", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "",EColumnAccessModifier.AccessedThroughProperty,EColumnAccessModifier.AccessedThroughProperty),
-				new CColumnSchema("CompanyID", EDataBaseTypes.Int64, "'Моя' компанія", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "",EColumnAccessModifier.AccessedThroughProperty,EColumnAccessModifier.AccessedThroughProperty),
-				new CColumnSchema("CompanyCanIViewID", EDataBaseTypes.Int64, "Компанії які я (CompanyID) можу дивитися", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "",EColumnAccessModifier.AccessedThroughProperty,EColumnAccessModifier.AccessedThroughProperty),
+				new CColumnSchema("ID", EDataBaseTypes.Int64, "ID", false, false, 0, 1, false, 0, false, "", "", "", true, false, false, false, "",EColumnAccessModifier.Public,EColumnAccessModifier.Public),
+				new CColumnSchema("Deleted", EDataBaseTypes.Boolean, "Вилучений?", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "",EColumnAccessModifier.Public,EColumnAccessModifier.Public),
+				new CColumnSchema("Revision", EDataBaseTypes.Int32, "Revision", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "",EColumnAccessModifier.Public,EColumnAccessModifier.Public),
+				new CColumnSchema("CompanyID", EDataBaseTypes.Int64, "'Моя' компанія", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "",EColumnAccessModifier.Public,EColumnAccessModifier.Public),
+				new CColumnSchema("CompanyCanIViewID", EDataBaseTypes.Int64, "Компанії які я (CompanyID) можу дивитися", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "",EColumnAccessModifier.Public,EColumnAccessModifier.Public),
 				}
 			);
 
@@ -83,7 +83,7 @@ namespace GGExplorer.DataLib
 						break;
 					}
 			// A row built from a reader starts unmodified.
-			__mRowState__ = ERowState.Original;
+			__mRowState__ = ERowState.Normal;
 			}
 
 		/// <summary>
@@ -366,7 +366,7 @@ namespace GGExplorer.DataLib
 			_mCompanyID = mCompanyID;
 			_mCompanyCanIViewID = mCompanyCanIViewID;
 			
-			__mRowState__ = ERowState.Original;
+			__mRowState__ = ERowState.Normal;
 			}
 		
 		/// <summary>
@@ -425,7 +425,7 @@ namespace GGExplorer.DataLib
 			_mCompanyID = mCompanyID;
 			_mCompanyCanIViewID = mCompanyCanIViewID;
 			
-			__mRowState__ = ERowState.Original;
+			__mRowState__ = ERowState.Normal;
 			}
 
 		/// <summary>
@@ -474,7 +474,7 @@ namespace GGExplorer.DataLib
 			{
 			// Built from the original values with the Original state set last, after the setters
 			// mark it modified.
-			return new TCompanyPartnerRow { ID = _mID, Deleted = _mDeleted, Revision = _mRevision, CompanyID = _mCompanyID, CompanyCanIViewID = _mCompanyCanIViewID, RowTag = RowTag, __mRowState__ = ERowState.Original };
+			return new TCompanyPartnerRow { ID = _mID, Deleted = _mDeleted, Revision = _mRevision, CompanyID = _mCompanyID, CompanyCanIViewID = _mCompanyCanIViewID, RowTag = RowTag, __mRowState__ = ERowState.Normal };
 			}
 			
 		/// <summary>
@@ -533,7 +533,7 @@ namespace GGExplorer.DataLib
 			_mRevision = mRevision;
 			_mCompanyID = mCompanyID;
 			_mCompanyCanIViewID = mCompanyCanIViewID;
-			__mRowState__ = ERowState.Original;
+			__mRowState__ = ERowState.Normal;
 			}
 		#endregion
 		}

@@ -56,13 +56,13 @@ namespace GGExplorer.DataLib
 		public static readonly ReadOnlyCollection<CColumnSchema> ColumnsDescription
 					= new ReadOnlyCollection<CColumnSchema> (new CColumnSchema[] 
 				{
-					new CColumnSchema ("ID", EDataBaseTypes.Integer, "", false, false, 0, 1, false, 0, false, "", "", "", true, false, false, false, "", EColumnAccessModifier.None, EColumnAccessModifier.None),
-					new CColumnSchema ("Deleted", EDataBaseTypes.Boolean, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.None, EColumnAccessModifier.None),
-					new CColumnSchema ("Revision", EDataBaseTypes.Memo, "Revision", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.None, EColumnAccessModifier.None),
-					new CColumnSchema ("CompanyID", EDataBaseTypes.Integer, "", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.None, EColumnAccessModifier.None),
-					new CColumnSchema ("Name", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.None, EColumnAccessModifier.None),
-					new CColumnSchema ("Description", EDataBaseTypes.Text, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.None, EColumnAccessModifier.None),
-					new CColumnSchema ("Settings", EDataBaseTypes.Text, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.None, EColumnAccessModifier.None),
+					new CColumnSchema ("ID", EDataBaseTypes.Int32, "", false, false, 0, 1, false, 0, false, "", "", "", true, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+					new CColumnSchema ("Deleted", EDataBaseTypes.Boolean, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+					new CColumnSchema ("Revision", EDataBaseTypes.Text, "Revision", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+					new CColumnSchema ("CompanyID", EDataBaseTypes.Int32, "", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+					new CColumnSchema ("Name", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+					new CColumnSchema ("Description", EDataBaseTypes.Text, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+					new CColumnSchema ("Settings", EDataBaseTypes.Text, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
 				});
 		/// <summary>
 		/// Returns columns schema

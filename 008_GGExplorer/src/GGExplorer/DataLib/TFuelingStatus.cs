@@ -141,7 +141,7 @@ new CColumnSchema("Enabled", EDataBaseTypes.Boolean, "", false, false, 0, 1, fal
 			}
 			// Current and original values were set together, so a freshly loaded row reports no
 			// changes.
-			__mRowState__ = ERowState.Original;
+			__mRowState__ = ERowState.Normal;
 
 		}
 
@@ -520,7 +520,7 @@ new CColumnSchema("Enabled", EDataBaseTypes.Boolean, "", false, false, 0, 1, fal
 			_mFuelingTime = this.mFuelingTime;
 			_mEnabled = this.mEnabled;
 
-			__mRowState__ = ERowState.Original;
+			__mRowState__ = ERowState.Normal;
 		}
 		
 		
@@ -616,7 +616,7 @@ new CColumnSchema("Enabled", EDataBaseTypes.Boolean, "", false, false, 0, 1, fal
 			_mFuelingTime = this.mFuelingTime;
 			_mEnabled = this.mEnabled;
 
-			__mRowState__ = ERowState.Original;
+			__mRowState__ = ERowState.Normal;
 		}
 
 		
@@ -683,7 +683,7 @@ new CColumnSchema("Enabled", EDataBaseTypes.Boolean, "", false, false, 0, 1, fal
 
 			vTFuelingStatus.Enabled = _mEnabled;
 			vTFuelingStatus.RowTag = this.RowTag;
-			vTFuelingStatus.__mRowState__ = ERowState.Original;
+			vTFuelingStatus.__mRowState__ = ERowState.Normal;
 			
 			return vTFuelingStatus;
 		}
@@ -778,7 +778,7 @@ new CColumnSchema("Enabled", EDataBaseTypes.Boolean, "", false, false, 0, 1, fal
 			_mFuelingTime = mFuelingTime;
 
 			_mEnabled = mEnabled;
-			__mRowState__ = ERowState.Original;
+			__mRowState__ = ERowState.Normal;
 		}
 
 		/// <summary>

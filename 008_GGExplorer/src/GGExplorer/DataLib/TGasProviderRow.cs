@@ -3,6 +3,7 @@ using System.Data;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Collections.ObjectModel;
+using gartenix.Core;
 using gartenix.Data;
 
 namespace GGExplorer.DataLib {
@@ -676,20 +677,20 @@ namespace GGExplorer.DataLib {
 		/// lists, so a column added in one place must be added in all of them.
 		/// </summary>
 		public static readonly ReadOnlyCollection<CColumnSchema> ColumnsDescription = new ReadOnlyCollection<CColumnSchema>(new CColumnSchema[] {
-			new CColumnSchema("ID", EDataBaseTypes.Int64, "ID", false, false, 0, 1, false, 0, false, @"", @"", @"", true,false,false,false,@"",EColumnAccessModifier.Default,EColumnAccessModifier.Default)
-			,new CColumnSchema("Deleted", EDataBaseTypes.Boolean, "Вилучений?", false, false, 0, 1, false, 0, false, @"", @"", @"", false,false,false,false,@"",EColumnAccessModifier.Default,EColumnAccessModifier.Default)
-			,new CColumnSchema("Revision", EDataBaseTypes.Int32, "Revision", false, false, 0, 1, false, 0, true, @"", @"", @"", false,false,false,false,@"",EColumnAccessModifier.Default,EColumnAccessModifier.Default)
-			,new CColumnSchema("CompanyID", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, true, @"", @"", @"", false,false,false,false,@"",EColumnAccessModifier.Default,EColumnAccessModifier.Default)
-			,new CColumnSchema("Name", EDataBaseTypes.String, "Назва", false, false, 0, 1, false, 0, false, @"", @"", @"", false,false,false,false,@"",EColumnAccessModifier.Default,EColumnAccessModifier.Default)
-			,new CColumnSchema("Description", EDataBaseTypes.Text, "Опис", false, false, 0, 1, false, 0, false, @"", @"", @"", false,false,false,false,@"",EColumnAccessModifier.Default,EColumnAccessModifier.Default)
-			,new CColumnSchema("IconTxt", EDataBaseTypes.Text, "Іконка", false, false, 0, 1, false, 0, false, @"", @"", @"", false,false,false,false,@"",EColumnAccessModifier.Default,EColumnAccessModifier.Default)
-			,new CColumnSchema("Color", EDataBaseTypes.Int32, "", false, false, 0, 1, false, 0, false, @"", @"", @"", false,false,false,false,@"",EColumnAccessModifier.Default,EColumnAccessModifier.Default)
-			,new CColumnSchema("Approved", EDataBaseTypes.Boolean, "", false, false, 0, 1, false, 0, false, @"", @"", @"", false,false,false,false,@"",EColumnAccessModifier.Default,EColumnAccessModifier.Default)
-			,new CColumnSchema("MainOfficeAddress", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, @"", @"", @"", false,false,false,false,@"",EColumnAccessModifier.Default,EColumnAccessModifier.Default)
-			,new CColumnSchema("MainOfficePhone", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, @"", @"", @"", false,false,false,false,@"",EColumnAccessModifier.Default,EColumnAccessModifier.Default)
-			,new CColumnSchema("MainOfficeURL", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, @"", @"", @"", false,false,false,false,@"",EColumnAccessModifier.Default,EColumnAccessModifier.Default)
-			,new CColumnSchema("MainOfficeEmail", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, @"", @"", @"", false,false,false,false,@"",EColumnAccessModifier.Default,EColumnAccessModifier.Default)
-			,new CColumnSchema("MainOfficeFax", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, @"", @"", @"", false,false,false,false,@"",EColumnAccessModifier.Default,EColumnAccessModifier.Default)
+			new CColumnSchema("ID", EDataBaseTypes.Int64, "ID", false, false, 0, 1, false, 0, false, @"", @"", @"", true,false,false,false,@"",EColumnAccessModifier.Public,EColumnAccessModifier.Public)
+			,new CColumnSchema("Deleted", EDataBaseTypes.Boolean, "Вилучений?", false, false, 0, 1, false, 0, false, @"", @"", @"", false,false,false,false,@"",EColumnAccessModifier.Public,EColumnAccessModifier.Public)
+			,new CColumnSchema("Revision", EDataBaseTypes.Int32, "Revision", false, false, 0, 1, false, 0, true, @"", @"", @"", false,false,false,false,@"",EColumnAccessModifier.Public,EColumnAccessModifier.Public)
+			,new CColumnSchema("CompanyID", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, true, @"", @"", @"", false,false,false,false,@"",EColumnAccessModifier.Public,EColumnAccessModifier.Public)
+			,new CColumnSchema("Name", EDataBaseTypes.String, "Назва", false, false, 0, 1, false, 0, false, @"", @"", @"", false,false,false,false,@"",EColumnAccessModifier.Public,EColumnAccessModifier.Public)
+			,new CColumnSchema("Description", EDataBaseTypes.Text, "Опис", false, false, 0, 1, false, 0, false, @"", @"", @"", false,false,false,false,@"",EColumnAccessModifier.Public,EColumnAccessModifier.Public)
+			,new CColumnSchema("IconTxt", EDataBaseTypes.Text, "Іконка", false, false, 0, 1, false, 0, false, @"", @"", @"", false,false,false,false,@"",EColumnAccessModifier.Public,EColumnAccessModifier.Public)
+			,new CColumnSchema("Color", EDataBaseTypes.Int32, "", false, false, 0, 1, false, 0, false, @"", @"", @"", false,false,false,false,@"",EColumnAccessModifier.Public,EColumnAccessModifier.Public)
+			,new CColumnSchema("Approved", EDataBaseTypes.Boolean, "", false, false, 0, 1, false, 0, false, @"", @"", @"", false,false,false,false,@"",EColumnAccessModifier.Public,EColumnAccessModifier.Public)
+			,new CColumnSchema("MainOfficeAddress", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, @"", @"", @"", false,false,false,false,@"",EColumnAccessModifier.Public,EColumnAccessModifier.Public)
+			,new CColumnSchema("MainOfficePhone", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, @"", @"", @"", false,false,false,false,@"",EColumnAccessModifier.Public,EColumnAccessModifier.Public)
+			,new CColumnSchema("MainOfficeURL", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, @"", @"", @"", false,false,false,false,@"",EColumnAccessModifier.Public,EColumnAccessModifier.Public)
+			,new CColumnSchema("MainOfficeEmail", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, @"", @"", @"", false,false,false,false,@"",EColumnAccessModifier.Public,EColumnAccessModifier.Public)
+			,new CColumnSchema("MainOfficeFax", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, @"", @"", @"", false,false,false,false,@"",EColumnAccessModifier.Public,EColumnAccessModifier.Public)
 		});
 
 

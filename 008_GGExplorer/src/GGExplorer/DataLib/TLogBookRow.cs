@@ -23,19 +23,19 @@ namespace GGExplorer.DataLib
 		/// </summary>
 		public static readonly ReadOnlyCollection<CColumnSchema> ColumnsDescription = new ReadOnlyCollection<CColumnSchema>(
 			new CColumnSchema[]{
-new CColumnSchema("ID", EDataBaseTypes.LONG, "ID", false, false, 0, 1, false, 0, false, "", "", "", true, false, false, false,  "")
- ,new CColumnSchema("Deleted", EDataBaseTypes.BOOL, "Вилучений?", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false,  "")
- ,new CColumnSchema("Revision", EDataBaseTypes.INT, "Revision", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false,  "")
- ,new CColumnSchema("CompanyID", EDataBaseTypes.LONG, "Компанія якої належить запис", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false,  "")
- ,new CColumnSchema("TransportID", EDataBaseTypes.LONG, "Транспорт", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false,  "")
- ,new CColumnSchema("EventTime", EDataBaseTypes.DATETIME, "Час події", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false,  "")
- ,new CColumnSchema("CreateTime", EDataBaseTypes.DATETIME, "Час створення події", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false,  "")
- ,new CColumnSchema("EventType", EDataBaseTypes.BYTE, "Тип події", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "ELogBookEvent")
- ,new CColumnSchema("Comment", EDataBaseTypes.STRING, "Коментар", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false,  "")
- ,new CColumnSchema("IntParam1", EDataBaseTypes.LONG, "Параметр 1", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false,  "")
- ,new CColumnSchema("IntParam2", EDataBaseTypes.LONG, "Параметр 2", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false,  "")
- ,new CColumnSchema("TextParam", EDataBaseTypes.STRING, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false,  "")
- ,new CColumnSchema("Odometer", EDataBaseTypes.INT, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false,  "")});
+new CColumnSchema("ID", EDataBaseTypes.Int64, "ID", false, false, 0, 1, false, 0, false, "", "", "", true, false, false, false,  "")
+ ,new CColumnSchema("Deleted", EDataBaseTypes.Boolean, "Вилучений?", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false,  "")
+ ,new CColumnSchema("Revision", EDataBaseTypes.Int32, "Revision", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false,  "")
+ ,new CColumnSchema("CompanyID", EDataBaseTypes.Int64, "Компанія якої належить запис", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false,  "")
+ ,new CColumnSchema("TransportID", EDataBaseTypes.Int64, "Транспорт", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false,  "")
+ ,new CColumnSchema("EventTime", EDataBaseTypes.DateTime, "Час події", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false,  "")
+ ,new CColumnSchema("CreateTime", EDataBaseTypes.DateTime, "Час створення події", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false,  "")
+ ,new CColumnSchema("EventType", EDataBaseTypes.Byte, "Тип події", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "ELogBookEvent")
+ ,new CColumnSchema("Comment", EDataBaseTypes.String, "Коментар", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false,  "")
+ ,new CColumnSchema("IntParam1", EDataBaseTypes.Int64, "Параметр 1", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false,  "")
+ ,new CColumnSchema("IntParam2", EDataBaseTypes.Int64, "Параметр 2", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false,  "")
+ ,new CColumnSchema("TextParam", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false,  "")
+ ,new CColumnSchema("Odometer", EDataBaseTypes.Int32, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false,  "")});
 
 		/// <summary>
 		/// Intellisence
@@ -149,7 +149,7 @@ new CColumnSchema("ID", EDataBaseTypes.LONG, "ID", false, false, 0, 1, false, 0,
 				}
 			}
 			// Вказуємо що запис актуальний, тобто немодифікований
-			__mRowState__ = ERowState.Actual;
+			__mRowState__ = ERowState.Normal;
 		}
 		/// <summary>
 		/// Створення копії із іншого запису
@@ -662,7 +662,7 @@ new CColumnSchema("ID", EDataBaseTypes.LONG, "ID", false, false, 0, 1, false, 0,
 			_mTextParam = mTextParam;
 			_mOdometer = mOdometer;
 			// Встановлення прапору того що запис є актуальним
-			__mRowState__ = ERowState.Actual;
+			__mRowState__ = ERowState.Normal;
 		}
 
 		/// <summary>
@@ -756,7 +756,7 @@ new CColumnSchema("ID", EDataBaseTypes.LONG, "ID", false, false, 0, 1, false, 0,
 			_mTextParam = mTextParam;
 			_mOdometer = mOdometer;
 			// Встановлення прапору того що запис є актуальним
-			__mRowState__ = ERowState.Actual;
+			__mRowState__ = ERowState.Normal;
 		}
 		#endregion
 		#region Miscellaneous
@@ -840,7 +840,7 @@ new CColumnSchema("ID", EDataBaseTypes.LONG, "ID", false, false, 0, 1, false, 0,
 		{
 			// Builds the row through setters and then forces the state to Actual, since the
 			// setters would otherwise mark it modified.
-			return new TLogBookRow { ID = _mID, Deleted = _mDeleted, Revision = _mRevision, CompanyID = _mCompanyID, TransportID = _mTransportID, EventTime = _mEventTime, CreateTime = _mCreateTime, EventType = _mEventType, Comment = _mComment, IntParam1 = _mIntParam1, IntParam2 = _mIntParam2, TextParam = _mTextParam, Odometer = _mOdometer, RowTag = RowTag, __mRowState__ = ERowState.Actual};
+			return new TLogBookRow { ID = _mID, Deleted = _mDeleted, Revision = _mRevision, CompanyID = _mCompanyID, TransportID = _mTransportID, EventTime = _mEventTime, CreateTime = _mCreateTime, EventType = _mEventType, Comment = _mComment, IntParam1 = _mIntParam1, IntParam2 = _mIntParam2, TextParam = _mTextParam, Odometer = _mOdometer, RowTag = RowTag, __mRowState__ = ERowState.Normal};
 		}
 
 		/// <summary>
@@ -957,7 +957,7 @@ new CColumnSchema("ID", EDataBaseTypes.LONG, "ID", false, false, 0, 1, false, 0,
 			_mTextParam = mTextParam;
 			_mOdometer = mOdometer;
 			// Встановлення прапору того що запис є актуальним
-			__mRowState__ = ERowState.Actual;
+			__mRowState__ = ERowState.Normal;
 		}
 	}
 }

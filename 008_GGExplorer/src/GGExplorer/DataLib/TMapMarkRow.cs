@@ -113,7 +113,7 @@ namespace GGExplorer.DataLib
 				}
 			}
 			// Set last, after every column has been copied, so the row is reported as unmodified.
-			__mRowState__ = ERowState.normal;
+			__mRowState__ = ERowState.Normal;
 		}
 //--------------------------------------------------------------------------
 		public TMapMarkRow( TMapMarkRow pRow )
@@ -468,7 +468,7 @@ namespace GGExplorer.DataLib
 			_mLat = mLat;
 			_mGroupID = mGroupID;
 
-			__mRowState__ = ERowState.normal;
+			__mRowState__ = ERowState.Normal;
 		}
 //--------------------------------------------------------------------------
 		public override void Replace()
@@ -533,7 +533,7 @@ namespace GGExplorer.DataLib
 			_mLat = mLat;
 			_mGroupID = mGroupID;
 
-			__mRowState__ = ERowState.normal;
+			__mRowState__ = ERowState.Normal;
 		}
 		/// <summary>
 		/// The long text columns are cut to their first 32 characters, so the output is not a full
@@ -619,7 +619,7 @@ namespace GGExplorer.DataLib
 			wResult.GroupID = this._mGroupID;
 
 			wResult.RowTag = RowTag;
-			wResult.__mRowState__ = ERowState.normal;
+			wResult.__mRowState__ = ERowState.Normal;
 			return wResult;
 		}
 //
@@ -724,7 +724,7 @@ namespace GGExplorer.DataLib
 			this._mLng = this.mLng;
 			this._mLat = this.mLat;
 			this._mGroupID = this.mGroupID;
-			__mRowState__ = ERowState.normal;
+			__mRowState__ = ERowState.Normal;
 		}
 		#region ColumnsDescription
 		/// <summary>
@@ -733,18 +733,18 @@ namespace GGExplorer.DataLib
 		/// </summary>
 		public static readonly System.Collections.ObjectModel.ReadOnlyCollection<CColumnSchema> ColumnsDescription = new System.Collections.ObjectModel.ReadOnlyCollection<CColumnSchema>(
 			new CColumnSchema[] {
-			new CColumnSchema("ID", EDataBaseTypes.BigInt, "ID", false, false, 0, 1, false, 0, false, "", "", "", true, false, false, false, "", EColumnAccessModifier.NotSet, EColumnAccessModifier.NotSet),
-			new CColumnSchema("Deleted", EDataBaseTypes.Bool, "Вилучений?", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.NotSet, EColumnAccessModifier.NotSet),
-			new CColumnSchema("Revision", EDataBaseTypes.Int, "Revision", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.NotSet, EColumnAccessModifier.NotSet),
-			new CColumnSchema("CompanyID", EDataBaseTypes.BigInt, "Компанія якої належить об'єкт", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.NotSet, EColumnAccessModifier.NotSet),
-			new CColumnSchema("Label", EDataBaseTypes.String, "Напис", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.NotSet, EColumnAccessModifier.NotSet),
-			new CColumnSchema("Description", EDataBaseTypes.Text, "Опис (RTF/HTML)", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.NotSet, EColumnAccessModifier.NotSet),
-			new CColumnSchema("IconTxt", EDataBaseTypes.Text, "Іконка яку виводити як об'єкт", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.NotSet, EColumnAccessModifier.NotSet),
-			new CColumnSchema("Approved", EDataBaseTypes.Bool, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.NotSet, EColumnAccessModifier.NotSet),
-			new CColumnSchema("Additional", EDataBaseTypes.Text, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.NotSet, EColumnAccessModifier.NotSet),
-			new CColumnSchema("Lng", EDataBaseTypes.Double, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.NotSet, EColumnAccessModifier.NotSet),
-			new CColumnSchema("Lat", EDataBaseTypes.Double, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.NotSet, EColumnAccessModifier.NotSet),
-			new CColumnSchema("GroupID", EDataBaseTypes.BigInt, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.NotSet, EColumnAccessModifier.NotSet)		}
+			new CColumnSchema("ID", EDataBaseTypes.Int64, "ID", false, false, 0, 1, false, 0, false, "", "", "", true, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+			new CColumnSchema("Deleted", EDataBaseTypes.Boolean, "Вилучений?", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+			new CColumnSchema("Revision", EDataBaseTypes.Int32, "Revision", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+			new CColumnSchema("CompanyID", EDataBaseTypes.Int64, "Компанія якої належить об'єкт", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+			new CColumnSchema("Label", EDataBaseTypes.String, "Напис", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+			new CColumnSchema("Description", EDataBaseTypes.Text, "Опис (RTF/HTML)", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+			new CColumnSchema("IconTxt", EDataBaseTypes.Text, "Іконка яку виводити як об'єкт", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+			new CColumnSchema("Approved", EDataBaseTypes.Boolean, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+			new CColumnSchema("Additional", EDataBaseTypes.Text, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+			new CColumnSchema("Lng", EDataBaseTypes.Double, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+			new CColumnSchema("Lat", EDataBaseTypes.Double, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+			new CColumnSchema("GroupID", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public)		}
 		);
 		#endregion
 		/// <summary>

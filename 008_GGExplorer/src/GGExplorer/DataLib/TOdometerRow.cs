@@ -20,17 +20,17 @@ namespace GGExplorer.DataLib
         public static readonly ReadOnlyCollection<CColumnSchema> ColumnsDescription = new ReadOnlyCollection<CColumnSchema>(
         new CColumnSchema[]
         {
-        new gartenix.Data.CColumnSchema("ID", EDataBaseTypes.SBigInt, "", false, false, (int)0, (int)1, false, (int)0, false, "", "", "", true, false, false, false, "", EColumnAccessModifier.Private, EColumnAccessModifier.Private) ,
+        new gartenix.Data.CColumnSchema("ID", EDataBaseTypes.Int64, "", false, false, (int)0, (int)1, false, (int)0, false, "", "", "", true, false, false, false, "", EColumnAccessModifier.Private, EColumnAccessModifier.Private) ,
         new gartenix.Data.CColumnSchema("Deleted", EDataBaseTypes.Boolean, "", false, false, (int)0, (int)1, false, (int)0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Private, EColumnAccessModifier.Private) ,
-        new gartenix.Data.CColumnSchema("Revision", EDataBaseTypes.Integer, "Revision", false, false, (int)0, (int)1, false, (int)0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Private, EColumnAccessModifier.Private) ,
-        new gartenix.Data.CColumnSchema("CompanyID", EDataBaseTypes.SBigInt, "", false, false, (int)0, (int)1, false, (int)0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Private, EColumnAccessModifier.Private) ,
-        new gartenix.Data.CColumnSchema("TransportID", EDataBaseTypes.SBigInt, "", false, false, (int)0, (int)1, false, (int)0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Private, EColumnAccessModifier.Private) ,
-        new gartenix.Data.CColumnSchema("OldValue", EDataBaseTypes.Integer, "", false, false, (int)0, (int)1, false, (int)0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Private, EColumnAccessModifier.Private) ,
-        new gartenix.Data.CColumnSchema("NewValue", EDataBaseTypes.Integer, "", false, false, (int)0, (int)1, false, (int)0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Private, EColumnAccessModifier.Private) ,
-        new gartenix.Data.CColumnSchema("Comment", EDataBaseTypes.SVarChar, "", false, false, (int)0, (int)1, false, (int)0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Private, EColumnAccessModifier.Private) ,
-        new gartenix.Data.CColumnSchema("ChangeTime", EDataBaseTypes.SDate, "", false, false, (int)0, (int)1, false, (int)0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Private, EColumnAccessModifier.Private) ,
-        new gartenix.Data.CColumnSchema("UserID", EDataBaseTypes.SBigInt, "", false, false, (int)0, (int)1, false, (int)0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Private, EColumnAccessModifier.Private) ,
-        new gartenix.Data.CColumnSchema("ChangeHour", EDataBaseTypes.Integer, "", false, false, (int)0, (int)1, false, (int)0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Private, EColumnAccessModifier.Private) 
+        new gartenix.Data.CColumnSchema("Revision", EDataBaseTypes.Int32, "Revision", false, false, (int)0, (int)1, false, (int)0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Private, EColumnAccessModifier.Private) ,
+        new gartenix.Data.CColumnSchema("CompanyID", EDataBaseTypes.Int64, "", false, false, (int)0, (int)1, false, (int)0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Private, EColumnAccessModifier.Private) ,
+        new gartenix.Data.CColumnSchema("TransportID", EDataBaseTypes.Int64, "", false, false, (int)0, (int)1, false, (int)0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Private, EColumnAccessModifier.Private) ,
+        new gartenix.Data.CColumnSchema("OldValue", EDataBaseTypes.Int32, "", false, false, (int)0, (int)1, false, (int)0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Private, EColumnAccessModifier.Private) ,
+        new gartenix.Data.CColumnSchema("NewValue", EDataBaseTypes.Int32, "", false, false, (int)0, (int)1, false, (int)0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Private, EColumnAccessModifier.Private) ,
+        new gartenix.Data.CColumnSchema("Comment", EDataBaseTypes.String, "", false, false, (int)0, (int)1, false, (int)0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Private, EColumnAccessModifier.Private) ,
+        new gartenix.Data.CColumnSchema("ChangeTime", EDataBaseTypes.DateTime, "", false, false, (int)0, (int)1, false, (int)0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Private, EColumnAccessModifier.Private) ,
+        new gartenix.Data.CColumnSchema("UserID", EDataBaseTypes.Int64, "", false, false, (int)0, (int)1, false, (int)0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Private, EColumnAccessModifier.Private) ,
+        new gartenix.Data.CColumnSchema("ChangeHour", EDataBaseTypes.Int32, "", false, false, (int)0, (int)1, false, (int)0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Private, EColumnAccessModifier.Private) 
          }
          );
 

@@ -52,15 +52,15 @@ namespace GGExplorer.DataLib {
         /// </summary>
         public static readonly ReadOnlyCollection<CColumnSchema> ColumnsDescription = new ReadOnlyCollection<CColumnSchema>(new[] {
 
-            new CColumnSchema("ID", EDataBaseTypes.LongInt, "ID", false, false, 0, 1, false, 0, false, "", "", "", true, false, false, false, ""),
-            new CColumnSchema("Deleted", EDataBaseTypes.Bool, "Вилучений?", false, false, 0, 1, false, 0, false, "", "", "", false),
-            new CColumnSchema("Revision", EDataBaseTypes.Int, "Revision", false, false, 0, 1, false, 0, true),
-            new CColumnSchema("CompanyID", EDataBaseTypes.LongInt, "Компанія в якій проводився звіт", false, false, 0, 1, false, 0, true),
-            new CColumnSchema("Description", EDataBaseTypes.VarChar, "Опис", false, false, 0, 1, false, 0),
+            new CColumnSchema("ID", EDataBaseTypes.Int64, "ID", false, false, 0, 1, false, 0, false, "", "", "", true, false, false, false, ""),
+            new CColumnSchema("Deleted", EDataBaseTypes.Boolean, "Вилучений?", false, false, 0, 1, false, 0, false, "", "", "", false),
+            new CColumnSchema("Revision", EDataBaseTypes.Int32, "Revision", false, false, 0, 1, false, 0, true),
+            new CColumnSchema("CompanyID", EDataBaseTypes.Int64, "Компанія в якій проводився звіт", false, false, 0, 1, false, 0, true),
+            new CColumnSchema("Description", EDataBaseTypes.String, "Опис", false, false, 0, 1, false, 0),
             new CColumnSchema("DateFrom", EDataBaseTypes.DateTime, "Дата початку звіту", false, false, 0, 1, false, 0),
             new CColumnSchema("DateTo", EDataBaseTypes.DateTime, "Дата кінця звіту", false, false, 0, 1, false, 0),
             new CColumnSchema("ReportSettingsXml", EDataBaseTypes.Text, "Налаштування звіту", false, false, 0, 1, false, 0),
-            new CColumnSchema("RequestorUserID", EDataBaseTypes.LongInt, "Хто запитав звіт", false, false, 0, 1, false, 0),
+            new CColumnSchema("RequestorUserID", EDataBaseTypes.Int64, "Хто запитав звіт", false, false, 0, 1, false, 0),
             new CColumnSchema("RequestDate", EDataBaseTypes.DateTime, "Коли запитали звіт", false, false, 0, 1, false, 0, true),
             new CColumnSchema("Type", EDataBaseTypes.Byte, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "EReportType")
         });
@@ -141,7 +141,7 @@ namespace GGExplorer.DataLib {
 
             // Current and original values are equal straight after loading, so the row starts
             // unmodified.
-            mRowState = ERowState.Normal;
+            __mRowState__ = ERowState.Normal;
         }
 
         /// <summary>
@@ -446,7 +446,7 @@ namespace GGExplorer.DataLib {
             _mRequestorUserID = mRequestorUserID;
             _mRequestDate = mRequestDate;
             _mType = mType;
-            mRowState = ERowState.Normal;
+            __mRowState__ = ERowState.Normal;
         }
         #endregion
 
@@ -509,7 +509,7 @@ namespace GGExplorer.DataLib {
             _mRequestorUserID = mRequestorUserID;
             _mRequestDate = mRequestDate;
             _mType = mType;
-            mRowState = ERowState.Normal;
+            __mRowState__ = ERowState.Normal;
         }
         #endregion
 
@@ -552,7 +552,7 @@ namespace GGExplorer.DataLib {
             pTReportRow.Type = Type;
             pTReportRow._mType = _mType;
             pTReportRow.RowTag = RowTag;
-            pTReportRow.mRowState = mRowState;
+            pTReportRow.__mRowState__ = __mRowState__;
         }
 
         /// <summary>
@@ -569,7 +569,7 @@ namespace GGExplorer.DataLib {
 
         /// <summary>
         /// Builds a new row from the original values, marked Normal; through the initializer each
-        /// setter calls Modify() before mRowState is set last.
+        /// setter calls Modify() before __mRowState__ is set last.
         /// </summary>
         public CRow GetOriginalRow() {
             return new TReportRow {
@@ -585,7 +585,7 @@ namespace GGExplorer.DataLib {
                 RequestDate = _mRequestDate,
                 Type = _mType,
                 RowTag = RowTag,
-                mRowState = ERowState.Normal
+                __mRowState__ = ERowState.Normal
             };
         }
         #endregion
@@ -681,7 +681,7 @@ namespace GGExplorer.DataLib {
             _mRequestorUserID = mRequestorUserID;
             _mRequestDate = mRequestDate;
             _mType = mType;
-            mRowState = ERowState.Normal;
+            __mRowState__ = ERowState.Normal;
         }
         #endregion
 

@@ -26,7 +26,7 @@ namespace GGExplorer.DataLib
 							new CColumnSchema("Revision",gartenix.Data.EDataBaseTypes.Int32,"Revision",false,false,0,1,false,0,false,"","","",false,false,false,false,"",gartenix.Data.EColumnAccessModifier.Public,gartenix.Data.EColumnAccessModifier.Public),
 							new CColumnSchema("CompanyID",gartenix.Data.EDataBaseTypes.Int64,"",false,false,0,1,false,0,false,"","","",false,false,false,false,"",gartenix.Data.EColumnAccessModifier.Public,gartenix.Data.EColumnAccessModifier.Public),
 							new CColumnSchema("Name",gartenix.Data.EDataBaseTypes.String,"",false,false,0,1,false,0,false,"","","",false,false,false,false,"",gartenix.Data.EColumnAccessModifier.Public,gartenix.Data.EColumnAccessModifier.Public),
-							new CColumnSchema("Description",gartenix.Data.EDataBaseTypes.Memo,"",false,false,0,1,false,0,false,"","","",false,false,false,false,"",gartenix.Data.EColumnAccessModifier.Public,gartenix.Data.EColumnAccessModifier.Public),
+							new CColumnSchema("Description",gartenix.Data.EDataBaseTypes.Text,"",false,false,0,1,false,0,false,"","","",false,false,false,false,"",gartenix.Data.EColumnAccessModifier.Public,gartenix.Data.EColumnAccessModifier.Public),
 							new CColumnSchema("DefaultColor",gartenix.Data.EDataBaseTypes.Int32,"",false,false,0,1,false,0,false,"","","",false,false,false,false,"",gartenix.Data.EColumnAccessModifier.Public,gartenix.Data.EColumnAccessModifier.Public),
 					});
 

@@ -61,7 +61,7 @@ namespace GGExplorer.DataLib
 
 			// The state is set after the loop, so a row built from a reader counts as already
 			// stored.
-			__mRowState__ = ERowState.Exists;
+			__mRowState__ = ERowState.Normal;
 		}
 
 		/// <summary>
@@ -403,7 +403,7 @@ namespace GGExplorer.DataLib
 			_mGroupID = mGroupID;
 			_mIsRequired = mIsRequired;
 			_mDependOn = mDependOn;
-			__mRowState__=ERowState.Exists;
+			__mRowState__=ERowState.Normal;
 		}
 
 		public override void Replace()
@@ -477,7 +477,7 @@ namespace GGExplorer.DataLib
 			_mGroupID = mGroupID;
 			_mIsRequired = mIsRequired;
 			_mDependOn = mDependOn;
-			__mRowState__=ERowState.Exists;
+			__mRowState__=ERowState.Normal;
 		}
 		#endregion
 
@@ -546,7 +546,7 @@ namespace GGExplorer.DataLib
 			r.DependOn = _mDependOn;
 
 			r.RowTag = this.RowTag;
-			r.__mRowState__ = ERowState.Exists;
+			r.__mRowState__ = ERowState.Normal;
 
 			return r;
 		}
@@ -629,7 +629,7 @@ namespace GGExplorer.DataLib
 			_mGroupID = mGroupID;
 			_mIsRequired = mIsRequired;
 			_mDependOn = mDependOn;
-			__mRowState__ = ERowState.Exists; 
+			__mRowState__ = ERowState.Normal; 
 		}
 		
 		#region Attribute variables
@@ -641,57 +641,57 @@ namespace GGExplorer.DataLib
 		/// </summary>
 		public static readonly ReadOnlyCollection<CColumnSchema> ColumnsDescription = new ReadOnlyCollection<CColumnSchema>(new CColumnSchema[]
 			{
-				new CColumnSchema("ID", EDataBaseTypes.Long, "", false, false, 0, 1, false, 0, false, 
+				new CColumnSchema("ID", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, false, 
 					"", "", "", true, false, false, false, "", 
-					EColumnAccessModifier.PublicGet, EColumnAccessModifier.PublicSet), 
+					EColumnAccessModifier.Public, EColumnAccessModifier.Public), 
 
-				new CColumnSchema("Deleted", EDataBaseTypes.Bool, "", false, false, 0, 1, false, 0, false, 
+				new CColumnSchema("Deleted", EDataBaseTypes.Boolean, "", false, false, 0, 1, false, 0, false, 
 					"", "", "", false, false, false, false, "", 
-					EColumnAccessModifier.PublicGet, EColumnAccessModifier.PublicSet), 
+					EColumnAccessModifier.Public, EColumnAccessModifier.Public), 
 
-				new CColumnSchema("Revision", EDataBaseTypes.Int, "", false, false, 0, 1, false, 0, false, 
+				new CColumnSchema("Revision", EDataBaseTypes.Int32, "", false, false, 0, 1, false, 0, false, 
 					"", "", "", false, false, false, false, "", 
-					EColumnAccessModifier.PublicGet, EColumnAccessModifier.PublicSet), 
+					EColumnAccessModifier.Public, EColumnAccessModifier.Public), 
 
-				new CColumnSchema("CompanyID", EDataBaseTypes.Long, "", false, false, 0, 1, false, 0, true, 
+				new CColumnSchema("CompanyID", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, true, 
 					"", "", "", false, false, false, false, "", 
-					EColumnAccessModifier.PublicGet, EColumnAccessModifier.PublicSet), 
+					EColumnAccessModifier.Public, EColumnAccessModifier.Public), 
 
 				new CColumnSchema("Cost", EDataBaseTypes.Double, "", false, false, 0, 1, false, 0, false, 
 					"", "", "", false, false, false, false, "", 
-					EColumnAccessModifier.PublicGet, EColumnAccessModifier.PublicSet), 
+					EColumnAccessModifier.Public, EColumnAccessModifier.Public), 
 
 				new CColumnSchema("Name", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, 
 					"", "", "", false, false, false, false, "", 
-					EColumnAccessModifier.PublicGet, EColumnAccessModifier.PublicSet), 
+					EColumnAccessModifier.Public, EColumnAccessModifier.Public), 
 
 				new CColumnSchema("Description", EDataBaseTypes.Text, "", false, false, 0, 1, false, 0, false, 
 					"", "", "", false, false, false, false, "", 
-					EColumnAccessModifier.PublicGet, EColumnAccessModifier.PublicSet), 
+					EColumnAccessModifier.Public, EColumnAccessModifier.Public), 
 
 				new CColumnSchema("CreateMask", EDataBaseTypes.Byte, "", false, false, 0, 1, false, 0, false, 
 					"", "", "", false, false, false, false, "EApplicationType", 
-					EColumnAccessModifier.PublicGet, EColumnAccessModifier.PublicSet), 
+					EColumnAccessModifier.Public, EColumnAccessModifier.Public), 
 
 				new CColumnSchema("Action", EDataBaseTypes.Byte, "", false, false, 0, 1, false, 0, false, 
 					"", "", "", false, false, false, false, "", 
-					EColumnAccessModifier.PublicGet, EColumnAccessModifier.PublicSet), 
+					EColumnAccessModifier.Public, EColumnAccessModifier.Public), 
 
 				new CColumnSchema("Config", EDataBaseTypes.Text, "", false, false, 0, 1, false, 0, false, 
 					"", "", "", false, false, false, false, "", 
-					EColumnAccessModifier.PublicGet, EColumnAccessModifier.PublicSet), 
+					EColumnAccessModifier.Public, EColumnAccessModifier.Public), 
 
-				new CColumnSchema("GroupID", EDataBaseTypes.Long, "", false, false, 0, 1, false, 0, false, 
+				new CColumnSchema("GroupID", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, false, 
 					"", "", "", false, false, false, false, "", 
-					EColumnAccessModifier.PublicGet, EColumnAccessModifier.PublicSet), 
+					EColumnAccessModifier.Public, EColumnAccessModifier.Public), 
 
-				new CColumnSchema("IsRequired", EDataBaseTypes.Bool, "", false, false, 0, 1, false, 0, false, 
+				new CColumnSchema("IsRequired", EDataBaseTypes.Boolean, "", false, false, 0, 1, false, 0, false, 
 					"", "", "", false, false, false, false, "", 
-					EColumnAccessModifier.PublicGet, EColumnAccessModifier.PublicSet), 
+					EColumnAccessModifier.Public, EColumnAccessModifier.Public), 
 
-				new CColumnSchema("DependOn", EDataBaseTypes.Long, "", false, false, 0, 1, false, 0, false, 
+				new CColumnSchema("DependOn", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, false, 
 					"", "", "", false, false, false, false, "", 
-					EColumnAccessModifier.PublicGet, EColumnAccessModifier.PublicSet), 
+					EColumnAccessModifier.Public, EColumnAccessModifier.Public), 
 			}
 		);
 

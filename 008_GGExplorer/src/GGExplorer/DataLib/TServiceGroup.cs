@@ -77,7 +77,7 @@ internal class TServiceGroupRow : CRow, System.ICloneable, System.IComparable, I
 		}
 		// Both the current and the original copy were filled above, so a freshly loaded row starts
 		// unchanged.
-		__mRowState__ = ERowState.Original;
+		__mRowState__ = ERowState.Normal;
 	}
 
 
@@ -424,7 +424,7 @@ internal class TServiceGroupRow : CRow, System.ICloneable, System.IComparable, I
 		_mName = mName;
 		_mConfig = mConfig;
 		_mDescription = mDescription;
-		__mRowState__ = ERowState.Original;
+		__mRowState__ = ERowState.Normal;
 	}
 
 	public override void Replace()
@@ -490,7 +490,7 @@ internal class TServiceGroupRow : CRow, System.ICloneable, System.IComparable, I
 		_mName = mName;
 		_mConfig = mConfig;
 		_mDescription = mDescription;
-		__mRowState__ = ERowState.Original;
+		__mRowState__ = ERowState.Normal;
 	}
 
 
@@ -561,7 +561,7 @@ internal class TServiceGroupRow : CRow, System.ICloneable, System.IComparable, I
 			Config = _mConfig,
 			Description = _mDescription,
 			RowTag = RowTag,
-			__mRowState__ = ERowState.Original
+			__mRowState__ = ERowState.Normal
 		};
 		return ret;
 	}
@@ -638,7 +638,7 @@ internal class TServiceGroupRow : CRow, System.ICloneable, System.IComparable, I
 		_mName = mName;
 		_mConfig = mConfig;
 		_mDescription = mDescription;
-		__mRowState__ = ERowState.Original;
+		__mRowState__ = ERowState.Normal;
 	}
 	#endregion
 
@@ -666,9 +666,9 @@ internal class TServiceGroupRow : CRow, System.ICloneable, System.IComparable, I
 			, false // Можно ли пользователю изменять данные
 			, false // Вычисляемая колонка на основании других в БД для таблицы
 			, "" // Формула вычисляемой колонки
-			, EColumnAccessModifier.PublicAccess, // Модификатор доступа к
+			, EColumnAccessModifier.Public, // Модификатор доступа к
 			// колонке для записи
-			EColumnAccessModifier.PublicAccess // Модификатор доступа для чтения
+			EColumnAccessModifier.Public // Модификатор доступа для чтения
 		),
 		new CColumnSchema(
 			"Deleted"
@@ -692,9 +692,9 @@ internal class TServiceGroupRow : CRow, System.ICloneable, System.IComparable, I
 			, false // Можно ли пользователю изменять данные
 			, false // Вычисляемая колонка на основании других в БД для таблицы
 			, "" // Формула вычисляемой колонки
-			, EColumnAccessModifier.PublicAccess, // Модификатор доступа к
+			, EColumnAccessModifier.Public, // Модификатор доступа к
 			// колонке для записи
-			EColumnAccessModifier.PublicAccess // Модификатор доступа для чтения
+			EColumnAccessModifier.Public // Модификатор доступа для чтения
 		),
 		new CColumnSchema(
 			"Revision"
@@ -718,9 +718,9 @@ internal class TServiceGroupRow : CRow, System.ICloneable, System.IComparable, I
 			, false // Можно ли пользователю изменять данные
 			, false // Вычисляемая колонка на основании других в БД для таблицы
 			, "" // Формула вычисляемой колонки
-			, EColumnAccessModifier.PublicAccess, // Модификатор доступа к
+			, EColumnAccessModifier.Public, // Модификатор доступа к
 			// колонке для записи
-			EColumnAccessModifier.PublicAccess // Модификатор доступа для чтения
+			EColumnAccessModifier.Public // Модификатор доступа для чтения
 		),
 		new CColumnSchema(
 			"CompanyID"
@@ -744,15 +744,15 @@ internal class TServiceGroupRow : CRow, System.ICloneable, System.IComparable, I
 			, false // Можно ли пользователю изменять данные
 			, false // Вычисляемая колонка на основании других в БД для таблицы
 			, "" // Формула вычисляемой колонки
-			, EColumnAccessModifier.PublicAccess, // Модификатор доступа к
+			, EColumnAccessModifier.Public, // Модификатор доступа к
 			// колонке для записи
-			EColumnAccessModifier.PublicAccess // Модификатор доступа для чтения
+			EColumnAccessModifier.Public // Модификатор доступа для чтения
 		),
 		new CColumnSchema(
 			"Name"
 			//Название колонки. Для внутреннего пользования.
 			//Это имя генерируется автоматически
-			, EDataBaseTypes.CharXSet
+			, EDataBaseTypes.Text
 			//Тип свойства
 			, "" // Мнемоника. Короткое название для сложных типов
 			, false // Как ключ ?
@@ -770,9 +770,9 @@ internal class TServiceGroupRow : CRow, System.ICloneable, System.IComparable, I
 			, false // Можно ли пользователю изменять данные
 			, false // Вычисляемая колонка на основании других в БД для таблицы
 			, "" // Формула вычисляемой колонки
-			, EColumnAccessModifier.PublicAccess, // Модификатор доступа к
+			, EColumnAccessModifier.Public, // Модификатор доступа к
 			// колонке для записи
-			EColumnAccessModifier.PublicAccess // Модификатор доступа для чтения
+			EColumnAccessModifier.Public // Модификатор доступа для чтения
 		),
 		new CColumnSchema(
 			"Config"
@@ -796,9 +796,9 @@ internal class TServiceGroupRow : CRow, System.ICloneable, System.IComparable, I
 			, false // Можно ли пользователю изменять данные
 			, false // Вычисляемая колонка на основании других в БД для таблицы
 			, "" // Формула вычисляемой колонки
-			, EColumnAccessModifier.PublicAccess, // Модификатор доступа к
+			, EColumnAccessModifier.Public, // Модификатор доступа к
 			// колонке для записи
-			EColumnAccessModifier.PublicAccess // Модификатор доступа для чтения
+			EColumnAccessModifier.Public // Модификатор доступа для чтения
 		),
 		new CColumnSchema(
 			"Description"
@@ -822,9 +822,9 @@ internal class TServiceGroupRow : CRow, System.ICloneable, System.IComparable, I
 			, false // Можно ли пользователю изменять данные
 			, false // Вычисляемая колонка на основании других в БД для таблицы
 			, "" // Формула вычисляемой колонки
-			, EColumnAccessModifier.PublicAccess, // Модификатор доступа к
+			, EColumnAccessModifier.Public, // Модификатор доступа к
 			// колонке для записи
-			EColumnAccessModifier.PublicAccess // Модификатор доступа для чтения
+			EColumnAccessModifier.Public // Модификатор доступа для чтения
 		),
 	});
 

@@ -24,21 +24,21 @@ namespace GGExplorer.DataLib
 		public static readonly ReadOnlyCollection<CColumnSchema> ColumnsDescription = 
 			new ReadOnlyCollection<CColumnSchema>(new CColumnSchema[] 
 			{
-				new CColumnSchema("ID", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, false, "", "", "", true, false, false, false, "", EColumnAccessModifier.UseDefault, EColumnAccessModifier.UseDefault), 
-				new CColumnSchema("Deleted", EDataBaseTypes.SByte, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.UseDefault, EColumnAccessModifier.UseDefault), 
-				new CColumnSchema("Revision", EDataBaseTypes.Int32, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.UseDefault, EColumnAccessModifier.UseDefault), 
-				new CColumnSchema("CompanyID", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.UseDefault, EColumnAccessModifier.UseDefault), 
-				new CColumnSchema("TrackerID", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.UseDefault, EColumnAccessModifier.UseDefault), 
-				new CColumnSchema("Number", EDataBaseTypes.RawString, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.UseDefault, EColumnAccessModifier.UseDefault), 
-				new CColumnSchema("Account", EDataBaseTypes.RawString, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.UseDefault, EColumnAccessModifier.UseDefault), 
-				new CColumnSchema("Pin1Set", EDataBaseTypes.SByte, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.UseDefault, EColumnAccessModifier.UseDefault), 
-				new CColumnSchema("Pin2Set", EDataBaseTypes.SByte, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.UseDefault, EColumnAccessModifier.UseDefault), 
-				new CColumnSchema("Tarif", EDataBaseTypes.RawString, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.UseDefault, EColumnAccessModifier.UseDefault), 
-				new CColumnSchema("ModifyTime", EDataBaseTypes.DateTime, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.UseDefault, EColumnAccessModifier.UseDefault), 
-				new CColumnSchema("Location", EDataBaseTypes.RawString, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.UseDefault, EColumnAccessModifier.UseDefault), 
-				new CColumnSchema("Comment", EDataBaseTypes.WideString, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.UseDefault, EColumnAccessModifier.UseDefault), 
-				new CColumnSchema("Extra", EDataBaseTypes.WideString, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.UseDefault, EColumnAccessModifier.UseDefault), 
-				new CColumnSchema("PhoneNumber", EDataBaseTypes.RawString, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.UseDefault, EColumnAccessModifier.UseDefault)
+				new CColumnSchema("ID", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, false, "", "", "", true, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public), 
+				new CColumnSchema("Deleted", EDataBaseTypes.Boolean, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public), 
+				new CColumnSchema("Revision", EDataBaseTypes.Int32, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public), 
+				new CColumnSchema("CompanyID", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public), 
+				new CColumnSchema("TrackerID", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public), 
+				new CColumnSchema("Number", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public), 
+				new CColumnSchema("Account", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public), 
+				new CColumnSchema("Pin1Set", EDataBaseTypes.Boolean, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public), 
+				new CColumnSchema("Pin2Set", EDataBaseTypes.Boolean, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public), 
+				new CColumnSchema("Tarif", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public), 
+				new CColumnSchema("ModifyTime", EDataBaseTypes.DateTime, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public), 
+				new CColumnSchema("Location", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public), 
+				new CColumnSchema("Comment", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public), 
+				new CColumnSchema("Extra", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public), 
+				new CColumnSchema("PhoneNumber", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public)
 			});
 
 		#region Поля

@@ -76,14 +76,14 @@ internal class TStabilityReport : CTable<TStabilityReportRow>
         /// </summary>
         public static System.Drawing.Color GetEventColor(EStabilityEventType pType)
         {
-            // Events in one group share a colour. NoGPS and the Break* events are magenta, sensor
-            // problems orange, GSMLow, HighPing and InitPack blue, and NoData, PowerOn, Reboot and
+            // Events in one group share a colour. NoGPS, the Break* events and AbsoluteTimeBreak are magenta, sensor
+            // problems orange, GSMLow, HighPing and InitPack blue, and OfflineByTime, PowerOn, Reboot and
             // UnstableGPS red.
             switch (pType)
             {
                 case EStabilityEventType.NoGPS:
                     return System.Drawing.Color.Magenta;
-                case EStabilityEventType.BreakByTime:
+                case EStabilityEventType.AbsoluteTimeBreak:
                 case EStabilityEventType.BreakByDistance:
                 case EStabilityEventType.BreakByDirection:
                 case EStabilityEventType.BreakByPowerOn:
@@ -98,7 +98,7 @@ internal class TStabilityReport : CTable<TStabilityReportRow>
                 case EStabilityEventType.InitPack:
                     return System.Drawing.Color.Blue;
 
-                case EStabilityEventType.NoData:
+                case EStabilityEventType.OfflineByTime:
                 case EStabilityEventType.PowerOn:
                 case EStabilityEventType.Reboot:
                 case EStabilityEventType.UnstableGPS:

@@ -119,7 +119,7 @@ namespace GGExplorer.DataLib
         }
         // Marks the freshly read row as unchanged, so a row loaded from the database starts out
         // with current and stored values equal.
-        __mRowState__ = ERowState.Original;
+        __mRowState__ = ERowState.Normal;
     }
     
     /// <summary>
@@ -476,7 +476,7 @@ namespace GGExplorer.DataLib
                 _mIntParam1 = mIntParam1;
                 _mIntParam2 = mIntParam2;
 
-        __mRowState__ = ERowState.Original;
+        __mRowState__ = ERowState.Normal;
     }
     #endregion
     #region Replace и его вариации
@@ -563,7 +563,7 @@ namespace GGExplorer.DataLib
 
 
 
-        __mRowState__ = ERowState.Original;
+        __mRowState__ = ERowState.Normal;
     }
     #endregion
 
@@ -636,7 +636,7 @@ namespace GGExplorer.DataLib
         newRow.IntParam2 = _mIntParam2;        
         
         newRow.RowTag = RowTag;
-        newRow.__mRowState__ = ERowState.Original;
+        newRow.__mRowState__ = ERowState.Normal;
         
         return newRow;
     }
@@ -724,7 +724,7 @@ namespace GGExplorer.DataLib
         _mIntParam1 = mIntParam1;
         _mIntParam2 = mIntParam2;
         
-        __mRowState__ = ERowState.Original;
+        __mRowState__ = ERowState.Normal;
     }
 
 
@@ -739,18 +739,18 @@ namespace GGExplorer.DataLib
 /// Хранит информацию о столбцах таблицы TStabilityReport
 /// </summary>
 public static readonly ReadOnlyCollection<CColumnSchema> ColumnsDescription = new ReadOnlyCollection<CColumnSchema>(new CColumnSchema[]{
-        {new CColumnSchema("ID", EDataBaseTypes.LongInt, "", false, false, 0, 1, false, 0, false, "", "", "", true, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public)},
-        {new CColumnSchema("Deleted", EDataBaseTypes.Bool, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public)},
-        {new CColumnSchema("Revision", EDataBaseTypes.Integer, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public)},
-        {new CColumnSchema("CompanyID", EDataBaseTypes.LongInt, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public)},
-        {new CColumnSchema("TransportID", EDataBaseTypes.LongInt, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public)},
-        {new CColumnSchema("StartDate", EDataBaseTypes.DateTime, "", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public)},
-        {new CColumnSchema("EndDate", EDataBaseTypes.DateTime, "", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public)},
-        {new CColumnSchema("EventType", EDataBaseTypes.LongInt, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "EStabilityEventType", EColumnAccessModifier.Public, EColumnAccessModifier.Public)},
-        {new CColumnSchema("PackCount", EDataBaseTypes.Integer, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public)},
-        {new CColumnSchema("Distance", EDataBaseTypes.Double, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public)},
-        {new CColumnSchema("IntParam1", EDataBaseTypes.LongInt, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public)},
-        {new CColumnSchema("IntParam2", EDataBaseTypes.LongInt, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public)}});
+        new CColumnSchema("ID", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, false, "", "", "", true, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+        new CColumnSchema("Deleted", EDataBaseTypes.Boolean, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+        new CColumnSchema("Revision", EDataBaseTypes.Int32, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+        new CColumnSchema("CompanyID", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+        new CColumnSchema("TransportID", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+        new CColumnSchema("StartDate", EDataBaseTypes.DateTime, "", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+        new CColumnSchema("EndDate", EDataBaseTypes.DateTime, "", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+        new CColumnSchema("EventType", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "EStabilityEventType", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+        new CColumnSchema("PackCount", EDataBaseTypes.Int32, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+        new CColumnSchema("Distance", EDataBaseTypes.Double, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+        new CColumnSchema("IntParam1", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+        new CColumnSchema("IntParam2", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public)});
     #endregion
 
     #region ISyncRow Members

@@ -17,23 +17,23 @@ namespace GGExplorer.DataLib {
     /// the only column with the tenth flag set to true.
     /// </summary>
     public static readonly ReadOnlyCollection<CColumnSchema> ColumnsDescription = new ReadOnlyCollection<CColumnSchema>(new CColumnSchema [] {
-      new CColumnSchema("ID",EDataBaseTypes.Int64,"",false,false,0,1,false,0,false,"","","",true,false,false,false,"",EColumnAccessModifier.Default,EColumnAccessModifier.Default), 
-      new CColumnSchema("Deleted",EDataBaseTypes.Boolean,"",false,false,0,1,false,0,false,"","","",false,false,false,false,"",EColumnAccessModifier.Default,EColumnAccessModifier.Default), 
-      new CColumnSchema("Revision",EDataBaseTypes.Int32,"Revision",false,false,0,1,false,0,false,"","","",false,false,false,false,"",EColumnAccessModifier.Default,EColumnAccessModifier.Default), 
-      new CColumnSchema("CompanyID",EDataBaseTypes.Int64,"",false,false,0,1,false,0,false,"","","",false,false,false,false,"",EColumnAccessModifier.Default,EColumnAccessModifier.Default), 
-      new CColumnSchema("TransportID",EDataBaseTypes.Int64,"",false,false,0,1,false,0,true,"","","",false,false,false,false,"",EColumnAccessModifier.Default,EColumnAccessModifier.Default), 
-      new CColumnSchema("TrailerID",EDataBaseTypes.Byte,"",false,false,0,1,false,0,false,"","","",false,false,false,false,"",EColumnAccessModifier.Default,EColumnAccessModifier.Default), 
-      new CColumnSchema("WheelIndex",EDataBaseTypes.Byte,"",false,false,0,1,false,0,false,"","","",false,false,false,false,"",EColumnAccessModifier.Default,EColumnAccessModifier.Default), 
-      new CColumnSchema("InventoryNum",EDataBaseTypes.String,"",false,false,0,1,false,0,false,"","","",false,false,false,false,"",EColumnAccessModifier.Default,EColumnAccessModifier.Default), 
-      new CColumnSchema("Vendor",EDataBaseTypes.String,"",false,false,0,1,false,0,false,"","","",false,false,false,false,"",EColumnAccessModifier.Default,EColumnAccessModifier.Default), 
-      new CColumnSchema("Model",EDataBaseTypes.String,"",false,false,0,1,false,0,false,"","","",false,false,false,false,"",EColumnAccessModifier.Default,EColumnAccessModifier.Default), 
-      new CColumnSchema("Run",EDataBaseTypes.Int32,"",false,false,0,1,false,0,false,"","","",false,false,false,false,"",EColumnAccessModifier.Default,EColumnAccessModifier.Default), 
-      new CColumnSchema("SetupOdometer",EDataBaseTypes.Int32,"",false,false,0,1,false,0,false,"","","",false,false,false,false,"",EColumnAccessModifier.Default,EColumnAccessModifier.Default), 
-      new CColumnSchema("SetupTime",EDataBaseTypes.DateTime,"",false,false,0,1,false,0,false,"","","",false,false,false,false,"",EColumnAccessModifier.Default,EColumnAccessModifier.Default), 
-      new CColumnSchema("DiscDiameter",EDataBaseTypes.Double,"",false,false,0,1,false,0,false,"","","",false,false,false,false,"",EColumnAccessModifier.Default,EColumnAccessModifier.Default), 
-      new CColumnSchema("LoadIndex",EDataBaseTypes.Int32,"",false,false,0,1,false,0,false,"","","",false,false,false,false,"",EColumnAccessModifier.Default,EColumnAccessModifier.Default), 
-      new CColumnSchema("Width",EDataBaseTypes.Int16,"",false,false,0,1,false,0,false,"","","",false,false,false,false,"",EColumnAccessModifier.Default,EColumnAccessModifier.Default), 
-      new CColumnSchema("NominalRun",EDataBaseTypes.Int32,"",false,false,0,1,false,0,false,"","","",false,false,false,false,"",EColumnAccessModifier.Default,EColumnAccessModifier.Default) 
+      new CColumnSchema("ID",EDataBaseTypes.Int64,"",false,false,0,1,false,0,false,"","","",true,false,false,false,"",EColumnAccessModifier.Public,EColumnAccessModifier.Public), 
+      new CColumnSchema("Deleted",EDataBaseTypes.Boolean,"",false,false,0,1,false,0,false,"","","",false,false,false,false,"",EColumnAccessModifier.Public,EColumnAccessModifier.Public), 
+      new CColumnSchema("Revision",EDataBaseTypes.Int32,"Revision",false,false,0,1,false,0,false,"","","",false,false,false,false,"",EColumnAccessModifier.Public,EColumnAccessModifier.Public), 
+      new CColumnSchema("CompanyID",EDataBaseTypes.Int64,"",false,false,0,1,false,0,false,"","","",false,false,false,false,"",EColumnAccessModifier.Public,EColumnAccessModifier.Public), 
+      new CColumnSchema("TransportID",EDataBaseTypes.Int64,"",false,false,0,1,false,0,true,"","","",false,false,false,false,"",EColumnAccessModifier.Public,EColumnAccessModifier.Public), 
+      new CColumnSchema("TrailerID",EDataBaseTypes.Byte,"",false,false,0,1,false,0,false,"","","",false,false,false,false,"",EColumnAccessModifier.Public,EColumnAccessModifier.Public), 
+      new CColumnSchema("WheelIndex",EDataBaseTypes.Byte,"",false,false,0,1,false,0,false,"","","",false,false,false,false,"",EColumnAccessModifier.Public,EColumnAccessModifier.Public), 
+      new CColumnSchema("InventoryNum",EDataBaseTypes.String,"",false,false,0,1,false,0,false,"","","",false,false,false,false,"",EColumnAccessModifier.Public,EColumnAccessModifier.Public), 
+      new CColumnSchema("Vendor",EDataBaseTypes.String,"",false,false,0,1,false,0,false,"","","",false,false,false,false,"",EColumnAccessModifier.Public,EColumnAccessModifier.Public), 
+      new CColumnSchema("Model",EDataBaseTypes.String,"",false,false,0,1,false,0,false,"","","",false,false,false,false,"",EColumnAccessModifier.Public,EColumnAccessModifier.Public), 
+      new CColumnSchema("Run",EDataBaseTypes.Int32,"",false,false,0,1,false,0,false,"","","",false,false,false,false,"",EColumnAccessModifier.Public,EColumnAccessModifier.Public), 
+      new CColumnSchema("SetupOdometer",EDataBaseTypes.Int32,"",false,false,0,1,false,0,false,"","","",false,false,false,false,"",EColumnAccessModifier.Public,EColumnAccessModifier.Public), 
+      new CColumnSchema("SetupTime",EDataBaseTypes.DateTime,"",false,false,0,1,false,0,false,"","","",false,false,false,false,"",EColumnAccessModifier.Public,EColumnAccessModifier.Public), 
+      new CColumnSchema("DiscDiameter",EDataBaseTypes.Double,"",false,false,0,1,false,0,false,"","","",false,false,false,false,"",EColumnAccessModifier.Public,EColumnAccessModifier.Public), 
+      new CColumnSchema("LoadIndex",EDataBaseTypes.Int32,"",false,false,0,1,false,0,false,"","","",false,false,false,false,"",EColumnAccessModifier.Public,EColumnAccessModifier.Public), 
+      new CColumnSchema("Width",EDataBaseTypes.Int16,"",false,false,0,1,false,0,false,"","","",false,false,false,false,"",EColumnAccessModifier.Public,EColumnAccessModifier.Public), 
+      new CColumnSchema("NominalRun",EDataBaseTypes.Int32,"",false,false,0,1,false,0,false,"","","",false,false,false,false,"",EColumnAccessModifier.Public,EColumnAccessModifier.Public) 
     });
 
     /// <summary>

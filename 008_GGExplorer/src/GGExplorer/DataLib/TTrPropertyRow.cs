@@ -111,7 +111,7 @@ namespace GGExplorer.DataLib
 
             // Marks the row as matching the database. Rows built with the parameterless
             // constructor never get here and keep whatever initial state CRow gives them.
-            __mRowState__ = ERowState.Original;
+            __mRowState__ = ERowState.Normal;
         }
 
         /// <summary>
@@ -486,7 +486,7 @@ namespace GGExplorer.DataLib
             _mMinimum = mMinimum;
             _mMaximum = mMaximum;
             _mOrderIndex = mOrderIndex;
-            __mRowState__ = ERowState.Original;
+            __mRowState__ = ERowState.Normal;
         }
 
         public override void Replace()
@@ -555,7 +555,7 @@ namespace GGExplorer.DataLib
             _mMinimum = mMinimum;
             _mMaximum = mMaximum;
             _mOrderIndex = mOrderIndex;
-            __mRowState__ = ERowState.Original;
+            __mRowState__ = ERowState.Normal;
         }
 
         public override string ToString()
@@ -615,7 +615,7 @@ namespace GGExplorer.DataLib
         /// </summary>
         public CRow GetOriginalRow()
         {
-            return new TTrPropertyRow{ID = _mID, CompanyID = _mCompanyID, Deleted = _mDeleted, Revision = _mRevision, Entity = _mEntity, GroupName = _mGroupName, PropertyName = _mPropertyName, PropertyType = _mPropertyType, Variants = _mVariants, Minimum = _mMinimum, Maximum = _mMaximum, OrderIndex = _mOrderIndex, RowTag = RowTag, __mRowState__ = ERowState.Original}
+            return new TTrPropertyRow{ID = _mID, CompanyID = _mCompanyID, Deleted = _mDeleted, Revision = _mRevision, Entity = _mEntity, GroupName = _mGroupName, PropertyName = _mPropertyName, PropertyType = _mPropertyType, Variants = _mVariants, Minimum = _mMinimum, Maximum = _mMaximum, OrderIndex = _mOrderIndex, RowTag = RowTag, __mRowState__ = ERowState.Normal}
             ;
         }
 
@@ -744,7 +744,7 @@ namespace GGExplorer.DataLib
             _mMinimum = mMinimum;
             _mMaximum = mMaximum;
             _mOrderIndex = mOrderIndex;
-            __mRowState__ = ERowState.Original;
+            __mRowState__ = ERowState.Normal;
         }
 
         /// <summary>
@@ -752,7 +752,7 @@ namespace GGExplorer.DataLib
         /// metadata only: the reader and the fields still use long, bool, byte, string, double and
         /// int.
         /// </summary>
-        public static readonly System.Collections.ObjectModel.ReadOnlyCollection<CColumnSchema> ColumnsDescription = new System.Collections.ObjectModel.ReadOnlyCollection<CColumnSchema>(new CColumnSchema[]{new CColumnSchema("ID", EDataBaseTypes.Integer, "", false, false, 0, 1, false, 0, false, "", "", "", true, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public), new CColumnSchema("CompanyID", EDataBaseTypes.Integer, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public), new CColumnSchema("Deleted", EDataBaseTypes.Boolean, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public), new CColumnSchema("Revision", EDataBaseTypes.GGDateTime, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public), new CColumnSchema("Entity", EDataBaseTypes.Byte, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "ETableID", EColumnAccessModifier.Public, EColumnAccessModifier.Public), new CColumnSchema("GroupName", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public), new CColumnSchema("PropertyName", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public), new CColumnSchema("PropertyType", EDataBaseTypes.Byte, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "ETrPropertyType", EColumnAccessModifier.Public, EColumnAccessModifier.Public), new CColumnSchema("Variants", EDataBaseTypes.Text, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public), new CColumnSchema("Minimum", EDataBaseTypes.Real, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public), new CColumnSchema("Maximum", EDataBaseTypes.Real, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public), new CColumnSchema("OrderIndex", EDataBaseTypes.GGDateTime, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public)})
+        public static readonly System.Collections.ObjectModel.ReadOnlyCollection<CColumnSchema> ColumnsDescription = new System.Collections.ObjectModel.ReadOnlyCollection<CColumnSchema>(new CColumnSchema[]{new CColumnSchema("ID", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, false, "", "", "", true, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public), new CColumnSchema("CompanyID", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public), new CColumnSchema("Deleted", EDataBaseTypes.Boolean, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public), new CColumnSchema("Revision", EDataBaseTypes.Int32, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public), new CColumnSchema("Entity", EDataBaseTypes.Byte, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "ETableID", EColumnAccessModifier.Public, EColumnAccessModifier.Public), new CColumnSchema("GroupName", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public), new CColumnSchema("PropertyName", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public), new CColumnSchema("PropertyType", EDataBaseTypes.Byte, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "ETrPropertyType", EColumnAccessModifier.Public, EColumnAccessModifier.Public), new CColumnSchema("Variants", EDataBaseTypes.Text, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public), new CColumnSchema("Minimum", EDataBaseTypes.Double, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public), new CColumnSchema("Maximum", EDataBaseTypes.Double, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public), new CColumnSchema("OrderIndex", EDataBaseTypes.Int32, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public)})
         ;
         /// <summary>
         /// Explicit interface implementation, so sync code reads the state kept by CRow.

@@ -41,12 +41,12 @@ namespace GGExplorer.DataLib
 		/// </summary>
 		public	static readonly ReadOnlyCollection<CColumnSchema> ColumnsDescription = new ReadOnlyCollection<CColumnSchema>(new[] 
 		{
-			new CColumnSchema("ID", EDataBaseTypes.Integer, "", false, false, 0, 1, false, 0, false, "", "", "", true, false, false, false, "", default(EColumnAccessModifier), default(EColumnAccessModifier)),
-			new CColumnSchema("CompanyID", EDataBaseTypes.Integer, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", default(EColumnAccessModifier), default(EColumnAccessModifier)),
+			new CColumnSchema("ID", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, false, "", "", "", true, false, false, false, "", default(EColumnAccessModifier), default(EColumnAccessModifier)),
+			new CColumnSchema("CompanyID", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", default(EColumnAccessModifier), default(EColumnAccessModifier)),
 			new CColumnSchema("Deleted", EDataBaseTypes.Boolean, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", default(EColumnAccessModifier), default(EColumnAccessModifier)),
-			new CColumnSchema("Revision", EDataBaseTypes.Int, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", default(EColumnAccessModifier), default(EColumnAccessModifier)),
-			new CColumnSchema("PropertyID", EDataBaseTypes.Integer, "", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", default(EColumnAccessModifier), default(EColumnAccessModifier)),
-			new CColumnSchema("Text", EDataBaseTypes.Varchar, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", default(EColumnAccessModifier), default(EColumnAccessModifier))
+			new CColumnSchema("Revision", EDataBaseTypes.Int32, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", default(EColumnAccessModifier), default(EColumnAccessModifier)),
+			new CColumnSchema("PropertyID", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", default(EColumnAccessModifier), default(EColumnAccessModifier)),
+			new CColumnSchema("Text", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", default(EColumnAccessModifier), default(EColumnAccessModifier))
 		});
 
 		public ReadOnlyCollection<CColumnSchema> GetColumnSchema()

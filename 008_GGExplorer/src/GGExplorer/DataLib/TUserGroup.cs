@@ -36,13 +36,13 @@ namespace GGExplorer.DataLib
 		(
 			new CColumnSchema[]
 			{
-				new CColumnSchema("ID", EDataBaseTypes.Int64, "ID", false, false, 0, 1, false, 0, false, "", "", "", true, false,  false, false, "", EColumnAccessModifier.@public, EColumnAccessModifier.@public),
-				new CColumnSchema("Deleted", EDataBaseTypes.Boolean, "Вилучений?", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.@public, EColumnAccessModifier.@public),
-				new CColumnSchema("Revision", EDataBaseTypes.Int32, "Revision", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.@public, EColumnAccessModifier.@public),
-				new CColumnSchema("CompanyID", EDataBaseTypes.Int64, "Компанія якої належить група (0 - системна група)", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.@public, EColumnAccessModifier.@public),
-				new CColumnSchema("Name", EDataBaseTypes.String, "Назва групи", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.@public, EColumnAccessModifier.@public),
-				new CColumnSchema("Description", EDataBaseTypes.StringMemo, "Опис групи", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.@public, EColumnAccessModifier.@public),
-				new CColumnSchema("Permissions", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "EGroupPermission", EColumnAccessModifier.@public, EColumnAccessModifier.@public)
+				new CColumnSchema("ID", EDataBaseTypes.Int64, "ID", false, false, 0, 1, false, 0, false, "", "", "", true, false,  false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+				new CColumnSchema("Deleted", EDataBaseTypes.Boolean, "Вилучений?", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+				new CColumnSchema("Revision", EDataBaseTypes.Int32, "Revision", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+				new CColumnSchema("CompanyID", EDataBaseTypes.Int64, "Компанія якої належить група (0 - системна група)", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+				new CColumnSchema("Name", EDataBaseTypes.String, "Назва групи", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+				new CColumnSchema("Description", EDataBaseTypes.Text, "Опис групи", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+				new CColumnSchema("Permissions", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "EGroupPermission", EColumnAccessModifier.Public, EColumnAccessModifier.Public)
 			}
 		);
 

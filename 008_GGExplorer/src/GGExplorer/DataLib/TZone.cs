@@ -27,16 +27,16 @@ namespace GGExplorer.DataLib
 		/// SQL strings as well.
 		/// </summary>
 		public static readonly ReadOnlyCollection<CColumnSchema> ColumnsDescription = new ReadOnlyCollection<CColumnSchema>(new CColumnSchema[]{
-						new CColumnSchema("ID", EDataBaseTypes.Int64, "ID", false, false, 0, 1, false, 0, false, "", "", "", true, false, false, false, "", EColumnAccessModifier.None, EColumnAccessModifier.None),
-						new CColumnSchema("Deleted", EDataBaseTypes.Boolean, "Вилучена?", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.None, EColumnAccessModifier.None),
-						new CColumnSchema("Revision", EDataBaseTypes.Int32, "Revision", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.None, EColumnAccessModifier.None),
-						new CColumnSchema("CompanyID", EDataBaseTypes.Int64, "Компанія якої належить зона", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.None, EColumnAccessModifier.None),
-						new CColumnSchema("Name", EDataBaseTypes.String, "Назва", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.None, EColumnAccessModifier.None),
-						new CColumnSchema("Description", EDataBaseTypes.Text, "Опис", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.None, EColumnAccessModifier.None),
-						new CColumnSchema("PolygonTxt", EDataBaseTypes.Text, "Полігон зони", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.None, EColumnAccessModifier.None),
-						new CColumnSchema("GroupID", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.None, EColumnAccessModifier.None),
-						new CColumnSchema("Color", EDataBaseTypes.Int32, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.None, EColumnAccessModifier.None),
-						new CColumnSchema("Approved", EDataBaseTypes.Boolean, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.None, EColumnAccessModifier.None)});
+						new CColumnSchema("ID", EDataBaseTypes.Int64, "ID", false, false, 0, 1, false, 0, false, "", "", "", true, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+						new CColumnSchema("Deleted", EDataBaseTypes.Boolean, "Вилучена?", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+						new CColumnSchema("Revision", EDataBaseTypes.Int32, "Revision", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+						new CColumnSchema("CompanyID", EDataBaseTypes.Int64, "Компанія якої належить зона", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+						new CColumnSchema("Name", EDataBaseTypes.String, "Назва", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+						new CColumnSchema("Description", EDataBaseTypes.Text, "Опис", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+						new CColumnSchema("PolygonTxt", EDataBaseTypes.Text, "Полігон зони", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+						new CColumnSchema("GroupID", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+						new CColumnSchema("Color", EDataBaseTypes.Int32, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+						new CColumnSchema("Approved", EDataBaseTypes.Boolean, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public)});
 		#endregion
 
 		#region DATA ROW CONSTRUCTORS
@@ -75,7 +75,7 @@ namespace GGExplorer.DataLib
 				}
 				// Set last so that the row counts as freshly loaded even though field assignments
 				// above bypass the property setters.
-				__mRowState__ = ERowState.Original;
+				__mRowState__ = ERowState.Normal;
 		}
 
 		/// <summary>
@@ -351,7 +351,7 @@ namespace GGExplorer.DataLib
 			_mGroupID = mGroupID;
 			_mColor = mColor;
 			_mApproved = mApproved;
-			__mRowState__ = ERowState.Original;
+			__mRowState__ = ERowState.Normal;
 		}
 
 		public override void Replace()
@@ -412,7 +412,7 @@ namespace GGExplorer.DataLib
 			_mGroupID = mGroupID;
 			_mColor = mColor;
 			_mApproved = mApproved;
-			__mRowState__ = ERowState.Original;
+			__mRowState__ = ERowState.Normal;
 		}
 		#endregion
 
@@ -471,7 +471,7 @@ namespace GGExplorer.DataLib
 		/// </summary>
 		public CRow GetOriginalRow()
 		{
-			return new TZoneRow(){ID=_mID, Deleted=_mDeleted, Revision=_mRevision, CompanyID=_mCompanyID, Name=_mName, Description=_mDescription, PolygonTxt=_mPolygonTxt, GroupID=_mGroupID, Color=_mColor, Approved=_mApproved, RowTag=RowTag, __mRowState__=ERowState.Original};
+			return new TZoneRow(){ID=_mID, Deleted=_mDeleted, Revision=_mRevision, CompanyID=_mCompanyID, Name=_mName, Description=_mDescription, PolygonTxt=_mPolygonTxt, GroupID=_mGroupID, Color=_mColor, Approved=_mApproved, RowTag=RowTag, __mRowState__=ERowState.Normal};
 		}
 
 		public object GetOriginalValue(string pColName)
@@ -571,7 +571,7 @@ namespace GGExplorer.DataLib
 			_mGroupID = mGroupID;
 			_mColor = mColor;
 			_mApproved = mApproved;
-			__mRowState__ = ERowState.Original;
+			__mRowState__ = ERowState.Normal;
 		}
 		#endregion
 

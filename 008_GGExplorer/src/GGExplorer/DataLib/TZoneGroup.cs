@@ -20,14 +20,14 @@ namespace GGExplorer.DataLib
 		/// SQL. Renaming a column means changing all of them.
 		/// </summary>
 		public static readonly ReadOnlyCollection<CColumnSchema> ColumnsDescription = new ReadOnlyCollection<CColumnSchema>(new CColumnSchema[] {
-			new CColumnSchema("ID", EDataBaseTypes.Long, "", false, false, 0, 1, false, 0, false, "", "", "", true, false, false, false, "", EColumnAccessModifier.Default, EColumnAccessModifier.Default),
-			new CColumnSchema("Deleted", EDataBaseTypes.Bool, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Default, EColumnAccessModifier.Default),
-			new CColumnSchema("Revision", EDataBaseTypes.Int, "Revision", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Default, EColumnAccessModifier.Default),
-			new CColumnSchema("CompanyID", EDataBaseTypes.Long, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Default, EColumnAccessModifier.Default),
-			new CColumnSchema("Name", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Default, EColumnAccessModifier.Default),
-			new CColumnSchema("Description", EDataBaseTypes.Text, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Default, EColumnAccessModifier.Default),
-			new CColumnSchema("DefaultColor", EDataBaseTypes.Int, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Default, EColumnAccessModifier.Default),
-			new CColumnSchema("Transparent", EDataBaseTypes.Bool, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Default, EColumnAccessModifier.Default)
+			new CColumnSchema("ID", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, false, "", "", "", true, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+			new CColumnSchema("Deleted", EDataBaseTypes.Boolean, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+			new CColumnSchema("Revision", EDataBaseTypes.Int32, "Revision", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+			new CColumnSchema("CompanyID", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+			new CColumnSchema("Name", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+			new CColumnSchema("Description", EDataBaseTypes.Text, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+			new CColumnSchema("DefaultColor", EDataBaseTypes.Int32, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+			new CColumnSchema("Transparent", EDataBaseTypes.Boolean, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public)
 			});
 
 		private long mID;
@@ -92,7 +92,7 @@ namespace GGExplorer.DataLib
 			}
 			// This is set after the loop so the row counts as unchanged even though every column
 			// was assigned.
-			__mRowState__ = ERowState.Original;
+			__mRowState__ = ERowState.Normal;
 		}
 
 		public TZoneGroupRow(TZoneGroupRow pRow)
@@ -410,7 +410,7 @@ namespace GGExplorer.DataLib
 			_mDescription = mDescription;
 			_mDefaultColor = mDefaultColor;
 			_mTransparent = mTransparent;
-			__mRowState__ = ERowState.Original;
+			__mRowState__ = ERowState.Normal;
 		}
 
 		public override void Replace()
@@ -471,7 +471,7 @@ namespace GGExplorer.DataLib
 			_mDescription = mDescription;
 			_mDefaultColor = mDefaultColor;
 			_mTransparent = mTransparent;
-			__mRowState__ = ERowState.Original;
+			__mRowState__ = ERowState.Normal;
 		}
 
 		public override string ToString()
@@ -541,7 +541,7 @@ namespace GGExplorer.DataLib
 				DefaultColor = _mDefaultColor,
 				Transparent = _mTransparent,
 				RowTag = RowTag,
-				__mRowState__ = ERowState.Original
+				__mRowState__ = ERowState.Normal
 			};
 		}
 
@@ -635,7 +635,7 @@ namespace GGExplorer.DataLib
 			_mDescription = mDescription;
 			_mDefaultColor = mDefaultColor;
 			_mTransparent = mTransparent;
-			__mRowState__ = ERowState.Original;
+			__mRowState__ = ERowState.Normal;
 		}
 
 

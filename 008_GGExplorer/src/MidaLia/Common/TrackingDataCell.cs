@@ -427,7 +427,7 @@ namespace GGExplorer.Common
 			return o.AddHours(pHour);
 		}
 		public bool HasFlag(ETrackingDataFlags pFlag)
-		{ return (Flags & pFlag) != ETrackingDataFlags.None;}
+		{ return (Flags & pFlag) != ETrackingDataFlags.InvalidCell;}
 
 		public static int GetEventTimeByDate(DateTime pDate)
 		{ return (int)(pDate.ToUniversalTime() - new DateTime(2000, 1, 1, 0, 0, 0).ToUniversalTime()).TotalSeconds; }

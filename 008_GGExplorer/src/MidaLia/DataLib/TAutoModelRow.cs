@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using gartenix.Core;
 using gartenix.Data;
 using System.ComponentModel;
 using System.Collections.ObjectModel;
@@ -18,35 +19,35 @@ namespace GGExplorer.DataLib
 		/// </summary>
 		private static readonly ReadOnlyCollection<CColumnSchema> sColumnsDescription = new ReadOnlyCollection<CColumnSchema>(
 			new CColumnSchema[]{
-                          new CColumnSchema("ID", EDataBaseTypes.ID, "ID", false, false, 0, 1, false, 0, false, "", "", "", true
-                          , false, false, false, "", EColumnAccessModifier.HasAccess, EColumnAccessModifier.HasAccess )
+                          new CColumnSchema("ID", EDataBaseTypes.Int64, "ID", false, false, 0, 1, false, 0, false, "", "", "", true
+                          , false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public )
                 
-                  , new CColumnSchema("Deleted", EDataBaseTypes.Bool, "Вилучений?", false, false, 0, 1, false, 0, false, "", "", "", false
-                          , false, false, false, "", EColumnAccessModifier.HasAccess, EColumnAccessModifier.HasAccess )
+                  , new CColumnSchema("Deleted", EDataBaseTypes.Boolean, "Вилучений?", false, false, 0, 1, false, 0, false, "", "", "", false
+                          , false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public )
                 
-                  , new CColumnSchema("Revision", EDataBaseTypes.Int, "Revision", false, false, 0, 1, false, 0, true, "", "", "", false
-                          , false, false, false, "", EColumnAccessModifier.HasAccess, EColumnAccessModifier.HasAccess )
+                  , new CColumnSchema("Revision", EDataBaseTypes.Int32, "Revision", false, false, 0, 1, false, 0, true, "", "", "", false
+                          , false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public )
                 
-                  , new CColumnSchema("CompanyID", EDataBaseTypes.ID, "", false, false, 0, 1, false, 0, true, "", "", "", false
-                          , false, false, false, "", EColumnAccessModifier.HasAccess, EColumnAccessModifier.HasAccess )
+                  , new CColumnSchema("CompanyID", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, true, "", "", "", false
+                          , false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public )
                 
-                  , new CColumnSchema("AutoMarkID", EDataBaseTypes.ID, "Марка", false, false, 0, 1, false, 0, false, "", "", "", false
-                          , false, false, false, "", EColumnAccessModifier.HasAccess, EColumnAccessModifier.HasAccess )
+                  , new CColumnSchema("AutoMarkID", EDataBaseTypes.Int64, "Марка", false, false, 0, 1, false, 0, false, "", "", "", false
+                          , false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public )
                 
                   , new CColumnSchema("Name", EDataBaseTypes.String, "Модель", false, false, 0, 1, false, 0, false, "", "", "", false
-                          , false, false, false, "", EColumnAccessModifier.HasAccess, EColumnAccessModifier.HasAccess )
+                          , false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public )
                 
                   , new CColumnSchema("URL", EDataBaseTypes.String, "URL де можна почитати про модель", false, false, 0, 1, false, 0, false, "", "", "", false
-                          , false, false, false, "", EColumnAccessModifier.HasAccess, EColumnAccessModifier.HasAccess )
+                          , false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public )
                 
                   , new CColumnSchema("PhotoTxt", EDataBaseTypes.Text, "Фото авто", false, false, 0, 1, false, 0, false, "", "", "", false
-                          , false, false, false, "", EColumnAccessModifier.HasAccess, EColumnAccessModifier.HasAccess )
+                          , false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public )
                 
                   , new CColumnSchema("DefaultsXML", EDataBaseTypes.Text, "", false, false, 0, 1, false, 0, false, "", "", "", false
-                          , false, false, false, "", EColumnAccessModifier.HasAccess, EColumnAccessModifier.HasAccess )
+                          , false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public )
                 
-                  , new CColumnSchema("Approved", EDataBaseTypes.Bool, "", false, false, 0, 1, false, 0, false, "", "", "", false
-                          , false, false, false, "", EColumnAccessModifier.HasAccess, EColumnAccessModifier.HasAccess )
+                  , new CColumnSchema("Approved", EDataBaseTypes.Boolean, "", false, false, 0, 1, false, 0, false, "", "", "", false
+                          , false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public )
                 
             });
 		
@@ -149,7 +150,7 @@ namespace GGExplorer.DataLib
 				}
 			}
 			// Marks the row as already stored, since it came from the database.
-			__mRowState__ = ERowState.EXISTS;
+			__mRowState__ = ERowState.Normal;
 		}
 
 		/// <summary>
@@ -539,7 +540,7 @@ namespace GGExplorer.DataLib
 			_mDefaultsXML = mDefaultsXML;
 
 			_mApproved = mApproved;
-			__mRowState__ = ERowState.EXISTS;
+			__mRowState__ = ERowState.Normal;
 		}
 
 		public override void Replace()
@@ -611,7 +612,7 @@ namespace GGExplorer.DataLib
 			_mDefaultsXML = mDefaultsXML;
 
 			_mApproved = mApproved;
-			__mRowState__ = ERowState.EXISTS;
+			__mRowState__ = ERowState.Normal;
 		}
 
 
@@ -708,7 +709,7 @@ namespace GGExplorer.DataLib
 				,
 				Approved = _mApproved		
 ,RowTag = RowTag,
-				__mRowState__ = ERowState.EXISTS
+				__mRowState__ = ERowState.Normal
 			};
 		}
 		/// <summary>
@@ -810,7 +811,7 @@ namespace GGExplorer.DataLib
 			_mPhotoTxt = mPhotoTxt;
 			_mDefaultsXML = mDefaultsXML;
 			_mApproved = mApproved;
-			__mRowState__ = ERowState.EXISTS;
+			__mRowState__ = ERowState.Normal;
 		}
 		#endregion Functions
 		ERowState ISyncRow.GetRowState()

@@ -35,28 +35,28 @@ internal class TCompanyRow : CRow, ICloneable, IComparable, ISyncRow
 	//
 	public static readonly ReadOnlyCollection<CColumnSchema> ColumnsDescription = new ReadOnlyCollection<CColumnSchema>(new CColumnSchema[]
 		{
-			new CColumnSchema("ID", EDataBaseTypes.BigIntDef, "ID", false, false, 0, 1, false, 0, false, "", "", "", true, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
-			new CColumnSchema("Deleted", EDataBaseTypes.SmallIntDef, "Вилучений?", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
-			new CColumnSchema("Revision", EDataBaseTypes.IntDef, "Revision", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
-			new CColumnSchema("CompanyID", EDataBaseTypes.BigIntDef, "", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
-			new CColumnSchema("Name", EDataBaseTypes.VarCharDef, "Назва", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
-			new CColumnSchema("Description", EDataBaseTypes.TextDef, "Опис", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
-			new CColumnSchema("Phones", EDataBaseTypes.VarCharDef, "Телефони", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
-			new CColumnSchema("Fax", EDataBaseTypes.VarCharDef, "Факси", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
-			new CColumnSchema("Email", EDataBaseTypes.VarCharDef, "Електропошта", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
-			new CColumnSchema("URL", EDataBaseTypes.VarCharDef, "Веб-адреси", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
-			new CColumnSchema("Cash", EDataBaseTypes.DoubleDef, "Грошей на рахунку", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
-			new CColumnSchema("Country", EDataBaseTypes.VarCharDef, "Країна", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
-			new CColumnSchema("State", EDataBaseTypes.VarCharDef, "Область", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
-			new CColumnSchema("Region", EDataBaseTypes.VarCharDef, "Район", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
-			new CColumnSchema("City", EDataBaseTypes.VarCharDef, "Місто", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
-			new CColumnSchema("Address", EDataBaseTypes.VarCharDef, "Адреса", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
-			new CColumnSchema("IconTxt", EDataBaseTypes.TextDef, "Іконка", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
-			new CColumnSchema("ShareInfo", EDataBaseTypes.SmallIntDef, "Дозволити іншим компаніям бачити інформацію про цю компанію", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
-			new CColumnSchema("Lat", EDataBaseTypes.DoubleDef, "Положення головного офісу, Lat", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
-			new CColumnSchema("Lng", EDataBaseTypes.DoubleDef, "Положення головного офісу, Lng", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
-			new CColumnSchema("RegDate", EDataBaseTypes.DateTimeDef, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
-			new CColumnSchema("Status", EDataBaseTypes.TinyIntDef, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "ECompanyStatus", EColumnAccessModifier.Public, EColumnAccessModifier.Public)
+			new CColumnSchema("ID", EDataBaseTypes.Int64, "ID", false, false, 0, 1, false, 0, false, "", "", "", true, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+			new CColumnSchema("Deleted", EDataBaseTypes.Boolean, "Вилучений?", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+			new CColumnSchema("Revision", EDataBaseTypes.Int32, "Revision", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+			new CColumnSchema("CompanyID", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+			new CColumnSchema("Name", EDataBaseTypes.String, "Назва", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+			new CColumnSchema("Description", EDataBaseTypes.Text, "Опис", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+			new CColumnSchema("Phones", EDataBaseTypes.String, "Телефони", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+			new CColumnSchema("Fax", EDataBaseTypes.String, "Факси", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+			new CColumnSchema("Email", EDataBaseTypes.String, "Електропошта", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+			new CColumnSchema("URL", EDataBaseTypes.String, "Веб-адреси", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+			new CColumnSchema("Cash", EDataBaseTypes.Double, "Грошей на рахунку", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+			new CColumnSchema("Country", EDataBaseTypes.String, "Країна", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+			new CColumnSchema("State", EDataBaseTypes.String, "Область", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+			new CColumnSchema("Region", EDataBaseTypes.String, "Район", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+			new CColumnSchema("City", EDataBaseTypes.String, "Місто", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+			new CColumnSchema("Address", EDataBaseTypes.String, "Адреса", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+			new CColumnSchema("IconTxt", EDataBaseTypes.Text, "Іконка", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+			new CColumnSchema("ShareInfo", EDataBaseTypes.Boolean, "Дозволити іншим компаніям бачити інформацію про цю компанію", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+			new CColumnSchema("Lat", EDataBaseTypes.Double, "Положення головного офісу, Lat", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+			new CColumnSchema("Lng", EDataBaseTypes.Double, "Положення головного офісу, Lng", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+			new CColumnSchema("RegDate", EDataBaseTypes.DateTime, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+			new CColumnSchema("Status", EDataBaseTypes.Byte, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "ECompanyStatus", EColumnAccessModifier.Public, EColumnAccessModifier.Public)
 		});
 	//
 	// Constructors
@@ -113,7 +113,7 @@ internal class TCompanyRow : CRow, ICloneable, IComparable, ISyncRow
 		}
 		// The row state is set last because every field above was written straight to the backing
 		// fields. The loaded row therefore starts unmodified.
-		__mRowState__ = ERowState.ROW_STATE_NORMAL;
+		__mRowState__ = ERowState.Normal;
 	}
 
 	/// <summary>
@@ -636,7 +636,7 @@ internal class TCompanyRow : CRow, ICloneable, IComparable, ISyncRow
 		_mLng = mLng;
 		_mRegDate = mRegDate;
 		_mStatus = mStatus;
-		__mRowState__ = ERowState.ROW_STATE_NORMAL;
+		__mRowState__ = ERowState.Normal;
 	}
 	public override void Replace()
 	{
@@ -737,7 +737,7 @@ internal class TCompanyRow : CRow, ICloneable, IComparable, ISyncRow
 		_mLng = mLng;
 		_mRegDate = mRegDate;
 		_mStatus = mStatus;
-		__mRowState__ = ERowState.ROW_STATE_NORMAL;
+		__mRowState__ = ERowState.Normal;
 	}
 	#endregion
 
@@ -847,7 +847,7 @@ internal class TCompanyRow : CRow, ICloneable, IComparable, ISyncRow
 			RegDate = _mRegDate,
 			Status = _mStatus,
 			RowTag = RowTag,
-			__mRowState__ = ERowState.ROW_STATE_NORMAL
+			__mRowState__ = ERowState.Normal
 		};
 	}
 
@@ -972,7 +972,7 @@ internal class TCompanyRow : CRow, ICloneable, IComparable, ISyncRow
         _mLng = mLng;
         _mRegDate = mRegDate;
         _mStatus = mStatus;
-        __mRowState__ = ERowState.ROW_STATE_NORMAL;
+        __mRowState__ = ERowState.Normal;
 
     }
 

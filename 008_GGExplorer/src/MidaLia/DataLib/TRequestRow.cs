@@ -188,7 +188,7 @@ namespace GGExplorer.DataLib
 
         // This is set after the loop so that nothing done while loading leaves the row marked as
         // changed.
-        this.__mRowState__ = ERowState.None;
+        this.__mRowState__ = ERowState.Normal;
       }
 
     /// <summary>
@@ -623,7 +623,7 @@ namespace GGExplorer.DataLib
       _mType = mType;
       _mTransportIDs = mTransportIDs;
       _mPaperized = mPaperized;
-      this.__mRowState__ = ERowState.None;
+      this.__mRowState__ = ERowState.Normal;
     }
 
     public override void Replace()
@@ -704,7 +704,7 @@ namespace GGExplorer.DataLib
       _mType = mType;
       _mTransportIDs = mTransportIDs;
       _mPaperized = mPaperized;
-      this.__mRowState__ = ERowState.None;
+      this.__mRowState__ = ERowState.Normal;
     }
 
     /// <summary>
@@ -759,7 +759,7 @@ namespace GGExplorer.DataLib
     /// </summary>
     public CRow GetOriginalRow()
     {
-      return new TRequestRow() { ID = _mID, Deleted = _mDeleted, Revision = _mRevision, CompanyID = _mCompanyID, RequestorID = _mRequestorID, ApproverID = _mApproverID, RequestText = _mRequestText, ApproveText = _mApproveText, CreateDate = _mCreateDate, ApproveDate = _mApproveDate, RequestDateFrom = _mRequestDateFrom, RequestDateTo = _mRequestDateTo, Type = _mType, TransportIDs = _mTransportIDs, Paperized = _mPaperized, RowTag = RowTag, __mRowState__ = ERowState.None };
+      return new TRequestRow() { ID = _mID, Deleted = _mDeleted, Revision = _mRevision, CompanyID = _mCompanyID, RequestorID = _mRequestorID, ApproverID = _mApproverID, RequestText = _mRequestText, ApproveText = _mApproveText, CreateDate = _mCreateDate, ApproveDate = _mApproveDate, RequestDateFrom = _mRequestDateFrom, RequestDateTo = _mRequestDateTo, Type = _mType, TransportIDs = _mTransportIDs, Paperized = _mPaperized, RowTag = RowTag, __mRowState__ = ERowState.Normal };
     }
 
     /// <summary>
@@ -892,7 +892,7 @@ namespace GGExplorer.DataLib
       _mType = mType;
       _mTransportIDs = mTransportIDs;
       _mPaperized = mPaperized;
-      this.__mRowState__ = ERowState.None;
+      this.__mRowState__ = ERowState.Normal;
     }
 
     /// <summary>
@@ -912,7 +912,7 @@ namespace GGExplorer.DataLib
     /// </summary>
     public static readonly ReadOnlyCollection<CColumnSchema> ColumnsDescription
     = new ReadOnlyCollection<CColumnSchema>(
-    new CColumnSchema[] { new CColumnSchema("ID", EDataBaseTypes.Long, "", false, false, 0, 1, false, 0, false, "", "", "", true, false, false, false, "", 0, 0), new CColumnSchema("Deleted", EDataBaseTypes.Bool, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", 0, 0), new CColumnSchema("Revision", EDataBaseTypes.Int32, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", 0, 0), new CColumnSchema("CompanyID", EDataBaseTypes.Long, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", 0, 0), new CColumnSchema("RequestorID", EDataBaseTypes.Long, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", 0, 0), new CColumnSchema("ApproverID", EDataBaseTypes.Long, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", 0, 0), new CColumnSchema("RequestText", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", 0, 0), new CColumnSchema("ApproveText", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", 0, 0), new CColumnSchema("CreateDate", EDataBaseTypes.DateTime, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", 0, 0), new CColumnSchema("ApproveDate", EDataBaseTypes.DateTime, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", 0, 0), new CColumnSchema("RequestDateFrom", EDataBaseTypes.DateTime, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", 0, 0), new CColumnSchema("RequestDateTo", EDataBaseTypes.DateTime, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", 0, 0), new CColumnSchema("Type", EDataBaseTypes.Byte, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "ERequestType", 0, 0), new CColumnSchema("TransportIDs", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", 0, 0), new CColumnSchema("Paperized", EDataBaseTypes.Bool, "Чи отримано заявку письмово", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", 0, 0) }
+    new CColumnSchema[] { new CColumnSchema("ID", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, false, "", "", "", true, false, false, false, "", 0, 0), new CColumnSchema("Deleted", EDataBaseTypes.Boolean, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", 0, 0), new CColumnSchema("Revision", EDataBaseTypes.Int32, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", 0, 0), new CColumnSchema("CompanyID", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", 0, 0), new CColumnSchema("RequestorID", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", 0, 0), new CColumnSchema("ApproverID", EDataBaseTypes.Int64, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", 0, 0), new CColumnSchema("RequestText", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", 0, 0), new CColumnSchema("ApproveText", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", 0, 0), new CColumnSchema("CreateDate", EDataBaseTypes.DateTime, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", 0, 0), new CColumnSchema("ApproveDate", EDataBaseTypes.DateTime, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", 0, 0), new CColumnSchema("RequestDateFrom", EDataBaseTypes.DateTime, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", 0, 0), new CColumnSchema("RequestDateTo", EDataBaseTypes.DateTime, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", 0, 0), new CColumnSchema("Type", EDataBaseTypes.Byte, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "ERequestType", 0, 0), new CColumnSchema("TransportIDs", EDataBaseTypes.String, "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", 0, 0), new CColumnSchema("Paperized", EDataBaseTypes.Boolean, "Чи отримано заявку письмово", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", 0, 0) }
     );
     #endregion
   }

@@ -455,13 +455,13 @@ namespace GGExplorer.DataLib
         public static readonly ReadOnlyCollection<CColumnSchema> ColumnsDescription = new ReadOnlyCollection<CColumnSchema>(
 			new CColumnSchema[]
 			{
-                new CColumnSchema("ID", EDataBaseTypes.Int64 , "ID", false, false, 0, 1, false, 0, false, "", "", "", true, false, false, false, "", EColumnAccessModifier.NONE, EColumnAccessModifier.NONE),
-                new CColumnSchema("Deleted", EDataBaseTypes.Boolean , "Вилучений?", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.NONE, EColumnAccessModifier.NONE),
-                new CColumnSchema("Revision", EDataBaseTypes.Int32 , "Revision", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.NONE, EColumnAccessModifier.NONE),
-                new CColumnSchema("CompanyID", EDataBaseTypes.Int64 , "Компанія якої належить група", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.NONE, EColumnAccessModifier.NONE),
-                new CColumnSchema("Name", EDataBaseTypes.String , "Назва групи", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.NONE, EColumnAccessModifier.NONE),
-                new CColumnSchema("Description", EDataBaseTypes.String , "Опис", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.NONE, EColumnAccessModifier.NONE),
-                new CColumnSchema("XmlPermissions", EDataBaseTypes.XMLDocument , "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.NONE, EColumnAccessModifier.NONE)
+                new CColumnSchema("ID", EDataBaseTypes.Int64 , "ID", false, false, 0, 1, false, 0, false, "", "", "", true, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+                new CColumnSchema("Deleted", EDataBaseTypes.Boolean , "Вилучений?", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+                new CColumnSchema("Revision", EDataBaseTypes.Int32 , "Revision", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+                new CColumnSchema("CompanyID", EDataBaseTypes.Int64 , "Компанія якої належить група", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+                new CColumnSchema("Name", EDataBaseTypes.String , "Назва групи", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+                new CColumnSchema("Description", EDataBaseTypes.String , "Опис", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public),
+                new CColumnSchema("XmlPermissions", EDataBaseTypes.Text , "", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public)
 			}
         );
     }

@@ -15,18 +15,18 @@ namespace GGExplorer.DataLib {
     internal class TTrackerRow : CRow, ICloneable, IComparable, ISyncRow {
         /// <summary>Column schema description</summary>
         public static readonly ReadOnlyCollection<CColumnSchema> ColumnsDescription = new ReadOnlyCollection<CColumnSchema>(new[] {
-            new CColumnSchema("ID", EDataBaseTypes.Id, "ID", false, false, 0, 1, false, 0, false, "", "", "", true, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public)
+            new CColumnSchema("ID", EDataBaseTypes.Int64, "ID", false, false, 0, 1, false, 0, false, "", "", "", true, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public)
             , new CColumnSchema("Deleted", EDataBaseTypes.Boolean, "Вилучений?", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public)
-            , new CColumnSchema("Revision", EDataBaseTypes.Int, "Revision", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public)
-            , new CColumnSchema("CompanyID", EDataBaseTypes.Id, "Компанія якої належить прилад", false, false, 0, 1, false, 0, true, "ID", "TCompany", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public)
-            , new CColumnSchema("IMEI", EDataBaseTypes.Id, "IMEI приладу", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public)
-            , new CColumnSchema("Phone", EDataBaseTypes.Id, "Телефонний номер приладу", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public)
+            , new CColumnSchema("Revision", EDataBaseTypes.Int32, "Revision", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public)
+            , new CColumnSchema("CompanyID", EDataBaseTypes.Int64, "Компанія якої належить прилад", false, false, 0, 1, false, 0, true, "ID", "TCompany", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public)
+            , new CColumnSchema("IMEI", EDataBaseTypes.Int64, "IMEI приладу", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public)
+            , new CColumnSchema("Phone", EDataBaseTypes.Int64, "Телефонний номер приладу", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public)
             , new CColumnSchema("Settings", EDataBaseTypes.Text, "Налаштування трекера (XML)", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public)
             , new CColumnSchema("Blocked", EDataBaseTypes.Boolean, "Заблоковано", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public)
             , new CColumnSchema("TrackerFace", EDataBaseTypes.Byte, "Використовуваний клас зв'язку з трекерами", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "ETrackerFace", EColumnAccessModifier.Public, EColumnAccessModifier.Public)
             , new CColumnSchema("SerialNumber", EDataBaseTypes.String, "Серійний номер", false, false, 0, 1, false, 0, false, "", "", "", false, false, true, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public)
-            , new CColumnSchema("TransportID", EDataBaseTypes.Id, "ID транспортного засобу на якому встановлено трассер", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public)
-            , new CColumnSchema("DeviceID", EDataBaseTypes.Int, "", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public)
+            , new CColumnSchema("TransportID", EDataBaseTypes.Int64, "ID транспортного засобу на якому встановлено трассер", false, false, 0, 1, false, 0, false, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public)
+            , new CColumnSchema("DeviceID", EDataBaseTypes.Int32, "", false, false, 0, 1, false, 0, true, "", "", "", false, false, false, false, "", EColumnAccessModifier.Public, EColumnAccessModifier.Public)
         });
         /// <summary>
         /// Returns the shared static schema, so every row reports the same instance.
