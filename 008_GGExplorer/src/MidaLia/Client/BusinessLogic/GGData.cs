@@ -51,7 +51,7 @@ namespace GGExplorer.Client.BusinessLogic
 
         private static void InitMainDatabase()
         {
-            mConnectionString = CreateDatabase(Path.GetFullPath(GGSettings.ConfigPath + "/midalia.sdf"));
+            mConnectionString = CreateDatabase(Path.GetFullPath(GGSettings.ConfigPath + "/ggexplorer.sdf"));
             // The handler must be registered before CheckDbSchema, which gets its connections from
             // CConnectionSource. It must come after mConnectionString is set, since the handler
             // reads it.
