@@ -21,6 +21,14 @@ namespace gartenix.Core
 			set { base[pKey] = value; }
 		}
 
+		/// <summary>
+		/// Enumerating the dictionary itself gives its keys, as its callers read it.
+		/// </summary>
+		public new KeyCollection.Enumerator GetEnumerator()
+		{
+			return Keys.GetEnumerator();
+		}
+
 		public TValue TryGetValue(TKey pKey)
 		{
 			return TryGetValue(pKey, default(TValue));
@@ -76,7 +84,7 @@ namespace gartenix.Core
 			var lNamespaces = new XmlSerializerNamespaces();
 			lNamespaces.Add("", "");
 
-			foreach (KeyValuePair<TKey, TValue> xpair in this)
+			foreach (KeyValuePair<TKey, TValue> xpair in (Dictionary<TKey, TValue>)this)
 			{
 				pWriter.WriteStartElement("item");
 				mKeySerializer.Serialize(pWriter, xpair.Key, lNamespaces);

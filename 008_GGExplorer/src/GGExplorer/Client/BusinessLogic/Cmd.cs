@@ -107,7 +107,7 @@ namespace GGExplorer.Client.BusinessLogic
 			{
 				// Calls from other threads are marshalled through GGData.SyncRoot and return at
 				// once, so listeners always run on the main thread.
-				GGData.SyncRoot.BeginInvoke(new CommandDelegate(Do), pCmd);
+				GGData.SyncRoot.BeginInvoke(new CommandDelegate(Do), new object[] { pCmd });
 				return;
 			}
 

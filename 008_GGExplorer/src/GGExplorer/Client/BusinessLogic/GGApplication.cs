@@ -250,7 +250,7 @@ namespace GGExplorer.Client.BusinessLogic
 		{
 			// Saving an approved application needs RequestApprove, whether it was approved now or
 			// earlier.
-			if ((pAction == ETableAction.Added || pAction == ETableAction.Updated) && IsApproved && !GGUser.Current.Can(EGroupPermission.RequestApprove))
+			if ((pAction == ETableAction.Inserted || pAction == ETableAction.Updated) && IsApproved && !GGUser.Current.Can(EGroupPermission.RequestApprove))
 				throw new AccessDeniedException(EGroupPermission.RequestApprove);
 
 			// Enabled is written back into Config on every check.

@@ -915,8 +915,8 @@ namespace GGExplorer.Client.BusinessLogic
 		}
 
 		/// <summary>
-		/// Counts vehicles whose fee status is NotDefined on every day of the month; pMonth is
-		/// assumed to be the first day, since days are added from it.
+		/// Counts vehicles whose fee status is NotCommissioned (the default) on every day of the
+		/// month; pMonth is assumed to be the first day, since days are added from it.
 		/// </summary>
 		public int GetAccountedTransport(DateTime pMonth)
 		{
@@ -926,7 +926,7 @@ namespace GGExplorer.Client.BusinessLogic
 				var notDefined = true;
 				for (var i = 0; i < DateTime.DaysInMonth(pMonth.Year, pMonth.Month); i++)
 				{
-					if (transport.GetFeeStatusForDay(pMonth.AddDays(i)) != EFeeStatus.NotDefined)
+					if (transport.GetFeeStatusForDay(pMonth.AddDays(i)) != EFeeDayStatus.NotCommissioned)
 					{
 						notDefined = false;
 						break;

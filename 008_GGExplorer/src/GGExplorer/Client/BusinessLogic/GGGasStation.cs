@@ -97,7 +97,7 @@ namespace GGExplorer.Client.BusinessLogic
 		public override void StartEdit(Form pParentForm, bool pAllowEditVisual)
 		{
 			if (StartEditMapObject(pParentForm, pAllowEditVisual, new FGasStationEdit(this, pParentForm, pAllowEditVisual)))
-				mMouseDown = RowState == ERowState.Inserted;
+				mMouseDown = RowState == ERowState.New;
 		}
 
 		public void CancelEdit()
@@ -171,7 +171,7 @@ namespace GGExplorer.Client.BusinessLogic
 					case MouseButtons.Left:
 						// A left click places and saves a new station, or moves an existing one to
 						// the click point.
-						if (RowState == ERowState.Inserted)
+						if (RowState == ERowState.New)
 							FinishEdit();
 						else
 						{

@@ -413,6 +413,15 @@ namespace GGExplorer.Client.BusinessLogic
             return row;
         }
 
+        /// <summary>
+        /// Copies the values of this object's row, column by column, into pRow.
+        /// </summary>
+        public void CopyTo(TDataRow pRow)
+        {
+            foreach (CColumnSchema vColumn in mRow.GetColumnSchema())
+                pRow[vColumn.Name] = mRow[vColumn.Name];
+        }
+
         #endregion
 
         #region Модифікація даних
@@ -443,7 +452,7 @@ namespace GGExplorer.Client.BusinessLogic
         public void Insert(IDataConnection pConnection)
         {
             if (!CanInsert) throw new AccessDeniedException(TableID, ETableAction.Inserted);
-            CheckFieldsInternal(ETableAction.Inserted);
+            CheckFields(ETableAction.Inserted);
             // Inserted rows always start at revision -1. The object joins the cache only after the
             // database insert succeeds. A duplicate ID makes Dictionary.Add throw, and it does so
             // after the row has already been written.
@@ -469,7 +478,7 @@ namespace GGExplorer.Client.BusinessLogic
         public void Update(IDataConnection pConnection)
         {
             if (!CanUpdate) throw new AccessDeniedException(TableID, ETableAction.Updated);
-            CheckFieldsInternal(ETableAction.Updated);
+            CheckFields(ETableAction.Updated);
             DropCache();
             // The revision is incremented only for rows the server has already seen (revision 0 or
             // more).
@@ -492,7 +501,7 @@ namespace GGExplorer.Client.BusinessLogic
         public void Delete(IDataConnection pConnection)
         {
             if (!CanDelete) throw new AccessDeniedException(TableID, ETableAction.Deleted);
-            CheckFieldsInternal(ETableAction.Deleted);
+            CheckFields(ETableAction.Deleted);
             DropCache();
             if (mRow.Revision >= 0) mRow.Revision++;
             // Deletion is soft: the row is flagged as deleted and updated, and it stays in the

@@ -267,7 +267,7 @@ namespace GGExplorer.Client.BusinessLogic
             // A newly added mark starts in the dragging state, so it follows the cursor until it
             // is clicked into place.
             if (base.StartEditMapObject(pParentForm, pAllowEditVisual, new FMapMarkEdit(this, pParentForm)))
-                mMouseDown = this.RowState == ERowState.Added;
+                mMouseDown = this.RowState == ERowState.New;
         }
 
         public void CancelEdit()
@@ -336,7 +336,7 @@ namespace GGExplorer.Client.BusinessLogic
                 switch (pArgs.Buttons)
                 {
                     case MouseButtons.Left:
-                        if (this.RowState == ERowState.Added)
+                        if (this.RowState == ERowState.New)
                             FinishEdit();
                         else
                         {

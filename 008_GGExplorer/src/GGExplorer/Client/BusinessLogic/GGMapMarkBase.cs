@@ -8,6 +8,7 @@ using System.Drawing;
 using System.Xml;
 using System.Collections.ObjectModel;
 using gartenix.Calc;
+using gartenix.Data;
 using GGExplorer.Client.Map;
 using GGExplorer.Client.Forms;
 using System.IO;
@@ -138,7 +139,7 @@ namespace GGExplorer.Client.BusinessLogic
             }
             set
             {
-                if (this.RowState == ERowState.Added)
+                if (this.RowState == ERowState.New)
                 {
                     mRow.CompanyID = value ? 0 : GGCompany.Selected.ID;
                     DropCache();

@@ -518,7 +518,7 @@ namespace GGExplorer.Client.BusinessLogic
             // The settings must be serialised before the row is written. Without this step,
             // changes to the lists or the interval would not be stored.
             SaveSettings();
-            if (pAction == ETableAction.Insert)
+            if (pAction == ETableAction.Inserted)
             {
                 mRow.RequestDate = DateTime.Now.ToUniversalTime();
             }

@@ -174,7 +174,7 @@ namespace GGExplorer.Client.BusinessLogic
                     if (img == null)
                     {
                         var clr = new ColorGL(MapSkin.Current.ZoneLabelColor.fA * Alpha, MapSkin.Current.ZoneLabelColor);
-                        img = GGMap.TextRender.Instance.GetTextImage(
+                        img = Map.GGMap.TextRender.Instance.GetTextImage(
                             title, MapSkin.Current.ZoneLabelFont, clr, colorOutline: MapSkin.Current.ZoneLabelOutlineColor, useCache: true);
                         mTitles[title] = img;
                     }

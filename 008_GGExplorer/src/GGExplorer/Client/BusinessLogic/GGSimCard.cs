@@ -97,7 +97,7 @@ namespace GGExplorer.Client.BusinessLogic
             // tracker's vehicle logbook only when that tracker has a transport.
             if (oldTracker != null && oldTracker.Transport != null && (object)oldTracker != (object)Tracker)
             {
-                new GGLogBook(ELogBookEvent.BindSimCard, oldTracker.Transport.ID, DateTime.Now.ToUniversalTime(),
+                new GGLogBook(ELogBookEvent.SimChange, oldTracker.Transport.ID, DateTime.Now.ToUniversalTime(),
                     string.Format("SIM-картка '{0}' знята з трасера", DisplayName), GGUser.Current.ID, ID, "", 0).Save();
             }
 
@@ -105,7 +105,7 @@ namespace GGExplorer.Client.BusinessLogic
             // between trackers, both entries are written, removal first.
             if ((object)oldTracker != (object)Tracker && Tracker != null && Tracker.Transport != null)
             {
-                new GGLogBook(ELogBookEvent.BindSimCard, Tracker.Transport.ID, DateTime.Now.ToUniversalTime(),
+                new GGLogBook(ELogBookEvent.SimChange, Tracker.Transport.ID, DateTime.Now.ToUniversalTime(),
                     string.Format("SIM-картка '{0}' встановлена на трасер", DisplayName), GGUser.Current.ID, ID, "", 0).Save();
             }
         }

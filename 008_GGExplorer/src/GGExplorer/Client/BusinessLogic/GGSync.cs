@@ -94,7 +94,7 @@ namespace GGExplorer.Client.BusinessLogic
             //# Getting revisions and IDs
             mRowIDAndRevision = new Dictionary<ETableID,CEventList<RowIDAndRevision>>();
             foreach (ETableID vTableID in vTableList)
-                if (vTableID != ETableID.TUndefined)
+                if (vTableID != ETableID.None)
                 {
                     CEventList<RowIDAndRevision> vRowList = GetTableRowsAndRevision(vTableID);
                     if (vRowList.Count > 0)
@@ -104,7 +104,7 @@ namespace GGExplorer.Client.BusinessLogic
             //# Getting modified rows
             int vRowCount = 0;
             foreach (ETableID vTableID in vTableList)
-                if (vTableID != ETableID.TUndefined)
+                if (vTableID != ETableID.None)
                 {
                     var vTableData = GetTableChanges(vTableID);
                     if (vTableData.Count > 0)
@@ -196,7 +196,7 @@ namespace GGExplorer.Client.BusinessLogic
         private static void SyncComplete(RpcRequest<SyncResult> pRequest)
         {
             pRequest.Completed -= SyncComplete;
-            if (pRequest.State == ECommRequestState.Succeed)
+            if (pRequest.State == ECommRequestState.Completed)
             {
                 // After a successful sync the ID and revision list is dropped, so later periodic
                 // requests send none. After a failure it is kept and sent again.
@@ -214,10 +214,10 @@ namespace GGExplorer.Client.BusinessLogic
                     CLog.Instance.AppendError(pRequest.Error);
                     mFailCount++;
                     // The failure dialog appears only from the sixth failure in a row, because a
-                    // success resets the count. It is not shown while the network client is in its
-                    // Syncronizing state.
+                    // success resets the count. It is not shown while the network is stopped
+                    // (Disabled).
                     if (mFailCount > 5)
-                        if (GGNetwork.Instance.State != ERpcClientState.Syncronizing)
+                        if (GGNetwork.Instance.State != ERpcClientState.Disabled)
                             FMain.Instance.ShowNetworkFail(pRequest.Error);
                 }
                 //Post data again
@@ -236,9 +236,9 @@ namespace GGExplorer.Client.BusinessLogic
                         vTable.InsertRange(0, mPostedData[vTableID]);
                     }
             }
-            // The next round is queued only when the network client is not already syncing. It is
-            // queued after both success and failure, so sync keeps repeating.
-            if (GGNetwork.Instance.State != ERpcClientState.Syncronizing)
+            // The next round is queued only while the network runs (StartNetwork starts a new
+            // one). It is queued after both success and failure, so sync keeps repeating.
+            if (GGNetwork.Instance.State != ERpcClientState.Disabled)
             {
                 mStartSyncNow = false;
                 ThreadPool.QueueUserWorkItem(RequestSync);
@@ -248,21 +248,21 @@ namespace GGExplorer.Client.BusinessLogic
         /// <summary>
         /// Waits SyncRefreshTime in one-second steps before the next request. While SuppressSync is
         /// set, the countdown is paused. A pending local edit (mStartSyncNow) ends the wait early
-        /// once the client is not syncing. For example, 10000 ms means about ten wake-ups.
+        /// once the network runs. For example, 10000 ms means about ten wake-ups.
         /// </summary>
         private static void RequestSync(object pState)
         {
             int vMilliSecondsToSleep = GGSettings.Instance.SyncRefreshTime;
             while ((vMilliSecondsToSleep > 0)
                 || SuppressSync
-                || GGNetwork.Instance.State == ERpcClientState.Syncronizing)
+                || GGNetwork.Instance.State == ERpcClientState.Disabled)
             {
                 Thread.Sleep(1000);
                 if (!SuppressSync)
                 {
                     vMilliSecondsToSleep -= 1000;
                     if (mStartSyncNow)
-                        if (GGNetwork.Instance.State != ERpcClientState.Syncronizing)
+                        if (GGNetwork.Instance.State != ERpcClientState.Disabled)
                             break;
                 }
             }
@@ -351,7 +351,7 @@ namespace GGExplorer.Client.BusinessLogic
                 // per changed table after all tables are applied.
                 Cmd.CommandFilter = ~ECmd.DataTableChanged;
                 foreach (ETableID vID in vResult.DbChanges.Keys)
-                    if (vID != ETableID.TUndefined)
+                    if (vID != ETableID.None)
                     {
                         Application.DoEvents();
                         var vStopWatch = new Stopwatch();
@@ -395,7 +395,7 @@ namespace GGExplorer.Client.BusinessLogic
                     }
                 Cmd.CommandFilter = ECmd.All;
                 foreach (ETableID vID in vResult.DbChanges.Keys)
-                    if (vID != ETableID.TUndefined && vResult.DbChanges[vID].Count > 0)
+                    if (vID != ETableID.None && vResult.DbChanges[vID].Count > 0)
                     {
                         Cmd.Do(ECmd.DataTableChanged, vID);
                         Application.DoEvents();

@@ -189,8 +189,8 @@ namespace GGExplorer.Client.BusinessLogic
                         throw new Exception("Максимум має бути більше мінімуму");
                     switch (PropertyType)
                     {
-                        case ETrPropertyType.List:
-                        case ETrPropertyType.MultiSelect:
+                        case ETrPropertyType.SingleVariant:
+                        case ETrPropertyType.MultiVariant:
                             if (string.IsNullOrEmpty(Variants))
                                 throw new Exception("Необхідно вказати хоча б один варіант");
                             break;

@@ -390,6 +390,21 @@ namespace GGExplorer.Client.BusinessLogic
             }
         }
 
+        /// <summary>
+        /// A tracker is edited in its forms, not on the map, so it is in map editing only if
+        /// another caller put it there.
+        /// </summary>
+        public void CancelEdit()
+        {
+            CancelEditMapObject();
+        }
+
+        public void FinishEdit()
+        {
+            if (IsEditing)
+                FinishEditMapObject();
+        }
+
         public override void DropCache()
         {
             base.DropCache();
@@ -687,7 +702,7 @@ namespace GGExplorer.Client.BusinessLogic
             // followed tracker at exactly (0,0) would also take this path.
             if (refreshMap && FMain.Instance.CurrentMap.IsHandleCreated)
                 if (trackingPos.IsEmpty)
-                    FMain.Instance.InvokeMethod(FMain.Instance.CurrentMap.Refresh);
+                    FMain.Instance.InvokeMethod(new MethodInvoker(FMain.Instance.CurrentMap.Refresh));
                 else
                     FMain.Instance.InvokeMethod(new VectorHandler(FMain.Instance.CurrentMap.CenterMap), trackingPos);
         }

@@ -34,7 +34,7 @@ namespace GGExplorer.Client.BusinessLogic
 			get
 			{
 				if(LastData == null) return ETrackerStatus.Offline;
-				if(LastData.Flags == ETrackingDataFlags.Nothing) return ETrackerStatus.Offline;
+				if(LastData.Flags == ETrackingDataFlags.InvalidCell) return ETrackerStatus.Offline;
 
 				if(Transport == null)
 				{
@@ -364,7 +364,7 @@ namespace GGExplorer.Client.BusinessLogic
 
 				Cmd.CommandFilter = ECmd.All;
 				Cmd.Do(ECmd.DataRowChanged, this);
-				Cmd.Do(ECmd.DataRowChanged, transport);
+				Cmd.Do(ECmd.DataRowChanged, (IGGLogicBase)transport);
 				Cmd.Do(ECmd.DataTableChanged, ETableID.TTracker);
 				Cmd.Do(ECmd.DataTableChanged, ETableID.TTransport);
 			}

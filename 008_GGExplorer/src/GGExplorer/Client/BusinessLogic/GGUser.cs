@@ -396,7 +396,7 @@ namespace GGExplorer.Client.BusinessLogic
 				throw new AccessDeniedException(EGroupPermission.UserAllCompaniesEdit);
 			}
 
-			if (mRow.GetRowState() == ERowState.Added)
+			if (mRow.GetRowState() == ERowState.New)
 			{				
                 mRow.RegisterDate = DateTime.Now.ToUniversalTime();				
 			}

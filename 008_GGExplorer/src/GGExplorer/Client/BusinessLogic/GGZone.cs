@@ -256,11 +256,11 @@ namespace GGExplorer.Client.BusinessLogic
                     if (mBaloonTexture != null)
                         mBaloonTexture.Dispose();
                     ColorGL tmpColor = new ColorGL(MapSkin.Current.ZoneLabelColor.fA * this.Alpha, MapSkin.Current.ZoneLabelColor);
-                    mBaloonTexture = GGMap.TextRender.Instance.GetTextImage(Name,
+                    mBaloonTexture = Map.GGMap.TextRender.Instance.GetTextImage(Name,
                         MapSkin.Current.ZoneLabelFont,
                         tmpColor,
-                        Color.Transparent,
-                        Color.Transparent,
+                        System.Drawing.Color.Transparent,
+                        System.Drawing.Color.Transparent,
                         MapSkin.Current.ZoneLabelOutlineColor,
                         0,
                         StringAlignment.Near,
@@ -324,7 +324,7 @@ namespace GGExplorer.Client.BusinessLogic
         public override void StartEdit(Form pParentForm, bool pAllowEditLocation)
         {
             StartEditMapObject(pParentForm, pAllowEditLocation, new FZoneEdit(this, pParentForm));
-            if (RowState == ERowState.Introduced)
+            if (RowState == ERowState.New)
                 FMain.Instance.CurrentMap.SetCursor(Cursors.Cross);
         }
 
@@ -343,7 +343,7 @@ namespace GGExplorer.Client.BusinessLogic
         {
             // In create mode the last vertex is the rubber-band point following the cursor, not a
             // placed vertex, so it is dropped before the edit is finished.
-            if (RowState == ERowState.Introduced && Polygon.Count > 0)
+            if (RowState == ERowState.New && Polygon.Count > 0)
                 Polygon.Remove(Polygon.Last);
             IsEditing = false;
             // FinishEditMapObject is deferred through StartInvoke, so IsEditing is already false
@@ -399,7 +399,7 @@ namespace GGExplorer.Client.BusinessLogic
         {
             if (IsEditing)
             {
-                if (RowState == ERowState.Introduced)
+                if (RowState == ERowState.New)
                     return OnMouseClickCreateMode(pArgs);
                 else
                     return OnMouseClickEditMode(pArgs);
@@ -539,7 +539,7 @@ namespace GGExplorer.Client.BusinessLogic
 
         public bool OnMouseDown(MapMouseEventArgs pArgs)
         {
-            return IsEditing && RowState != ERowState.Introduced && OnMouseDownEditMode(pArgs);
+            return IsEditing && RowState != ERowState.New && OnMouseDownEditMode(pArgs);
         }
 
         private bool OnMouseDownEditMode(MapMouseEventArgs pArgs)
@@ -593,7 +593,7 @@ namespace GGExplorer.Client.BusinessLogic
 
         public bool OnMouseUp(MapMouseEventArgs pArgs)
         {
-            if (mMouseDown && IsEditing && RowState != ERowState.Introduced)
+            if (mMouseDown && IsEditing && RowState != ERowState.New)
             {
                 mMouseDown = false;
                 return true;
@@ -609,7 +609,7 @@ namespace GGExplorer.Client.BusinessLogic
                 // Every move while editing restarts the 500 ms timer, so OnAreaChanged is raised
                 // once, half a second after the mouse stops moving.
                 FMain.Instance.StartInvoke(delegate() { tmrAreaChanged.Stop(); tmrAreaChanged.Start(); });
-                if (RowState == ERowState.Introduced)
+                if (RowState == ERowState.New)
                     return OnMouseMoveCreateMode(pArgs);
                 else
                     return OnMouseMoveEditMode(pArgs);
@@ -717,7 +717,7 @@ namespace GGExplorer.Client.BusinessLogic
 
         private void RemoveLastVertex()
         {
-            if (RowState == ERowState.Introduced && Polygon.Count > 0)
+            if (RowState == ERowState.New && Polygon.Count > 0)
             {
                 if (Polygon.Count == 2)
                     Polygon.Clear();
@@ -809,7 +809,7 @@ namespace GGExplorer.Client.BusinessLogic
                 case 3:
                     CLog.Instance.AppendDebug("Hide GGZone ID={0}", ID);
                     Visible = false;
-                    Cmd.Do(ECmd.DataTableChanged, ETableID.Zone);
+                    Cmd.Do(ECmd.DataTableChanged, ETableID.TZone);
                     break;
             }
             FMain.Instance.CurrentMap.Refresh();

@@ -105,7 +105,7 @@ namespace GGExplorer.Client.Tools
 			{
 				mSvn.UpgradeIfNeed();
 				mSvn.RelocateToHttp();
-				EUpdateManagerState vNewState = mSvn.NeedForUpdate() ? EUpdateManagerState.NeedUpdate : EUpdateManagerState.UpToDate;
+				EUpdateManagerState vNewState = mSvn.NeedForUpdate() ? EUpdateManagerState.NeedUpdate : EUpdateManagerState.NoUpdate;
                 if (vNewState == EUpdateManagerState.NeedUpdate)
                     mLogs = mSvn.CollectLogsOrRevisionDiff();
 				State = vNewState;

@@ -153,7 +153,6 @@ namespace GGExplorer.Client.BusinessLogic
 					switch (stu.App.Type)
 					{
 						default:
-						case EApplicationType.None:
 							break;
 						case EApplicationType.Fail:
 							d.FailedFee += fee;

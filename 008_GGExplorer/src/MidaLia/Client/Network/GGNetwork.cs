@@ -111,7 +111,7 @@ namespace GGExplorer.Client.Network
                 req.Start();
                 if (req.Result.ProcessResult != ELoginResult.SuccessNetwork && req.Result.ProcessResult != ELoginResult.ExpirationWarning)
                 {
-                    GGData.SyncRoot.Invoke(new NetworkLoginFail(FMain.Instance.NetworkLoginFailed), req.Result.ProcessResult);
+                    GGData.SyncRoot.Invoke(new NetworkLoginFail(FMain.Instance.NetworkLoginFailed), new object[] { req.Result.ProcessResult });
                 }
             }
         }
