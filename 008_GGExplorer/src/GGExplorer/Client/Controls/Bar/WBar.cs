@@ -9,7 +9,7 @@ namespace GGExplorer.Client.Controls.Bar
     /// <summary>
     ///  Докируемый WinAmp стиля бар красиво
     /// </summary>
-    class WBar : Panel
+    class WBar : System.Windows.Forms.Panel
     {
         
 
@@ -100,7 +100,7 @@ namespace GGExplorer.Client.Controls.Bar
         /// <summary>
         ///  Кнопка контекстного меню
         /// </summary>
-        private Button btnContext = new Button();
+        private System.Windows.Forms.Button btnContext = new System.Windows.Forms.Button();
         #endregion
 
         #region Events

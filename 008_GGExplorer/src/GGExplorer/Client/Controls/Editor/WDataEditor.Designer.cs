@@ -42,7 +42,7 @@ namespace GGExplorer.Client.Controls.Editor
             this.lblCompany = new System.Windows.Forms.ToolStripLabel();
             this.cmbCompany = new System.Windows.Forms.ToolStripComboBox();
             this.btnRestoreInfo = new System.Windows.Forms.ToolStripButton();
-            this.pnlFilter = new GGExplorer.Client.Controls.WFilterToolStripItem();
+            this.pnlFilter = new GGExplorer.Client.Controls.Editor.WFilterToolStripItem();
             this.lblFilter = new System.Windows.Forms.ToolStripLabel();
             this.lblSelectSeparator = new System.Windows.Forms.ToolStripLabel();
             this.btnSelect = new System.Windows.Forms.ToolStripButton();
@@ -64,8 +64,8 @@ namespace GGExplorer.Client.Controls.Editor
             this.barInfo = new System.Windows.Forms.ToolStrip();
             this.lblInfoSpacer = new System.Windows.Forms.ToolStripLabel();
             this.btnHideInfo = new System.Windows.Forms.ToolStripButton();
-            this.dtpPeriodTo = new GGExplorer.Client.Controls.WDateTimeToolPicker();
-            this.dtpPeriodFrom = new GGExplorer.Client.Controls.WDateTimeToolPicker();
+            this.dtpPeriodTo = new GGExplorer.Client.Controls.Editor.WDateTimeToolPicker();
+            this.dtpPeriodFrom = new GGExplorer.Client.Controls.Editor.WDateTimeToolPicker();
             this.lblPeriod = new System.Windows.Forms.ToolStripLabel();
             this.barTop = new System.Windows.Forms.ToolStrip();
             this.btnAddGroup = new System.Windows.Forms.ToolStripButton();

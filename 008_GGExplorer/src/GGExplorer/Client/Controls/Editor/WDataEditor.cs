@@ -7,6 +7,7 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using GGExplorer.Client.BusinessLogic;
+using GGExplorer.Client.Controls.List;
 using GGExplorer.Client.Forms;
 using GGExplorer.Client.Properties;
 using GGExplorer.Client.Tools;

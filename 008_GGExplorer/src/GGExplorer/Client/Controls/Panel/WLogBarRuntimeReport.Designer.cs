@@ -27,7 +27,7 @@ namespace GGExplorer.Client.Controls.Panel
         /// </summary>
         private void InitializeComponent()
         {
-            this.pnlReport = new GGExplorer.Client.Controls.ReportPanel.WRuntimeReport();
+            this.pnlReport = new GGExplorer.Client.Controls.WRuntimeReport();
             this.SuspendLayout();
             // 
             // pnlReport
@@ -54,6 +54,6 @@ namespace GGExplorer.Client.Controls.Panel
 
         #endregion
 
-        private GGExplorer.Client.Controls.ReportPanel.WRuntimeReport pnlReport;
+        private GGExplorer.Client.Controls.WRuntimeReport pnlReport;
     }
 }
