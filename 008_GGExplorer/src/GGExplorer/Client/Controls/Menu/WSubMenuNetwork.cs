@@ -46,15 +46,14 @@ namespace GGExplorer.Client.Controls.Menu {
 					btnTurnNetwork.Icon = Properties.Resources.netdisconnect;
 					btnTurnNetwork.Enabled = true;
 					break;
-				case ERpcClientState.Configured:
-					// While only configured the button is disabled, so a connect attempt cannot be
+				case ERpcClientState.Connecting:
+					// While connecting the button is disabled, so a connect attempt cannot be
 					// toggled mid-way.
 					btnTurnNetwork.Text = "Процесс";
 					btnTurnNetwork.Icon = Properties.Resources.netconnecting;
 					btnTurnNetwork.Enabled = false;
 					break;
 				case ERpcClientState.Disabled:
-				case ERpcClientState.Shutdown:
 					btnTurnNetwork.Text = "Підключ";
 					btnTurnNetwork.Icon = Properties.Resources.netconnect;
 					btnTurnNetwork.Enabled = true;
@@ -77,13 +76,12 @@ namespace GGExplorer.Client.Controls.Menu {
 		}
 
 		private void btnTurnNetwork_Click(object sender, EventArgs e) {
-			// Clicks in any other state, such as Configured, do nothing.
+			// Clicks in any other state, such as Connecting, do nothing.
 			switch (Network.GGNetwork.Instance.State) {
 				case ERpcClientState.Connected:
 					Network.GGNetwork.Instance.StopNetwork();
 					break;
 				case ERpcClientState.Disabled:
-				case ERpcClientState.Shutdown:
 					Network.GGNetwork.Instance.StartNetwork();
 					break;
 			}
