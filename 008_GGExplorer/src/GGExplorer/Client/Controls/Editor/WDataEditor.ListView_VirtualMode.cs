@@ -15,10 +15,8 @@ namespace GGExplorer.Client.Controls.Editor
         {
             ListViewItem itm;
 
-            // The cache is rebuilt whenever its length no longer matches mEntityData, so a filter
-            // that changes the row count drops every cached item. A refilter that keeps the same
-            // count reuses stale items unless the caller clears mEntityCache first, as BindData
-            // and the column toggle do.
+            // The cache is rebuilt whenever it was dropped (each BindEntity, sort or column toggle
+            // drops it) or its length no longer matches mEntityData.
             if (mEntityCache == null || mEntityCache.Length != mEntityData.Count)
                 mEntityCache = new ListViewItem[mEntityData.Count];
             else

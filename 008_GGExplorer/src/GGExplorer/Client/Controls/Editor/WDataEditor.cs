@@ -1100,7 +1100,10 @@ namespace GGExplorer.Client.Controls.Editor
                     mEntityData.Add(row);
             }
 
+            // The rows or their values may have changed even where their count has not.
+            mEntityCache = null;
             lstEntity.VirtualListSize = mEntityData.Count;
+            lstEntity.Invalidate();
             RefreshEntityButtons();
             RefreshInfoBar();
             SetSelectedText();
