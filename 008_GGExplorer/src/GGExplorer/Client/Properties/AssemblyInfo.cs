@@ -1,0 +1,2 @@
+// The client's types are internal; its test project reaches them.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("GGExplorer.Tests")]
