@@ -630,7 +630,10 @@ namespace GGExplorer.Client.Controls.Editor
         private void BindListColumns(WListView pList, ToolStripMenuItem pToolColumns, ContextMenuStrip pHeaderMenu, List<DataEditorBindCell> pBind, CDictionary<string, DataEditorColumnSettings> pColSettings, EventHandler pColCheckClick)
         {
             if (mInit) return;
-            pList.Clear();
+            // A virtual list holds no items of its own, and Mono refuses to clear them.
+            if (!pList.VirtualMode)
+                pList.Items.Clear();
+            pList.Columns.Clear();
             pToolColumns.DropDownItems.Clear();
             pHeaderMenu.Items.Clear();
 
