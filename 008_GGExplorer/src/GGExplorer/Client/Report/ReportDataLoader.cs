@@ -119,7 +119,7 @@ namespace GGExplorer.Client.Report
 
 			// When there is no connection, the cached hour files are read as they stand and the
 			// server is not asked.
-			if ( GGNetwork.Instance.State == ERpcClientState.Offline || GGNetwork.Instance.State == ERpcClientState.Connecting )
+			if ( GGNetwork.Instance.State == ERpcClientState.Disconnected || GGNetwork.Instance.State == ERpcClientState.Connecting )
 			{
 				LoadDataFromDisk();
 				return;
@@ -302,12 +302,13 @@ namespace GGExplorer.Client.Report
 			if ( lRequest != null )
 				switch ( mCurrRequest.State )
 				{
-					case ECommRequestState.Created:
-					case ECommRequestState.Waiting:
-					case ECommRequestState.Waiting2:
-					case ECommRequestState.WaitingForConnection:
-					case ECommRequestState.Started:
-					case ECommRequestState.Downloading:
+					case ECommRequestState.Idle:
+					case ECommRequestState.WaitLock:
+					case ECommRequestState.Connecting:
+					case ECommRequestState.Connected:
+					case ECommRequestState.Sending:
+					case ECommRequestState.WaitResponse:
+					case ECommRequestState.Receiving:
 						lRequest.CancelAsync();
 						Canceled = true;
 						break;

@@ -150,7 +150,7 @@ namespace GGExplorer.Client.Report
             // For each speeding start, the scan walks forward through GPS points until the speed
             // falls below the vehicle's limit, collecting the maximum and the average over that
             // stretch.
-            foreach (var cp in mReport.SpeedExcess)
+            foreach (GGExplorer.Tools.CustomProperty cp in mReport.SpeedExcess)
             {
                 TrackingDataCell cur = cp.TrackingCell;
                 int spmax = cur.Speed;
@@ -329,7 +329,7 @@ namespace GGExplorer.Client.Report
                     var sens = new JObject();
                     sens.Add("name", c.Name);
                     sens.Add("sensor", c.SensorType.ToString());
-                    if (c.OutlineMode != AdcOutlineMode.Disabled)
+                    if (c.OutlineMode != EOutlineMode.Hidden)
                     {
                         var outline = new JObject();
                         outline.Add("width", c.OutlineWidth);

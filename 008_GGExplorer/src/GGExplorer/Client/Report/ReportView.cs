@@ -5,6 +5,7 @@ using gartenix.Communication;
 
 namespace GGExplorer.Client.Report
 {
+    using Common = GGExplorer.Common;
     class ZoneTrackingCell
     {
         public readonly Common.TrackingDataCell TrackingData;

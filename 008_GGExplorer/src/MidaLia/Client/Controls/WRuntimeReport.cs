@@ -7,6 +7,7 @@ using GGExplorer.Client.Forms.Transport;
 using GGExplorer.DataLib;
 using GGExplorer.Client.Tools;
 using GGExplorer.Client.Controls.Panel;
+using GGExplorer.Client.Controls.ReportPanel;
 
 namespace GGExplorer.Client.Controls
 {
@@ -22,7 +23,7 @@ namespace GGExplorer.Client.Controls
 		/// Runs on every login and refills all four pages from the user's saved profiles.
 		/// AddTransport skips vehicles a page already holds.
 		/// </summary>
-		void GGUser_LoginProcessed(Common.ELoginResult pResult, Exception pError)
+		void GGUser_LoginProcessed(GGExplorer.Common.ELoginResult pResult, Exception pError)
 		{
 			if (GGUser.Current != null)
 			{

@@ -631,7 +631,7 @@ namespace GGExplorer.Client.Report
           Error = new NoDataException();
           mState = EReportState.Error;
           if (Completed != null)
-            GGData.SyncRoot.BeginInvoke(Completed, this);
+            GGData.SyncRoot.BeginInvoke(Completed, new object[] { this });
           return;
         }
         if (!Request.TransportSingle.HaveServiceAccess(EApplicationAction.GGReportCreate, Request.DateFrom, Request.DateTo))
@@ -640,7 +640,7 @@ namespace GGExplorer.Client.Report
           Error = new AccessDeniedException(lMessage, false);
           mState = EReportState.Error;
           if (Completed != null)
-            GGData.SyncRoot.BeginInvoke(Completed, this);
+            GGData.SyncRoot.BeginInvoke(Completed, new object[] { this });
           return;
         }
         mCalcWorker = new Thread(Calculate);
@@ -650,7 +650,7 @@ namespace GGExplorer.Client.Report
       {
         Error = pLoader.Error;
         if (Completed != null)
-          GGData.SyncRoot.BeginInvoke(Completed, this);
+          GGData.SyncRoot.BeginInvoke(Completed, new object[] { this });
       }
     }
 
@@ -760,7 +760,7 @@ namespace GGExplorer.Client.Report
         // Completed is posted through GGData.SyncRoot rather than called directly, so handlers run
         // on that object's thread, not on this worker.
         if (Completed != null)
-          GGData.SyncRoot.BeginInvoke(Completed, this);
+          GGData.SyncRoot.BeginInvoke(Completed, new object[] { this });
         GGNetwork.Instance.StatReport("ReportCalc", "", "", (DateTime.Now - lTimeStart).TotalMilliseconds.ToString(), 
           (Request.DateTo - Request.DateFrom).TotalHours.ToString());
       }
@@ -1211,10 +1211,10 @@ namespace GGExplorer.Client.Report
     {
       switch (pRequest.State)
       {
-        case ECommRequestState.Finished:
+        case ECommRequestState.Completed:
           OdometerStart = pRequest.Result;
           break;
-        case ECommRequestState.Aborted:
+        case ECommRequestState.Error:
           CLog.Instance.AppendError(pRequest.Error);
           break;
       }
@@ -2315,7 +2315,7 @@ namespace GGExplorer.Client.Report
           // by sensor index across 32 slots.
           lCurrentCell.ADCOutlineColors = new ColorGL[32];
           foreach (SensorConfigAdc a in Request.TransportSingle.Config.SensorAdc)
-            if (a.Enabled && a.OutlineMode != EOutlineMode.None)
+            if (a.Enabled && a.OutlineMode != EOutlineMode.Hidden)
             {
               lCurrentCell.ADCOutlineColors[(int)a.Index] = a.GetOutlineColor(lCurrentCell);
             }

@@ -1017,7 +1017,7 @@ namespace GGExplorer.Client.Controls.ReportPanel {
             FuelingSink fs = GetSelectedFueling();
             if (fs == null)
                 return;
-            GGGasStation azs = new GGGasStation(null);
+            GGGasStation azs = new GGGasStation((GGGasProvider)null);
             azs.Description = "Створено під час перегляду звіту";
             azs.Location = fs.CellFrom.Position;
             azs.ServiceQuality = DataLib.EServiceQuality.Good;

@@ -128,7 +128,7 @@ namespace GGExplorer.Client.Controls.ReportPanel
 		{
 			DataRow failRow = dtFailCells.NewRow();
 			// Y is formatted as latitude (N/S) and X as longitude (E/W).
-			failRow[dcCoords]          = pCell.Position.Y.ConvertToDMS('N', 'S') + "; " + pCell.Position.X.ConvertToDMS('E', 'W');
+			failRow[dcCoords]          = GeoTools.ConvertToDMS(pCell.Position.Y, 'N', 'S') + "; " + GeoTools.ConvertToDMS(pCell.Position.X, 'E', 'W');
 			failRow[dcDigitalIn]       = pCell.Digital64;
 			failRow[dcDistance]        = pCell.Distance;
 			failRow[dcEventTime]       = pCell.DEventTime;

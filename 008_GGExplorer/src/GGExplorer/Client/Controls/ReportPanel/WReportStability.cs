@@ -8,6 +8,7 @@ namespace GGExplorer.Client.Controls.ReportPanel
 	using System.Windows.Forms;
 	using BusinessLogic;
 	using Common;
+	using GGExplorer.Common;
 	using Controls.Grid;
 	using DataLib;
 	using Forms.Tool;

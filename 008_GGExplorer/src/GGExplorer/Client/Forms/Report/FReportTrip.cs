@@ -16,6 +16,7 @@ using gartenix.Core;
 
 namespace GGExplorer.Client.Forms.Report
 {
+	using Object = System.Object;
 	partial class FReportTrip : FBase, IReportView
 	{
 		/// <summary>
@@ -344,7 +345,7 @@ namespace GGExplorer.Client.Forms.Report
 		{
 			if (ReportView.Instance.CurrentReport == null)
 				return;
-			Selection sel = ReportView.Instance.CurrentReport.Selection;
+			ReportSelection sel = ReportView.Instance.CurrentReport.Selection;
 			mStatusBarController.CursorChanged();
 		}
 

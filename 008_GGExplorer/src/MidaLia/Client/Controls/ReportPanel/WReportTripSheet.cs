@@ -157,9 +157,9 @@ namespace GGExplorer.Client.Controls.ReportPanel
                     // Comes from the currently selected company, not from the request.
                     return GGCompany.Selected.DisplayName;
                 case "FBRAND":
-                    // Gasoline leaves the cell blank. Other fuel types print their enum
-                    // description.
-                    return mTransport.FuelType == ETransportFuel.Gasoline ? "" : Format.GetEnumFieldDescription(mTransport.FuelType);
+                    // An undefined fuel type leaves the cell blank. Other fuel types print their
+                    // enum description.
+                    return mTransport.FuelType == EFuelType.Undefined ? "" : Format.GetEnumFieldDescription(mTransport.FuelType);
                 case "HDEP":
                     return mReport.Request.DateFrom.ToString("HH");
                 case "HARR":
