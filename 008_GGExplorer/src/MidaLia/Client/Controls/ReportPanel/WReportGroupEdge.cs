@@ -435,6 +435,7 @@ namespace GGExplorer.Client.Controls.ReportPanel
 			// docPrint
 			//
 			this.docPrint.PrintPage		+= new PrintPageEventHandler(this.printDoc_PrintPage);
+			this.docPrint.BeginPrint	+= new PrintEventHandler(this.printDoc_BeginPrint);
 			//
 			// Column1
 			//
