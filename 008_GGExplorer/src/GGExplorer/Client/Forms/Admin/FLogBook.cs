@@ -39,7 +39,7 @@ namespace GGExplorer.Client.Forms.Admin
             mLogTab.Columns.Add("Transport", typeof(string));
             mLogTab.Columns.Add("Distance", typeof(int));
             mLogTab.Columns.Add("TransportID", typeof(long));
-            mLogTab.Columns.Add("LogCell", typeof(Object));
+            mLogTab.Columns.Add("LogCell", typeof(object));
             DataBind();
 
             GGUser.Current.GuiSettings.LoadDataGridView(grdLog);

@@ -75,7 +75,7 @@ namespace GGExplorer.Client.Forms.Admin
 
 		private void req_Completed(gartenix.Communication.RPC.RpcRequest<float> pRequest)
 		{
-			if (pRequest.State == gartenix.Communication.Client.ECommRequestState.ResultReceived)
+			if (pRequest.State == gartenix.Communication.Client.ECommRequestState.Completed)
 				numOdometer.Value = (decimal)(pRequest.Result / 1000f);
 		}
 

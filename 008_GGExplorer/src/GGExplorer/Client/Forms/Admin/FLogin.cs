@@ -376,7 +376,7 @@ namespace GGExplorer.Client.Forms.Admin
             EnableControls(true);
             btnCancel.Visible = false;
             btnLogin.Visible = true;
-            if (mNetReq != null && mNetReq.State == ECommRequestState.UserCanceled)
+            if (mNetReq != null && mNetReq.State == ECommRequestState.Canceled)
                 return;
             mNetReq = null;
             if (pError != null)

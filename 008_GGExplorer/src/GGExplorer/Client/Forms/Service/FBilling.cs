@@ -294,7 +294,7 @@ namespace GGExplorer.Client.Forms.Service
                     DataGridViewCell zCell = zRow.Cells["DayItem" + (i)];
                     BillingItem zBilling = zTransport.Billing.GetBillingForMonth(mDateMonth).ByDay[i - 1];
                     string zToolTip = "\r\nСтан сервісів:\r\n";
-                    foreach (GGService zService in zBilling.ServiceStatus)
+                    foreach (GGService zService in zBilling.ServiceStatus.Keys)
                     {
                         string zState = "Невідомо";
                         switch (zBilling.ServiceStatus[zService].App.Type)
@@ -630,7 +630,7 @@ namespace GGExplorer.Client.Forms.Service
                     List<DataGridViewLayerValue> lLayer = new List<DataGridViewLayerValue>();
                     BillingItem zBillingItem = zBilling.ByDay[i - 1];
                     int zLayer = 0;
-                    foreach (GGService lService in zBillingItem.ServiceStatus)
+                    foreach (GGService lService in zBillingItem.ServiceStatus.Keys)
                     {
                         Color lColor = Color.Black;
                         switch (zBillingItem.ServiceStatus[lService].App.Type)
@@ -1249,7 +1249,7 @@ namespace GGExplorer.Client.Forms.Service
                 foreach (GGTransport lTransport in zT)
                 {
                     BillingItem zItem = lTransport.Billing.GetNow();
-                    foreach (GGService zService in zItem.ServiceStatus)
+                    foreach (GGService zService in zItem.ServiceStatus.Keys)
                     {
                         GGApplication zCur = zItem.ServiceStatus[zService].App;
                         if (zCur != null && zCur.Type == EApplicationType.TempOff)

@@ -127,7 +127,7 @@ namespace GGExplorer.Client.Forms.Service
                 // Active and TempOff come from the status on the last day of the month only, so
                 // this relies on ByDay having at least one entry.
                 BillingItem toD = bi.ByDay[bi.ByDay.Length - 1];
-                foreach (GGService srv in toD.ServiceStatus)
+                foreach (GGService srv in toD.ServiceStatus.Keys)
                 {
                     BillingServiceStatus bss = toD.ServiceStatus[srv];
                     StatsItem si;

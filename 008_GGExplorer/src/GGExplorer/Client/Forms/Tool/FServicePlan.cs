@@ -306,7 +306,7 @@ namespace GGExplorer.Client.Forms.Tool
         /// Restores each transport's and mark's visibility from the user's GUI settings, undoing
         /// the hiding done by btnShow_Click.
         /// </summary>
-        private void FServicePlan_FormClosing(Object sender, FormClosingEventArgs e)
+        private void FServicePlan_FormClosing(object sender, FormClosingEventArgs e)
         {
             ClearItems();
             foreach (var transport in GGTransport.GetAll())
