@@ -78,7 +78,7 @@ namespace GGExplorer.Client.BusinessLogic
                     LoadConfig();
                 return mColor;
             }
-            set { mColor = value; }
+            set { LoadConfig(); mColor = value; }
         }
 
         public string Label
