@@ -88,17 +88,17 @@ namespace GGExplorer.Client.Forms.Transport
 
 		#region События
 
-		private void pnlFilter_FilterChanged(Object sender, EventArgs e)
+		private void pnlFilter_FilterChanged(object sender, EventArgs e)
 		{
 			DataBind();
 		}
 
-		private void lstTrackers_ItemActivate(Object sender, EventArgs e)
+		private void lstTrackers_ItemActivate(object sender, EventArgs e)
 		{
 			Replace();
 		}
 
-		private void btnReplace_Click(Object sender, EventArgs e)
+		private void btnReplace_Click(object sender, EventArgs e)
 		{
 			Replace();
 		}

@@ -44,7 +44,7 @@ namespace GGExplorer.Client.Forms.Transport
 		/// Setting OK lets the caller tell a confirmed selection apart from simply closing the
 		/// dialog.
 		/// </summary>
-		private void wdeTransport_SelectedClick(Object sender, EventArgs e)
+		private void wdeTransport_SelectedClick(object sender, EventArgs e)
 		{
 			DialogResult = DialogResult.OK;
 			Close();
