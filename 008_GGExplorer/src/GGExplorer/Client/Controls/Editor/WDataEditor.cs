@@ -7,6 +7,7 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 using GGExplorer.Client.BusinessLogic;
+using GGExplorer.Client.Controls.List;
 using GGExplorer.Client.Forms;
 using GGExplorer.Client.Properties;
 using GGExplorer.Client.Tools;
@@ -629,7 +630,10 @@ namespace GGExplorer.Client.Controls.Editor
         private void BindListColumns(WListView pList, ToolStripMenuItem pToolColumns, ContextMenuStrip pHeaderMenu, List<DataEditorBindCell> pBind, CDictionary<string, DataEditorColumnSettings> pColSettings, EventHandler pColCheckClick)
         {
             if (mInit) return;
-            pList.Clear();
+            // A virtual list holds no items of its own, and Mono refuses to clear them.
+            if (!pList.VirtualMode)
+                pList.Items.Clear();
+            pList.Columns.Clear();
             pToolColumns.DropDownItems.Clear();
             pHeaderMenu.Items.Clear();
 
@@ -1099,7 +1103,10 @@ namespace GGExplorer.Client.Controls.Editor
                     mEntityData.Add(row);
             }
 
+            // The rows or their values may have changed even where their count has not.
+            mEntityCache = null;
             lstEntity.VirtualListSize = mEntityData.Count;
+            lstEntity.Invalidate();
             RefreshEntityButtons();
             RefreshInfoBar();
             SetSelectedText();
