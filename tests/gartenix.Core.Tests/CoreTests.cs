@@ -67,6 +67,8 @@ namespace gartenix.Core.Tests
 			lDictionary["a"] = new List<int>();
 			Assert.Same(lDictionary["a"], lDictionary.TryGetValue("a"));
 			Assert.True(new CDictionary<long, bool>().TryGetValue(5, true));
+			foreach (string lKey in lDictionary)
+				Assert.Equal("a", lKey);
 		}
 
 		[Fact]

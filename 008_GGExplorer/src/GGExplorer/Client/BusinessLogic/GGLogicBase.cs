@@ -206,7 +206,7 @@ namespace GGExplorer.Client.BusinessLogic
 
             using (IDataConnection conn = CConnectionSource.GetConnection(true))
             {
-                newvals = conn.Query<TDataRow>(new CSqlCommand("select Revision from " + current.TableID.ToString()));
+                newvals = conn.Query<TDataRow>(new CSqlCommand("select ID, Revision from " + current.TableID.ToString()));
             }
             foreach (TDataRow dr in newvals)
             {

@@ -180,14 +180,14 @@ namespace GGExplorer.Client.Tools
 		{
 			CLog.Instance.AppendInfo("Reboot to update");
 			CSystemTools.KillAllProcesses("GGExplorer.Updater");
-			CSystemTools.KillAllProcesses("GGExplorer.Refresh");
+			CSystemTools.KillAllProcesses("MidaLia.Updater");
 			string vTempDir = Path.GetTempPath();
-			File.Copy(GGExplorerMain.GGExplorerPath + "/bin/GGExplorer.Refresh.exe", vTempDir + @"/GGExplorer.Refresh.exe", true);
+			File.Copy(GGExplorerMain.GGExplorerPath + "/bin/MidaLia.Updater.exe", vTempDir + @"/MidaLia.Updater.exe", true);
 			foreach (string vFile in Directory.GetFiles(GGExplorerMain.GGExplorerPath + "/bin/", "Sharp*"))
 			{
 				File.Copy(vFile, vTempDir + @"/" + Path.GetFileName(vFile), true);
 			}
-			ProcessStartInfo vStartInfo = new ProcessStartInfo(vTempDir + @"/GGExplorer.Refresh.exe");
+			ProcessStartInfo vStartInfo = new ProcessStartInfo(vTempDir + @"/MidaLia.Updater.exe");
 			vStartInfo.WorkingDirectory = GGExplorerMain.GGExplorerPath;
 			try
 			{

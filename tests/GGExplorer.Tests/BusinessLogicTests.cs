@@ -1,0 +1,181 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+using GGExplorer.Client;
+using GGExplorer.Client.BusinessLogic;
+using GGExplorer.Client.Network;
+using GGExplorer.Client.Tools;
+using GGExplorer.Common;
+using GGExplorer.DataLib;
+using Xunit;
+
+namespace GGExplorer.Tests
+{
+	/// <summary>
+	/// The local database in a config folder of its own, with a limited company, its group and two
+	/// users, one of them expired. The network stays stopped.
+	/// </summary>
+	public class LocalDatabase
+	{
+		public LocalDatabase()
+		{
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "gg-bl-" + Guid.NewGuid().ToString("N")));
+			BusinessLogicTests.OnMainThread();
+			GGData.InitDbConnection(null);
+			new TCompanyRow { ID = 200, CompanyID = 200, Name = "LimitedCo", Status = ECompanyStatus.Limited, Address = "", City = "", Country = "", Description = "", Email = "", Fax = "", Phones = "", Region = "", State = "", URL = "", IconTxt = "", RegDate = DateTime.Now }.Insert();
+			new TUserGroupRow { ID = 100, CompanyID = 200, Name = "Dispatch", Description = "", Permissions = EGroupPermission.Login | EGroupPermission.LoadMaps | EGroupPermission.UserEdit }.Insert();
+			AddUser(300, "lim", DateTime.Now.AddYears(1));
+			AddUser(301, "old", DateTime.Now.AddDays(-1));
+			GGCompany.LoadData();
+			GGUserGroup.LoadData();
+			GGUser.LoadData();
+			GGNetwork.Instance.StopNetwork();
+		}
+
+		private static void AddUser(long pID, string pLogin, DateTime pExpires)
+		{
+			new TUserRow { ID = pID, CompanyID = 200, GroupID = 100, Login = pLogin, Password = GGUser.GetPassHash("secret-1"), LoginExpires = pExpires, Name = pLogin, Additional = "", Address = "", Department = "", Email = "", GUISettings = "", Phone = "", Position = "", PhotoTxt = "", RegisterDate = DateTime.Now, Birthday = DateTime.Now, HiringDate = DateTime.Now, LastLogin = DateTime.Now }.Insert();
+		}
+	}
+
+	public class BusinessLogicTests : IClassFixture<LocalDatabase>, ICmdClient
+	{
+		private ECmd mSeen;
+
+		public BusinessLogicTests()
+		{
+			OnMainThread();
+		}
+
+		/// <summary>
+		/// The thread the program's Main would run on; commands from others are posted to it.
+		/// </summary>
+		internal static void OnMainThread()
+		{
+			typeof(GGExplorerMain).GetProperty("MainThread").SetValue(null, Thread.CurrentThread);
+		}
+
+		public void Command(Cmd pCmd)
+		{
+			mSeen |= pCmd.Command;
+		}
+
+		public ECmd AcceptedCommands { get { return ECmd.UserLoggedIn; } }
+
+		/// <summary>
+		/// pNetwork tells whether the login went on to the server.
+		/// </summary>
+		private ELoginResult Login(string pLogin, string pPassword, out bool pNetwork)
+		{
+			ELoginResult vResult = (ELoginResult)(-1);
+			LoginHandler vHandler = (r, e) => vResult = r;
+			GGUser.LoginProcessed += vHandler;
+			pNetwork = GGUser.LoginProcess(pLogin, GGUser.GetPassHash(pPassword), "LimitedCo") != null;
+			GGUser.LoginProcessed -= vHandler;
+			return vResult;
+		}
+
+		[Fact]
+		public void LocalLoginSetsTheUserAndTellsTheClients()
+		{
+			Cmd.AddClient(this);
+			bool vNetwork;
+			ELoginResult vResult = Login("LIM", "secret-1", out vNetwork);
+			Cmd.RemoveClient(this);
+
+			Assert.Equal(ELoginResult.Success, vResult);
+			Assert.False(vNetwork);
+			Assert.Equal("lim", GGUser.Current.Login);
+			Assert.Equal("LimitedCo", GGCompany.Selected.Name);
+			Assert.Equal(ECmd.UserLoggedIn, mSeen);
+		}
+
+		[Fact]
+		public void ExpiredOrWrongLoginIsNotTakenLocally()
+		{
+			bool vNetwork;
+			// Both go on to the server, which is stopped here, so the login ends in an error.
+			Assert.Equal(ELoginResult.Error, Login("old", "secret-1", out vNetwork));
+			Assert.True(vNetwork);
+			Assert.Equal(ELoginResult.Error, Login("lim", "secret-2", out vNetwork));
+			Assert.True(vNetwork);
+			Assert.True(GGUser.Current == null || GGUser.Current.Login != "old");
+		}
+
+		[Fact]
+		public void GroupPermissionsNeedEveryBitAndTheLimitedCompanyNarrowsThem()
+		{
+			bool vNetwork;
+			Login("lim", "secret-1", out vNetwork);
+			GGUserGroup vGroup = GGUser.Current.Group;
+
+			Assert.True(GGUser.Current.Can(EGroupPermission.Login | EGroupPermission.UserEdit));
+			Assert.False(GGUser.Current.Can(EGroupPermission.Login | EGroupPermission.CompanyChange));
+			Assert.True(GGUserGroup.GetByID(1).Can(EGroupPermission.CompanyChange));
+			Assert.True(GGUserGroup.GetByID(1).IsGreaterThan(vGroup));
+			Assert.False(vGroup.IsGreaterThan(vGroup));
+
+			GGUser.Current.UpdatePermissionMask();
+			Assert.False(GGUser.Current.Can(EGroupPermission.UserEdit));
+			Assert.True(GGUser.Current.Can(EGroupPermission.Login | EGroupPermission.LoadMaps));
+		}
+
+		[Fact]
+		public void CsvReaderSplitsQuotedFields()
+		{
+			string vText = "name,\"a, b\",\"say \"\"hi\"\"\"\nx\n";
+			var vTable = CsvReader.Read(new StreamReader(new MemoryStream(Encoding.UTF8.GetBytes(vText))));
+
+			Assert.Equal(new[] { "A", "B", "C" }, new[] { vTable.Columns[0].ColumnName, vTable.Columns[1].ColumnName, vTable.Columns[2].ColumnName });
+			Assert.Equal(new object[] { "name", "a, b", "say \"hi\"" }, vTable.Rows[0].ItemArray);
+			Assert.Equal("x", vTable.Rows[1][0]);
+			Assert.Equal(DBNull.Value, vTable.Rows[1][1]);
+		}
+
+		[Fact]
+		public void ConvertersShowDistancesSpeedsAndTimes()
+		{
+			Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+
+			Assert.Equal("12.35 км", new DistanceConverter().ConvertToString(12345.6f));
+			Assert.Equal("61 км/год", new SpeedConverter().ConvertToString(61f));
+			Assert.Equal("26:03:00", new TimeSpanCustomConverter().ConvertToString(new TimeSpan(1, 2, 3, 0)));
+			// Only a Single is formatted; other values go to the base converter.
+			Assert.Equal("2.5", new DistanceConverter().ConvertToString(2.5d));
+			Assert.Equal("850 м", Format.GetDistanceRound(850f));
+		}
+
+		[Fact]
+		public void GridExportsToExcelXml()
+		{
+			string vFile = Path.GetTempFileName();
+			using (var vGrid = new DataGridView())
+			{
+				vGrid.Columns.Add("name", "Назва");
+				vGrid.Columns.Add(new DataGridViewTextBoxColumn { Name = "km", HeaderText = "Км", ValueType = typeof(double) });
+				vGrid.Columns.Add("hidden", "Службова").Tag = "hidden";
+				vGrid.AllowUserToAddRows = false;
+				vGrid.Rows.Add("Bus 1", 12.5, "x");
+				Exporter.ExportXLS("Пробіг", vGrid, vFile);
+			}
+			var vXml = new XmlDocument();
+			vXml.Load(vFile);
+			File.Delete(vFile);
+			var vNs = new XmlNamespaceManager(vXml.NameTable);
+			vNs.AddNamespace("ss", "urn:schemas-microsoft-com:office:spreadsheet");
+			XmlNodeList vRows = vXml.SelectNodes("/ss:Workbook/ss:Worksheet[@ss:Name='Sheet 1']/ss:Table/ss:Row", vNs);
+
+			Assert.Equal("Пробіг", vRows[0].InnerText);
+			Assert.Equal("НазваКм", vRows[2].InnerText);
+			XmlNodeList vData = vRows[3].SelectNodes("ss:Cell/ss:Data", vNs);
+			Assert.Equal(2, vData.Count);
+			Assert.Equal("String", vData[0].Attributes["ss:Type"].Value);
+			Assert.Equal("Number", vData[1].Attributes["ss:Type"].Value);
+			Assert.Equal(12.5.ToString(), vData[1].InnerText);
+		}
+	}
+}
