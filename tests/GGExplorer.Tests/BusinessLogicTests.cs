@@ -157,7 +157,7 @@ namespace GGExplorer.Tests
 			{
 				vGrid.Columns.Add("name", "Назва");
 				vGrid.Columns.Add(new DataGridViewTextBoxColumn { Name = "km", HeaderText = "Км", ValueType = typeof(double) });
-				vGrid.Columns.Add("hidden", "Службова").Tag = "hidden";
+				vGrid.Columns[vGrid.Columns.Add("hidden", "Службова")].Tag = "hidden";
 				vGrid.AllowUserToAddRows = false;
 				vGrid.Rows.Add("Bus 1", 12.5, "x");
 				Exporter.ExportXLS("Пробіг", vGrid, vFile);
