@@ -45,6 +45,7 @@ namespace GGExplorer.Tests
 	public class BusinessLogicTests : IClassFixture<LocalDatabase>, ICmdClient
 	{
 		private ECmd mSeen;
+		private Cmd mLastRowCmd;
 
 		public BusinessLogicTests()
 		{
@@ -62,9 +63,11 @@ namespace GGExplorer.Tests
 		public void Command(Cmd pCmd)
 		{
 			mSeen |= pCmd.Command;
+			if (pCmd.Command == ECmd.DataRowChanged)
+				mLastRowCmd = pCmd;
 		}
 
-		public ECmd AcceptedCommands { get { return ECmd.UserLoggedIn; } }
+		public ECmd AcceptedCommands { get { return ECmd.UserLoggedIn | ECmd.DataRowChanged; } }
 
 		/// <summary>
 		/// pNetwork tells whether the login went on to the server.
@@ -122,6 +125,26 @@ namespace GGExplorer.Tests
 			GGUser.Current.UpdatePermissionMask();
 			Assert.False(GGUser.Current.Can(EGroupPermission.UserEdit));
 			Assert.True(GGUser.Current.Can(EGroupPermission.Login | EGroupPermission.LoadMaps));
+		}
+
+		[Fact]
+		public void ServerRowReplacesTheCachedRowInPlace()
+		{
+			new TUserGroupRow { ID = 101, CompanyID = 200, Name = "Guards", Description = "", Permissions = EGroupPermission.Login }.Insert();
+			GGUserGroup.LoadData();
+			GGUserGroup vGroup = GGUserGroup.GetByID(101);
+			var vRow = new TUserGroupRow { ID = 101, CompanyID = 200, Name = "Guards 2", Description = "", Revision = 7, Permissions = EGroupPermission.LoadMaps };
+			Cmd.AddClient(this);
+			using (var vConn = gartenix.Data.CConnectionSource.GetConnection(false))
+				GGUserGroup.ServerRowModification(vConn, vRow);
+			Cmd.RemoveClient(this);
+
+			Assert.Same(vGroup, GGUserGroup.GetByID(101));
+			Assert.Equal("Guards 2", vGroup.Name);
+			Assert.Same(vGroup, mLastRowCmd.DataRow);
+			Assert.Equal(true, mLastRowCmd.Params["IsServerChange"]);
+			GGUserGroup.LoadData();
+			Assert.Equal(EGroupPermission.LoadMaps, GGUserGroup.GetByID(101).Permissions);
 		}
 
 		[Fact]
