@@ -322,8 +322,8 @@ namespace GGExplorer.Client.Controls.List
 				case ETableID.TCompany:
 					this.BindCompanyList();
 					break;
-				case ETableID.TServerGroup:
-				case ETableID.TServerGroupFlags:
+				case ETableID.TUser:
+				case ETableID.TUserGroup:
 					this.BindSecurity();
 					break;
 				}
