@@ -463,12 +463,12 @@ namespace GGExplorer.Client.Map
     }
     static void itmCreateRoute_Click(object sender, EventArgs e)
     {
-      GGRoute xRoute = new GGRoute(null);
+      GGRoute xRoute = new GGRoute((GGRouteGroup)null);
       xRoute.StartEdit(null, true);
     }
     static void itmCreateGas_Click(object sender, EventArgs e)
     {
-      GGGasStation xGas = new GGGasStation(null)
+      GGGasStation xGas = new GGGasStation((GGGasProvider)null)
       {
         Location = (Vector2F)((ToolStripMenuItem)sender).Tag
       };

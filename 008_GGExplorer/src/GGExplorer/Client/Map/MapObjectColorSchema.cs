@@ -1576,7 +1576,7 @@ namespace GGExplorer.Client.Map
 		/// MapSkin.
 		/// </summary>
 		[XmlIgnore]
-		public Texture Texture
+		public GGMap.Texture Texture
 		{
 			get
 			{

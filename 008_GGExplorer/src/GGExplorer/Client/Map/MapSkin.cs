@@ -22,6 +22,7 @@ using Font = System.Drawing.Font;
 using gartenix.Core;
 using System.IO;
 using gartenix.Calc;
+using GGExplorer.Client.BusinessLogic;
 
 namespace GGExplorer.Client.Map
 {

@@ -3,7 +3,7 @@ namespace GGExplorer.Client.Map
     using BusinessLogic;
     using gartenix.Calc;
     using gartenix.Calc.Geometry2;
-    using Common;
+    using GGExplorer.Common;
     using Forms;
     using Forms.Map;
     using System;

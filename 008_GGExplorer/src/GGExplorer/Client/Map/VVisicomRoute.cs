@@ -111,7 +111,7 @@ namespace GGExplorer.Client.Map
                     // Distance is measured from the last drawn point, not the last ruler point.
                     // Because of this, skipped points shorten the total to the chord between the
                     // drawn neighbours.
-                    d = (float)Common.GeoTools.GetMeterDistance(prev, v, 0, true);
+                    d = (float)GGExplorer.Common.GeoTools.GetMeterDistance(prev, v, 0, true);
                     dt += d;
                 }
                 prev = v;

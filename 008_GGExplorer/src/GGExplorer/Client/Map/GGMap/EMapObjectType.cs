@@ -114,6 +114,29 @@ namespace GGExplorer.Client.Map.GGMap
 		BuildingHouse = (8 << 8) | (1 << 0), 
 
 	    //EXTERNALS
-		Invalid = 0xffff
+		Invalid = 0xffff,
+
+		// The draw order (MapDescriptor.InitDrawOrder) names each type by its group and minor
+		// code counted from 0: Road, Transport = Border, Marker = Rail, Text = Nature,
+		// Background = Water, User = Urban, Hero = Industrial, Sound = Building.
+		mstRoad0 = RoadUnpaved, mstRoad1 = RoadStreetSmall, mstRoad2 = RoadStreetBig, mstRoad3 = RoadAlleyWay, mstRoad4 = RoadTownArterial,
+		mstRoad5 = RoadRegion, mstRoad6 = RoadProvince, mstRoad7 = RoadState, mstRoad8 = RoadInternational, mstRoad9 = RoadStreetMain,
+		mstTransport0 = BorderRegion, mstTransport1 = BorderProvince, mstTransport2 = BorderState, mstTransport3 = BorderCity,
+		mstMarker0 = RailwayTrain, mstMarker1 = RailwayTram, mstMarker2 = RailwayMetro,
+		mstText0 = NatureWood, mstText1 = NatureScrub, mstText2 = NaturePark, mstText3 = NatureCityPark,
+		mstBackground0 = WaterRiverLarge, mstBackground1 = WaterLake, mstBackground2 = WaterStream, mstBackground4 = WaterSea,
+		mstBackground5 = WaterOcean, mstBackground6 = WaterRiverMedium, mstBackground7 = WaterTown, mstBackground8 = WaterTownBig,
+		mstUser00 = UrbanState, mstUser01 = UrbanRegion, mstUser02 = UrbanVillage, mstUser03 = UrbanStateDot, mstUser04 = UrbanRegionDot,
+		mstUser05 = UrbanVillageDot, mstUser06 = UrbanTown, mstUser07 = UrbanCapital, mstUser08 = UrbanCapitalDot, mstUser09 = UrbanTownDot,
+		mstUser10 = CityQuarterArea,
+		mstHero = IndustrialArea, mstSound = BuildingHouse,
+
+		// The default skin (MapObjectColorSchema.FillDefault) names by their look the types it
+		// does not give by number.
+		landNode = BorderState, streetNode = BorderRegion, historyObject = NaturePark,
+		detailingPolygon = BuildingHouse, domesticPolygon = IndustrialArea,
+		detailingLandBorder = UrbanState, detailingLandBorder1 = UrbanRegion, detailingLandBorder2 = UrbanVillage,
+		detailingLine = WaterStream, detailingPolygon1 = WaterOcean, avenuePolygon = WaterLake,
+		detailingPolygon2 = WaterRiverLarge, detailingPolygon3 = WaterSea, detailingPolygon4 = WaterRiverMedium
 	}
 }

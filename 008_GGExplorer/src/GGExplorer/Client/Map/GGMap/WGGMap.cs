@@ -939,7 +939,7 @@ namespace GGExplorer.Client.Map.GGMap {
 				if (backC.A < 255 || foreC.A < 255) {
 					EnableAlphaBlend (true);
 				}
-				if (backC.A < 10 || foreC.A < 10) {
+				if (backC.A < 10 && foreC.A < 10) {
 					// Тип полностью прозрачный - дальше не рисуем
 					continue;
 				}
@@ -2034,6 +2034,19 @@ namespace GGExplorer.Client.Map.GGMap {
 		}
 		public override void Command (Cmd pCmd) {
 			base.Command (pCmd);
+			// A new skin brings new label fonts and colours, so the labels are rendered again.
+			if (pCmd.Command == ECmd.MapSkinChanged && mMap != null) {
+				foreach (MapZone z in mMap.Zones) {
+					foreach (MapObject[] level in z.Objects) {
+						for (int i = 0; i < level.Length; i++) {
+							level [i].TextLabel = null;
+						}
+					}
+				}
+				DropZoneCache ();
+				StartLabelRender ();
+				Refresh ();
+			}
 		}
 
 		public override ECmd AcceptedCommands {
