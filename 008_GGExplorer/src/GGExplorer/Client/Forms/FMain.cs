@@ -323,7 +323,7 @@ namespace GGExplorer.Client.Forms
 
                         string fMapFile = GGSettings.Instance.LastGGMapUrl;
                         if (string.IsNullOrEmpty(fMapFile) || !System.IO.File.Exists(fMapFile))
-                            fMapFile = GGExplorerMain.GGExplorerPath + "/map/Украина/Украина.ggmap";
+                            fMapFile = GGExplorerMain.GGExplorerPath + "/map/Украина/Украина.mp";
 
                         mCurrentMap = mapRenvaLin;
                         try

@@ -141,7 +141,7 @@ namespace GGExplorer.Client.Map
                         pe.Label = new Label();
                         pe.Polygon = new Polygon2F();
                         pe.Name = xe.Attributes["name"].Value;
-                        pe.Enabled = File.Exists(GGExplorerMain.GGExplorerPath + "/map/" + SelectedRegion + "/" + pe.Name + ".ggmap");
+                        pe.Enabled = File.Exists(GGExplorerMain.GGExplorerPath + "/map/" + SelectedRegion + "/" + pe.Name + ".mp");
 
                         // The font is parsed from its string form with the standard Font
                         // converter, e.g. "Arial, 12pt".
@@ -339,7 +339,7 @@ namespace GGExplorer.Client.Map
         {
             if (mPolygonHighlighted != -1)
             {
-                SelectedMapFile = GGExplorerMain.GGExplorerPath + "/map/" + SelectedRegion + "/" + mPolygonList[mPolygonHighlighted].Name + ".ggmap";
+                SelectedMapFile = GGExplorerMain.GGExplorerPath + "/map/" + SelectedRegion + "/" + mPolygonList[mPolygonHighlighted].Name + ".mp";
                 if (MapSelected != null)
                     MapSelected(this, SelectedMapFile);
             }
