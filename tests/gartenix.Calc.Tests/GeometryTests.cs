@@ -144,6 +144,18 @@ namespace gartenix.Calc.Tests
 		}
 
 		[Fact]
+		public void QuadranglesOverlap()
+		{
+			Quadrangle2F box = new Quadrangle2F(new Bounds2F(0, 2, 2, 0));
+			// A diamond whose corners all lie outside the box, crossing only its edges.
+			Quadrangle2F diamond = new Quadrangle2F { A = V(1, -0.5f), B = V(2.5f, 1), C = V(1, 2.5f), D = V(-0.5f, 1) };
+			Assert.True(box.Intersect(diamond));
+			Assert.True(box.Intersect(new Quadrangle2F(new Bounds2F(0.5f, 1, 1, 0.5f)))); // held inside
+			Assert.False(box.Intersect(new Quadrangle2F(new Bounds2F(3, 4, 4, 3))));
+			Assert.Equal(new Bounds2F(-0.5f, 2.5f, 2.5f, -0.5f), diamond.Bounds);
+		}
+
+		[Fact]
 		public void FormulaEvaluation()
 		{
 			Assert.Equal(0, Formula.DoubleCompare(1.00000001, 1.0));

@@ -1427,6 +1427,9 @@ namespace GGExplorer.Client.Map.GGMap {
 		/// Снимает скриншот экрана.
 		/// </summary>
 		public override Bitmap TakeScreenShot () {
+			// The frame is drawn anew into the back buffer, which holds no defined picture after
+			// the last paint swapped it.
+			DrawScene (ClientRectangle);
 			Bitmap ret = new Bitmap (Width, Height);
 			System.Drawing.Imaging.BitmapData bd = ret.LockBits (new Rectangle (0, 0, Width, Height), System.Drawing.Imaging.ImageLockMode.WriteOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 			// glReadPixels returns rows bottom-up, so the bitmap is flipped vertically afterwards.

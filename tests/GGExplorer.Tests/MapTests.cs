@@ -1,0 +1,174 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using gartenix.Calc;
+using gartenix.Calc.Geometry2;
+using gartenix.Core;
+using gartenix.GL;
+using GGExplorer.Client;
+using GGExplorer.Client.Map;
+using GGExplorer.Client.Map.GGMap;
+using GGExplorer.Client.Map.GGMap.MapProvider;
+using GGExplorer.Common;
+using Xunit;
+
+namespace GGExplorer.Tests
+{
+	/// <summary>
+	/// The vector map over the map file that ships with the program (map/Украина/Украина.mp).
+	/// </summary>
+	public class MapTests
+	{
+		static string MapFile { get { return GGExplorerMain.GGExplorerPath + "/map/Украина/Украина.mp"; } }
+
+		static List<MapObject> Objects(MapDescriptor pMap)
+		{
+			return pMap.Zones.SelectMany(z => z.Objects.SelectMany(level => level)).ToList();
+		}
+
+		static Vector2F Mercator(float pLat, float pLng)
+		{
+			return GeoTools.WorldToMercator(new Vector2F(pLng, pLat));
+		}
+
+		[Fact]
+		public void PolishProviderReadsTheMapFile()
+		{
+			MapDescriptor map = new PolishProvider().LoadMap(MapFile);
+			List<MapObject> objects = Objects(map);
+			Assert.Equal("Україна", map.Name);
+			Assert.Equal(12, objects.Count);
+			MapObject road = objects.Single(o => o.Label == "М-05");
+			Assert.Equal(EMapObjectType.RoadState, road.ObjectType);
+			Assert.Equal(10, road.Lines.Length); // six points, five segments
+			MapObject lake = objects.Single(o => o.Label == "Світле");
+			Assert.Equal(EMapObjectType.WaterLake, lake.ObjectType);
+			Assert.Equal(4 * 3, lake.Triangles.Length); // a hexagon in four triangles
+			Assert.Equal(2, objects.Count(o => o.Label == "Шевченка" && o.ObjectType == EMapObjectType.RoadStreetSmall)); // Data0, Data1
+			Assert.Equal(EMapObjectType.UrbanVillageDot, objects.Single(o => o.Label == "Озерне").ObjectType);
+			// The town's and the river's first points are one vertex in the shared table.
+			Assert.True(map.Vertexes.Length < objects.Sum(o => o.GetVertexList(map).Count));
+		}
+
+		[Fact]
+		public void MapDescriptorProjectsBoundsZonesAndDrawLevels()
+		{
+			MapDescriptor map = new PolishProvider().LoadMap(MapFile);
+			// Longitude stays X, latitude becomes the Mercator Y.
+			Assert.Equal(30.40f, map.Left, 3);
+			Assert.Equal(30.70f, map.Right, 3);
+			Assert.Equal(Mercator(50.54f, 0).Y, map.Top, 3);
+			Assert.Equal(50.36f, GeoTools.MercatorToWorld(new Vector2F(0, map.Bottom)).Y, 3);
+			Assert.InRange(map.Zones.Length, 1, 100);
+			foreach (MapZone zone in map.Zones)
+				foreach (MapObject o in zone.Objects.SelectMany(level => level))
+					Assert.True(o.Left >= zone.Left && o.Left < zone.Right && o.Top <= zone.Top && o.Top > zone.Bottom, o.Label);
+
+			MapObject town = Objects(map).Single(o => o.Label == "Зеленодар" && o.Triangles != null);
+			Assert.True(town.IsInside(Mercator(50.45f, 30.55f), map));
+			Assert.False(town.IsInside(Mercator(50.50f, 30.47f), map));
+			Assert.Equal(6, town.AsPolygon(map).Count);
+
+			// Every object type has a draw level, and the default skin styles each level.
+			CDictionary<EMapObjectType, MapObjectColorSchema> skin = new CDictionary<EMapObjectType, MapObjectColorSchema>();
+			MapObjectColorSchema.FillDefault(skin);
+			foreach (EMapObjectType type in Enum.GetValues(typeof(EMapObjectType)))
+				if (type != EMapObjectType.Reserved && type != EMapObjectType.Invalid)
+					Assert.True(MapDescriptor.DrawOrder[(ushort)type] >= 0, type.ToString());
+			foreach (EMapObjectType type in MapDescriptor.DrawOrderTypes)
+				Assert.NotNull(skin[type]);
+		}
+
+		[Fact]
+		public void MapDrawsAFrameWithATrack()
+		{
+			MapSkin.Init();
+			Track track = new Track();
+			track.Line.Add(Mercator(50.52f, 30.60f));
+			track.Line.Add(Mercator(50.38f, 30.66f));
+			using (Form form = new Form())
+			{
+				form.ClientSize = new Size(320, 240);
+				WGGMap map = new WGGMap(new List<ICustomMapObject> { track });
+				track.Map = map;
+				form.Controls.Add(map);
+				map.Dock = DockStyle.Fill;
+				form.Show();
+				map.LoadMap(MapFile);
+				map.CenterAllMap();
+				Bitmap frame = Frame(map);
+
+				// The whole map fits the height.
+				Assert.InRange((map.MapDescr.Top - map.MapDescr.Bottom) / map.DegreePerPixel, 239.5f, 240.5f);
+				Color back = MapSkin.Current.MapBackColor;
+				Assert.Equal(back.ToArgb(), Pixel(frame, map, Mercator(50.37f, 30.45f)).ToArgb());
+				Color lake = Pixel(frame, map, Mercator(50.500f, 30.455f));
+				Assert.True(lake.B > 240 && lake.R < 190, "lake " + lake);
+				Assert.Equal(Color.Red.ToArgb(), Pixel(frame, map, (track.Line[0] + track.Line[1]) / 2).ToArgb());
+
+				// Zooming in keeps the centre and halves the degrees per pixel.
+				Vector2F centre = map.CenterCoord;
+				float degreePerPixel = map.DegreePerPixel;
+				map.Zoom += (float)(1 / (Math.Log(map.MapDescr.MaxScale, 2) - Math.Log(map.MapDescr.MinScale, 2)));
+				Frame(map);
+				Assert.Equal(degreePerPixel / 2, map.DegreePerPixel, 4);
+				Assert.True((map.CenterCoord - centre).Length() < degreePerPixel, "centre");
+			}
+		}
+
+		static Bitmap Frame(WGGMap pMap)
+		{
+			DateTime end = DateTime.Now.AddSeconds(0.5);
+			while (DateTime.Now < end)
+				Application.DoEvents();
+			return pMap.TakeScreenShot();
+		}
+
+		static Color Pixel(Bitmap pFrame, WGGMap pMap, Vector2F pPoint)
+		{
+			Vector2F px = pMap.DegreeToPixel(pPoint);
+			return pFrame.GetPixel((int)px.X, (int)px.Y);
+		}
+
+		/// <summary>
+		/// A track as the map's objects draw theirs: a red polyline four pixels wide.
+		/// </summary>
+		class Track : ICustomMapObject
+		{
+			public MapBase Map;
+			public readonly Polyline2F Line = new Polyline2F();
+			public int ZIndex { get { return MapBase.ZIndexPath; } }
+			public bool IsEditing { get { return false; } }
+			public bool CanDraw { get { return true; } }
+			public float Alpha { get; set; }
+			public Vector2F CenterDot { get { return Line[0]; } }
+			public bool MouseOver { get; set; }
+			public void DrawView()
+			{
+				Map.SetLineWidth(4);
+				Map.SetColor(new ColorGL(Color.Red));
+				Map.DrawPolyline(Line);
+			}
+			public void DrawEdit() { }
+			public void StartEdit(Form pParentForm, bool pAllowEditLocation) { }
+			public void CancelEdit() { }
+			public void FinishEdit() { }
+			public void DropCache() { }
+			public void Focus() { }
+			public void CenterOnMap() { }
+			public void Highlight() { }
+			public bool IsInside(Vector2F pPixel, Vector2F pDegree) { return false; }
+			public bool OnMouseClick(MapMouseEventArgs pArgs) { return false; }
+			public bool OnMouseDoubleClick(MapMouseEventArgs pArgs) { return false; }
+			public bool OnMouseDown(MapMouseEventArgs pArgs) { return false; }
+			public bool OnMouseUp(MapMouseEventArgs pArgs) { return false; }
+			public bool OnMouseMove(MapMouseEventArgs pArgs) { return false; }
+			public void OnMouseEnter(MapMouseEventArgs pArgs) { }
+			public void OnMouseLeave(MapMouseEventArgs pArgs) { }
+			public bool OnKeyDown(MapKeyEventArgs pArgs) { return false; }
+			public int CompareTo(object pObj) { return ZIndex.CompareTo(((ICustomMapObject)pObj).ZIndex); }
+		}
+	}
+}
