@@ -183,7 +183,7 @@ namespace GGExplorer.Client.Report
                 // recorded.
                 foreach (var pe in mEventPeriods[mReport.Request.ID].Values)
                 {
-                    foreach (string pekey in mEventPeriods[mReport.Request.ID].Keys)
+                    foreach (string pekey in mEventPeriods[mReport.Request.ID])
                     {
                         var pe2 = mEventPeriods[mReport.Request.ID][pekey];
                         if (pe != pe2)
@@ -231,7 +231,7 @@ namespace GGExplorer.Client.Report
                 var pos = GeoTools.MercatorToWorld(zone.CenterDot);
                 mWr.WriteAttributeString("lat", pos.Y.ToString());
                 mWr.WriteAttributeString("lng", pos.X.ToString());
-                mWr.WriteAttributeString("radius", (Math.Max(GeoTools.GetMeterDistance(zone.Polygon.Bounds.A, zone.Polygon.Bounds.B, 0, true), GeoTools.GetMeterDistance(zone.Polygon.Bounds.B, zone.Polygon.Bounds.C, 0, true)) / 2).ToString("f0"));
+                mWr.WriteAttributeString("radius", (Math.Max(GeoTools.GetMeterDistance(zone.Polygon.Bounds.A, zone.Polygon.Bounds.B, 0), GeoTools.GetMeterDistance(zone.Polygon.Bounds.B, zone.Polygon.Bounds.C, 0)) / 2).ToString("f0"));
                 mWr.WriteEndElement();
             }
             mWr.WriteEndElement();

@@ -51,20 +51,24 @@ namespace GGExplorer.Client.Controls.ReportPanel
 			foreach (KeyValuePair<SensorConfigAdc, float> p in pReport.ConsumptionPerMotohour)
 				Add("Датчики", p.Key.Name + ": витрата на мотогодину", Format.GetFuelVolume(p.Value));
 			// Fuel by sensor is keyed by the sensor index.
-			foreach (KeyValuePair<int, ReportResult.SensorFueling> p in pReport.FuelBySensor)
+			foreach (int index in pReport.FuelBySensor.Keys)
 			{
-				string name = pReport.Request.TransportSingle.Config.SensorAdc[p.Key].Name + ": ";
-				Add("Паливо", name + "на початку", Format.GetFuelVolume(p.Value.FuelAtStart));
-				Add("Паливо", name + "наприкінці", Format.GetFuelVolume(p.Value.FuelAtEnd));
-				Add("Паливо", name + "заправлено", Format.GetFuelVolume(p.Value.Fueled));
-				Add("Паливо", name + "злито", Format.GetFuelVolume(p.Value.Sinked));
-				Add("Паливо", name + "витрата", Format.GetFuelVolume(p.Value.FuelDepletion));
-				Add("Паливо", name + "середня витрата", Format.GetFuelDepl(p.Value.FuelDepletionPerKm));
+				ReportResult.SensorFueling f = pReport.FuelBySensor[index];
+				string name = pReport.Request.TransportSingle.Config.SensorAdc[index].Name + ": ";
+				Add("Паливо", name + "на початку", Format.GetFuelVolume(f.FuelAtStart));
+				Add("Паливо", name + "наприкінці", Format.GetFuelVolume(f.FuelAtEnd));
+				Add("Паливо", name + "заправлено", Format.GetFuelVolume(f.Fueled));
+				Add("Паливо", name + "злито", Format.GetFuelVolume(f.Sinked));
+				Add("Паливо", name + "витрата", Format.GetFuelVolume(f.FuelDepletion));
+				Add("Паливо", name + "середня витрата", Format.GetFuelDepl(f.FuelDepletionPerKm));
 			}
-			foreach (KeyValuePair<SensorConfigAdc, gartenix.Core.CDictionary<string, ReportTechProcess>> p in pReport.TechProcessTotal)
-				foreach (KeyValuePair<string, ReportTechProcess> t in p.Value)
-					Add("Техпроцеси", p.Key.Name + ": " + t.Key, String.Format("{0}; {1}; {2}",
-						Format.GetDistance(t.Value.Distance), Format.GetAreaHectare(t.Value.Area), Format.GetTimeSpan(t.Value.TimeSpan)));
+			foreach (SensorConfigAdc adc in pReport.TechProcessTotal.Keys)
+				foreach (string value in pReport.TechProcessTotal[adc].Keys)
+				{
+					ReportTechProcess t = pReport.TechProcessTotal[adc][value];
+					Add("Техпроцеси", adc.Name + ": " + value, String.Format("{0}; {1}; {2}",
+						Format.GetDistance(t.Distance), Format.GetAreaHectare(t.Area), Format.GetTimeSpan(t.TimeSpan)));
+				}
 			foreach (ZoneTrackingCell z in pReport.ZoneTracking)
 				Add("Геозони", z.Zone.Name + (z.CameIn ? ": в'їзд" : ": виїзд"), z.TrackingData.DEventTime.ToString());
 			foreach (TripTrackingCell t in pReport.TripTracking)

@@ -181,7 +181,7 @@ namespace GGExplorer.Client.Controls.ReportPanel
 						// survives small movements.
 						if (dr["AddressLocation"]	== null	|| 
 							System.DBNull.Value.Equals(dr["AddressLocation"]) ||
-							GeoTools.GetMeterDistance((Vector2F)dr["AddressLocation"], cell.Position, cell.Alt, true) > 100)
+							GeoTools.GetMeterDistance((Vector2F)dr["AddressLocation"], cell.Position, cell.Alt) > 100)
 						{
 							string address	= FMain.Instance.GeoRegions.GetObjectByPoint(GeoTools.MercatorToWorld(cell.Position)).Name;
 
@@ -260,7 +260,7 @@ namespace GGExplorer.Client.Controls.ReportPanel
 				object		oAddressLocation= dr.Cells["AddressLocation"].Value;
 				// The street address is requested only when none is stored for this row or the
 				// stored point lies more than 100 m from the current position.
-				if (System.DBNull.Value.Equals(oAddressLocation) || GeoTools.GetMeterDistance((Vector2F)oAddressLocation, v, 0, true) > 100)
+				if (System.DBNull.Value.Equals(oAddressLocation) || GeoTools.GetMeterDistance((Vector2F)oAddressLocation, v) > 100)
 				{
 					string		address	= VisicomAPI.PointToAddress(GeoTools.MercatorToWorld(v));
 					
