@@ -598,7 +598,7 @@ namespace GGExplorer.Client.Report
 
     public void Start()
     {
-      if (!Request.TransportSingle.HaveServiceAccess(EApplicationAction.GGReportCreate, Request.DateFrom, Request.DateTo))
+      if (!Request.TransportSingle.HaveServiceAccess(EApplicationAction.Report, Request.DateFrom, Request.DateTo))
       {
         string lMessage = String.Format("Підключені сервіси транспорту '{0}' не передбачають можливості перегляду звітів", Request.TransportSingle.DisplayName);
         // For a single report, a denied access throws at once. A group report continues, and
@@ -634,7 +634,7 @@ namespace GGExplorer.Client.Report
             GGData.SyncRoot.BeginInvoke(Completed, new object[] { this });
           return;
         }
-        if (!Request.TransportSingle.HaveServiceAccess(EApplicationAction.GGReportCreate, Request.DateFrom, Request.DateTo))
+        if (!Request.TransportSingle.HaveServiceAccess(EApplicationAction.Report, Request.DateFrom, Request.DateTo))
         {
           string lMessage = String.Format("Підключені сервіси транспорту '{0}' не передбачають можливості перегляду звітів", Request.TransportSingle.DisplayName);
           Error = new AccessDeniedException(lMessage, false);
