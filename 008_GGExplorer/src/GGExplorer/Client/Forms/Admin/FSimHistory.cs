@@ -19,7 +19,7 @@ namespace GGExplorer.Client.Forms.Admin
                 cards[card.ID] = card;
             List<GGLogBook> events = new List<GGLogBook>();
             foreach (GGLogBook log in GGLogBook.GetAll())
-                if (log.EventType == ELogBookEvent.BindSimCard && cards.ContainsKey(log.IntParam2))
+                if (log.EventType == ELogBookEvent.SimChange && cards.ContainsKey(log.IntParam2))
                     events.Add(log);
             events.Sort((a, b) => b.EventTime.CompareTo(a.EventTime));
             foreach (GGLogBook log in events)
