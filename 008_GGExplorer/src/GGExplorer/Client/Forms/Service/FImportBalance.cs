@@ -248,10 +248,10 @@ namespace GGExplorer.Client.Forms.Service
                 RedirectStandardError = true,
                 RedirectStandardOutput = true,
                 StandardOutputEncoding = Encoding.GetEncoding(1251),
-                FileName = GGExplorerMain.GGExplorerPath + @"\bin\xls2csv.exe",
+                FileName = GGExplorerMain.GGExplorerPath + "/bin/xls2csv.exe",
                 Arguments = "-d cp1251 \"" + pXlsPath + "\"",
                 UseShellExecute = false,
-                WorkingDirectory = GGExplorerMain.GGExplorerPath + @"\bin",
+                WorkingDirectory = GGExplorerMain.GGExplorerPath + "/bin",
                 CreateNoWindow = true,
                 ErrorDialog = true,
                 WindowStyle = System.Diagnostics.ProcessWindowStyle.Normal
