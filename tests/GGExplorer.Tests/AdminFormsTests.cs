@@ -1,0 +1,204 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using GGExplorer.Client;
+using GGExplorer.Client.BusinessLogic;
+using GGExplorer.Client.Controls.Editor;
+using GGExplorer.Client.Controls.List;
+using GGExplorer.Client.Forms;
+using GGExplorer.Client.Forms.Admin;
+using GGExplorer.Client.Forms.Service;
+using GGExplorer.DataLib;
+using Xunit;
+
+namespace GGExplorer.Tests
+{
+	/// <summary>
+	/// Administration and billing through their forms. The program opens its local database as at
+	/// its start, and a user of a local company in the administrators' group (1) logs in; the main
+	/// window is shown, as the forms open from it.
+	/// </summary>
+	public class AdminFormsTests
+	{
+		static AdminFormsTests()
+		{
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "AdminFormsTests" + Guid.NewGuid().ToString("N")));
+			typeof(GGExplorerMain).GetProperty("MainThread").SetValue(null, Thread.CurrentThread, null);
+			GGData.InitDbConnection(FMain.Instance);
+			new TCompanyRow { ID = 20, CompanyID = 20, Name = "Адміністрація", Address = "", City = "", Country = "", Description = "", Email = "", Fax = "", Phones = "", Region = "", State = "", URL = "", IconTxt = "", RegDate = DateTime.Now }.Insert();
+			new TUserRow { ID = 21, CompanyID = 20, GroupID = 1, Login = "admin", Password = GGUser.GetPassHash("password"), LoginExpires = DateTime.Now.AddYears(1), Name = "admin", Additional = "", Address = "", Department = "", Email = "", GUISettings = "", Phone = "", Position = "", PhotoTxt = "", RegisterDate = DateTime.Now, Birthday = DateTime.Now, HiringDate = DateTime.Now, LastLogin = DateTime.Now }.Insert();
+			GGCompany.LoadData();
+			GGUserGroup.LoadData();
+			GGUser.LoadData();
+			GGUser.LoginProcess("admin", GGUser.GetPassHash("password"), "Адміністрація");
+			FMain.Instance.Show();
+		}
+
+		/// <summary>
+		/// Acts on the first open form that pMatch picks as soon as it shows, also while a modal
+		/// dialog runs its own message loop.
+		/// </summary>
+		static void WhenShown(Func<Form, bool> pMatch, Action<Form> pAct)
+		{
+			var timer = new System.Windows.Forms.Timer { Interval = 50 };
+			timer.Tick += (s, e) =>
+			{
+				Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && pMatch(f));
+				if (form == null)
+					return;
+				timer.Dispose();
+				pAct(form);
+			};
+			timer.Start();
+		}
+
+		static void AnswerYes()
+		{
+			WhenShown(f => f.GetType().Name == "MessageBoxForm", f => { f.DialogResult = DialogResult.Yes; AnswerYes(); });
+		}
+
+		static void Click(Form pForm, string pButton)
+		{
+			((Button)pForm.Controls.Find(pButton, true)[0]).PerformClick();
+			Application.DoEvents();
+		}
+
+		[Fact]
+		public void UserAddedInAdminIsSaved()
+		{
+			// As the database menu opens the administration window.
+			FAdmin admin = new FAdmin();
+			admin.Show();
+			admin.SwitchTab("tabUsers");
+			Application.DoEvents();
+			WDataEditor users = ((WUserList)admin.Controls.Find("pnlUsers", true)[0]).DataEditor;
+			WhenShown(f => f is FUserEdit, f =>
+			{
+				f.Controls["txtName"].Text = "Іван Петренко";
+				ComboBox groups = (ComboBox)f.Controls["cmbGroup"];
+				groups.SelectedIndex = groups.FindStringExact("Адміністратори");
+				f.Controls["txtLogin"].Text = "ivan";
+				f.Controls["txtPassword"].Text = "password1";
+				Click(f, "btnSave");
+			});
+			((ToolStripButton)typeof(WDataEditor).GetField("btnAddEntity", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(users)).PerformClick();
+			admin.Close();
+
+			GGUser.LoadData();
+			GGUser saved = GGUser.GetAllRaw().Single(u => u.Login == "ivan");
+			Assert.Equal("Іван Петренко", saved.Name);
+			Assert.Equal(GGUser.GetPassHash("password1"), saved.Password);
+			Assert.Equal(20, saved.Company.ID);
+			Assert.True(saved.Group.IsRoot);
+		}
+
+		[Fact]
+		public void BalanceFileImportedInImportBalanceSetsTheBalance()
+		{
+			GGServiceGroup agent = new GGServiceGroup { Name = "Агент" };
+			agent.Save();
+			GGCompany client = new GGCompany { Name = "Клієнт", INN = "01234567", Agent = agent };
+			client.Save();
+			// The sheet has the tax number without its leading zero; debit 300 and credit 1200
+			// leave 900.
+			string sheet = WriteBalanceSheet("Агент", "1234567", 300, 1200);
+			// The import runs the converter from the program's bin folder; here it is catdoc's.
+			string bin = GGExplorerMain.GGExplorerPath + "/bin";
+			Directory.CreateDirectory(bin);
+			if (!File.Exists(bin + "/xls2csv.exe"))
+				Process.Start("ln", "-s /usr/bin/xls2csv " + bin + "/xls2csv.exe").WaitForExit();
+
+			// As the billing window's import button does with the chosen file.
+			FImportBalance form = new FImportBalance();
+			form.Start(sheet);
+			AnswerYes();
+			Click(form, "btnImportBalance");
+
+			Assert.True(form.IsDisposed);
+			GGCompany.LoadData();
+			Assert.Equal(900m, GGCompany.GetByID(client.ID).Balance);
+			Assert.Equal(ECompanyStatus.Normal, GGCompany.GetByID(client.ID).Status);
+		}
+
+		/// <summary>
+		/// A balance sheet as the import reads it, in Excel 95's format (BIFF5 records in an OLE
+		/// compound file of one stream): the agent's name in A1, then a row with the tax number in
+		/// A and the debit and credit in G and H.
+		/// </summary>
+		static string WriteBalanceSheet(string pAgent, string pInn, double pDebit, double pCredit)
+		{
+			Encoding cp1251 = Encoding.GetEncoding(1251);
+			var book = new BinaryWriter(new MemoryStream(new byte[4096]));
+			Action<int, byte[]> record = (type, data) => { book.Write((ushort)type); book.Write((ushort)data.Length); book.Write(data); };
+			Func<object[], byte[]> pack = values =>
+			{
+				var data = new BinaryWriter(new MemoryStream());
+				foreach (object v in values)
+					if (v is string) { byte[] s = cp1251.GetBytes((string)v); data.Write((ushort)s.Length); data.Write(s); }
+					else if (v is double) data.Write((double)v);
+					else data.Write((ushort)(int)v);
+				return ((MemoryStream)data.BaseStream).ToArray();
+			};
+			record(0x0809, pack(new object[] { 0x0500, 0x0005, 0, 0 }));
+			record(0x0042, pack(new object[] { 1251 }));
+			record(0x00E0, new byte[16]);
+			record(0x000A, new byte[0]);
+			record(0x0809, pack(new object[] { 0x0500, 0x0010, 0, 0 }));
+			record(0x0204, pack(new object[] { 0, 0, 0, pAgent }));
+			record(0x0204, pack(new object[] { 1, 0, 0, pInn }));
+			record(0x0203, pack(new object[] { 1, 6, 0, pDebit }));
+			record(0x0203, pack(new object[] { 1, 7, 0, pCredit }));
+			record(0x000A, new byte[0]);
+
+			const uint End = 0xFFFFFFFE, Free = 0xFFFFFFFF;
+			var ole = new BinaryWriter(new MemoryStream());
+			ole.Write(new byte[] { 0xD0, 0xCF, 0x11, 0xE0, 0xA1, 0xB1, 0x1A, 0xE1 });
+			ole.Write(new byte[16]);
+			foreach (ushort v in new ushort[] { 0x3E, 3, 0xFFFE, 9, 6, 0, 0, 0 })
+				ole.Write(v);
+			// No directory count, one FAT sector, the directory in sector 1, streams of 4096 bytes
+			// and more outside the mini stream, no mini FAT, no more FAT sectors than the one in 0.
+			foreach (uint v in new uint[] { 0, 1, 1, 0, 4096, End, 0, End, 0, 0 })
+				ole.Write(v);
+			for (int i = 0; i < 108; i++)
+				ole.Write(Free);
+			// FAT: itself, the directory, then the stream in sectors 2 to 9.
+			ole.Write(0xFFFFFFFD);
+			ole.Write(End);
+			for (uint i = 3; i <= 9; i++)
+				ole.Write(i);
+			ole.Write(End);
+			for (int i = 10; i < 128; i++)
+				ole.Write(Free);
+			Action<string, byte, uint, uint, uint> entry = (name, type, child, start, size) =>
+			{
+				byte[] n = Encoding.Unicode.GetBytes(name + "\0");
+				ole.Write(n);
+				ole.Write(new byte[64 - n.Length]);
+				ole.Write((ushort)n.Length);
+				ole.Write(type);
+				ole.Write((byte)1);
+				ole.Write(Free);
+				ole.Write(Free);
+				ole.Write(child);
+				ole.Write(new byte[36]);
+				ole.Write(start);
+				ole.Write(size);
+				ole.Write(0);
+			};
+			entry("Root Entry", 5, 1, End, 0);
+			entry("Book", 2, Free, 2, 4096);
+			ole.Write(new byte[256]);
+			ole.Write(((MemoryStream)book.BaseStream).ToArray());
+
+			string file = Path.GetTempFileName() + ".xls";
+			File.WriteAllBytes(file, ((MemoryStream)ole.BaseStream).ToArray());
+			return file;
+		}
+	}
+}
