@@ -35,7 +35,6 @@ namespace GGExplorer.Client.Forms.Service
             this.cldDate.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
             this.cldDate.Location = new System.Drawing.Point(12, 38);
             this.cldDate.Name = "cldDate";
-            this.cldDate.Size = new System.Drawing.Size(227, 162);
             this.cldDate.TabIndex = 1;
             this.cldDate.MaxSelectionCount = 1;
             // 
