@@ -5,10 +5,13 @@ using System.Data;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
+using System.Xml;
+using gartenix.Calc;
 using GGExplorer.Client.BusinessLogic;
 using GGExplorer.Client.Controls.Editor;
 using GGExplorer.Client.Forms.Transport;
 using GGExplorer.Client.Tools;
+using GGExplorer.Common;
 using GGExplorer.DataLib;
 using gartenix.Core;
 
@@ -538,6 +541,44 @@ namespace GGExplorer.Client.Forms.Object
 
         #endregion
 
+        #region Import KML
+        /// <summary>
+        /// ImportKML, the zone editor's only action: the outline of the selected zone is replaced
+        /// by the first ring of a KML file, whose points are "longitude,latitude[,altitude]".
+        /// </summary>
+        private void wdeZones_EntityAction(WDataEditor pEditor, DataEditorAction pAction)
+        {
+            GGZone zone = (GGZone)pEditor.SelectedEntities[0];
+            OpenFileDialog dialog = new OpenFileDialog();
+            dialog.Filter = "KML (*.kml)|*.kml";
+            if (dialog.ShowDialog() != DialogResult.OK)
+                return;
+            try
+            {
+                XmlDocument document = new XmlDocument();
+                document.Load(dialog.FileName);
+                XmlNodeList rings = document.GetElementsByTagName("coordinates");
+                if (rings.Count == 0)
+                    throw new Exception("У файлі немає координат");
+                zone.Polygon.Clear();
+                foreach (string point in rings[0].InnerText.Split(new char[] { ' ', '\t', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    string[] coords = point.Split(',');
+                    zone.Polygon.Add(GeoTools.WorldToMercator(new Vector2F(CConvert.GetFloat(coords[0]), CConvert.GetFloat(coords[1]))));
+                }
+                // A KML ring ends with its first point again.
+                if (zone.Polygon.Count > 1 && zone.Polygon.FirstValue == zone.Polygon.LastValue)
+                    zone.Polygon.Remove(zone.Polygon.Last);
+                zone.Save();
+            }
+            catch (Exception ex)
+            {
+                zone.RevertChanges();
+                GGMessageBox.Error(ex.Message);
+            }
+        }
+        #endregion
+
         #region Import CSV
         /// <summary>
         /// Both imports open a modal dialog for a fixed table, zones here and map marks below. The
@@ -792,6 +833,7 @@ namespace GGExplorer.Client.Forms.Object
             this.wdeZones.EntityEdit += new DataEditorRowOperationHandler(this.pnlZones_EntityEdit);
             this.wdeZones.EntitySelected += new DataEditorSelectionHandler(this.pnlZones_EntitySelected);
             this.wdeZones.ImportCSV += new EventHandler(this.wdeZones_ImportCSV);
+            this.wdeZones.EntityAction += new DataEditorActionHandler(this.wdeZones_EntityAction);
             // 
             // bindZoneName
             // 

@@ -330,6 +330,7 @@ namespace GGExplorer.Client.Forms.TR
             this.btnSave.UseVisualStyleBackColor = true;
             this.btnSave.Click += new EventHandler(this.btnSave_Click);
             this.btnCancel.Anchor = AnchorStyles.Bottom;
+            this.btnCancel.DialogResult = DialogResult.Cancel;
             this.btnCancel.Location = new Point(0xee, 0x1bc);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new Size(0x4b, 0x17);
