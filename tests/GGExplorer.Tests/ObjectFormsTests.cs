@@ -1,0 +1,139 @@
+using System;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using gartenix.Calc;
+using GGExplorer.Client;
+using GGExplorer.Client.BusinessLogic;
+using GGExplorer.Client.Forms;
+using GGExplorer.Client.Forms.Object;
+using GGExplorer.DataLib;
+using Xunit;
+
+namespace GGExplorer.Tests
+{
+	/// <summary>
+	/// Map objects edited in their forms. The program opens its local database as at its start and
+	/// a user of a local company logs in (group 1, which may do everything); the main window shows
+	/// the map the objects are edited on.
+	/// </summary>
+	public class ObjectFormsTests
+	{
+		static ObjectFormsTests()
+		{
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "ObjectFormsTests" + Guid.NewGuid().ToString("N")));
+			typeof(GGExplorerMain).GetProperty("MainThread").SetValue(null, Thread.CurrentThread, null);
+			GGData.InitDbConnection(FMain.Instance);
+			new TCompanyRow { ID = 10, Name = "Тест" }.Insert();
+			new TUserGroupRow { ID = 1, CompanyID = 10, Name = "Адміністратори" }.Insert();
+			new TUserRow { ID = 11, CompanyID = 10, GroupID = 1, Login = "test", Password = GGUser.GetPassHash("password"), LoginExpires = DateTime.Now.AddYears(1) }.Insert();
+			GGUser.LoginProcess("test", GGUser.GetPassHash("password"), "Тест");
+			FMain.Instance.Show();
+		}
+
+		static void WaitFor(Func<bool> pDone)
+		{
+			DateTime end = DateTime.Now.AddSeconds(10);
+			while (!pDone() && DateTime.Now < end)
+				Application.DoEvents();
+		}
+
+		static void Click(Form pForm, string pButton)
+		{
+			((Button)pForm.Controls[pButton]).PerformClick();
+			Application.DoEvents();
+		}
+
+		[Fact]
+		public void MarkPlacedFromTheMapIsSavedWithItsFormFields()
+		{
+			GGMapMarkGroup group = new GGMapMarkGroup(false) { Name = "Склади" };
+			group.Save();
+			// As the map's "create mark" menu item does.
+			GGMapMark mark = new GGMapMark { Location = new Vector2F(30.5f, 56.1f) };
+			mark.StartEdit(null, true);
+			FMapMarkEdit form = Application.OpenForms.OfType<FMapMarkEdit>().Single();
+			form.Controls["txtLabel"].Text = "Склад 1";
+			ComboBox groups = (ComboBox)form.Controls["cmbGroup"];
+			groups.SelectedIndex = groups.FindStringExact("Склади");
+			form.Controls["btnColor"].BackColor = Color.FromArgb(255, 10, 20, 30);
+			Click(form, "btnSave");
+			WaitFor(() => form.IsDisposed);
+
+			GGMapMark.LoadData();
+			GGMapMark saved = GGMapMark.GetByID(mark.ID);
+			Assert.Equal("Склад 1", saved.Label);
+			Assert.Equal(group.ID, saved.Group.ID);
+			// The group's change drops the mark's cached settings; the colour must survive it.
+			Assert.Equal(Color.FromArgb(255, 10, 20, 30).ToArgb(), saved.Color.ToArgb());
+		}
+
+		[Fact]
+		public void ImportSavesGoodLinesAndKeepsTheOthersWithTheReason()
+		{
+			string file = Path.GetTempFileName();
+			File.WriteAllText(file, "Label,Lng,Lat\nКПП,30.5,50.4\nСклад,30.6,північ\n", Encoding.Default);
+			FImportData form = new FImportData(ETableID.TMapMark);
+			form.Show();
+			form.LoadFile(file);
+			Click(form, "btnImport");
+
+			Assert.Equal(1, GGMapMark.GetAllRaw().Count(m => m.Label == "КПП"));
+			Assert.Equal(0, GGMapMark.GetAllRaw().Count(m => m.Label == "Склад"));
+			DataTable rest = (DataTable)((DataGridView)form.Controls["grdData"]).DataSource;
+			Assert.Equal(2, rest.Rows.Count);
+			Assert.Equal("Склад", rest.Rows[1][0]);
+			Assert.NotEmpty(rest.Rows[1]["Помилка"].ToString());
+			form.Close();
+		}
+
+		[Fact]
+		public void ZoneGroupAddedFromTheListIsSystemOnlyWhenTicked()
+		{
+			// The list opens the form without a group when a group is added.
+			FZoneGroupEdit form = new FZoneGroupEdit(null);
+			form.Show();
+			form.Controls["txtName"].Text = "Поля";
+			((CheckBox)form.Controls["chkSystem"]).Checked = true;
+			Click(form, "btnSave");
+
+			GGZoneGroup saved = GGZoneGroup.GetAllRaw().Single(g => g.Name == "Поля");
+			Assert.True(saved.IsSystem);
+			Assert.Equal(DialogResult.OK, form.DialogResult);
+			form.Close();
+		}
+
+		[Fact]
+		public void TripIsSavedWithTheCheckedZonesAndRoutes()
+		{
+			GGZone zone = new GGZone("Поле 1", null);
+			zone.Polygon.Add(new Vector2F(30, 50));
+			zone.Polygon.Add(new Vector2F(30.1f, 50));
+			zone.Polygon.Add(new Vector2F(30, 50.1f));
+			zone.Save();
+			GGRoute route = new GGRoute((GGRouteGroup)null) { Source = "Київ", Destination = "Житомир" };
+			route.AddPoint(new Vector2F(30.5f, 50.4f));
+			route.AddPoint(new Vector2F(28.6f, 50.2f));
+			route.Save();
+			GGTrip trip = new GGTrip(GGCompany.Selected, null);
+			FTripEdit form = new FTripEdit(trip);
+			form.Show();
+			form.Controls["txtName"].Text = "Рейс 1";
+			CheckedListBox zones = (CheckedListBox)form.Controls["clbZones"];
+			zones.SetItemChecked(zones.FindStringExact("Поле 1"), true);
+			CheckedListBox routes = (CheckedListBox)form.Controls["clbRoutes"];
+			routes.SetItemChecked(routes.FindStringExact("Київ - Житомир"), true);
+			Click(form, "btnSave");
+
+			GGTrip.LoadData();
+			GGTrip saved = GGTrip.GetByID(trip.ID);
+			Assert.Equal("Рейс 1", saved.Name);
+			Assert.Equal(new long[] { zone.ID }, saved.Zones.Select(z => z.ID));
+			Assert.Equal(new long[] { route.ID }, saved.Routes.Select(r => r.ID));
+		}
+	}
+}
