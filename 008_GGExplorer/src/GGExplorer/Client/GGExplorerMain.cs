@@ -14,6 +14,7 @@ using GGExplorer.Client.Forms.Service;
 using System.IO;
 using System.Net;
 using gartenix.Core;
+using gartenix.Core.LogListeners;
 using GGExplorer.Client.Report;
 
 #endregion
@@ -113,6 +114,7 @@ namespace GGExplorer.Client
 
 				// Settings
 				GGSettings.Instance.Load();
+				CLog.Instance.Listeners.Add(new CTextLog(LogPath + "/MidaLia.{0:dd.MM.yyyy}.log", true, false, DateTime.Today.AddDays(1), TimeSpan.FromDays(1)));
 				UpdateManager.Instance.Init();
 
 				if (!GGSettings.Instance.Purged)

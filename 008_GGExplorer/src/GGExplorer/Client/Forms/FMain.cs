@@ -1069,21 +1069,21 @@ namespace GGExplorer.Client.Forms
         /// </summary>
         private void ShowMessagePopup_OnClosed(object pSender, EventArgs pArgs)
         {
-            ((Map.VPopup)pSender).OnClosed -= ShowMessagePopup_OnClosed;
+            ((VPopup)pSender).OnClosed -= ShowMessagePopup_OnClosed;
             foreach (GGMessage fMessage in GGMessage.GetMessagesForMe())
                 if (fMessage.Unread && !fMessage.IsOutOfDate)
                     fMessage.Read();
         }
 
         /// <summary>
-        /// General companies get no alert, and the warning date is left unchanged. Debtor and
+        /// Normal companies get no alert, and the warning date is left unchanged. Debtor and
         /// Limited get at most one alert per calendar day. Disabled and Archive get one on every
         /// sync with no wait, and the main form closes after the dialog. Any other status still
         /// stores today's date.
         /// </summary>
         private void CheckDebtors()
         {
-            if (GGCompany.Selected.Status == ECompanyStatus.General)
+            if (GGCompany.Selected.Status == ECompanyStatus.Normal)
                 return;
             FAlert f = null;
             int fWait = 10;
@@ -1272,15 +1272,15 @@ namespace GGExplorer.Client.Forms
                     switch (f.ShowDialog())
                     {
                         case DialogResult.Yes:
-                            BusinessLogic.GGNetwork.Instance.ServiceDebtResult("repeat").StartAsync();
-                            BusinessLogic.GGMessageBox.Info("Дякую! Рахунок буде повторно надіслано електронною поштою протягом дня!");
+                            GGNetwork.Instance.ServiceDebtResult("repeat").StartAsync();
+                            GGMessageBox.Info("Дякую! Рахунок буде повторно надіслано електронною поштою протягом дня!");
                             break;
                         case DialogResult.No:
-                            BusinessLogic.GGNetwork.Instance.ServiceDebtResult("question").StartAsync();
-                            BusinessLogic.GGMessageBox.Info("Дякую! Провідний менеджер зв'яжеться з Вами протягом дня!");
+                            GGNetwork.Instance.ServiceDebtResult("question").StartAsync();
+                            GGMessageBox.Info("Дякую! Провідний менеджер зв'яжеться з Вами протягом дня!");
                             break;
                         default:
-                            BusinessLogic.GGNetwork.Instance.ServiceDebtResult("closed").StartAsync();
+                            GGNetwork.Instance.ServiceDebtResult("closed").StartAsync();
                             break;
                     }
                     GGSettings.Instance.LastServiceDebtShowDate = DateTime.Now.Date;
