@@ -13,6 +13,7 @@ namespace GGExplorer.Client.Map.GGMap
 	{
 		private readonly CRender mRender = new CRender();
 		private bool mHasContext;
+		private System.Drawing.Size mPaintedSize;
 
 		public bool AutoCheckErrors;
 		public bool AutoFinish;
@@ -66,6 +67,13 @@ namespace GGExplorer.Client.Map.GGMap
 				mRender.CheckErrors();
 			if (AutoSwapBuffers)
 				SwapBuffers();
+			// Under X the GL driver asks the server for the window's size, which may not have the
+			// new one yet at the first paint after a resize; one more paint follows then.
+			if (ClientSize != mPaintedSize)
+			{
+				mPaintedSize = ClientSize;
+				Invalidate();
+			}
 		}
 
 		protected override void Dispose(bool disposing)
