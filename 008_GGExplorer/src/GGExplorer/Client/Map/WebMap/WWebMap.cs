@@ -129,9 +129,13 @@ namespace GGExplorer.Client.Map.WebMap
 			get { return string.Format(CultureInfo.InvariantCulture, "rgba({0},{1},{2},{3})", mColor.R, mColor.G, mColor.B, mColor.fA); }
 		}
 
-		protected override void OnPaint(PaintEventArgs e)
+		/// <summary>
+		/// The page covers the panel, which gets no paint of its own; each refresh (MapBase.Refresh
+		/// invalidates the panel) hands the page the map objects again.
+		/// </summary>
+		protected override void OnInvalidated(InvalidateEventArgs e)
 		{
-			base.OnPaint(e);
+			base.OnInvalidated(e);
 			if (!mLoaded)
 				return;
 			Script("ggBeginDraw");
