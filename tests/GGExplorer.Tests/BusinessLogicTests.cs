@@ -60,14 +60,14 @@ namespace GGExplorer.Tests
 			typeof(GGExplorerMain).GetProperty("MainThread").SetValue(null, Thread.CurrentThread);
 		}
 
-		public void Command(Cmd pCmd)
+		void ICmdClient.Command(Cmd pCmd)
 		{
 			mSeen |= pCmd.Command;
 			if (pCmd.Command == ECmd.DataRowChanged)
 				mLastRowCmd = pCmd;
 		}
 
-		public ECmd AcceptedCommands { get { return ECmd.UserLoggedIn | ECmd.DataRowChanged; } }
+		ECmd ICmdClient.AcceptedCommands { get { return ECmd.UserLoggedIn | ECmd.DataRowChanged; } }
 
 		/// <summary>
 		/// pNetwork tells whether the login went on to the server.

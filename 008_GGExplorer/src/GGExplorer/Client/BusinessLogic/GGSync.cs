@@ -126,8 +126,6 @@ namespace GGExplorer.Client.BusinessLogic
             switch (pTableID)
             {
                 case ETableID.TCompany:
-                case ETableID.TActivityType:
-                case ETableID.TActivity:
                 case ETableID.TTransport:
                 case ETableID.TTracker:
                 case ETableID.TApplication:
