@@ -939,7 +939,7 @@ namespace GGExplorer.Client.Map.GGMap {
 				if (backC.A < 255 || foreC.A < 255) {
 					EnableAlphaBlend (true);
 				}
-				if (backC.A < 10 || foreC.A < 10) {
+				if (backC.A < 10 && foreC.A < 10) {
 					// Тип полностью прозрачный - дальше не рисуем
 					continue;
 				}
@@ -1427,6 +1427,9 @@ namespace GGExplorer.Client.Map.GGMap {
 		/// Снимает скриншот экрана.
 		/// </summary>
 		public override Bitmap TakeScreenShot () {
+			// The frame is drawn anew into the back buffer, which holds no defined picture after
+			// the last paint swapped it.
+			DrawScene (ClientRectangle);
 			Bitmap ret = new Bitmap (Width, Height);
 			System.Drawing.Imaging.BitmapData bd = ret.LockBits (new Rectangle (0, 0, Width, Height), System.Drawing.Imaging.ImageLockMode.WriteOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 			// glReadPixels returns rows bottom-up, so the bitmap is flipped vertically afterwards.
@@ -2034,6 +2037,19 @@ namespace GGExplorer.Client.Map.GGMap {
 		}
 		public override void Command (Cmd pCmd) {
 			base.Command (pCmd);
+			// A new skin brings new label fonts and colours, so the labels are rendered again.
+			if (pCmd.Command == ECmd.MapSkinChanged && mMap != null) {
+				foreach (MapZone z in mMap.Zones) {
+					foreach (MapObject[] level in z.Objects) {
+						for (int i = 0; i < level.Length; i++) {
+							level [i].TextLabel = null;
+						}
+					}
+				}
+				DropZoneCache ();
+				StartLabelRender ();
+				Refresh ();
+			}
 		}
 
 		public override ECmd AcceptedCommands {
