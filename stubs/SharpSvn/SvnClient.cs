@@ -21,8 +21,16 @@ namespace SharpSvn {
 			pInfo = new SvnInfoEventArgs { Revision = long.Parse(Info(pTarget.Target).GetAttribute("revision")) };
 			return true;
 		}
+		/// <summary>
+		/// Null for a path that is no working copy, as SharpSvn gives.
+		/// </summary>
 		public Uri GetRepositoryRoot(string pPath) {
-			return new Uri(Info(pPath)["repository"]["root"].InnerText);
+			try {
+				return new Uri(Info(pPath)["repository"]["root"].InnerText);
+			}
+			catch (InvalidOperationException) {
+				return null;
+			}
 		}
 		public Uri GetUriFromWorkingCopy(string pPath) {
 			return new Uri(Info(pPath)["url"].InnerText);
