@@ -70,13 +70,17 @@ namespace GGExplorer.Client.Forms
                 if (Height > Screen.PrimaryScreen.Bounds.Height) Height = Screen.PrimaryScreen.Bounds.Height;
             }
             KeyPreview = true;
-            // Passing false returns the live system menu, so the inserted items appear in this
-            // form's menu.
-            IntPtr hSysMenu = GetSystemMenu(this.Handle, false);            
-            // Inserted at positions 5 and 6. ModifyMenu later relabels position 6, so both must
-            // stay in step.
-            InsertMenu(hSysMenu, 5, MF_BYPOSITION, MYMENU1, "Налаштування вікна");
-            InsertMenu(hSysMenu, 6, MF_BYPOSITION, MYMENU2, "Поверх всіх вікон");
+            // The system menu is Windows' own (user32), so elsewhere the items are not added.
+            if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+            {
+                // Passing false returns the live system menu, so the inserted items appear in this
+                // form's menu.
+                IntPtr hSysMenu = GetSystemMenu(this.Handle, false);            
+                // Inserted at positions 5 and 6. ModifyMenu later relabels position 6, so both must
+                // stay in step.
+                InsertMenu(hSysMenu, 5, MF_BYPOSITION, MYMENU1, "Налаштування вікна");
+                InsertMenu(hSysMenu, 6, MF_BYPOSITION, MYMENU2, "Поверх всіх вікон");
+            }
             GGNetwork.Instance.StatReport("FormOpen", Name, Text, "", "");
 
             // Usage reporting must never stop a form from opening, so any wiring failure is
