@@ -2,8 +2,10 @@ using System;
 using System.Windows.Forms;
 using GGExplorer.Client.BusinessLogic;
 using GGExplorer.Client.Forms.Admin;
+using GGExplorer.Client.Map;
 using GGExplorer.Client.Network;
 using GGExplorer.Client.Properties;
+using GGExplorer.Client.Tools;
 
 namespace GGExplorer.Client.Forms
 {
@@ -26,7 +28,18 @@ namespace GGExplorer.Client.Forms
 			Refresh();
 			GGData.InitDbConnection(this);
 			GGNetwork.Instance.StartNetwork();
+			MapSkin.Init();
+			LoginAndShowMain();
+		}
 
+		/// <summary>
+		/// Apart from the start above, since the runtime may build FMain as soon as it compiles a
+		/// method naming FMain.Instance, and FMain must come after the open database. It must be
+		/// built before the login, whose UserLoggedIn fills its lists; the map needs the user.
+		/// </summary>
+		private void LoginAndShowMain()
+		{
+			FMain main = FMain.Instance;
 			FLogin fLogin = new FLogin(true);
 			if (fLogin.ShowDialog() != DialogResult.OK)
 			{
@@ -34,8 +47,9 @@ namespace GGExplorer.Client.Forms
 				return;
 			}
 			Hide();
-			FMain.Instance.FormClosed += delegate { Close(); };
-			FMain.Instance.Show();
+			main.SetMap(GGSettings.Instance.LastMapType);
+			main.FormClosed += delegate { Close(); };
+			main.Show();
 		}
 	}
 }
