@@ -102,7 +102,8 @@ namespace GGExplorer.Tests
 		{
 			GGServiceGroup agent = new GGServiceGroup { Name = "Агент" };
 			agent.Save();
-			GGCompany client = new GGCompany { Name = "Клієнт", INN = "01234567", Agent = agent };
+			// The details are given as the company editor gives them.
+			GGCompany client = new GGCompany { Name = "Клієнт", INN = "01234567", Agent = agent, Description = "" };
 			client.Save();
 			// The sheet has the tax number without its leading zero; debit 300 and credit 1200
 			// leave 900.

@@ -439,6 +439,7 @@ namespace GGExplorer.Client.BusinessLogic
 		{
 			mRow.CompanyID = ID;
 			mRow.Country = "Україна";
+			mRow.Name = mRow.Description = mRow.Phones = mRow.Fax = mRow.Email = mRow.URL = mRow.State = mRow.Region = mRow.City = mRow.Address = mRow.IconTxt = "";
 			mRow.Status = ECompanyStatus.Normal;
 		}
 

@@ -331,6 +331,7 @@ namespace GGExplorer.Client.BusinessLogic
             : base(new TUserRow(), EGroupPermission.UserEdit, EGroupPermission.UserEdit, EGroupPermission.UserEdit)
         {
             mRow.CompanyID = pCompany.ID;
+            mRow.Name = mRow.Department = mRow.Position = mRow.Address = mRow.Phone = mRow.Email = mRow.Login = mRow.Password = mRow.Additional = mRow.GUISettings = mRow.PhotoTxt = "";
             // Placeholder dates for a new user. LoginExpires defaults to two years from creation.
             mRow.Birthday = new DateTime(2000, 1, 1).ToUniversalTime();
             mRow.HiringDate = new DateTime(2000, 1, 1);
