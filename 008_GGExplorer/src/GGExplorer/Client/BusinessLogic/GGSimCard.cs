@@ -50,6 +50,7 @@ namespace GGExplorer.Client.BusinessLogic
 
         public GGSimCard() : base(new TSimCardRow(), EGroupPermission.TrackerActivate, EGroupPermission.TrackerActivate, EGroupPermission.TrackerActivate)
         {
+            mRow.Number = mRow.Account = mRow.Tarif = mRow.Location = mRow.Comment = mRow.Extra = mRow.PhoneNumber = "";
         }
         public GGSimCard(TSimCardRow pRow)
             : base(pRow, EGroupPermission.TrackerActivate, EGroupPermission.TrackerActivate, EGroupPermission.TrackerActivate)
