@@ -353,7 +353,10 @@ namespace GGExplorer.Client.Controls.Editor
         {
             InitializeComponent();
 
+            // Mono sorts on a change of sorter, and refuses to sort a virtual list.
+            lstEntity.VirtualMode = false;
             lstEntity.ListViewItemSorter = null;
+            lstEntity.VirtualMode = true;
             // The designer-built item counts are recorded here so that BindActionsList can strip
             // only the action items it added later. The group count is taken from mnuEntity, not
             // mnuGroup.

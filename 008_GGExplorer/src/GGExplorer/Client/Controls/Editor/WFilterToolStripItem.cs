@@ -12,22 +12,24 @@ namespace GGExplorer.Client.Controls.Editor
 	[ToolStripItemDesignerAvailability(ToolStripItemDesignerAvailability.ToolStrip | ToolStripItemDesignerAvailability.StatusStrip)]
 	public class WFilterToolStripItem : ToolStripControlHost
 	{
+		private WWaterText Box = new WWaterText();
 		private Timer mTimer = new Timer();
 		private string mLastFilter = "";
 
 		public event EventHandler FilterChanged;
 
+		/// <summary>
+		/// The box lies on a panel, which takes the strip's transparent background that a text box
+		/// refuses.
+		/// </summary>
 		public WFilterToolStripItem()
-			: base(new WWaterText())
+			: base(new System.Windows.Forms.Panel())
 		{
+			Box.Dock = DockStyle.Fill;
+			Control.Controls.Add(Box);
 			Box.WaterText = "Фільтр";
 			Box.TextChanged += new EventHandler(Box_TextChanged);
 			mTimer.Tick += new EventHandler(mTimer_Tick);
-		}
-
-		private WWaterText Box
-		{
-			get { return (WWaterText)Control; }
 		}
 
 		public override string Text
