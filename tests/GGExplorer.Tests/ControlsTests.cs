@@ -1,0 +1,198 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using GGExplorer.Client;
+using GGExplorer.Client.BusinessLogic;
+using GGExplorer.Client.Controls.Bar;
+using GGExplorer.Client.Controls.Editor;
+using GGExplorer.Client.Controls.List;
+using GGExplorer.Client.Controls.Menu;
+using GGExplorer.Client.Forms;
+using GGExplorer.Client.Forms.Admin;
+using GGExplorer.Client.Map;
+using GGExplorer.DataLib;
+using Xunit;
+
+namespace GGExplorer.Tests
+{
+	/// <summary>
+	/// A table the test makes: the data editor lists an entity type through its static GetAll and
+	/// asks it CanInsertDefault, as it does GGLogicBase's rows; Update tells the clients like
+	/// GGLogicBase.Update does.
+	/// </summary>
+	internal class TsTrip : IGGLogicBase
+	{
+		public static List<TsTrip> Table = new List<TsTrip>();
+		public static IEnumerable GetAll() { return Table; }
+		public static bool CanInsertDefault(GGCompany pCompany, IGGLogicBase pGroup, string pGroupPropName) { return true; }
+
+		public string Name { get; set; }
+		public int Km { get; set; }
+		public int Saves;
+
+		public long ID { get; set; }
+		public bool Deleted { get { return false; } }
+		public GGCompany Company { get { return null; } }
+		public object this[string pColName]
+		{
+			get { return GetType().GetProperty(pColName).GetValue(this, null); }
+			set { GetType().GetProperty(pColName).SetValue(this, value, null); }
+		}
+		public ETableID TableID { get { return ETableID.TTrip; } }
+		public bool CanInsert { get { return true; } }
+		public bool CanUpdate { get { return true; } }
+		public bool CanDelete { get { return true; } }
+		public bool CanView { get { return true; } }
+		public string DisplayName { get { return Name; } }
+		public string Tooltip { get { return null; } }
+		public void Update()
+		{
+			Saves++;
+			Cmd.Do(ECmd.DataTableChanged, TableID);
+		}
+		public void Save() { Update(); }
+		public void Insert() { }
+		public void Delete() { }
+		public void RevertChanges() { }
+		public void DropCache() { }
+		public void StartEdit(Form pParentForm, bool pAllowEditLocation) { }
+		public IGGLogicBase GetGroup() { return null; }
+		public ISyncRow GetSyncRowCopy() { return null; }
+	}
+
+	public class ControlsTests
+	{
+		/// <summary>
+		/// The program's main thread dispatches commands (Cmd.Do). As at the program's start, the
+		/// local database opens, a user of the administrators' group (1) logs in and the main window
+		/// shows.
+		/// </summary>
+		static ControlsTests()
+		{
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "ControlsTests" + Guid.NewGuid().ToString("N")));
+			typeof(GGExplorerMain).GetProperty("MainThread").SetValue(null, Thread.CurrentThread, null);
+			GGData.InitDbConnection(FMain.Instance);
+			new TCompanyRow { ID = 40, CompanyID = 40, Name = "Елементи", Address = "", City = "", Country = "", Description = "", Email = "", Fax = "", Phones = "", Region = "", State = "", URL = "", IconTxt = "", RegDate = DateTime.Now }.Insert();
+			new TUserRow { ID = 41, CompanyID = 40, GroupID = 1, Login = "ctl", Password = GGUser.GetPassHash("password"), LoginExpires = DateTime.Now.AddYears(1), Name = "ctl", Additional = "", Address = "", Department = "", Email = "", GUISettings = "", Phone = "", Position = "", PhotoTxt = "", RegisterDate = DateTime.Now, Birthday = DateTime.Now, HiringDate = DateTime.Now, LastLogin = DateTime.Now }.Insert();
+			GGCompany.LoadData();
+			GGUserGroup.LoadData();
+			GGUser.LoadData();
+			GGUser.LoginProcess("ctl", GGUser.GetPassHash("password"), "Елементи");
+			FMain.Instance.Show();
+			// The submenus animate over the current map.
+			FMain.Instance.SetMap(EMapType.OpenStreetMap);
+		}
+
+		static void Raise(Control pControl, string pMethod, EventArgs pArgs)
+		{
+			pControl.GetType().GetMethod(pMethod, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(pControl, new object[] { pArgs });
+			Application.DoEvents();
+		}
+
+		static void WaitFor(Func<bool> pDone)
+		{
+			DateTime end = DateTime.Now.AddSeconds(10);
+			while (!pDone() && DateTime.Now < end)
+			{
+				Application.DoEvents();
+				Thread.Sleep(10);
+			}
+		}
+
+		static string[] Names(WListView pList)
+		{
+			return Enumerable.Range(0, pList.VirtualListSize).Select(i => pList.Items[i].Text).ToArray();
+		}
+
+		[Fact]
+		public void DataEditorListsFiltersSortsEditsAndSavesRows()
+		{
+			TsTrip.Table.Clear();
+			TsTrip.Table.Add(new TsTrip { ID = 1, Name = "Beta", Km = 30 });
+			TsTrip.Table.Add(new TsTrip { ID = 2, Name = "Alpha", Km = 10 });
+			TsTrip.Table.Add(new TsTrip { ID = 3, Name = "Gamma", Km = 20 });
+			using (Form form = new Form())
+			{
+				WDataEditor editor = new WDataEditor { Dock = DockStyle.Fill };
+				editor.BeginInit();
+				editor.EntityBind.Add(new DataEditorBindCell { PropertyName = "Name", ColumnHeader = "Назва" });
+				editor.EntityBind.Add(new DataEditorBindCell { PropertyName = "Km", ColumnHeader = "Км", Filterable = false });
+				editor.EntityTypeName = typeof(TsTrip).AssemblyQualifiedName;
+				editor.EndInit();
+				form.Controls.Add(editor);
+				form.Show();
+				Application.DoEvents();
+				WListView list = editor.EntityList;
+				Assert.Equal(new[] { "Beta", "Alpha", "Gamma" }, Names(list));
+				Assert.Equal("30", list.Items[0].SubItems[1].Text);
+
+				Raise(list, "OnColumnClick", new ColumnClickEventArgs(1));
+				Assert.Equal(new[] { "Alpha", "Gamma", "Beta" }, Names(list));
+				Raise(list, "OnColumnClick", new ColumnClickEventArgs(0));
+				Assert.Equal(new[] { "Alpha", "Beta", "Gamma" }, Names(list));
+
+				WFilterToolStripItem filter = editor.BottomToolBar.Items.OfType<WFilterToolStripItem>().Single();
+				// The filter applies after the user's filter delay.
+				filter.Text = "MM";
+				WaitFor(() => list.VirtualListSize == 1);
+				Assert.Equal(new[] { "Gamma" }, Names(list));
+				filter.Text = "0";
+				WaitFor(() => list.VirtualListSize == 0);
+				Assert.Empty(Names(list));
+				filter.Text = "";
+				WaitFor(() => list.VirtualListSize == 3);
+				Assert.Equal(3, list.VirtualListSize);
+
+				list.SelectedIndices.Add(1);
+				Raise(list, "OnAfterLabelEdit", new LabelEditEventArgs(1, "Delta"));
+				Assert.Equal("Delta", TsTrip.Table[1].Name);
+				Assert.Equal(1, TsTrip.Table[1].Saves);
+				Assert.Equal("Delta", list.Items[1].Text);
+			}
+		}
+
+		[Fact]
+		public void RightBarCollapsesToItsEdgeAndExpandsBack()
+		{
+			using (Form form = new Form { ClientSize = new System.Drawing.Size(800, 600) })
+			{
+				// As FMain sets barRight up.
+				WBar bar = new WBar { Orientation = AnchorStyles.Right, CollapsedVisibleSize = 8, CollapseStep = 10, Size = new System.Drawing.Size(185, 460) };
+				form.Controls.Add(bar);
+				form.Show();
+				bar.Left = form.ClientSize.Width - bar.Width;
+				bool ended = false;
+				bar.OnEndCollapse += delegate { ended = true; };
+				bar.OnEndExpand += delegate { ended = true; };
+
+				bar.Collapse();
+				WaitFor(() => ended);
+				Assert.Equal(800 - 8, bar.Left);
+
+				ended = false;
+				bar.Expand();
+				WaitFor(() => ended);
+				Assert.Equal(800 - 185, bar.Left);
+			}
+		}
+
+		[Fact]
+		public void DataBaseSubMenuOpensAdministration()
+		{
+			FMain main = FMain.Instance;
+			Raise(main.Controls.Find("btnDataBase", true).Single(), "OnClick", EventArgs.Empty);
+			Control bar = main.Controls.Find("barSubMenu", true).Single();
+			WSubMenuDb menu = bar.Controls.OfType<WSubMenuDb>().Single();
+			WaitFor(() => bar.Height == 2 * main.Controls.Find("barTop", true).Single().Height);
+
+			Raise(menu.Controls.Find("btnAdminMenu", true).Single(), "OnClick", EventArgs.Empty);
+			FAdmin admin = Application.OpenForms.OfType<FAdmin>().Single();
+			admin.Close();
+		}
+	}
+}
