@@ -17,7 +17,7 @@ namespace GGExplorer.Tests
 {
 	/// <summary>
 	/// The local database in a config folder of its own, with a limited company, its group and two
-	/// users, one of them expired. The network stays stopped.
+	/// users, one of them expired.
 	/// </summary>
 	public class LocalDatabase
 	{
@@ -33,7 +33,6 @@ namespace GGExplorer.Tests
 			GGCompany.LoadData();
 			GGUserGroup.LoadData();
 			GGUser.LoadData();
-			GGNetwork.Instance.StopNetwork();
 		}
 
 		private static void AddUser(long pID, string pLogin, DateTime pExpires)
@@ -74,6 +73,9 @@ namespace GGExplorer.Tests
 		/// </summary>
 		private ELoginResult Login(string pLogin, string pPassword, out bool pNetwork)
 		{
+			// A request made while the network is stopped ends at once; the stop is made anew since
+			// such a request sets the client's state back to Disconnected.
+			GGNetwork.Instance.StopNetwork();
 			ELoginResult vResult = (ELoginResult)(-1);
 			LoginHandler vHandler = (r, e) => vResult = r;
 			GGUser.LoginProcessed += vHandler;
@@ -134,6 +136,7 @@ namespace GGExplorer.Tests
 			GGUserGroup.LoadData();
 			GGUserGroup vGroup = GGUserGroup.GetByID(101);
 			var vRow = new TUserGroupRow { ID = 101, CompanyID = 200, Name = "Guards 2", Description = "", Revision = 7, Permissions = EGroupPermission.LoadMaps };
+			vRow.MakeNormal();
 			Cmd.AddClient(this);
 			using (var vConn = gartenix.Data.CConnectionSource.GetConnection(false))
 				GGUserGroup.ServerRowModification(vConn, vRow);
@@ -179,10 +182,11 @@ namespace GGExplorer.Tests
 			using (var vGrid = new DataGridView())
 			{
 				vGrid.Columns.Add("name", "Назва");
-				vGrid.Columns.Add(new DataGridViewTextBoxColumn { Name = "km", HeaderText = "Км", ValueType = typeof(double) });
+				vGrid.Columns.Add("km", "Км");
 				vGrid.Columns[vGrid.Columns.Add("hidden", "Службова")].Tag = "hidden";
 				vGrid.AllowUserToAddRows = false;
 				vGrid.Rows.Add("Bus 1", 12.5, "x");
+				vGrid.Rows[0].Cells[1].ValueType = typeof(double);
 				Exporter.ExportXLS("Пробіг", vGrid, vFile);
 			}
 			var vXml = new XmlDocument();
