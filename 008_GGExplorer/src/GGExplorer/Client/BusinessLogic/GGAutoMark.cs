@@ -97,6 +97,7 @@ namespace GGExplorer.Client.BusinessLogic
 				EGroupPermission.AutoMarkEdit)
 		{
 			mRow.CompanyID = 0L;
+			mRow.IconTxt = "";
 		}
 
 		public GGAutoMark(TAutoMarkRow pRow)

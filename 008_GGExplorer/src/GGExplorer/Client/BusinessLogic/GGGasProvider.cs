@@ -125,6 +125,7 @@ namespace GGExplorer.Client.BusinessLogic
 		{
 			Color = gartenix.GL.ColorGL.RandomColor();
 			mRow.CompanyID = 0;
+			mRow.IconTxt = "";
 		}
 
 		public GGGasProvider(TGasProviderRow pRow)

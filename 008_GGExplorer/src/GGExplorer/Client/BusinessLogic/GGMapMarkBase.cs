@@ -203,6 +203,7 @@ namespace GGExplorer.Client.BusinessLogic
             Init();
             Label = "Нова мітка";
             Description = "";
+            mRow.IconTxt = "";
         }
         #endregion
 

@@ -36,6 +36,7 @@ namespace GGExplorer.Client.BusinessLogic
             mRow.AutoMarkID = pMark.ID;
             mMark = pMark;
             mRow.CompanyID = 0;
+            mRow.PhotoTxt = mRow.DefaultsXML = "";
         }
 
         /// <summary>
