@@ -3,36 +3,32 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Runtime.CompilerServices;
 using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using gartenix.Calc;
-using GGExplorer.Client;
 using GGExplorer.Client.BusinessLogic;
 using GGExplorer.Client.Forms;
 using GGExplorer.Client.Forms.Object;
+using GGExplorer.Client.Map;
 using GGExplorer.DataLib;
 using Xunit;
 
 namespace GGExplorer.Tests
 {
 	/// <summary>
-	/// Map objects edited in their forms. The program opens its local database as at its start and
-	/// a user of a local company logs in (group 1, which may do everything); the main window shows
+	/// Map objects edited in their forms, in the program that AdminFormsTests starts: its local
+	/// database open and an administrator of a local company logged in, the main window showing
 	/// the map the objects are edited on.
 	/// </summary>
 	public class ObjectFormsTests
 	{
 		static ObjectFormsTests()
 		{
-			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "ObjectFormsTests" + Guid.NewGuid().ToString("N")));
-			typeof(GGExplorerMain).GetProperty("MainThread").SetValue(null, Thread.CurrentThread, null);
-			GGData.InitDbConnection(FMain.Instance);
-			new TCompanyRow { ID = 10, Name = "Тест" }.Insert();
-			new TUserGroupRow { ID = 1, CompanyID = 10, Name = "Адміністратори" }.Insert();
-			new TUserRow { ID = 11, CompanyID = 10, GroupID = 1, Login = "test", Password = GGUser.GetPassHash("password"), LoginExpires = DateTime.Now.AddYears(1) }.Insert();
-			GGUser.LoginProcess("test", GGUser.GetPassHash("password"), "Тест");
-			FMain.Instance.Show();
+			RuntimeHelpers.RunClassConstructor(typeof(AdminFormsTests).TypeHandle);
+			// As the start loads the map skins and the map menu picks the vector map.
+			MapSkin.Init();
+			FMain.Instance.SetMap(EMapType.GGMap);
 		}
 
 		static void WaitFor(Func<bool> pDone)
@@ -49,12 +45,13 @@ namespace GGExplorer.Tests
 		}
 
 		[Fact]
-		public void MarkPlacedFromTheMapIsSavedWithItsFormFields()
+		public void MarkEditedOnTheMapIsSavedWithItsFormFields()
 		{
-			GGMapMarkGroup group = new GGMapMarkGroup(false) { Name = "Склади" };
+			GGMapMarkGroup group = new GGMapMarkGroup(false) { Name = "Склади", Description = "" };
 			group.Save();
-			// As the map's "create mark" menu item does.
-			GGMapMark mark = new GGMapMark { Location = new Vector2F(30.5f, 56.1f) };
+			GGMapMark mark = new GGMapMark { Location = new Vector2F(30.5f, 56.1f), Color = Color.Red };
+			mark.Save();
+			// As the mark's "Змінити" item of the map's menu does.
 			mark.StartEdit(null, true);
 			FMapMarkEdit form = Application.OpenForms.OfType<FMapMarkEdit>().Single();
 			form.Controls["txtLabel"].Text = "Склад 1";
@@ -68,7 +65,7 @@ namespace GGExplorer.Tests
 			GGMapMark saved = GGMapMark.GetByID(mark.ID);
 			Assert.Equal("Склад 1", saved.Label);
 			Assert.Equal(group.ID, saved.Group.ID);
-			// The group's change drops the mark's cached settings; the colour must survive it.
+			// The new group drops the mark's cached settings; the colour must not be read back over.
 			Assert.Equal(Color.FromArgb(255, 10, 20, 30).ToArgb(), saved.Color.ToArgb());
 		}
 
@@ -110,12 +107,12 @@ namespace GGExplorer.Tests
 		[Fact]
 		public void TripIsSavedWithTheCheckedZonesAndRoutes()
 		{
-			GGZone zone = new GGZone("Поле 1", null);
+			GGZone zone = new GGZone("Поле 1", null) { Description = "" };
 			zone.Polygon.Add(new Vector2F(30, 50));
 			zone.Polygon.Add(new Vector2F(30.1f, 50));
 			zone.Polygon.Add(new Vector2F(30, 50.1f));
 			zone.Save();
-			GGRoute route = new GGRoute((GGRouteGroup)null) { Source = "Київ", Destination = "Житомир" };
+			GGRoute route = new GGRoute((GGRouteGroup)null) { Source = "Київ", Destination = "Житомир", Description = "" };
 			route.AddPoint(new Vector2F(30.5f, 50.4f));
 			route.AddPoint(new Vector2F(28.6f, 50.2f));
 			route.Save();
