@@ -22,6 +22,7 @@ namespace GGExplorer.Client.Forms
 			this.lblReadTimeout = new System.Windows.Forms.Label();
 			this.numReadTimeout = new System.Windows.Forms.NumericUpDown();
 			this.chkCheckForUpdates = new System.Windows.Forms.CheckBox();
+			this.chkUserStatReport = new System.Windows.Forms.CheckBox();
 			this.btnOK = new System.Windows.Forms.Button();
 			this.btnCancel = new System.Windows.Forms.Button();
 			((System.ComponentModel.ISupportInitialize)(this.numSyncRefresh)).BeginInit();
@@ -88,21 +89,29 @@ namespace GGExplorer.Client.Forms
 			this.chkCheckForUpdates.TabIndex = 3;
 			this.chkCheckForUpdates.Text = "Перевіряти оновлення під час запуску";
 			// 
+			// chkUserStatReport
+			// 
+			this.chkUserStatReport.AutoSize = true;
+			this.chkUserStatReport.Location = new System.Drawing.Point(12, 115);
+			this.chkUserStatReport.Name = "chkUserStatReport";
+			this.chkUserStatReport.TabIndex = 4;
+			this.chkUserStatReport.Text = "Надсилати статистику використання програми";
+			// 
 			// btnOK
 			// 
-			this.btnOK.Location = new System.Drawing.Point(146, 124);
+			this.btnOK.Location = new System.Drawing.Point(146, 147);
 			this.btnOK.Name = "btnOK";
 			this.btnOK.Size = new System.Drawing.Size(75, 25);
-			this.btnOK.TabIndex = 4;
+			this.btnOK.TabIndex = 5;
 			this.btnOK.Text = "OK";
 			this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
 			// 
 			// btnCancel
 			// 
-			this.btnCancel.Location = new System.Drawing.Point(227, 124);
+			this.btnCancel.Location = new System.Drawing.Point(227, 147);
 			this.btnCancel.Name = "btnCancel";
 			this.btnCancel.Size = new System.Drawing.Size(75, 25);
-			this.btnCancel.TabIndex = 5;
+			this.btnCancel.TabIndex = 6;
 			this.btnCancel.Text = "Скасувати";
 			this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
 			// 
@@ -110,7 +119,7 @@ namespace GGExplorer.Client.Forms
 			// 
 			this.AcceptButton = this.btnOK;
 			this.CancelButton = this.btnCancel;
-			this.ClientSize = new System.Drawing.Size(314, 161);
+			this.ClientSize = new System.Drawing.Size(314, 184);
 			this.Controls.Add(this.lblSyncRefresh);
 			this.Controls.Add(this.numSyncRefresh);
 			this.Controls.Add(this.lblConnectTimeout);
@@ -118,6 +127,7 @@ namespace GGExplorer.Client.Forms
 			this.Controls.Add(this.lblReadTimeout);
 			this.Controls.Add(this.numReadTimeout);
 			this.Controls.Add(this.chkCheckForUpdates);
+			this.Controls.Add(this.chkUserStatReport);
 			this.Controls.Add(this.btnOK);
 			this.Controls.Add(this.btnCancel);
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
@@ -139,6 +149,7 @@ namespace GGExplorer.Client.Forms
 		private System.Windows.Forms.Label lblReadTimeout;
 		private System.Windows.Forms.NumericUpDown numReadTimeout;
 		private System.Windows.Forms.CheckBox chkCheckForUpdates;
+		private System.Windows.Forms.CheckBox chkUserStatReport;
 		private System.Windows.Forms.Button btnOK;
 		private System.Windows.Forms.Button btnCancel;
 	}

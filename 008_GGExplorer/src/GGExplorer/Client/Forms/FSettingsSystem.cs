@@ -1,12 +1,14 @@
 using System;
+using GGExplorer.Client.BusinessLogic;
 using GGExplorer.Client.Tools;
 
 namespace GGExplorer.Client.Forms
 {
 	/// <summary>
-	/// Edits the settings of this computer that the sync, the update check and the network read;
-	/// times are shown in seconds and kept in milliseconds. The network reads its timeouts when it
-	/// next connects.
+	/// Edits the settings of this computer that the sync, the update check and the network read
+	/// (times shown in seconds, kept in milliseconds; the network reads its timeouts when it next
+	/// connects), and the user's consent to the usage statistics, which FMain asks for once and
+	/// points here to change.
 	/// </summary>
 	internal partial class FSettingsSystem : FBase
 	{
@@ -18,6 +20,7 @@ namespace GGExplorer.Client.Forms
 			numConnectTimeout.Value = Seconds(numConnectTimeout, settings.NetworkConnectTimeout);
 			numReadTimeout.Value = Seconds(numReadTimeout, settings.NetworkReadTimeout);
 			chkCheckForUpdates.Checked = settings.CheckForUpdates;
+			chkUserStatReport.Checked = GGUser.Current.GuiSettings.UserStatReport == 1;
 		}
 
 		private static decimal Seconds(System.Windows.Forms.NumericUpDown pBox, int pMilliseconds)
@@ -33,6 +36,8 @@ namespace GGExplorer.Client.Forms
 			settings.NetworkReadTimeout = (int)numReadTimeout.Value * 1000;
 			settings.CheckForUpdates = chkCheckForUpdates.Checked;
 			settings.Save();
+			GGUser.Current.GuiSettings.UserStatReport = chkUserStatReport.Checked ? 1 : 0;
+			GGUser.Current.ScheduleUpdate();
 			Close();
 		}
 
