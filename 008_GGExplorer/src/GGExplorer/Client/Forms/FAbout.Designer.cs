@@ -47,7 +47,7 @@ namespace GGExplorer.Client.Forms
 			// 
 			this.lblCopyright.Location = new System.Drawing.Point(154, 80);
 			this.lblCopyright.Name = "lblCopyright";
-			this.lblCopyright.Size = new System.Drawing.Size(218, 40);
+			this.lblCopyright.Size = new System.Drawing.Size(218, 56);
 			this.lblCopyright.Text = "Система GPS моніторингу транспорту\r\n(C) 2008-2020 Northwind Systems";
 			// 
 			// btnOK
