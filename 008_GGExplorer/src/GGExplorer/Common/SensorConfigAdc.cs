@@ -935,6 +935,7 @@ namespace GGExplorer.Common
             cp.CompilerOptions = "/target:library /optimize";
             cp.GenerateExecutable = false;
             cp.IncludeDebugInformation = false;
+            cp.WarningLevel = 0; // cr.Errors then holds errors only; the generated class leaves some fields unused
             cp.ReferencedAssemblies.Add("mscorlib.dll");
             cp.ReferencedAssemblies.Add("System.dll");
             CompilerResults cr = null;
