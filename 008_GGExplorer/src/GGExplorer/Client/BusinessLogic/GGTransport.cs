@@ -692,6 +692,7 @@ namespace GGExplorer.Client.BusinessLogic
     {
       mRow.CompanyID = pCompany.ID;
       mRow.MaxSpeed = 120;
+      mRow.StateNumber = mRow.Name = mRow.Description = mRow.IconTxt = mRow.DriversList = "";
       TransportConfig conf = new TransportConfig();
       mRow.Settings = conf.SaveV2();
     }
