@@ -1,0 +1,176 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using gartenix.Data;
+using GGExplorer.Client;
+using GGExplorer.Client.BusinessLogic;
+using GGExplorer.Client.Forms;
+using GGExplorer.Client.Forms.Sensor;
+using GGExplorer.Client.Forms.Transport;
+using GGExplorer.Common;
+using GGExplorer.DataLib;
+using Xunit;
+
+namespace GGExplorer.Tests
+{
+	/// <summary>
+	/// Sensor and transport forms. The program opens its local database as at its start, a user of
+	/// a local company in the administrators' group (1) logs in and the main window is shown; each
+	/// test makes its vehicles, the first with an activated tracker.
+	/// </summary>
+	public class TransportFormsTests
+	{
+		static TransportFormsTests()
+		{
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "TransportFormsTests" + Guid.NewGuid().ToString("N")));
+			typeof(GGExplorerMain).GetProperty("MainThread").SetValue(null, Thread.CurrentThread, null);
+			GGData.InitDbConnection(FMain.Instance);
+			new TCompanyRow { ID = 30, CompanyID = 30, Name = "Автопарк", Address = "", City = "", Country = "", Description = "", Email = "", Fax = "", Phones = "", Region = "", State = "", URL = "", IconTxt = "", RegDate = DateTime.Now }.Insert();
+			new TUserRow { ID = 31, CompanyID = 30, GroupID = 1, Login = "fleet", Password = GGUser.GetPassHash("password"), LoginExpires = DateTime.Now.AddYears(1), Name = "fleet", Additional = "", Address = "", Department = "", Email = "", GUISettings = "", Phone = "", Position = "", PhotoTxt = "", RegisterDate = DateTime.Now, Birthday = DateTime.Now, HiringDate = DateTime.Now, LastLogin = DateTime.Now }.Insert();
+			GGCompany.LoadData();
+			GGUserGroup.LoadData();
+			GGUser.LoadData();
+			GGUser.LoginProcess("fleet", GGUser.GetPassHash("password"), "Автопарк");
+			FMain.Instance.Show();
+		}
+
+		/// <summary>
+		/// A vehicle of the logged-in company; with pTracker a tracker, added in FTrackerEdit as the
+		/// tracker list's "new tracker" button opens it, is activated for it.
+		/// </summary>
+		static GGTransport NewTransport(string pCustomID, bool pTracker)
+		{
+			GGTransport transport = new GGTransport(GGCompany.Selected) { CustomID = pCustomID };
+			transport.Save();
+			if (pTracker)
+			{
+				FTrackerEdit edit = new FTrackerEdit(new GGTracker());
+				edit.Show();
+				Find<TextBox>(edit, "txtSerialNumber").Text = pCustomID;
+				Click(edit, "btnSave");
+				using (IDataConnection conn = CConnectionSource.GetConnection(false))
+					GGTracker.GetBySerial(pCustomID).Activate(conn, GGCompany.Selected.ID, transport.ID);
+				transport.DropCache();
+			}
+			return transport;
+		}
+
+		/// <summary>
+		/// Acts on the first open form that pMatch picks as soon as it shows, also while a modal
+		/// dialog runs its own message loop.
+		/// </summary>
+		static void WhenShown(Func<Form, bool> pMatch, Action<Form> pAct)
+		{
+			var timer = new System.Windows.Forms.Timer { Interval = 50 };
+			timer.Tick += (s, e) =>
+			{
+				Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && pMatch(f));
+				if (form == null)
+					return;
+				timer.Dispose();
+				pAct(form);
+			};
+			timer.Start();
+		}
+
+		static T Find<T>(Control pForm, string pName) where T : Control
+		{
+			return (T)pForm.Controls.Find(pName, true)[0];
+		}
+
+		static void Click(Control pForm, string pButton)
+		{
+			Find<Button>(pForm, pButton).PerformClick();
+			Application.DoEvents();
+		}
+
+		/// <summary>
+		/// One reading of ADC input 0 from the tracker, as the network hands new data on.
+		/// </summary>
+		static void Reading(GGTracker pTracker, ushort pAdc)
+		{
+			TrackingDataCell cell = new TrackingDataCell { TrackerID = pTracker.ID, ADC = new ushort[] { pAdc }, ADCMask32 = 1 };
+			Cmd.Do(ECmd.TrackerDataUpdated, new[] { cell });
+		}
+
+		[Fact]
+		public void CalibrationTableEnteredInCalibrateAdcIsApplied()
+		{
+			GGTransport transport = NewTransport("К-1", true);
+			SensorConfigAdc adc = transport.Config.SensorAdc[0];
+			adc.Enabled = true;
+			adc.Name = "Паливо";
+			adc.UnitShortName = "л";
+			adc.Type = EAdcType.Calibrate;
+
+			// As the ADC chart's sensor menu opens the sensor's settings.
+			FSensorAdc sensor = new FSensorAdc(adc, transport);
+			sensor.Show();
+			Find<TabControl>(sensor, "tabMain").SelectedTab = Find<TabPage>(sensor, "tabCalibration");
+			Application.DoEvents();
+			WhenShown(f => f is FCalibrateAdc, f =>
+			{
+				// Levels 0, 50 and 100 l; each is measured from two readings around its ADC value.
+				Find<RadioButton>(f, "radCustom").Checked = true;
+				Find<NumericUpDown>(f, "numCustomMaxValue").Value = 100;
+				Find<NumericUpDown>(f, "numCalibrateStep").Value = 50;
+				Click(f, "btnNext");
+				Click(f, "btnStartMeasure");
+				foreach (ushort level in new ushort[] { 100, 200, 300 })
+				{
+					Reading(transport.Tracker, (ushort)(level - 2));
+					Reading(transport.Tracker, (ushort)(level + 2));
+					Click(f, "btnStartMeasure");
+					if (level == 300)
+						WhenShown(m => m.GetType().Name == "MessageBoxForm", m => m.Close());
+					Click(f, "btnFixPanel");
+				}
+				Click(f, "btnNext");
+			});
+			Click(sensor, "btnCalibrate");
+			Click(sensor, "btnSave");
+			Assert.Equal(DialogResult.OK, sensor.DialogResult);
+			// As the chart saves the vehicle after the dialog.
+			transport.Update();
+
+			GGTransport.LoadData();
+			AdcCalibration saved = GGTransport.GetByID(transport.ID).Config.SensorAdc[0].Calibration;
+			Assert.Equal(new[] { 100, 200, 300 }, saved.Cells.Select(c => c.Adc));
+			Assert.Equal(new[] { 0f, 50f, 100f }, saved.Cells.Select(c => c.Value));
+			Assert.Equal(GGUser.Current.ID, saved.UpdatedBy);
+		}
+
+		[Fact]
+		public void SensorsPastedFromTheClipboardAreTheTickedOnesAndSaved()
+		{
+			GGTransport source = NewTransport("К-2", false);
+			source.Config.SensorAdc[3].Enabled = true;
+			source.Config.SensorAdc[3].Name = "Температура";
+			source.Config.SensorDigital[5].Enabled = true;
+			source.Config.SensorDigital[5].Name = "Двері";
+			GGTransport target = NewTransport("К-3", false);
+
+			// As the vehicle list's "copy settings" and "paste sensors" menu items do.
+			TransportClipboard clipboard = new TransportClipboard();
+			clipboard.SetSource(source);
+			string[] listed = null;
+			WhenShown(f => f is FPasteSensors, f =>
+			{
+				ListView sensors = Find<ListView>(f, "lstSensors");
+				listed = sensors.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray();
+				sensors.Items[1].Checked = false;
+				Click(f, "btnPaste");
+			});
+			clipboard.PasteSensorConfig(new[] { target });
+
+			Assert.Equal(new[] { "Температура", "Двері" }, listed);
+			GGTransport.LoadData();
+			TransportConfig saved = GGTransport.GetByID(target.ID).Config;
+			Assert.True(saved.SensorAdc[3].Enabled);
+			Assert.Equal("Температура", saved.SensorAdc[3].Name);
+			Assert.False(saved.SensorDigital[5].Enabled);
+		}
+	}
+}
