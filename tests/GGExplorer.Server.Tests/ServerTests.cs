@@ -1,0 +1,149 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using gartenix.Communication.Client;
+using gartenix.Communication.Server;
+using gartenix.Core;
+using GGExplorer.Client;
+using GGExplorer.Client.BusinessLogic;
+using GGExplorer.Client.Network;
+using GGExplorer.Client.Report;
+using GGExplorer.Common;
+using GGExplorer.DataLib;
+using GGExplorer.Server;
+using Xunit;
+
+namespace GGExplorer.Server.Tests
+{
+	/// <summary>
+	/// The stand-in with its own data file on a free port of 127.0.0.1, and the client's local
+	/// database in a config folder of its own, its server list pointed at the stand-in over TCP.
+	/// </summary>
+	public class StandIn : IDisposable
+	{
+		private readonly CommServer<ServerSession> mServer;
+		internal readonly ELoginResult FirstLogin;
+
+		public StandIn()
+		{
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "gg-server-" + Guid.NewGuid().ToString("N")));
+			typeof(GGExplorerMain).GetProperty("MainThread").SetValue(null, Thread.CurrentThread);
+			var lListener = new TcpListener(IPAddress.Loopback, 0);
+			lListener.Start();
+			int lPort = ((IPEndPoint)lListener.LocalEndpoint).Port;
+			lListener.Stop();
+			mServer = Program.Start(Path.Combine(Path.GetDirectoryName(typeof(StandIn).Assembly.Location), "data.json"), lPort, null);
+			GGData.InitDbConnection(null);
+			foreach (GGServer lServer in GGServer.GetAllRaw())
+			{
+				var lRow = (TServerRow)new TServerRow().SelectRow(lServer.ID);
+				lRow.HostName = "127.0.0.1";
+				lRow.Port = lPort;
+				lRow.LocalEnabled = lServer.ID == 2;
+				lRow.Update();
+			}
+			GGServer.LoadData();
+			GGServer.GetByID(2).SupressBackends.Add(typeof(HttpBackend));
+			GGNetwork.Instance.StartNetwork();
+			FirstLogin = Login("Dispatcher", "dispatch-1", "easttrans");
+		}
+
+		internal static ELoginResult Login(string pLogin, string pPassword, string pCompany)
+		{
+			ELoginResult lResult = ELoginResult.Error;
+			var lDone = new ManualResetEvent(false);
+			LoginHandler lHandler = (r, e) => { lResult = r; lDone.Set(); };
+			GGUser.LoginProcessed += lHandler;
+			GGUser.LoginProcess(pLogin, GGUser.GetPassHash(pPassword), pCompany);
+			Assert.True(lDone.WaitOne(20000));
+			GGUser.LoginProcessed -= lHandler;
+			return lResult;
+		}
+
+		public void Dispose()
+		{
+			GGNetwork.Instance.StopNetwork();
+			mServer.Stop(true);
+		}
+	}
+
+	public class ServerTests : IClassFixture<StandIn>
+	{
+		private readonly StandIn mStandIn;
+
+		public ServerTests(StandIn pStandIn)
+		{
+			mStandIn = pStandIn;
+		}
+
+		/// <summary>
+		/// Company and login in any case; the user comes from the server the first time.
+		/// </summary>
+		[Fact]
+		public void LoginTakesTheRightPasswordAndRefusesTheOthers()
+		{
+			Assert.Equal(ELoginResult.SuccessNetwork, mStandIn.FirstLogin);
+			Assert.Equal("dispatcher", GGUser.Current.Login);
+			Assert.Equal("EastTrans", GGCompany.Selected.Name);
+			Assert.Equal(ELoginResult.NotFound, StandIn.Login("dispatcher", "dispatch-2", "EastTrans"));
+			Assert.Equal(ELoginResult.NotFound, StandIn.Login("dispatcher", "dispatch-1", "WestTrans"));
+			Assert.Equal(ELoginResult.Expired, StandIn.Login("intern", "intern-22", "EastTrans"));
+		}
+
+		[Fact]
+		public void SyncTakesTheCompanysRowsAndSendsWhatTheClientLacks()
+		{
+			var lPosted = new CEventList<ISyncRow>
+			{
+				new TOdometerRow { ID = 301, CompanyID = 10, TransportID = 100, NewValue = 200000, ChangeTime = new DateTime(2024, 5, 14, 8, 0, 0, DateTimeKind.Utc), Revision = -1 },
+				new TOdometerRow { ID = 302, CompanyID = 99, TransportID = 100, Revision = -1 }
+			};
+			var lKnown = new CEventList<RowIDAndRevision> { new RowIDAndRevision { ID = 100, Revision = 0 } };
+			SyncResult lResult = GGNetwork.Instance.Sync(new SyncRequest
+			{
+				PostData = new Dictionary<ETableID, CEventList<ISyncRow>> { { ETableID.TOdometer, lPosted } },
+				IDAndRevision = new Dictionary<ETableID, CEventList<RowIDAndRevision>> { { ETableID.TTransport, lKnown } }
+			}).Start();
+
+			Assert.True(lResult.PostedRevisions[ETableID.TOdometer][0] > 0);
+			Assert.Equal(GGSync.ErrorRevision, lResult.PostedRevisions[ETableID.TOdometer][1]);
+			Assert.Equal(new long[] { 101 }, lResult.DbChanges[ETableID.TTransport].Select(r => r.ID));
+			Assert.Equal("EastTrans", ((TCompanyRow)lResult.DbChanges[ETableID.TCompany].Single()).Name);
+			Assert.Equal(new long[] { 100, 101 }, lResult.LastTrackerData.Select(c => c.TransportID).OrderBy(i => i));
+			lResult = GGNetwork.Instance.Sync(new SyncRequest()).Start();
+			Assert.Empty(lResult.DbChanges);
+			Assert.Empty(lResult.LastTrackerData);
+			// The posted reading counts from its time: the track's km after 8:00 UTC are added to it.
+			float lKm = GGNetwork.Instance.GetTransportOdometer(100, new DateTime(2024, 5, 14, 20, 0, 0, DateTimeKind.Utc)).Start();
+			Assert.InRange(lKm, 200010, 200200);
+		}
+
+		private static List<TrackingDataCell> LoadDay()
+		{
+			var lLoader = new ReportDataLoader();
+			var lDone = new ManualResetEvent(false);
+			lLoader.Completed += l => lDone.Set();
+			lLoader.LoadData(100, new DateTime(2024, 5, 14, 0, 0, 0, DateTimeKind.Utc), new DateTime(2024, 5, 14, 23, 59, 59, DateTimeKind.Utc));
+			Assert.True(lDone.WaitOne(20000));
+			Assert.Equal(EReportState.DataLoaded, lLoader.State);
+			return lLoader.Data;
+		}
+
+		[Fact]
+		public void TheDaysTrackComesDownByTheHourAndAgainWhenAnHourChanges()
+		{
+			List<TrackingDataCell> lDay = LoadDay();
+
+			Assert.Equal(83, lDay.Count);
+			Assert.Equal(GeoTools.WorldToMercator(new gartenix.Calc.Vector2F(35.0462f, 48.4647f)), lDay[0].Position);
+			Assert.Equal(CConvert.DateTimeToUnixTime(new DateTime(2024, 5, 14, 5, 0, 0)), lDay[0].EventTime);
+			Assert.True(GGNetwork.Instance.DeleteTrackingCell(100, new[] { lDay[1].EventTime }).Start());
+			Assert.Equal(82, LoadDay().Count);
+			Assert.ThrowsAny<Exception>(() => GGNetwork.Instance.GetTrackingData(999, new[] { lDay[0].Hour }).Start());
+		}
+	}
+}
