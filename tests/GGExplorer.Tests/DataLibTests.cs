@@ -31,11 +31,9 @@ namespace GGExplorer.Tests
 	{
 		private static readonly DateTime mStart = new DateTime(2024, 3, 4, 10, 0, 0, DateTimeKind.Utc);
 
-		public DataLibTests()
-		{
-			OnMainThread();
-		}
-
+		/// <summary>
+		/// A transport loads its settings only on the thread the program's Main runs on.
+		/// </summary>
 		internal static void OnMainThread()
 		{
 			typeof(GGExplorerMain).GetProperty("MainThread").SetValue(null, Thread.CurrentThread);
@@ -228,6 +226,7 @@ namespace GGExplorer.Tests
 		[Fact]
 		public void HaltAndRefuellingAreFoundOnATrack()
 		{
+			OnMainThread();
 			TTransportRow vRow = (TTransportRow)NewRow(typeof(TTransportRow), 7100);
 			vRow.Settings = FuelConfig(0, 0, 1000, 100).SaveV2();
 			vRow.Insert();
