@@ -61,6 +61,8 @@ namespace GGExplorer.Client.Report
         {
             var stt = new XmlWriterSettings();
             stt.Indent = true;
+            // The text is saved as UTF-8 later, so it carries no declaration of its UTF-16 builder.
+            stt.OmitXmlDeclaration = true;
             mWr = XmlWriter.Create(mSb, stt);
         }
 

@@ -1,0 +1,205 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+using gartenix.Calc;
+using gartenix.Core;
+using GGExplorer.Client;
+using GGExplorer.Client.BusinessLogic;
+using GGExplorer.Client.Forms;
+using GGExplorer.Client.Map;
+using GGExplorer.Client.Network;
+using GGExplorer.Client.Report;
+using GGExplorer.Client.Tools;
+using GGExplorer.Common;
+using GGExplorer.DataLib;
+using Xunit;
+
+namespace GGExplorer.Tests
+{
+	/// <summary>
+	/// The local database of a dispatcher's company with one vehicle (a tracker, a fuel sensor
+	/// and the report service switched on for March 2024) and a track of that vehicle in the
+	/// hour files the report loader reads when the network is off.
+	/// </summary>
+	public class ReportTrack
+	{
+		public static readonly DateTime Start = new DateTime(2024, 3, 4, 10, 0, 0, DateTimeKind.Utc);
+		public const long TransportID = 8100;
+
+		public ReportTrack()
+		{
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "gg-rep-" + Guid.NewGuid().ToString("N")));
+			typeof(GGExplorerMain).GetProperty("MainThread").SetValue(null, Thread.CurrentThread, null);
+			IntPtr handle = FMain.Instance.Handle;
+			GGData.InitDbConnection(FMain.Instance);
+			GGNetwork.Instance.StopNetwork();
+			MapSkin.Init();
+			new TCompanyRow { ID = 8000, CompanyID = 8000, Name = "Перевізник", Address = "", City = "", Country = "", Description = "", Email = "", Fax = "", Phones = "", Region = "", State = "", URL = "", IconTxt = "", RegDate = DateTime.Now }.Insert();
+			new TUserGroupRow { ID = 8001, CompanyID = 8000, Name = "Диспетчери", Description = "", Permissions = EGroupPermission.Login | EGroupPermission.ReportEdit }.Insert();
+			new TUserRow { ID = 8002, CompanyID = 8000, GroupID = 8001, Login = "disp", Password = GGUser.GetPassHash("secret"), LoginExpires = DateTime.Now.AddYears(1), Name = "disp", Additional = "", Address = "", Department = "", Email = "", GUISettings = "", Phone = "", Position = "", PhotoTxt = "", RegisterDate = DateTime.Now, Birthday = DateTime.Now, HiringDate = DateTime.Now, LastLogin = DateTime.Now }.Insert();
+			new TTransportRow { ID = TransportID, CompanyID = 8000, Name = "AA 1234 BB", StateNumber = "AA 1234 BB", MaxSpeed = 90, Description = "", IconTxt = "", CustomID = "", Settings = FuelConfig(), AccumulatorXML = "", WearXML = "", DriversList = "" }.Insert();
+			new TTrackerRow { ID = 8101, CompanyID = 8000, TransportID = TransportID, TrackerFace = ETrackerFace.GGTracker, Settings = "", SerialNumber = "" }.Insert();
+			new TServiceRow { ID = 8102, CompanyID = 8000, Name = "Звіти", Description = "", Config = "", Action = (byte)EApplicationAction.Report }.Insert();
+			new TApplicationRow { ID = 8103, CompanyID = 8000, ServiceID = 8102, TransportList = TransportID + "|", Type = EApplicationType.On, PeriodFrom = new DateTime(2024, 3, 1), PeriodTo = new DateTime(2024, 3, 31), CreatedAt = DateTime.Now, ApprovedAt = DateTime.Now, PaperizedAt = DateTime.Now, ApplicationText = "", ApproveText = "", Config = "" }.Insert();
+			GGCompany.LoadData();
+			GGUserGroup.LoadData();
+			GGUser.LoadData();
+			GGTransport.LoadData();
+			GGTracker.LoadData();
+			GGService.LoadData();
+			GGApplication.LoadData();
+			GGUser.LoginProcess("disp", GGUser.GetPassHash("secret"), "Перевізник");
+			FMain.Instance.SetMap(EMapType.GGMap);
+			WriteHourFiles(Track());
+		}
+
+		/// <summary>
+		/// A fuel level sensor on ADC 0, 0..1000 giving 0..100 l, as the transport's settings.
+		/// </summary>
+		private static string FuelConfig()
+		{
+			TransportConfig config = new TransportConfig();
+			SensorConfigAdc adc = config.SensorAdc[0];
+			adc.Enabled = true;
+			adc.Name = "Паливо";
+			adc.SensorType = EAdcSensorType.Fueling;
+			adc.Type = EAdcType.Calibrate;
+			adc.Calibration = new AdcCalibration { VolumeStep = 10 };
+			adc.Calibration.Cells.Add(new AdcCalibrationCell { Adc = 0, Value = 0 });
+			adc.Calibration.Cells.Add(new AdcCalibrationCell { Adc = 1000, Value = 100 });
+			return config.SaveV2();
+		}
+
+		/// <summary>
+		/// One cell a minute: ten minutes east at 40 km/h, a quarter hour standing while 40 l go
+		/// into the tank, then fifteen minutes east again.
+		/// </summary>
+		private static List<TrackingDataCell> Track()
+		{
+			List<TrackingDataCell> cells = new List<TrackingDataCell>();
+			float fuel = 51;
+			for (int i = 0; i < 40; i++)
+			{
+				bool standing = i >= 10 && i < 25;
+				if (!standing) fuel -= 0.1f;
+				else if (i >= 12 && i < 16) fuel += 10;
+				TrackingDataCell cell = new TrackingDataCell { EventTime = Start.AddMinutes(i).DateTimeToUnixTime(), ADCMask32 = 1, ADC = new[] { (ushort)(fuel * 10) } };
+				cell.ReceivedTime = cell.EventTime + 5;
+				cell.Position = GeoTools.WorldToMercator(new Vector2F(30f + 0.006f * (i < 10 ? i : standing ? 10 : i - 14), 50f));
+				cell.Speed = (ushort)(standing ? 0 : 40);
+				cell.SatelliteCount = 9;
+				cell.GPSAccuracy = 1;
+				cell.GSMLevel = 20;
+				cell.Flags = ETrackingDataFlags.Operate;
+				cells.Add(cell);
+			}
+			return cells;
+		}
+
+		/// <summary>
+		/// The cells in the loader's cache: a file per hour in ConfigPath/db/transport.
+		/// </summary>
+		private static void WriteHourFiles(List<TrackingDataCell> pCells)
+		{
+			string dir = GGSettings.ConfigPath + "/db/" + TransportID;
+			Directory.CreateDirectory(dir);
+			foreach (TrackingDataCell cell in pCells)
+				using (BinaryWriter writer = new BinaryWriter(new FileStream(dir + "/" + TrackingDataCell.GetHourByDate(cell.DEventTime) + ".bin", FileMode.Append)))
+					cell.WriteBin4(writer);
+		}
+	}
+
+	public class ReportTests : IClassFixture<ReportTrack>
+	{
+		/// <summary>
+		/// Builds the report of the track's day as FReportTripRequest starts it, waiting for
+		/// Completed on the main window's thread.
+		/// </summary>
+		private static ReportResult BuildReport()
+		{
+			DateTime day = ReportTrack.Start.ToLocalTime().Date;
+			ReportResult report = new ReportResult(new GGReport(day, day.AddDays(1).AddSeconds(-1), GGTransport.GetByID(ReportTrack.TransportID)));
+			bool completed = false;
+			report.Completed += delegate { completed = true; };
+			report.Start();
+			for (int i = 0; !completed && i < 3000; i++)
+			{
+				Application.DoEvents();
+				Thread.Sleep(10);
+			}
+			Assert.True(completed);
+			Assert.Null(report.Error);
+			Assert.Equal(EReportState.Completed, report.State);
+			return report;
+		}
+
+		/// <summary>
+		/// The track's drives, its halt, its 0.15 degrees east at latitude 50 and its fuel, where
+		/// the levels at the ends are means of the readings that stay within 10 l of the first.
+		/// </summary>
+		[Fact]
+		public void ReportOfATrackFindsTheDrivesTheHaltTheDistanceAndTheFuel()
+		{
+			ReportResult report = BuildReport();
+
+			Assert.Equal(40, report.DataRaw.Count);
+			Halt halt = Assert.Single(report.Halts);
+			Assert.Same(report.DataRaw[10], halt.StartCell);
+			Assert.Equal(TimeSpan.FromMinutes(15), halt.TimeSpan);
+			Assert.Equal(2, report.DriveReport.Count);
+			Assert.Same(report.DataRaw[0], report.DriveReport[0].Start);
+			Assert.Same(report.DataRaw[25], report.DriveReport[1].Start);
+			Assert.Equal(10.72f, report.Distance / 1000, 2);
+			Assert.Equal(TimeSpan.FromMinutes(24), report.RunTime);
+			Assert.Equal(40, report.SpeedMax);
+			Assert.Equal(39.3f, report.Fueled, 1);
+			Assert.Equal(0f, report.Sinked);
+			// 50.9..50.0, 50, 50 and 60 at the start; the last twenty readings at the end.
+			Assert.Equal(51.12f, report.FuelAtStart, 2);
+			Assert.Equal(89.4f, report.FuelAtEnd, 2);
+			Assert.Equal(1.02f, report.FuelDepletion, 2);
+		}
+
+		/// <summary>
+		/// The program started with --exportXmlReport writes the day of each vehicle, its events
+		/// and the references between overlapping events.
+		/// </summary>
+		[Fact]
+		public void XmlExportWritesTheVehiclesDayAndItsEvents()
+		{
+			string file = Path.Combine(Path.GetTempPath(), "gg-rep-" + Guid.NewGuid().ToString("N") + ".xml");
+			typeof(GGExplorerMain).GetProperty("Args").SetValue(null, new List<string> { "--exportXmlReport", file, "--date", ReportTrack.Start.ToLocalTime().ToString("yyyy-MM-dd") }, null);
+
+			ReportExportXML.AutoExport();
+			for (int i = 0; !File.Exists(file) && i < 3000; i++)
+			{
+				Application.DoEvents();
+				Thread.Sleep(10);
+			}
+
+			XmlDocument doc = new XmlDocument();
+			doc.Load(file);
+			XmlElement report = (XmlElement)doc.SelectSingleNode("/export/report");
+			Assert.Equal("AA 1234 BB", report.GetAttribute("statenum"));
+			Assert.Equal("11", report.GetAttribute("mileage"));
+			Assert.Equal(39.3f, float.Parse(report.GetAttribute("fueled")), 2);
+			Assert.Equal(1.02f, float.Parse(report.GetAttribute("consumption")), 2);
+			Assert.Equal(new[] { "halt", "fueling", "drive", "drive" }, Array.ConvertAll(Events(report), e => e.GetAttribute("type")));
+			XmlElement halt = Events(report)[0], fueling = Events(report)[1];
+			Assert.Equal("00:14:00", halt.GetAttribute("duration"));
+			Assert.Equal(ReportTrack.Start.AddMinutes(10).ToLocalTime().ToString("HH:mm:ss"), ((XmlElement)halt["start"]).GetAttribute("time"));
+			Assert.NotNull(halt.SelectSingleNode("ref[@id='" + fueling.GetAttribute("id") + "']"));
+		}
+
+		private static XmlElement[] Events(XmlElement pReport)
+		{
+			List<XmlElement> events = new List<XmlElement>();
+			foreach (XmlElement e in pReport.SelectNodes("event"))
+				events.Add(e);
+			return events.ToArray();
+		}
+	}
+}
