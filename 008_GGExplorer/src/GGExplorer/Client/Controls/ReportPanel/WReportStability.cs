@@ -65,8 +65,8 @@ namespace GGExplorer.Client.Controls.ReportPanel
 						// Without full permission only the listed types get a menu item, so the
 						// filter cannot include the others.
 						if (!GGUser.Current.Can(EGroupPermission.ViewFullStabilityControl))
-							if((type!=EStabilityEventType.GPSWeakSignal)&&
-                                (type != EStabilityEventType.Shock) &&
+							if((type!=EStabilityEventType.NoGPS)&&
+                                (type != EStabilityEventType.OfflineByTime) &&
                                 (type != EStabilityEventType.SensorAbsent) &&
                                 (type != EStabilityEventType.SensorIncorrect) &&
 								(type!=EStabilityEventType.HighPing && (type!=EStabilityEventType.UnstableGPS && (type!=EStabilityEventType.PowerOn  && type!=EStabilityEventType.OfflineWorkTime)))) continue;

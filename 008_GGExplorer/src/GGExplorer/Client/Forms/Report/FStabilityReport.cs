@@ -44,7 +44,7 @@ namespace GGExplorer.Client.Forms.Report
                     // Without ViewFullStabilityControl only the listed event types are offered, so
                     // the other types can never be part of GetFilter() for such a user.
                     if (!GGUser.Current.Can(EGroupPermission.ViewFullStabilityControl) &&
-                        eventType != EStabilityEventType.NoConnection &&
+                        eventType != EStabilityEventType.OfflineByTime &&
                         eventType != EStabilityEventType.NoGPS &&
                         eventType != EStabilityEventType.SensorAbsent &&
                         eventType != EStabilityEventType.SensorIncorrect &&

@@ -80,7 +80,7 @@ namespace GGExplorer.Client.Controls.ReportPanel {
                     case EStabilityEventType.NoGPS:
                         vReason = "Відсутність GPS-сигналу";
                         break;
-                    case EStabilityEventType.RebootByTime:
+                    case EStabilityEventType.OfflineByTime:
                         vReason = "Порушення за часом - прилад не в мережі";
                         break;
                     case EStabilityEventType.PowerOn:
