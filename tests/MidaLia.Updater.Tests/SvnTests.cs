@@ -60,7 +60,7 @@ namespace MidaLia.Updater.Tests {
 
 		[Fact]
 		public void SvnErrorsReachTheCaller() {
-			Assert.ThrowsAny<Exception>(() => new Svn(mRoot, "svnreader", "secret"));
+			Assert.ThrowsAny<Exception>(() => new Svn(mRoot, "svnreader", "secret").LocalRevision);
 			Svn svn = new Svn(mWc, "svnreader", "secret");
 			Directory.Move(Path.Combine(mRoot, "repo"), Path.Combine(mRoot, "gone"));
 			Exception e = Assert.ThrowsAny<Exception>(() => svn.Update());
