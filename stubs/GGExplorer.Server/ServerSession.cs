@@ -90,7 +90,7 @@ namespace GGExplorer.Server
 
 		protected override void OnError(Exception pError)
 		{
-			Console.WriteLine("{0}: {1}", RemotePoint, pError.Message);
+			Console.WriteLine("{0}: {1}", RemotePoint, (pError.InnerException ?? pError).Message);
 		}
 
 		#region Handshake and login

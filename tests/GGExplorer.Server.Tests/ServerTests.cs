@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.Windows.Forms;
 using gartenix.Communication.Client;
 using gartenix.Communication.Server;
 using gartenix.Core;
@@ -20,45 +21,53 @@ using Xunit;
 namespace GGExplorer.Server.Tests
 {
 	/// <summary>
-	/// The stand-in with its own data file on a free port of 127.0.0.1, and the client's local
+	/// The stand-in with its own data file on a free port of 127.0.0.1, and the client as its
+	/// splash screen starts it, on a thread of its own with a form as the sync root: the local
 	/// database in a config folder of its own, its server list pointed at the stand-in over TCP.
 	/// </summary>
 	public class StandIn : IDisposable
 	{
 		private readonly CommServer<ServerSession> mServer;
+		private readonly Form mRoot = new Form();
 		internal readonly ELoginResult FirstLogin;
 
 		public StandIn()
 		{
 			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "gg-server-" + Guid.NewGuid().ToString("N")));
-			typeof(GGExplorerMain).GetProperty("MainThread").SetValue(null, Thread.CurrentThread);
 			var lListener = new TcpListener(IPAddress.Loopback, 0);
 			lListener.Start();
 			int lPort = ((IPEndPoint)lListener.LocalEndpoint).Port;
 			lListener.Stop();
 			mServer = Program.Start(Path.Combine(Path.GetDirectoryName(typeof(StandIn).Assembly.Location), "data.json"), lPort, null);
-			GGData.InitDbConnection(null);
-			foreach (GGServer lServer in GGServer.GetAllRaw())
+			var lReady = new ManualResetEvent(false);
+			new Thread(() => { mRoot.Handle.ToString(); lReady.Set(); Application.Run(); }) { IsBackground = true }.Start();
+			lReady.WaitOne();
+			mRoot.Invoke((Action)(() =>
 			{
-				var lRow = (TServerRow)new TServerRow().SelectRow(lServer.ID);
-				lRow.HostName = "127.0.0.1";
-				lRow.Port = lPort;
-				lRow.LocalEnabled = lServer.ID == 2;
-				lRow.Update();
-			}
-			GGServer.LoadData();
-			GGServer.GetByID(2).SupressBackends.Add(typeof(HttpBackend));
-			GGNetwork.Instance.StartNetwork();
+				typeof(GGExplorerMain).GetProperty("MainThread").SetValue(null, Thread.CurrentThread);
+				GGData.InitDbConnection(mRoot);
+				foreach (GGServer lServer in GGServer.GetAllRaw())
+				{
+					var lRow = (TServerRow)new TServerRow().SelectRow(lServer.ID);
+					lRow.HostName = "127.0.0.1";
+					lRow.Port = lPort;
+					lRow.LocalEnabled = lServer.ID == 2;
+					lRow.Update();
+				}
+				GGServer.LoadData();
+				GGServer.GetByID(2).SupressBackends.Add(typeof(HttpBackend));
+				GGNetwork.Instance.StartNetwork();
+			}));
 			FirstLogin = Login("Dispatcher", "dispatch-1", "easttrans");
 		}
 
-		internal static ELoginResult Login(string pLogin, string pPassword, string pCompany)
+		internal ELoginResult Login(string pLogin, string pPassword, string pCompany)
 		{
 			ELoginResult lResult = ELoginResult.Error;
 			var lDone = new ManualResetEvent(false);
 			LoginHandler lHandler = (r, e) => { lResult = r; lDone.Set(); };
 			GGUser.LoginProcessed += lHandler;
-			GGUser.LoginProcess(pLogin, GGUser.GetPassHash(pPassword), pCompany);
+			mRoot.Invoke((Action)(() => GGUser.LoginProcess(pLogin, GGUser.GetPassHash(pPassword), pCompany)));
 			Assert.True(lDone.WaitOne(20000));
 			GGUser.LoginProcessed -= lHandler;
 			return lResult;
@@ -89,9 +98,9 @@ namespace GGExplorer.Server.Tests
 			Assert.Equal(ELoginResult.SuccessNetwork, mStandIn.FirstLogin);
 			Assert.Equal("dispatcher", GGUser.Current.Login);
 			Assert.Equal("EastTrans", GGCompany.Selected.Name);
-			Assert.Equal(ELoginResult.NotFound, StandIn.Login("dispatcher", "dispatch-2", "EastTrans"));
-			Assert.Equal(ELoginResult.NotFound, StandIn.Login("dispatcher", "dispatch-1", "WestTrans"));
-			Assert.Equal(ELoginResult.Expired, StandIn.Login("intern", "intern-22", "EastTrans"));
+			Assert.Equal(ELoginResult.NotFound, mStandIn.Login("dispatcher", "dispatch-2", "EastTrans"));
+			Assert.Equal(ELoginResult.NotFound, mStandIn.Login("dispatcher", "dispatch-1", "WestTrans"));
+			Assert.Equal(ELoginResult.Expired, mStandIn.Login("intern", "intern-22", "EastTrans"));
 		}
 
 		[Fact]
