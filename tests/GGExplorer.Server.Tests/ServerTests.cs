@@ -128,7 +128,7 @@ namespace GGExplorer.Server.Tests
 			Assert.Empty(lResult.LastTrackerData);
 			// The posted reading counts from its time: the track's km after 8:00 UTC are added to it.
 			float lKm = GGNetwork.Instance.GetTransportOdometer(100, new DateTime(2024, 5, 14, 20, 0, 0, DateTimeKind.Utc)).Start();
-			Assert.InRange(lKm, 200010, 200200);
+			Assert.InRange(lKm, 200030, 200037);
 		}
 
 		private static List<TrackingDataCell> LoadDay()
@@ -147,11 +147,11 @@ namespace GGExplorer.Server.Tests
 		{
 			List<TrackingDataCell> lDay = LoadDay();
 
-			Assert.Equal(83, lDay.Count);
-			Assert.Equal(GeoTools.WorldToMercator(new gartenix.Calc.Vector2F(35.0462f, 48.4647f)), lDay[0].Position);
+			Assert.Equal(70, lDay.Count);
+			Assert.Equal(GeoTools.WorldToMercator(new gartenix.Calc.Vector2F(30.552f, 50.452f)), lDay[0].Position);
 			Assert.Equal(CConvert.DateTimeToUnixTime(new DateTime(2024, 5, 14, 5, 0, 0)), lDay[0].EventTime);
 			Assert.True(GGNetwork.Instance.DeleteTrackingCell(100, new[] { lDay[1].EventTime }).Start());
-			Assert.Equal(82, LoadDay().Count);
+			Assert.Equal(69, LoadDay().Count);
 			Assert.ThrowsAny<Exception>(() => GGNetwork.Instance.GetTrackingData(999, new[] { lDay[0].Hour }).Start());
 		}
 	}
