@@ -17,8 +17,6 @@ namespace GGExplorer.Client.Forms.Report
 		public FReportGroupProgress(GGReport pRequest)
 		{
 			InitializeComponent();
-			// The request joins the user's previous reports (FReportList).
-			pRequest.Save();
 			mGroup = new ReportGroup(pRequest);
 			foreach (ReportResult result in mGroup.ReportList)
 			{

@@ -50,8 +50,6 @@ namespace GGExplorer.Client.Forms.Report
 
 		protected virtual void StartReport(GGReport pRequest)
 		{
-			// The request joins the user's previous reports (FReportList).
-			pRequest.Save();
 			ReportResult report = new ReportResult(pRequest);
 			report.Start();
 			new FReportProgress(report).Show();
