@@ -186,7 +186,8 @@ namespace GGExplorer.Server
 
 		#region Sync
 		/// <summary>
-		/// A row belongs to the selected company; shared rows (company 0) are seen by all.
+		/// A row of the selected company, which its users may change; they see shared rows
+		/// (company 0) too.
 		/// </summary>
 		private bool Owned(ETableID pTable, ISyncRow pRow)
 		{

@@ -15,7 +15,6 @@ using GGExplorer.Client.Network;
 using GGExplorer.Client.Report;
 using GGExplorer.Common;
 using GGExplorer.DataLib;
-using GGExplorer.Server;
 using Xunit;
 
 namespace GGExplorer.Server.Tests
