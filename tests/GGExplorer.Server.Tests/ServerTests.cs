@@ -5,6 +5,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using System.Windows.Forms;
 using gartenix.Communication.Client;
 using gartenix.Communication.Server;
 using gartenix.Core;
@@ -14,51 +15,58 @@ using GGExplorer.Client.Network;
 using GGExplorer.Client.Report;
 using GGExplorer.Common;
 using GGExplorer.DataLib;
-using GGExplorer.Server;
 using Xunit;
 
 namespace GGExplorer.Server.Tests
 {
 	/// <summary>
-	/// The stand-in with its own data file on a free port of 127.0.0.1, and the client's local
+	/// The stand-in with its own data file on a free port of 127.0.0.1, and the client as its
+	/// splash screen starts it, on a thread of its own with a form as the sync root: the local
 	/// database in a config folder of its own, its server list pointed at the stand-in over TCP.
 	/// </summary>
 	public class StandIn : IDisposable
 	{
 		private readonly CommServer<ServerSession> mServer;
+		private readonly Form mRoot = new Form();
 		internal readonly ELoginResult FirstLogin;
 
 		public StandIn()
 		{
 			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "gg-server-" + Guid.NewGuid().ToString("N")));
-			typeof(GGExplorerMain).GetProperty("MainThread").SetValue(null, Thread.CurrentThread);
 			var lListener = new TcpListener(IPAddress.Loopback, 0);
 			lListener.Start();
 			int lPort = ((IPEndPoint)lListener.LocalEndpoint).Port;
 			lListener.Stop();
 			mServer = Program.Start(Path.Combine(Path.GetDirectoryName(typeof(StandIn).Assembly.Location), "data.json"), lPort, null);
-			GGData.InitDbConnection(null);
-			foreach (GGServer lServer in GGServer.GetAllRaw())
+			var lReady = new ManualResetEvent(false);
+			new Thread(() => { mRoot.Handle.ToString(); lReady.Set(); Application.Run(); }) { IsBackground = true }.Start();
+			lReady.WaitOne();
+			mRoot.Invoke((Action)(() =>
 			{
-				var lRow = (TServerRow)new TServerRow().SelectRow(lServer.ID);
-				lRow.HostName = "127.0.0.1";
-				lRow.Port = lPort;
-				lRow.LocalEnabled = lServer.ID == 2;
-				lRow.Update();
-			}
-			GGServer.LoadData();
-			GGServer.GetByID(2).SupressBackends.Add(typeof(HttpBackend));
-			GGNetwork.Instance.StartNetwork();
+				typeof(GGExplorerMain).GetProperty("MainThread").SetValue(null, Thread.CurrentThread);
+				GGData.InitDbConnection(mRoot);
+				foreach (GGServer lServer in GGServer.GetAllRaw())
+				{
+					var lRow = (TServerRow)new TServerRow().SelectRow(lServer.ID);
+					lRow.HostName = "127.0.0.1";
+					lRow.Port = lPort;
+					lRow.LocalEnabled = lServer.ID == 2;
+					lRow.Update();
+				}
+				GGServer.LoadData();
+				GGServer.GetByID(2).SupressBackends.Add(typeof(HttpBackend));
+				GGNetwork.Instance.StartNetwork();
+			}));
 			FirstLogin = Login("Dispatcher", "dispatch-1", "easttrans");
 		}
 
-		internal static ELoginResult Login(string pLogin, string pPassword, string pCompany)
+		internal ELoginResult Login(string pLogin, string pPassword, string pCompany)
 		{
 			ELoginResult lResult = ELoginResult.Error;
 			var lDone = new ManualResetEvent(false);
 			LoginHandler lHandler = (r, e) => { lResult = r; lDone.Set(); };
 			GGUser.LoginProcessed += lHandler;
-			GGUser.LoginProcess(pLogin, GGUser.GetPassHash(pPassword), pCompany);
+			mRoot.Invoke((Action)(() => GGUser.LoginProcess(pLogin, GGUser.GetPassHash(pPassword), pCompany)));
 			Assert.True(lDone.WaitOne(20000));
 			GGUser.LoginProcessed -= lHandler;
 			return lResult;
@@ -89,9 +97,9 @@ namespace GGExplorer.Server.Tests
 			Assert.Equal(ELoginResult.SuccessNetwork, mStandIn.FirstLogin);
 			Assert.Equal("dispatcher", GGUser.Current.Login);
 			Assert.Equal("EastTrans", GGCompany.Selected.Name);
-			Assert.Equal(ELoginResult.NotFound, StandIn.Login("dispatcher", "dispatch-2", "EastTrans"));
-			Assert.Equal(ELoginResult.NotFound, StandIn.Login("dispatcher", "dispatch-1", "WestTrans"));
-			Assert.Equal(ELoginResult.Expired, StandIn.Login("intern", "intern-22", "EastTrans"));
+			Assert.Equal(ELoginResult.NotFound, mStandIn.Login("dispatcher", "dispatch-2", "EastTrans"));
+			Assert.Equal(ELoginResult.NotFound, mStandIn.Login("dispatcher", "dispatch-1", "WestTrans"));
+			Assert.Equal(ELoginResult.Expired, mStandIn.Login("intern", "intern-22", "EastTrans"));
 		}
 
 		[Fact]
@@ -119,7 +127,7 @@ namespace GGExplorer.Server.Tests
 			Assert.Empty(lResult.LastTrackerData);
 			// The posted reading counts from its time: the track's km after 8:00 UTC are added to it.
 			float lKm = GGNetwork.Instance.GetTransportOdometer(100, new DateTime(2024, 5, 14, 20, 0, 0, DateTimeKind.Utc)).Start();
-			Assert.InRange(lKm, 200010, 200200);
+			Assert.InRange(lKm, 200030, 200037);
 		}
 
 		private static List<TrackingDataCell> LoadDay()
@@ -138,11 +146,11 @@ namespace GGExplorer.Server.Tests
 		{
 			List<TrackingDataCell> lDay = LoadDay();
 
-			Assert.Equal(83, lDay.Count);
-			Assert.Equal(GeoTools.WorldToMercator(new gartenix.Calc.Vector2F(35.0462f, 48.4647f)), lDay[0].Position);
+			Assert.Equal(70, lDay.Count);
+			Assert.Equal(GeoTools.WorldToMercator(new gartenix.Calc.Vector2F(30.552f, 50.452f)), lDay[0].Position);
 			Assert.Equal(CConvert.DateTimeToUnixTime(new DateTime(2024, 5, 14, 5, 0, 0)), lDay[0].EventTime);
 			Assert.True(GGNetwork.Instance.DeleteTrackingCell(100, new[] { lDay[1].EventTime }).Start());
-			Assert.Equal(82, LoadDay().Count);
+			Assert.Equal(69, LoadDay().Count);
 			Assert.ThrowsAny<Exception>(() => GGNetwork.Instance.GetTrackingData(999, new[] { lDay[0].Hour }).Start());
 		}
 	}
