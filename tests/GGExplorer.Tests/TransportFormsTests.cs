@@ -7,6 +7,7 @@ using gartenix.Data;
 using GGExplorer.Client;
 using GGExplorer.Client.BusinessLogic;
 using GGExplorer.Client.Forms;
+using GGExplorer.Client.Map;
 using GGExplorer.Client.Forms.Sensor;
 using GGExplorer.Client.Forms.Transport;
 using GGExplorer.Common;
@@ -17,8 +18,8 @@ namespace GGExplorer.Tests
 {
 	/// <summary>
 	/// Sensor and transport forms. The program opens its local database as at its start, a user of
-	/// a local company in the administrators' group (1) logs in and the main window is shown; each
-	/// test makes its vehicles, the first with an activated tracker.
+	/// a local company in the administrators' group (1) logs in and the main window shows a map;
+	/// each test makes its vehicles, the first with an activated tracker.
 	/// </summary>
 	public class TransportFormsTests
 	{
@@ -34,6 +35,9 @@ namespace GGExplorer.Tests
 			GGUser.LoadData();
 			GGUser.LoginProcess("fleet", GGUser.GetPassHash("password"), "Автопарк");
 			FMain.Instance.Show();
+			// As the start loads the map skins and the map menu picks the vector map.
+			MapSkin.Init();
+			FMain.Instance.SetMap(EMapType.GGMap);
 		}
 
 		/// <summary>
