@@ -15,59 +15,17 @@ using GGExplorer.Client.Forms.Admin;
 using GGExplorer.Client.Forms.Service;
 using GGExplorer.DataLib;
 using Xunit;
+using static GGExplorer.Tests.ProgramStart;
 
 namespace GGExplorer.Tests
 {
 	/// <summary>
-	/// Administration and billing through their forms. The program opens its local database as at
-	/// its start, and a user of a local company in the administrators' group (1) logs in; the main
-	/// window is shown, as the forms open from it.
+	/// Administration and billing through their forms, opened from the main window by the
+	/// administrator that the start logs in.
 	/// </summary>
+	[Collection(ProgramStart.Name)]
 	public class AdminFormsTests
 	{
-		static AdminFormsTests()
-		{
-			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "AdminFormsTests" + Guid.NewGuid().ToString("N")));
-			typeof(GGExplorerMain).GetProperty("MainThread").SetValue(null, Thread.CurrentThread, null);
-			GGData.InitDbConnection(FMain.Instance);
-			new TCompanyRow { ID = 20, CompanyID = 20, Name = "Адміністрація", Address = "", City = "", Country = "", Description = "", Email = "", Fax = "", Phones = "", Region = "", State = "", URL = "", IconTxt = "", RegDate = DateTime.Now }.Insert();
-			new TUserRow { ID = 21, CompanyID = 20, GroupID = 1, Login = "admin", Password = GGUser.GetPassHash("password"), LoginExpires = DateTime.Now.AddYears(1), Name = "admin", Additional = "", Address = "", Department = "", Email = "", GUISettings = "", Phone = "", Position = "", PhotoTxt = "", RegisterDate = DateTime.Now, Birthday = DateTime.Now, HiringDate = DateTime.Now, LastLogin = DateTime.Now }.Insert();
-			GGCompany.LoadData();
-			GGUserGroup.LoadData();
-			GGUser.LoadData();
-			GGUser.LoginProcess("admin", GGUser.GetPassHash("password"), "Адміністрація");
-			FMain.Instance.Show();
-		}
-
-		/// <summary>
-		/// Acts on the first open form that pMatch picks as soon as it shows, also while a modal
-		/// dialog runs its own message loop.
-		/// </summary>
-		static void WhenShown(Func<Form, bool> pMatch, Action<Form> pAct)
-		{
-			var timer = new System.Windows.Forms.Timer { Interval = 50 };
-			timer.Tick += (s, e) =>
-			{
-				Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && pMatch(f));
-				if (form == null)
-					return;
-				timer.Dispose();
-				pAct(form);
-			};
-			timer.Start();
-		}
-
-		static void AnswerYes()
-		{
-			WhenShown(f => f.GetType().Name == "MessageBoxForm", f => { f.DialogResult = DialogResult.Yes; AnswerYes(); });
-		}
-
-		static void Click(Form pForm, string pButton)
-		{
-			((Button)pForm.Controls.Find(pButton, true)[0]).PerformClick();
-			Application.DoEvents();
-		}
-
 		[Fact]
 		public void UserAddedInAdminIsSaved()
 		{
@@ -77,7 +35,7 @@ namespace GGExplorer.Tests
 			admin.SwitchTab("tabUsers");
 			Application.DoEvents();
 			WDataEditor users = ((WUserList)admin.Controls.Find("pnlUsers", true)[0]).DataEditor;
-			WhenShown(f => f is FUserEdit, f =>
+			Answer(f => f is FUserEdit, f =>
 			{
 				f.Controls["txtName"].Text = "Іван Петренко";
 				ComboBox groups = (ComboBox)f.Controls["cmbGroup"];
@@ -85,15 +43,14 @@ namespace GGExplorer.Tests
 				f.Controls["txtLogin"].Text = "ivan";
 				f.Controls["txtPassword"].Text = "password1";
 				Click(f, "btnSave");
-			});
-			((ToolStripButton)typeof(WDataEditor).GetField("btnAddEntity", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(users)).PerformClick();
+			}, ((ToolStripButton)typeof(WDataEditor).GetField("btnAddEntity", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(users)).PerformClick);
 			admin.Close();
 
 			GGUser.LoadData();
 			GGUser saved = GGUser.GetAllRaw().Single(u => u.Login == "ivan");
 			Assert.Equal("Іван Петренко", saved.Name);
 			Assert.Equal(GGUser.GetPassHash("password1"), saved.Password);
-			Assert.Equal(20, saved.Company.ID);
+			Assert.Equal(ProgramStart.CompanyID, saved.Company.ID);
 			Assert.True(saved.Group.IsRoot);
 		}
 
@@ -117,8 +74,8 @@ namespace GGExplorer.Tests
 			// As the billing window's import button does with the chosen file.
 			FImportBalance form = new FImportBalance();
 			form.Start(sheet);
-			AnswerYes();
-			Click(form, "btnImportBalance");
+			// Yes to go on, then OK to the report that it is done.
+			Answer(f => f.GetType().Name == "MessageBoxForm", f => f.DialogResult = DialogResult.Yes, () => Click(form, "btnImportBalance"));
 
 			Assert.True(form.IsDisposed);
 			GGCompany.LoadData();

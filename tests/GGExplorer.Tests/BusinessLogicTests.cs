@@ -12,52 +12,35 @@ using GGExplorer.Client.Tools;
 using GGExplorer.Common;
 using GGExplorer.DataLib;
 using Xunit;
+using static GGExplorer.Tests.ProgramStart;
 
 namespace GGExplorer.Tests
 {
 	/// <summary>
-	/// The local database in a config folder of its own, with a limited company, its group and two
-	/// users, one of them expired.
+	/// A limited company beside the start's, with its group and two users, one of them expired.
+	/// The tests log its users in; the start's administrator is logged in again after them.
 	/// </summary>
-	public class LocalDatabase
+	public class LimitedCompany : IDisposable
 	{
-		public LocalDatabase()
+		public LimitedCompany()
 		{
-			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "gg-bl-" + Guid.NewGuid().ToString("N")));
-			BusinessLogicTests.OnMainThread();
-			GGData.InitDbConnection(null);
-			new TCompanyRow { ID = 200, CompanyID = 200, Name = "LimitedCo", Status = ECompanyStatus.Limited, Address = "", City = "", Country = "", Description = "", Email = "", Fax = "", Phones = "", Region = "", State = "", URL = "", IconTxt = "", RegDate = DateTime.Now }.Insert();
-			new TUserGroupRow { ID = 100, CompanyID = 200, Name = "Dispatch", Description = "", Permissions = EGroupPermission.Login | EGroupPermission.LoadMaps | EGroupPermission.UserEdit }.Insert();
-			AddUser(300, "lim", DateTime.Now.AddYears(1));
-			AddUser(301, "old", DateTime.Now.AddDays(-1));
-			GGCompany.LoadData();
-			GGUserGroup.LoadData();
-			GGUser.LoadData();
+			AddCompany(200, "LimitedCo", ECompanyStatus.Limited);
+			AddGroup(100, 200, "Dispatch", EGroupPermission.Login | EGroupPermission.LoadMaps | EGroupPermission.UserEdit);
+			AddUser(300, 200, 100, "lim", DateTime.Now.AddYears(1));
+			AddUser(301, 200, 100, "old", DateTime.Now.AddDays(-1));
 		}
 
-		private static void AddUser(long pID, string pLogin, DateTime pExpires)
+		public void Dispose()
 		{
-			new TUserRow { ID = pID, CompanyID = 200, GroupID = 100, Login = pLogin, Password = GGUser.GetPassHash("secret-1"), LoginExpires = pExpires, Name = pLogin, Additional = "", Address = "", Department = "", Email = "", GUISettings = "", Phone = "", Position = "", PhotoTxt = "", RegisterDate = DateTime.Now, Birthday = DateTime.Now, HiringDate = DateTime.Now, LastLogin = DateTime.Now }.Insert();
+			LogIn("admin", Company);
 		}
 	}
 
-	public class BusinessLogicTests : IClassFixture<LocalDatabase>, ICmdClient
+	[Collection(ProgramStart.Name)]
+	public class BusinessLogicTests : IClassFixture<LimitedCompany>, ICmdClient
 	{
 		private ECmd mSeen;
 		private Cmd mLastRowCmd;
-
-		public BusinessLogicTests()
-		{
-			OnMainThread();
-		}
-
-		/// <summary>
-		/// The thread the program's Main would run on; commands from others are posted to it.
-		/// </summary>
-		internal static void OnMainThread()
-		{
-			typeof(GGExplorerMain).GetProperty("MainThread").SetValue(null, Thread.CurrentThread);
-		}
 
 		void ICmdClient.Command(Cmd pCmd)
 		{
@@ -89,7 +72,7 @@ namespace GGExplorer.Tests
 		{
 			Cmd.AddClient(this);
 			bool vNetwork;
-			ELoginResult vResult = Login("LIM", "secret-1", out vNetwork);
+			ELoginResult vResult = Login("LIM", Password, out vNetwork);
 			Cmd.RemoveClient(this);
 
 			Assert.Equal(ELoginResult.Success, vResult);
@@ -104,7 +87,7 @@ namespace GGExplorer.Tests
 		{
 			bool vNetwork;
 			// Both go on to the server, which is stopped here, so the login ends in an error.
-			Assert.Equal(ELoginResult.Error, Login("old", "secret-1", out vNetwork));
+			Assert.Equal(ELoginResult.Error, Login("old", Password, out vNetwork));
 			Assert.True(vNetwork);
 			Assert.Equal(ELoginResult.Error, Login("lim", "secret-2", out vNetwork));
 			Assert.True(vNetwork);
@@ -115,7 +98,7 @@ namespace GGExplorer.Tests
 		public void GroupPermissionsNeedEveryBitAndTheLimitedCompanyNarrowsThem()
 		{
 			bool vNetwork;
-			Login("lim", "secret-1", out vNetwork);
+			Login("lim", Password, out vNetwork);
 			GGUserGroup vGroup = GGUser.Current.Group;
 
 			Assert.True(GGUser.Current.Can(EGroupPermission.Login | EGroupPermission.UserEdit));
@@ -132,8 +115,7 @@ namespace GGExplorer.Tests
 		[Fact]
 		public void ServerRowReplacesTheCachedRowInPlace()
 		{
-			new TUserGroupRow { ID = 101, CompanyID = 200, Name = "Guards", Description = "", Permissions = EGroupPermission.Login }.Insert();
-			GGUserGroup.LoadData();
+			AddGroup(101, 200, "Guards", EGroupPermission.Login);
 			GGUserGroup vGroup = GGUserGroup.GetByID(101);
 			var vRow = new TUserGroupRow { ID = 101, CompanyID = 200, Name = "Guards 2", Description = "", Revision = 7, Permissions = EGroupPermission.LoadMaps };
 			vRow.MakeNormal();

@@ -17,6 +17,7 @@ using GGExplorer.Client.Forms.Admin;
 using GGExplorer.Client.Map;
 using GGExplorer.DataLib;
 using Xunit;
+using static GGExplorer.Tests.ProgramStart;
 
 namespace GGExplorer.Tests
 {
@@ -65,43 +66,13 @@ namespace GGExplorer.Tests
 		public ISyncRow GetSyncRowCopy() { return null; }
 	}
 
+	[Collection(ProgramStart.Name)]
 	public class ControlsTests
 	{
-		/// <summary>
-		/// The program's main thread dispatches commands (Cmd.Do). As at the program's start, the
-		/// local database opens, a user of the administrators' group (1) logs in and the main window
-		/// shows.
-		/// </summary>
-		static ControlsTests()
-		{
-			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "ControlsTests" + Guid.NewGuid().ToString("N")));
-			typeof(GGExplorerMain).GetProperty("MainThread").SetValue(null, Thread.CurrentThread, null);
-			GGData.InitDbConnection(FMain.Instance);
-			new TCompanyRow { ID = 40, CompanyID = 40, Name = "Елементи", Address = "", City = "", Country = "", Description = "", Email = "", Fax = "", Phones = "", Region = "", State = "", URL = "", IconTxt = "", RegDate = DateTime.Now }.Insert();
-			new TUserRow { ID = 41, CompanyID = 40, GroupID = 1, Login = "ctl", Password = GGUser.GetPassHash("password"), LoginExpires = DateTime.Now.AddYears(1), Name = "ctl", Additional = "", Address = "", Department = "", Email = "", GUISettings = "", Phone = "", Position = "", PhotoTxt = "", RegisterDate = DateTime.Now, Birthday = DateTime.Now, HiringDate = DateTime.Now, LastLogin = DateTime.Now }.Insert();
-			GGCompany.LoadData();
-			GGUserGroup.LoadData();
-			GGUser.LoadData();
-			GGUser.LoginProcess("ctl", GGUser.GetPassHash("password"), "Елементи");
-			FMain.Instance.Show();
-			// The submenus animate over the current map.
-			FMain.Instance.SetMap(EMapType.OpenStreetMap);
-		}
-
 		static void Raise(Control pControl, string pMethod, EventArgs pArgs)
 		{
 			pControl.GetType().GetMethod(pMethod, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(pControl, new object[] { pArgs });
 			Application.DoEvents();
-		}
-
-		static void WaitFor(Func<bool> pDone)
-		{
-			DateTime end = DateTime.Now.AddSeconds(10);
-			while (!pDone() && DateTime.Now < end)
-			{
-				Application.DoEvents();
-				Thread.Sleep(10);
-			}
 		}
 
 		static string[] Names(WListView pList)

@@ -15,29 +15,12 @@ using Xunit;
 namespace GGExplorer.Tests
 {
 	/// <summary>
-	/// The local database that GGData makes in a config folder of its own.
+	/// Rows and the tracking data logic over the local database of the start.
 	/// </summary>
-	public class DataLibDatabase
-	{
-		public DataLibDatabase()
-		{
-			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "gg-dl-" + Guid.NewGuid().ToString("N")));
-			DataLibTests.OnMainThread();
-			GGData.InitDbConnection(null);
-		}
-	}
-
-	public class DataLibTests : IClassFixture<DataLibDatabase>
+	[Collection(ProgramStart.Name)]
+	public class DataLibTests
 	{
 		private static readonly DateTime mStart = new DateTime(2024, 3, 4, 10, 0, 0, DateTimeKind.Utc);
-
-		/// <summary>
-		/// A transport loads its settings only on the thread the program's Main runs on.
-		/// </summary>
-		internal static void OnMainThread()
-		{
-			typeof(GGExplorerMain).GetProperty("MainThread").SetValue(null, Thread.CurrentThread);
-		}
 
 		private static ISyncRow NewRow(Type pRowType, long pID)
 		{
@@ -58,6 +41,8 @@ namespace GGExplorer.Tests
 				ISyncRow vRow = NewRow(typeof(GGDatabase).Assembly.GetType("GGExplorer.DataLib." + vTable.Name + "Row"), 7001);
 				vRow.Insert();
 				Assert.True(0 == ((IComparable)vRow).CompareTo(vRow.SelectRow(7001)), vTable.Name);
+				// The row has no company or group the program could show it under.
+				vRow.Delete();
 			}
 		}
 
@@ -226,7 +211,6 @@ namespace GGExplorer.Tests
 		[Fact]
 		public void HaltAndRefuellingAreFoundOnATrack()
 		{
-			OnMainThread();
 			TTransportRow vRow = (TTransportRow)NewRow(typeof(TTransportRow), 7100);
 			vRow.Settings = FuelConfig(0, 0, 1000, 100).SaveV2();
 			vRow.Insert();

@@ -17,8 +17,10 @@ using Xunit;
 namespace GGExplorer.Tests
 {
 	/// <summary>
-	/// The vector map over the map file that ships with the program (map/Украина/Украина.mp).
+	/// The vector map over the map file that ships with the program (map/Украина/Украина.mp), in
+	/// the skins that the start loads.
 	/// </summary>
+	[Collection(ProgramStart.Name)]
 	public class MapTests
 	{
 		static string MapFile { get { return GGExplorerMain.GGExplorerPath + "/map/Украина/Украина.mp"; } }
@@ -84,7 +86,6 @@ namespace GGExplorer.Tests
 		[Fact]
 		public void MapDrawsAFrameWithATrack()
 		{
-			MapSkin.Init();
 			Track track = new Track();
 			track.Line.Add(Mercator(50.52f, 30.60f));
 			track.Line.Add(Mercator(50.38f, 30.66f));

@@ -3,7 +3,6 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Text;
 using System.Windows.Forms;
 using gartenix.Calc;
@@ -13,37 +12,16 @@ using GGExplorer.Client.Forms.Object;
 using GGExplorer.Client.Map;
 using GGExplorer.DataLib;
 using Xunit;
+using static GGExplorer.Tests.ProgramStart;
 
 namespace GGExplorer.Tests
 {
 	/// <summary>
-	/// Map objects edited in their forms, in the program that AdminFormsTests starts: its local
-	/// database open and an administrator of a local company logged in, the main window showing
-	/// the map the objects are edited on.
+	/// Map objects edited in their forms, on the map of the main window that the start shows.
 	/// </summary>
+	[Collection(ProgramStart.Name)]
 	public class ObjectFormsTests
 	{
-		static ObjectFormsTests()
-		{
-			RuntimeHelpers.RunClassConstructor(typeof(AdminFormsTests).TypeHandle);
-			// As the start loads the map skins and the map menu picks the vector map.
-			MapSkin.Init();
-			FMain.Instance.SetMap(EMapType.GGMap);
-		}
-
-		static void WaitFor(Func<bool> pDone)
-		{
-			DateTime end = DateTime.Now.AddSeconds(10);
-			while (!pDone() && DateTime.Now < end)
-				Application.DoEvents();
-		}
-
-		static void Click(Form pForm, string pButton)
-		{
-			((Button)pForm.Controls[pButton]).PerformClick();
-			Application.DoEvents();
-		}
-
 		[Fact]
 		public void MarkEditedOnTheMapIsSavedWithItsFormFields()
 		{

@@ -20,40 +20,35 @@ using Xunit;
 namespace GGExplorer.Tests
 {
 	/// <summary>
-	/// The local database of a dispatcher's company with one vehicle (a tracker, a fuel sensor
-	/// and the report service switched on for March 2024) and a track of that vehicle in the
-	/// hour files the report loader reads when the network is off.
+	/// A vehicle of the start's company with a tracker, a fuel sensor and the report service
+	/// switched on for March 2024, a track of it in the hour files the report loader reads while
+	/// the network is off, and a dispatcher of the company logged in, whose reports the billing
+	/// allows; the start's administrator is logged in again after the tests.
 	/// </summary>
-	public class ReportTrack
+	public class ReportTrack : IDisposable
 	{
 		public static readonly DateTime Start = new DateTime(2024, 3, 4, 10, 0, 0, DateTimeKind.Utc);
 		public const long TransportID = 8100;
 
 		public ReportTrack()
 		{
-			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "gg-rep-" + Guid.NewGuid().ToString("N")));
-			typeof(GGExplorerMain).GetProperty("MainThread").SetValue(null, Thread.CurrentThread, null);
-			IntPtr handle = FMain.Instance.Handle;
-			GGData.InitDbConnection(FMain.Instance);
-			GGNetwork.Instance.StopNetwork();
-			MapSkin.Init();
-			new TCompanyRow { ID = 8000, CompanyID = 8000, Name = "Перевізник", Address = "", City = "", Country = "", Description = "", Email = "", Fax = "", Phones = "", Region = "", State = "", URL = "", IconTxt = "", RegDate = DateTime.Now }.Insert();
-			new TUserGroupRow { ID = 8001, CompanyID = 8000, Name = "Диспетчери", Description = "", Permissions = EGroupPermission.Login | EGroupPermission.ReportEdit }.Insert();
-			new TUserRow { ID = 8002, CompanyID = 8000, GroupID = 8001, Login = "disp", Password = GGUser.GetPassHash("secret"), LoginExpires = DateTime.Now.AddYears(1), Name = "disp", Additional = "", Address = "", Department = "", Email = "", GUISettings = "", Phone = "", Position = "", PhotoTxt = "", RegisterDate = DateTime.Now, Birthday = DateTime.Now, HiringDate = DateTime.Now, LastLogin = DateTime.Now }.Insert();
-			new TTransportRow { ID = TransportID, CompanyID = 8000, Name = "AA 1234 BB", StateNumber = "AA 1234 BB", MaxSpeed = 90, Description = "", IconTxt = "", CustomID = "", Settings = FuelConfig(), AccumulatorXML = "", WearXML = "", DriversList = "" }.Insert();
-			new TTrackerRow { ID = 8101, CompanyID = 8000, TransportID = TransportID, TrackerFace = ETrackerFace.GGTracker, Settings = "", SerialNumber = "" }.Insert();
-			new TServiceRow { ID = 8102, CompanyID = 8000, Name = "Звіти", Description = "", Config = "", Action = (byte)EApplicationAction.Report }.Insert();
-			new TApplicationRow { ID = 8103, CompanyID = 8000, ServiceID = 8102, TransportList = TransportID + "|", Type = EApplicationType.On, PeriodFrom = new DateTime(2024, 3, 1), PeriodTo = new DateTime(2024, 3, 31), CreatedAt = DateTime.Now, ApprovedAt = DateTime.Now, PaperizedAt = DateTime.Now, ApplicationText = "", ApproveText = "", Config = "" }.Insert();
-			GGCompany.LoadData();
-			GGUserGroup.LoadData();
-			GGUser.LoadData();
+			ProgramStart.AddGroup(8001, ProgramStart.CompanyID, "Диспетчери", EGroupPermission.Login | EGroupPermission.ReportEdit);
+			ProgramStart.AddUser(8002, ProgramStart.CompanyID, 8001, "disp", DateTime.Now.AddYears(1));
+			new TTransportRow { ID = TransportID, CompanyID = ProgramStart.CompanyID, Name = "AA 1234 BB", StateNumber = "AA 1234 BB", MaxSpeed = 90, Description = "", IconTxt = "", CustomID = "", Settings = FuelConfig(), AccumulatorXML = "", WearXML = "", DriversList = "" }.Insert();
+			new TTrackerRow { ID = 8101, CompanyID = ProgramStart.CompanyID, TransportID = TransportID, TrackerFace = ETrackerFace.GGTracker, Settings = "", SerialNumber = "" }.Insert();
+			new TServiceRow { ID = 8102, CompanyID = ProgramStart.CompanyID, Name = "Звіти", Description = "", Config = "", Action = (byte)EApplicationAction.Report }.Insert();
+			new TApplicationRow { ID = 8103, CompanyID = ProgramStart.CompanyID, ServiceID = 8102, TransportList = TransportID + "|", Type = EApplicationType.On, PeriodFrom = new DateTime(2024, 3, 1), PeriodTo = new DateTime(2024, 3, 31), CreatedAt = DateTime.Now, ApprovedAt = DateTime.Now, PaperizedAt = DateTime.Now, ApplicationText = "", ApproveText = "", Config = "" }.Insert();
 			GGTransport.LoadData();
 			GGTracker.LoadData();
 			GGService.LoadData();
 			GGApplication.LoadData();
-			GGUser.LoginProcess("disp", GGUser.GetPassHash("secret"), "Перевізник");
-			FMain.Instance.SetMap(EMapType.GGMap);
 			WriteHourFiles(Track());
+			ProgramStart.LogIn("disp", ProgramStart.Company);
+		}
+
+		public void Dispose()
+		{
+			ProgramStart.LogIn("admin", ProgramStart.Company);
 		}
 
 		/// <summary>
@@ -112,6 +107,7 @@ namespace GGExplorer.Tests
 		}
 	}
 
+	[Collection(ProgramStart.Name)]
 	public class ReportTests : IClassFixture<ReportTrack>
 	{
 		/// <summary>
@@ -182,7 +178,8 @@ namespace GGExplorer.Tests
 
 			XmlDocument doc = new XmlDocument();
 			doc.Load(file);
-			XmlElement report = (XmlElement)doc.SelectSingleNode("/export/report");
+			// The export has a report for each vehicle of the company; this is the track's.
+			XmlElement report = (XmlElement)doc.SelectSingleNode("/export/report[@statenum='AA 1234 BB']");
 			Assert.Equal("AA 1234 BB", report.GetAttribute("statenum"));
 			Assert.Equal("11", report.GetAttribute("mileage"));
 			Assert.Equal(39.3f, float.Parse(report.GetAttribute("fueled")), 2);

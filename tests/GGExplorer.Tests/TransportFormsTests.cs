@@ -13,33 +13,17 @@ using GGExplorer.Client.Forms.Transport;
 using GGExplorer.Common;
 using GGExplorer.DataLib;
 using Xunit;
+using static GGExplorer.Tests.ProgramStart;
 
 namespace GGExplorer.Tests
 {
 	/// <summary>
-	/// Sensor and transport forms. The program opens its local database as at its start, a user of
-	/// a local company in the administrators' group (1) logs in and the main window shows a map;
-	/// each test makes its vehicles, the first with an activated tracker.
+	/// Sensor and transport forms, opened for vehicles that each test makes in the company that
+	/// the start logs in, the first with an activated tracker.
 	/// </summary>
+	[Collection(ProgramStart.Name)]
 	public class TransportFormsTests
 	{
-		static TransportFormsTests()
-		{
-			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "TransportFormsTests" + Guid.NewGuid().ToString("N")));
-			typeof(GGExplorerMain).GetProperty("MainThread").SetValue(null, Thread.CurrentThread, null);
-			GGData.InitDbConnection(FMain.Instance);
-			new TCompanyRow { ID = 30, CompanyID = 30, Name = "Автопарк", Address = "", City = "", Country = "", Description = "", Email = "", Fax = "", Phones = "", Region = "", State = "", URL = "", IconTxt = "", RegDate = DateTime.Now }.Insert();
-			new TUserRow { ID = 31, CompanyID = 30, GroupID = 1, Login = "fleet", Password = GGUser.GetPassHash("password"), LoginExpires = DateTime.Now.AddYears(1), Name = "fleet", Additional = "", Address = "", Department = "", Email = "", GUISettings = "", Phone = "", Position = "", PhotoTxt = "", RegisterDate = DateTime.Now, Birthday = DateTime.Now, HiringDate = DateTime.Now, LastLogin = DateTime.Now }.Insert();
-			GGCompany.LoadData();
-			GGUserGroup.LoadData();
-			GGUser.LoadData();
-			GGUser.LoginProcess("fleet", GGUser.GetPassHash("password"), "Автопарк");
-			FMain.Instance.Show();
-			// As the start loads the map skins and the map menu picks the vector map.
-			MapSkin.Init();
-			FMain.Instance.SetMap(EMapType.GGMap);
-		}
-
 		/// <summary>
 		/// A vehicle of the logged-in company; with pTracker a tracker, added in FTrackerEdit as the
 		/// tracker list's "new tracker" button opens it, is activated for it.
@@ -59,35 +43,6 @@ namespace GGExplorer.Tests
 				transport.DropCache();
 			}
 			return transport;
-		}
-
-		/// <summary>
-		/// Acts on the first open form that pMatch picks as soon as it shows, also while a modal
-		/// dialog runs its own message loop.
-		/// </summary>
-		static void WhenShown(Func<Form, bool> pMatch, Action<Form> pAct)
-		{
-			var timer = new System.Windows.Forms.Timer { Interval = 50 };
-			timer.Tick += (s, e) =>
-			{
-				Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && pMatch(f));
-				if (form == null)
-					return;
-				timer.Dispose();
-				pAct(form);
-			};
-			timer.Start();
-		}
-
-		static T Find<T>(Control pForm, string pName) where T : Control
-		{
-			return (T)pForm.Controls.Find(pName, true)[0];
-		}
-
-		static void Click(Control pForm, string pButton)
-		{
-			Find<Button>(pForm, pButton).PerformClick();
-			Application.DoEvents();
 		}
 
 		/// <summary>
@@ -114,7 +69,7 @@ namespace GGExplorer.Tests
 			sensor.Show();
 			Find<TabControl>(sensor, "tabMain").SelectedTab = Find<TabPage>(sensor, "tabCalibration");
 			Application.DoEvents();
-			WhenShown(f => f is FCalibrateAdc, f =>
+			Answer(f => f is FCalibrateAdc, f =>
 			{
 				// Levels 0, 50 and 100 l; each is measured from two readings around its ADC value.
 				Find<RadioButton>(f, "radCustom").Checked = true;
@@ -128,12 +83,12 @@ namespace GGExplorer.Tests
 					Reading(transport.Tracker, (ushort)(level + 2));
 					Click(f, "btnStartMeasure");
 					if (level == 300)
-						WhenShown(m => m.GetType().Name == "MessageBoxForm", m => m.Close());
-					Click(f, "btnFixPanel");
+						Answer(m => m.GetType().Name == "MessageBoxForm", m => m.Close(), () => Click(f, "btnFixPanel"));
+					else
+						Click(f, "btnFixPanel");
 				}
 				Click(f, "btnNext");
-			});
-			Click(sensor, "btnCalibrate");
+			}, () => Click(sensor, "btnCalibrate"));
 			Click(sensor, "btnSave");
 			Assert.Equal(DialogResult.OK, sensor.DialogResult);
 			// As the chart saves the vehicle after the dialog.
@@ -160,14 +115,13 @@ namespace GGExplorer.Tests
 			TransportClipboard clipboard = new TransportClipboard();
 			clipboard.SetSource(source);
 			string[] listed = null;
-			WhenShown(f => f is FPasteSensors, f =>
+			Answer(f => f is FPasteSensors, f =>
 			{
 				ListView sensors = Find<ListView>(f, "lstSensors");
 				listed = sensors.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray();
 				sensors.Items[1].Checked = false;
 				Click(f, "btnPaste");
-			});
-			clipboard.PasteSensorConfig(new[] { target });
+			}, () => clipboard.PasteSensorConfig(new[] { target }));
 
 			Assert.Equal(new[] { "Температура", "Двері" }, listed);
 			GGTransport.LoadData();
