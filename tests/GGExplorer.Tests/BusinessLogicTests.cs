@@ -28,6 +28,7 @@ namespace GGExplorer.Tests
 			AddGroup(100, 200, "Dispatch", EGroupPermission.Login | EGroupPermission.LoadMaps | EGroupPermission.UserEdit);
 			AddUser(300, 200, 100, "lim", DateTime.Now.AddYears(1));
 			AddUser(301, 200, 100, "old", DateTime.Now.AddDays(-1));
+			SaveSettings();
 		}
 
 		public void Dispose()

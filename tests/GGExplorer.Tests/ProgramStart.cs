@@ -71,6 +71,18 @@ namespace GGExplorer.Tests
 			Assert.Null(GGUser.LoginProcess(pLogin, GGUser.GetPassHash(Password), pCompany));
 		}
 
+		/// <summary>
+		/// Saves the settings of the user logged in, as the program does when it closes; called
+		/// before a user of fewer rights logs in, since the save that the main window schedules,
+		/// five seconds after the last change, would else be refused under that user's rights.
+		/// </summary>
+		public static void SaveSettings()
+		{
+			GGUser.Current.ScheduleUpdate(1);
+			FieldInfo pending = typeof(GGUser).GetField("mSheduleTimer", BindingFlags.NonPublic | BindingFlags.Instance);
+			WaitFor(() => pending.GetValue(GGUser.Current) == null);
+		}
+
 		public static void WaitFor(Func<bool> pDone)
 		{
 			DateTime end = DateTime.Now.AddSeconds(10);

@@ -43,6 +43,7 @@ namespace GGExplorer.Tests
 			GGService.LoadData();
 			GGApplication.LoadData();
 			WriteHourFiles(Track());
+			ProgramStart.SaveSettings();
 			ProgramStart.LogIn("disp", ProgramStart.Company);
 		}
 
