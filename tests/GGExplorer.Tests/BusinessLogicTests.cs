@@ -5,7 +5,6 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
-using GGExplorer.Client;
 using GGExplorer.Client.BusinessLogic;
 using GGExplorer.Client.Network;
 using GGExplorer.Client.Tools;

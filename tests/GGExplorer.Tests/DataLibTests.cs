@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
-using System.Threading;
 using gartenix.Calc;
 using gartenix.Core;
-using GGExplorer.Client;
 using GGExplorer.Client.BusinessLogic;
 using GGExplorer.Common;
 using GGExplorer.DataLib;
@@ -20,7 +18,7 @@ namespace GGExplorer.Tests
 	[Collection(ProgramStart.Name)]
 	public class DataLibTests
 	{
-		private static readonly DateTime mStart = new DateTime(2024, 3, 4, 10, 0, 0, DateTimeKind.Utc);
+		internal static readonly DateTime Start = new DateTime(2024, 3, 4, 10, 0, 0, DateTimeKind.Utc);
 
 		private static ISyncRow NewRow(Type pRowType, long pID)
 		{
@@ -112,7 +110,7 @@ namespace GGExplorer.Tests
 		/// A fuel sensor on ADC 0 with a calibration table, saved and loaded back as the
 		/// transport's settings are.
 		/// </summary>
-		private static TransportConfig FuelConfig(params int[] pTable)
+		internal static TransportConfig FuelConfig(params int[] pTable)
 		{
 			TransportConfig vConfig = new TransportConfig();
 			SensorConfigAdc vAdc = vConfig.SensorAdc[0];
@@ -130,7 +128,7 @@ namespace GGExplorer.Tests
 
 		private static TrackingDataCell Cell(int pMinute, ushort pAdc)
 		{
-			return new TrackingDataCell { EventTime = mStart.AddMinutes(pMinute).DateTimeToUnixTime(), ADCMask32 = 1, ADC = new[] { pAdc } };
+			return new TrackingDataCell { EventTime = Start.AddMinutes(pMinute).DateTimeToUnixTime(), ADCMask32 = 1, ADC = new[] { pAdc } };
 		}
 
 		[Fact]
@@ -184,7 +182,7 @@ namespace GGExplorer.Tests
 		/// One cell a minute: driving east at 40 km/h for ten minutes, fifteen minutes standing
 		/// (minutes 10 to 24) while 40 l go into the tank at minutes 12 to 15, then driving on.
 		/// </summary>
-		private static List<TrackingDataCell> Track(long pTransportID)
+		internal static List<TrackingDataCell> Track(long pTransportID)
 		{
 			List<TrackingDataCell> vCells = new List<TrackingDataCell>();
 			float vFuel = 51;
@@ -258,7 +256,7 @@ namespace GGExplorer.Tests
 			TTransportRow vTransport = new TTransportRow { ID = 5, CompanyID = 2 };
 
 			List<TStabilityReportRow> vIssues = vConfig.StabilityConfig.Collect(vCells, vTransport, vConfig, ETrackerFace.GGTracker,
-				mStart.ToLocalTime(), mStart.AddMinutes(65).ToLocalTime());
+				Start.ToLocalTime(), Start.AddMinutes(65).ToLocalTime());
 
 			Assert.Equal(new[] { EStabilityEventType.BreakByPowerOn, EStabilityEventType.PowerOn, EStabilityEventType.OfflineByTime },
 				vIssues.ConvertAll(r => r.EventType).ToArray());

@@ -1,4 +1,3 @@
-using System;
 using System.Data;
 using System.Drawing;
 using System.IO;
@@ -7,9 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 using gartenix.Calc;
 using GGExplorer.Client.BusinessLogic;
-using GGExplorer.Client.Forms;
 using GGExplorer.Client.Forms.Object;
-using GGExplorer.Client.Map;
 using GGExplorer.DataLib;
 using Xunit;
 using static GGExplorer.Tests.ProgramStart;

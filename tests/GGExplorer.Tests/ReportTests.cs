@@ -4,13 +4,8 @@ using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
-using gartenix.Calc;
-using gartenix.Core;
 using GGExplorer.Client;
 using GGExplorer.Client.BusinessLogic;
-using GGExplorer.Client.Forms;
-using GGExplorer.Client.Map;
-using GGExplorer.Client.Network;
 using GGExplorer.Client.Report;
 using GGExplorer.Client.Tools;
 using GGExplorer.Common;
@@ -27,14 +22,13 @@ namespace GGExplorer.Tests
 	/// </summary>
 	public class ReportTrack : IDisposable
 	{
-		public static readonly DateTime Start = new DateTime(2024, 3, 4, 10, 0, 0, DateTimeKind.Utc);
 		public const long TransportID = 8100;
 
 		public ReportTrack()
 		{
 			ProgramStart.AddGroup(8001, ProgramStart.CompanyID, "Диспетчери", EGroupPermission.Login | EGroupPermission.ReportEdit);
 			ProgramStart.AddUser(8002, ProgramStart.CompanyID, 8001, "disp", DateTime.Now.AddYears(1));
-			new TTransportRow { ID = TransportID, CompanyID = ProgramStart.CompanyID, Name = "AA 1234 BB", StateNumber = "AA 1234 BB", MaxSpeed = 90, Description = "", IconTxt = "", CustomID = "", Settings = FuelConfig(), AccumulatorXML = "", WearXML = "", DriversList = "" }.Insert();
+			new TTransportRow { ID = TransportID, CompanyID = ProgramStart.CompanyID, Name = "AA 1234 BB", StateNumber = "AA 1234 BB", MaxSpeed = 90, Description = "", IconTxt = "", CustomID = "", Settings = DataLibTests.FuelConfig(0, 0, 1000, 100).SaveV2(), AccumulatorXML = "", WearXML = "", DriversList = "" }.Insert();
 			new TTrackerRow { ID = 8101, CompanyID = ProgramStart.CompanyID, TransportID = TransportID, TrackerFace = ETrackerFace.GGTracker, Settings = "", SerialNumber = "" }.Insert();
 			new TServiceRow { ID = 8102, CompanyID = ProgramStart.CompanyID, Name = "Звіти", Description = "", Config = "", Action = (byte)EApplicationAction.Report }.Insert();
 			new TApplicationRow { ID = 8103, CompanyID = ProgramStart.CompanyID, ServiceID = 8102, TransportList = TransportID + "|", Type = EApplicationType.On, PeriodFrom = new DateTime(2024, 3, 1), PeriodTo = new DateTime(2024, 3, 31), CreatedAt = DateTime.Now, ApprovedAt = DateTime.Now, PaperizedAt = DateTime.Now, ApplicationText = "", ApproveText = "", Config = "" }.Insert();
@@ -42,7 +36,7 @@ namespace GGExplorer.Tests
 			GGTracker.LoadData();
 			GGService.LoadData();
 			GGApplication.LoadData();
-			WriteHourFiles(Track());
+			WriteHourFiles(DataLibTests.Track(TransportID));
 			ProgramStart.SaveSettings();
 			ProgramStart.LogIn("disp", ProgramStart.Company);
 		}
@@ -53,49 +47,6 @@ namespace GGExplorer.Tests
 		}
 
 		/// <summary>
-		/// A fuel level sensor on ADC 0, 0..1000 giving 0..100 l, as the transport's settings.
-		/// </summary>
-		private static string FuelConfig()
-		{
-			TransportConfig config = new TransportConfig();
-			SensorConfigAdc adc = config.SensorAdc[0];
-			adc.Enabled = true;
-			adc.Name = "Паливо";
-			adc.SensorType = EAdcSensorType.Fueling;
-			adc.Type = EAdcType.Calibrate;
-			adc.Calibration = new AdcCalibration { VolumeStep = 10 };
-			adc.Calibration.Cells.Add(new AdcCalibrationCell { Adc = 0, Value = 0 });
-			adc.Calibration.Cells.Add(new AdcCalibrationCell { Adc = 1000, Value = 100 });
-			return config.SaveV2();
-		}
-
-		/// <summary>
-		/// One cell a minute: ten minutes east at 40 km/h, a quarter hour standing while 40 l go
-		/// into the tank, then fifteen minutes east again.
-		/// </summary>
-		private static List<TrackingDataCell> Track()
-		{
-			List<TrackingDataCell> cells = new List<TrackingDataCell>();
-			float fuel = 51;
-			for (int i = 0; i < 40; i++)
-			{
-				bool standing = i >= 10 && i < 25;
-				if (!standing) fuel -= 0.1f;
-				else if (i >= 12 && i < 16) fuel += 10;
-				TrackingDataCell cell = new TrackingDataCell { EventTime = Start.AddMinutes(i).DateTimeToUnixTime(), ADCMask32 = 1, ADC = new[] { (ushort)(fuel * 10) } };
-				cell.ReceivedTime = cell.EventTime + 5;
-				cell.Position = GeoTools.WorldToMercator(new Vector2F(30f + 0.006f * (i < 10 ? i : standing ? 10 : i - 14), 50f));
-				cell.Speed = (ushort)(standing ? 0 : 40);
-				cell.SatelliteCount = 9;
-				cell.GPSAccuracy = 1;
-				cell.GSMLevel = 20;
-				cell.Flags = ETrackingDataFlags.Operate;
-				cells.Add(cell);
-			}
-			return cells;
-		}
-
-		/// <summary>
 		/// The cells in the loader's cache: a file per hour in ConfigPath/db/transport.
 		/// </summary>
 		private static void WriteHourFiles(List<TrackingDataCell> pCells)
@@ -103,8 +54,12 @@ namespace GGExplorer.Tests
 			string dir = GGSettings.ConfigPath + "/db/" + TransportID;
 			Directory.CreateDirectory(dir);
 			foreach (TrackingDataCell cell in pCells)
+			{
+				// The cache holds positions on the map's projection.
+				cell.Position = GeoTools.WorldToMercator(cell.Position);
 				using (BinaryWriter writer = new BinaryWriter(new FileStream(dir + "/" + TrackingDataCell.GetHourByDate(cell.DEventTime) + ".bin", FileMode.Append)))
 					cell.WriteBin4(writer);
+			}
 		}
 	}
 
@@ -117,7 +72,7 @@ namespace GGExplorer.Tests
 		/// </summary>
 		private static ReportResult BuildReport()
 		{
-			DateTime day = ReportTrack.Start.ToLocalTime().Date;
+			DateTime day = DataLibTests.Start.ToLocalTime().Date;
 			ReportResult report = new ReportResult(new GGReport(day, day.AddDays(1).AddSeconds(-1), GGTransport.GetByID(ReportTrack.TransportID)));
 			bool completed = false;
 			report.Completed += delegate { completed = true; };
@@ -168,7 +123,7 @@ namespace GGExplorer.Tests
 		public void XmlExportWritesTheVehiclesDayAndItsEvents()
 		{
 			string file = Path.Combine(Path.GetTempPath(), "gg-rep-" + Guid.NewGuid().ToString("N") + ".xml");
-			typeof(GGExplorerMain).GetProperty("Args").SetValue(null, new List<string> { "--exportXmlReport", file, "--date", ReportTrack.Start.ToLocalTime().ToString("yyyy-MM-dd") }, null);
+			typeof(GGExplorerMain).GetProperty("Args").SetValue(null, new List<string> { "--exportXmlReport", file, "--date", DataLibTests.Start.ToLocalTime().ToString("yyyy-MM-dd") }, null);
 
 			ReportExportXML.AutoExport();
 			for (int i = 0; !File.Exists(file) && i < 3000; i++)
@@ -188,7 +143,7 @@ namespace GGExplorer.Tests
 			Assert.Equal(new[] { "halt", "fueling", "drive", "drive" }, Array.ConvertAll(Events(report), e => e.GetAttribute("type")));
 			XmlElement halt = Events(report)[0], fueling = Events(report)[1];
 			Assert.Equal("00:14:00", halt.GetAttribute("duration"));
-			Assert.Equal(ReportTrack.Start.AddMinutes(10).ToLocalTime().ToString("HH:mm:ss"), ((XmlElement)halt["start"]).GetAttribute("time"));
+			Assert.Equal(DataLibTests.Start.AddMinutes(10).ToLocalTime().ToString("HH:mm:ss"), ((XmlElement)halt["start"]).GetAttribute("time"));
 			Assert.NotNull(halt.SelectSingleNode("ref[@id='" + fueling.GetAttribute("id") + "']"));
 		}
 

@@ -1,17 +1,10 @@
-using System;
-using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using gartenix.Data;
-using GGExplorer.Client;
 using GGExplorer.Client.BusinessLogic;
-using GGExplorer.Client.Forms;
-using GGExplorer.Client.Map;
 using GGExplorer.Client.Forms.Sensor;
 using GGExplorer.Client.Forms.Transport;
 using GGExplorer.Common;
-using GGExplorer.DataLib;
 using Xunit;
 using static GGExplorer.Tests.ProgramStart;
 
