@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
-using System.Threading;
 using gartenix.Calc;
 using gartenix.Core;
-using GGExplorer.Client;
 using GGExplorer.Client.BusinessLogic;
 using GGExplorer.Common;
 using GGExplorer.DataLib;
@@ -15,31 +13,12 @@ using Xunit;
 namespace GGExplorer.Tests
 {
 	/// <summary>
-	/// The local database that GGData makes in a config folder of its own.
+	/// Rows and the tracking data logic over the local database of the start.
 	/// </summary>
-	public class DataLibDatabase
+	[Collection(ProgramStart.Name)]
+	public class DataLibTests
 	{
-		public DataLibDatabase()
-		{
-			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "gg-dl-" + Guid.NewGuid().ToString("N")));
-			DataLibTests.OnMainThread();
-			GGData.InitDbConnection(null);
-		}
-	}
-
-	public class DataLibTests : IClassFixture<DataLibDatabase>
-	{
-		private static readonly DateTime mStart = new DateTime(2024, 3, 4, 10, 0, 0, DateTimeKind.Utc);
-
-		public DataLibTests()
-		{
-			OnMainThread();
-		}
-
-		internal static void OnMainThread()
-		{
-			typeof(GGExplorerMain).GetProperty("MainThread").SetValue(null, Thread.CurrentThread);
-		}
+		internal static readonly DateTime Start = new DateTime(2024, 3, 4, 10, 0, 0, DateTimeKind.Utc);
 
 		private static ISyncRow NewRow(Type pRowType, long pID)
 		{
@@ -60,6 +39,8 @@ namespace GGExplorer.Tests
 				ISyncRow vRow = NewRow(typeof(GGDatabase).Assembly.GetType("GGExplorer.DataLib." + vTable.Name + "Row"), 7001);
 				vRow.Insert();
 				Assert.True(0 == ((IComparable)vRow).CompareTo(vRow.SelectRow(7001)), vTable.Name);
+				// The row has no company or group the program could show it under.
+				vRow.Delete();
 			}
 		}
 
@@ -129,7 +110,7 @@ namespace GGExplorer.Tests
 		/// A fuel sensor on ADC 0 with a calibration table, saved and loaded back as the
 		/// transport's settings are.
 		/// </summary>
-		private static TransportConfig FuelConfig(params int[] pTable)
+		internal static TransportConfig FuelConfig(params int[] pTable)
 		{
 			TransportConfig vConfig = new TransportConfig();
 			SensorConfigAdc vAdc = vConfig.SensorAdc[0];
@@ -147,7 +128,7 @@ namespace GGExplorer.Tests
 
 		private static TrackingDataCell Cell(int pMinute, ushort pAdc)
 		{
-			return new TrackingDataCell { EventTime = mStart.AddMinutes(pMinute).DateTimeToUnixTime(), ADCMask32 = 1, ADC = new[] { pAdc } };
+			return new TrackingDataCell { EventTime = Start.AddMinutes(pMinute).DateTimeToUnixTime(), ADCMask32 = 1, ADC = new[] { pAdc } };
 		}
 
 		[Fact]
@@ -201,7 +182,7 @@ namespace GGExplorer.Tests
 		/// One cell a minute: driving east at 40 km/h for ten minutes, fifteen minutes standing
 		/// (minutes 10 to 24) while 40 l go into the tank at minutes 12 to 15, then driving on.
 		/// </summary>
-		private static List<TrackingDataCell> Track(long pTransportID)
+		internal static List<TrackingDataCell> Track(long pTransportID)
 		{
 			List<TrackingDataCell> vCells = new List<TrackingDataCell>();
 			float vFuel = 51;
@@ -275,7 +256,7 @@ namespace GGExplorer.Tests
 			TTransportRow vTransport = new TTransportRow { ID = 5, CompanyID = 2 };
 
 			List<TStabilityReportRow> vIssues = vConfig.StabilityConfig.Collect(vCells, vTransport, vConfig, ETrackerFace.GGTracker,
-				mStart.ToLocalTime(), mStart.AddMinutes(65).ToLocalTime());
+				Start.ToLocalTime(), Start.AddMinutes(65).ToLocalTime());
 
 			Assert.Equal(new[] { EStabilityEventType.BreakByPowerOn, EStabilityEventType.PowerOn, EStabilityEventType.OfflineByTime },
 				vIssues.ConvertAll(r => r.EventType).ToArray());

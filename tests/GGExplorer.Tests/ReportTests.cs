@@ -1,0 +1,158 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+using GGExplorer.Client;
+using GGExplorer.Client.BusinessLogic;
+using GGExplorer.Client.Report;
+using GGExplorer.Client.Tools;
+using GGExplorer.Common;
+using GGExplorer.DataLib;
+using Xunit;
+
+namespace GGExplorer.Tests
+{
+	/// <summary>
+	/// A vehicle of the start's company with a tracker, a fuel sensor and the report service
+	/// switched on for March 2024, a track of it in the hour files the report loader reads while
+	/// the network is off, and a dispatcher of the company logged in, whose reports the billing
+	/// allows; the start's administrator is logged in again after the tests.
+	/// </summary>
+	public class ReportTrack : IDisposable
+	{
+		public const long TransportID = 8100;
+
+		public ReportTrack()
+		{
+			ProgramStart.AddGroup(8001, ProgramStart.CompanyID, "Диспетчери", EGroupPermission.Login | EGroupPermission.ReportEdit);
+			ProgramStart.AddUser(8002, ProgramStart.CompanyID, 8001, "disp", DateTime.Now.AddYears(1));
+			new TTransportRow { ID = TransportID, CompanyID = ProgramStart.CompanyID, Name = "AA 1234 BB", StateNumber = "AA 1234 BB", MaxSpeed = 90, Description = "", IconTxt = "", CustomID = "", Settings = DataLibTests.FuelConfig(0, 0, 1000, 100).SaveV2(), AccumulatorXML = "", WearXML = "", DriversList = "" }.Insert();
+			new TTrackerRow { ID = 8101, CompanyID = ProgramStart.CompanyID, TransportID = TransportID, TrackerFace = ETrackerFace.GGTracker, Settings = "", SerialNumber = "" }.Insert();
+			new TServiceRow { ID = 8102, CompanyID = ProgramStart.CompanyID, Name = "Звіти", Description = "", Config = "", Action = (byte)EApplicationAction.Report }.Insert();
+			new TApplicationRow { ID = 8103, CompanyID = ProgramStart.CompanyID, ServiceID = 8102, TransportList = TransportID + "|", Type = EApplicationType.On, PeriodFrom = new DateTime(2024, 3, 1), PeriodTo = new DateTime(2024, 3, 31), CreatedAt = DateTime.Now, ApprovedAt = DateTime.Now, PaperizedAt = DateTime.Now, ApplicationText = "", ApproveText = "", Config = "" }.Insert();
+			GGTransport.LoadData();
+			GGTracker.LoadData();
+			GGService.LoadData();
+			GGApplication.LoadData();
+			WriteHourFiles(DataLibTests.Track(TransportID));
+			ProgramStart.SaveSettings();
+			ProgramStart.LogIn("disp", ProgramStart.Company);
+		}
+
+		public void Dispose()
+		{
+			ProgramStart.LogIn("admin", ProgramStart.Company);
+		}
+
+		/// <summary>
+		/// The cells in the loader's cache: a file per hour in ConfigPath/db/transport.
+		/// </summary>
+		private static void WriteHourFiles(List<TrackingDataCell> pCells)
+		{
+			string dir = GGSettings.ConfigPath + "/db/" + TransportID;
+			Directory.CreateDirectory(dir);
+			foreach (TrackingDataCell cell in pCells)
+			{
+				// The cache holds positions on the map's projection.
+				cell.Position = GeoTools.WorldToMercator(cell.Position);
+				using (BinaryWriter writer = new BinaryWriter(new FileStream(dir + "/" + TrackingDataCell.GetHourByDate(cell.DEventTime) + ".bin", FileMode.Append)))
+					cell.WriteBin4(writer);
+			}
+		}
+	}
+
+	[Collection(ProgramStart.Name)]
+	public class ReportTests : IClassFixture<ReportTrack>
+	{
+		/// <summary>
+		/// Builds the report of the track's day as FReportTripRequest starts it, waiting for
+		/// Completed on the main window's thread.
+		/// </summary>
+		private static ReportResult BuildReport()
+		{
+			DateTime day = DataLibTests.Start.ToLocalTime().Date;
+			ReportResult report = new ReportResult(new GGReport(day, day.AddDays(1).AddSeconds(-1), GGTransport.GetByID(ReportTrack.TransportID)));
+			bool completed = false;
+			report.Completed += delegate { completed = true; };
+			report.Start();
+			for (int i = 0; !completed && i < 3000; i++)
+			{
+				Application.DoEvents();
+				Thread.Sleep(10);
+			}
+			Assert.True(completed);
+			Assert.Null(report.Error);
+			Assert.Equal(EReportState.Completed, report.State);
+			return report;
+		}
+
+		/// <summary>
+		/// The track's drives, its halt, its 0.15 degrees east at latitude 50 and its fuel, where
+		/// the levels at the ends are means of the readings that stay within 10 l of the first.
+		/// </summary>
+		[Fact]
+		public void ReportOfATrackFindsTheDrivesTheHaltTheDistanceAndTheFuel()
+		{
+			ReportResult report = BuildReport();
+
+			Assert.Equal(40, report.DataRaw.Count);
+			Halt halt = Assert.Single(report.Halts);
+			Assert.Same(report.DataRaw[10], halt.StartCell);
+			Assert.Equal(TimeSpan.FromMinutes(15), halt.TimeSpan);
+			Assert.Equal(2, report.DriveReport.Count);
+			Assert.Same(report.DataRaw[0], report.DriveReport[0].Start);
+			Assert.Same(report.DataRaw[25], report.DriveReport[1].Start);
+			Assert.Equal(10.72f, report.Distance / 1000, 2);
+			Assert.Equal(TimeSpan.FromMinutes(24), report.RunTime);
+			Assert.Equal(40, report.SpeedMax);
+			Assert.Equal(39.3f, report.Fueled, 1);
+			Assert.Equal(0f, report.Sinked);
+			// 50.9..50.0, 50, 50 and 60 at the start; the last twenty readings at the end.
+			Assert.Equal(51.12f, report.FuelAtStart, 2);
+			Assert.Equal(89.4f, report.FuelAtEnd, 2);
+			Assert.Equal(1.02f, report.FuelDepletion, 2);
+		}
+
+		/// <summary>
+		/// The program started with --exportXmlReport writes the day of each vehicle, its events
+		/// and the references between overlapping events.
+		/// </summary>
+		[Fact]
+		public void XmlExportWritesTheVehiclesDayAndItsEvents()
+		{
+			string file = Path.Combine(Path.GetTempPath(), "gg-rep-" + Guid.NewGuid().ToString("N") + ".xml");
+			typeof(GGExplorerMain).GetProperty("Args").SetValue(null, new List<string> { "--exportXmlReport", file, "--date", DataLibTests.Start.ToLocalTime().ToString("yyyy-MM-dd") }, null);
+
+			ReportExportXML.AutoExport();
+			for (int i = 0; !File.Exists(file) && i < 3000; i++)
+			{
+				Application.DoEvents();
+				Thread.Sleep(10);
+			}
+
+			XmlDocument doc = new XmlDocument();
+			doc.Load(file);
+			// The export has a report for each vehicle of the company; this is the track's.
+			XmlElement report = (XmlElement)doc.SelectSingleNode("/export/report[@statenum='AA 1234 BB']");
+			Assert.Equal("AA 1234 BB", report.GetAttribute("statenum"));
+			Assert.Equal("11", report.GetAttribute("mileage"));
+			Assert.Equal(39.3f, float.Parse(report.GetAttribute("fueled")), 2);
+			Assert.Equal(1.02f, float.Parse(report.GetAttribute("consumption")), 2);
+			Assert.Equal(new[] { "halt", "fueling", "drive", "drive" }, Array.ConvertAll(Events(report), e => e.GetAttribute("type")));
+			XmlElement halt = Events(report)[0], fueling = Events(report)[1];
+			Assert.Equal("00:14:00", halt.GetAttribute("duration"));
+			Assert.Equal(DataLibTests.Start.AddMinutes(10).ToLocalTime().ToString("HH:mm:ss"), ((XmlElement)halt["start"]).GetAttribute("time"));
+			Assert.NotNull(halt.SelectSingleNode("ref[@id='" + fueling.GetAttribute("id") + "']"));
+		}
+
+		private static XmlElement[] Events(XmlElement pReport)
+		{
+			List<XmlElement> events = new List<XmlElement>();
+			foreach (XmlElement e in pReport.SelectNodes("event"))
+				events.Add(e);
+			return events.ToArray();
+		}
+	}
+}
