@@ -106,40 +106,42 @@ namespace GGExplorer.Tests
 
 		/// <summary>
 		/// Runs pOpen, which shows modal dialogs, and hands pAct each form that pMatch picks as
-		/// soon as it shows, also while a dialog runs its own message loop. When none has shown for
-		/// ten seconds, the forms opened since are closed, so the test fails instead of waiting on
-		/// a dialog that never comes; so are those that a failing pAct leaves open.
+		/// soon as it shows, also while a dialog runs its own message loop. When none has shown, or
+		/// pAct has not ended, for ten seconds, the forms opened since are closed, so the test fails
+		/// instead of waiting on a dialog that never comes or on one nobody answers; so are those
+		/// that a failing pAct leaves open.
 		/// </summary>
 		public static void Answer(Func<Form, bool> pMatch, Action<Form> pAct, Action pOpen)
 		{
 			List<Form> before = Application.OpenForms.Cast<Form>().ToList();
 			List<Form> answered = new List<Form>();
 			DateTime end = DateTime.Now.AddSeconds(10);
-			bool acting = false;
 			Action closeNew = () =>
 			{
 				foreach (Form form in Application.OpenForms.Cast<Form>().Except(before).Reverse().ToList())
 					form.Close();
 			};
+			// A timer does not tick while its own tick runs, so the watch is a timer of its own.
 			using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+			using (var watch = new System.Windows.Forms.Timer { Interval = 500 })
 			{
 				timer.Tick += delegate
 				{
-					if (acting)
-						return;
 					Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && !answered.Contains(f) && pMatch(f));
-					if (form != null)
-					{
-						answered.Add(form);
-						acting = true;
-						pAct(form);
-						acting = false;
-						end = DateTime.Now.AddSeconds(10);
-					}
-					else if (DateTime.Now > end)
+					if (form == null)
+						return;
+					answered.Add(form);
+					end = DateTime.Now.AddSeconds(10);
+					pAct(form);
+					end = DateTime.Now.AddSeconds(10);
+				};
+				watch.Tick += delegate
+				{
+					if (DateTime.Now > end)
 						closeNew();
 				};
 				timer.Start();
+				watch.Start();
 				try
 				{
 					pOpen();
@@ -147,6 +149,7 @@ namespace GGExplorer.Tests
 				finally
 				{
 					timer.Stop();
+					watch.Stop();
 					closeNew();
 				}
 			}
