@@ -32,7 +32,7 @@ namespace GGExplorer.Tests
 
 		public void Dispose()
 		{
-			LogIn("admin", Company);
+			LogIn("admin");
 		}
 	}
 

@@ -37,7 +37,7 @@ namespace GGExplorer.Tests
 			MapSkin.Init();
 			AddCompany(CompanyID, Company, ECompanyStatus.Normal);
 			AddUser(21, CompanyID, 1, "admin", DateTime.Now.AddYears(1));
-			LogIn("admin", Company);
+			LogIn("admin");
 			FMain.Instance.SetMap(EMapType.GGMap);
 			FMain.Instance.Show();
 			// The main window's start runs in steps on a timer once it shows.
@@ -57,18 +57,18 @@ namespace GGExplorer.Tests
 			GGUserGroup.LoadData();
 		}
 
-		public static void AddUser(long pID, long pCompanyID, long pGroupID, string pLogin, DateTime pExpires)
+		internal static void AddUser(long pID, long pCompanyID, long pGroupID, string pLogin, DateTime pExpires)
 		{
 			new TUserRow { ID = pID, CompanyID = pCompanyID, GroupID = pGroupID, Login = pLogin, Password = GGUser.GetPassHash(Password), LoginExpires = pExpires, Name = pLogin, Additional = "", Address = "", Department = "", Email = "", GUISettings = "", Phone = "", Position = "", PhotoTxt = "", RegisterDate = DateTime.Now, Birthday = DateTime.Now, HiringDate = DateTime.Now, LastLogin = DateTime.Now }.Insert();
 			GGUser.LoadData();
 		}
 
 		/// <summary>
-		/// Logs a user in as the login form does; here the login ends locally.
+		/// Logs a user of the company in as the login form does; here the login ends locally.
 		/// </summary>
-		public static void LogIn(string pLogin, string pCompany)
+		internal static void LogIn(string pLogin)
 		{
-			Assert.Null(GGUser.LoginProcess(pLogin, GGUser.GetPassHash(Password), pCompany));
+			Assert.Null(GGUser.LoginProcess(pLogin, GGUser.GetPassHash(Password), Company));
 		}
 
 		/// <summary>
@@ -76,14 +76,14 @@ namespace GGExplorer.Tests
 		/// before a user of fewer rights logs in, since the save that the main window schedules,
 		/// five seconds after the last change, would else be refused under that user's rights.
 		/// </summary>
-		public static void SaveSettings()
+		internal static void SaveSettings()
 		{
 			GGUser.Current.ScheduleUpdate(1);
 			FieldInfo pending = typeof(GGUser).GetField("mSheduleTimer", BindingFlags.NonPublic | BindingFlags.Instance);
 			WaitFor(() => pending.GetValue(GGUser.Current) == null);
 		}
 
-		public static void WaitFor(Func<bool> pDone)
+		internal static void WaitFor(Func<bool> pDone)
 		{
 			DateTime end = DateTime.Now.AddSeconds(10);
 			while (!pDone() && DateTime.Now < end)
@@ -93,12 +93,12 @@ namespace GGExplorer.Tests
 			}
 		}
 
-		public static T Find<T>(Control pParent, string pName) where T : Control
+		internal static T Find<T>(Control pParent, string pName) where T : Control
 		{
 			return (T)pParent.Controls.Find(pName, true).Single();
 		}
 
-		public static void Click(Control pParent, string pButton)
+		internal static void Click(Control pParent, string pButton)
 		{
 			Find<Button>(pParent, pButton).PerformClick();
 			Application.DoEvents();
@@ -111,7 +111,7 @@ namespace GGExplorer.Tests
 		/// instead of waiting on a dialog that never comes or on one nobody answers; so are those
 		/// that a failing pAct leaves open.
 		/// </summary>
-		public static void Answer(Func<Form, bool> pMatch, Action<Form> pAct, Action pOpen)
+		internal static void Answer(Func<Form, bool> pMatch, Action<Form> pAct, Action pOpen)
 		{
 			List<Form> before = Application.OpenForms.Cast<Form>().ToList();
 			List<Form> answered = new List<Form>();

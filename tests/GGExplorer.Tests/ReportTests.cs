@@ -11,6 +11,7 @@ using GGExplorer.Client.Tools;
 using GGExplorer.Common;
 using GGExplorer.DataLib;
 using Xunit;
+using static GGExplorer.Tests.ProgramStart;
 
 namespace GGExplorer.Tests
 {
@@ -26,24 +27,24 @@ namespace GGExplorer.Tests
 
 		public ReportTrack()
 		{
-			ProgramStart.AddGroup(8001, ProgramStart.CompanyID, "Диспетчери", EGroupPermission.Login | EGroupPermission.ReportEdit);
-			ProgramStart.AddUser(8002, ProgramStart.CompanyID, 8001, "disp", DateTime.Now.AddYears(1));
-			new TTransportRow { ID = TransportID, CompanyID = ProgramStart.CompanyID, Name = "AA 1234 BB", StateNumber = "AA 1234 BB", MaxSpeed = 90, Description = "", IconTxt = "", CustomID = "", Settings = DataLibTests.FuelConfig(0, 0, 1000, 100).SaveV2(), AccumulatorXML = "", WearXML = "", DriversList = "" }.Insert();
-			new TTrackerRow { ID = 8101, CompanyID = ProgramStart.CompanyID, TransportID = TransportID, TrackerFace = ETrackerFace.GGTracker, Settings = "", SerialNumber = "" }.Insert();
-			new TServiceRow { ID = 8102, CompanyID = ProgramStart.CompanyID, Name = "Звіти", Description = "", Config = "", Action = (byte)EApplicationAction.Report }.Insert();
-			new TApplicationRow { ID = 8103, CompanyID = ProgramStart.CompanyID, ServiceID = 8102, TransportList = TransportID + "|", Type = EApplicationType.On, PeriodFrom = new DateTime(2024, 3, 1), PeriodTo = new DateTime(2024, 3, 31), CreatedAt = DateTime.Now, ApprovedAt = DateTime.Now, PaperizedAt = DateTime.Now, ApplicationText = "", ApproveText = "", Config = "" }.Insert();
+			AddGroup(8001, CompanyID, "Диспетчери", EGroupPermission.Login | EGroupPermission.ReportEdit);
+			AddUser(8002, CompanyID, 8001, "disp", DateTime.Now.AddYears(1));
+			new TTransportRow { ID = TransportID, CompanyID = CompanyID, Name = "AA 1234 BB", StateNumber = "AA 1234 BB", MaxSpeed = 90, Description = "", IconTxt = "", CustomID = "", Settings = DataLibTests.FuelConfig(0, 0, 1000, 100).SaveV2(), AccumulatorXML = "", WearXML = "", DriversList = "" }.Insert();
+			new TTrackerRow { ID = 8101, CompanyID = CompanyID, TransportID = TransportID, TrackerFace = ETrackerFace.GGTracker, Settings = "", SerialNumber = "" }.Insert();
+			new TServiceRow { ID = 8102, CompanyID = CompanyID, Name = "Звіти", Description = "", Config = "", Action = (byte)EApplicationAction.Report }.Insert();
+			new TApplicationRow { ID = 8103, CompanyID = CompanyID, ServiceID = 8102, TransportList = TransportID + "|", Type = EApplicationType.On, PeriodFrom = new DateTime(2024, 3, 1), PeriodTo = new DateTime(2024, 3, 31), CreatedAt = DateTime.Now, ApprovedAt = DateTime.Now, PaperizedAt = DateTime.Now, ApplicationText = "", ApproveText = "", Config = "" }.Insert();
 			GGTransport.LoadData();
 			GGTracker.LoadData();
 			GGService.LoadData();
 			GGApplication.LoadData();
 			WriteHourFiles(DataLibTests.Track(TransportID));
-			ProgramStart.SaveSettings();
-			ProgramStart.LogIn("disp", ProgramStart.Company);
+			SaveSettings();
+			LogIn("disp");
 		}
 
 		public void Dispose()
 		{
-			ProgramStart.LogIn("admin", ProgramStart.Company);
+			LogIn("admin");
 		}
 
 		/// <summary>
