@@ -48,7 +48,7 @@ namespace GGExplorer.Tests
 			GGUser saved = GGUser.GetAllRaw().Single(u => u.Login == "ivan");
 			Assert.Equal("Іван Петренко", saved.Name);
 			Assert.Equal(GGUser.GetPassHash("password1"), saved.Password);
-			Assert.Equal(ProgramStart.CompanyID, saved.Company.ID);
+			Assert.Equal(CompanyID, saved.Company.ID);
 			Assert.True(saved.Group.IsRoot);
 		}
 
