@@ -9,12 +9,15 @@ using System.Windows.Forms;
 using gartenix.Communication.Client;
 using gartenix.Communication.Server;
 using gartenix.Core;
+using gartenix.Data;
 using GGExplorer.Client;
 using GGExplorer.Client.BusinessLogic;
+using GGExplorer.Client.Map;
 using GGExplorer.Client.Network;
 using GGExplorer.Client.Report;
 using GGExplorer.Common;
 using GGExplorer.DataLib;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace GGExplorer.Server.Tests
@@ -152,6 +155,38 @@ namespace GGExplorer.Server.Tests
 			Assert.True(GGNetwork.Instance.DeleteTrackingCell(100, new[] { lDay[1].EventTime }).Start());
 			Assert.Equal(69, LoadDay().Count);
 			Assert.ThrowsAny<Exception>(() => GGNetwork.Instance.GetTrackingData(999, new[] { lDay[0].Hour }).Start());
+		}
+
+		/// <summary>
+		/// A report of the day's track, exported to JSON, is kept by the server as the report
+		/// computed it: the distance, the drives and halts in seconds from the report's start by
+		/// the local clock, and the vehicle. The transport and its tracker come in as a sync brings
+		/// them; the demo period lets the report through the billing.
+		/// </summary>
+		[Fact]
+		public void JsonExportStoresTheReportOnTheServer()
+		{
+			GGTransport.ServerRowModification(CConnectionSource.GetConnection(false), ServerSession.Data.Find(ETableID.TTransport, 100));
+			GGTracker.ServerRowModification(CConnectionSource.GetConnection(false), ServerSession.Data.Find(ETableID.TTracker, 200));
+			GGTransport lTransport = GGTransport.GetByID(100);
+			lTransport.Config.SwitchOffNoApplication = new DateTime(2024, 6, 1);
+			MapSkin.Init();
+			var lReport = new ReportResult(new GGReport(new DateTime(2024, 5, 14), new DateTime(2024, 5, 14, 23, 59, 59), lTransport));
+			var lDone = new ManualResetEvent(false);
+			lReport.Completed += r => lDone.Set();
+			lReport.Start();
+			Assert.True(lDone.WaitOne(20000));
+			Assert.Null(lReport.Error);
+
+			string lLink = new ReportExportJSON(lReport).Export();
+			JObject lJson = JObject.Parse(ServerSession.Data.Reports[int.Parse(lLink.Split('?')[1]) - 1]);
+			Assert.Equal(54.96f, (float)lJson["distance"] / 1000, 2);
+			Assert.Equal("AE 1234 AB", (string)lJson["tr"]["stateNum"]);
+			// The first drive leaves at 5:23:56 UTC, where the first halt ends.
+			int lLeaves = (int)(new DateTime(2024, 5, 14, 5, 23, 56, DateTimeKind.Utc).ToLocalTime() - new DateTime(2024, 5, 14)).TotalSeconds;
+			Assert.Equal(4, lJson["events"]["drive"].Count());
+			Assert.Equal(lLeaves, (int)lJson["events"]["drive"][0]["from"]);
+			Assert.Equal(lLeaves, (int)lJson["events"]["stops"][0]["to"]);
 		}
 	}
 }

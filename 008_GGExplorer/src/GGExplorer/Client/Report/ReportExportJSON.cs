@@ -96,8 +96,8 @@ namespace GGExplorer.Client.Report
             {
                 drives.Add(new JObject
                 {
-                    { "from", drv.Start.EventTime - mBaseDate },
-                    { "to", drv.End.EventTime - mBaseDate }
+                    { "from", drv.Start.DEventTime.DateTimeToUnixTime() - mBaseDate },
+                    { "to", drv.End.DEventTime.DateTimeToUnixTime() - mBaseDate }
                 });
             }
             if (drives.Count > 0)
@@ -122,8 +122,8 @@ namespace GGExplorer.Client.Report
             {
                 (fl.IsSink ? sinking : filling).Add(new JObject
                 {
-                    { "from", fl.CellFrom.EventTime - mBaseDate },
-                    { "to", fl.CellTo.EventTime - mBaseDate },
+                    { "from", fl.CellFrom.DEventTime.DateTimeToUnixTime() - mBaseDate },
+                    { "to", fl.CellTo.DEventTime.DateTimeToUnixTime() - mBaseDate },
                     { "amount", fl.Value },
                     { "disabled", !fl.Enabled }
                 });
@@ -139,8 +139,8 @@ namespace GGExplorer.Client.Report
                 drives.Add(new JObject
                 {
                     { "id", fl.Zone.ID },
-                    { "from", fl.Enter.EventTime - mBaseDate },
-                    { "to", fl.Exit.EventTime - mBaseDate }
+                    { "from", fl.Enter.DEventTime.DateTimeToUnixTime() - mBaseDate },
+                    { "to", fl.Exit.DEventTime.DateTimeToUnixTime() - mBaseDate }
                 });
             }
             if (drives.Count > 0)
@@ -177,8 +177,8 @@ namespace GGExplorer.Client.Report
 
                 drives.Add(new JObject
                 {
-                    { "from", cp.TrackingCell.EventTime - mBaseDate },
-                    { "to", cur == null ? cp.TrackingCell.EventTime - mBaseDate : cur.EventTime - mBaseDate },
+                    { "from", cp.TrackingCell.DEventTime.DateTimeToUnixTime() - mBaseDate },
+                    { "to", cur == null ? cp.TrackingCell.DEventTime.DateTimeToUnixTime() - mBaseDate : cur.DEventTime.DateTimeToUnixTime() - mBaseDate },
                     { "max", spmax },
                     { "avg", spsum / spcnt },
                 });
@@ -268,9 +268,9 @@ namespace GGExplorer.Client.Report
                     if (float.IsNaN(curdt.FuelTotalFiltered) || Math.Abs(curdt.FuelTotalFiltered - det.FuelTotalFiltered) > 0.2)
                         cur.Add("f", det.FuelTotalFiltered);
 
-                // Ignition is written only on change, as 1 or 0.
-                bool curig = mTr.IgnintionSensor.GetValue(det);
-                if (curig != mTr.IgnintionSensor.GetValue(curdt))
+                // Ignition is written only on change, as 1 or 0; a vehicle without its sensor has none.
+                bool curig = mTr.IgnintionSensor != null && mTr.IgnintionSensor.GetValue(det);
+                if (mTr.IgnintionSensor != null && curig != mTr.IgnintionSensor.GetValue(curdt))
                     cur.Add("i", curig ? 1 : 0);
 
                 foreach (var adsc in mTr.Config.SensorAdc)
