@@ -69,6 +69,7 @@ namespace gartenix.Communication.Server.Faces {
 		public void Start(ICommServer pServer) {
 			this.Stop(true);
 			this.mServer = pServer;
+			mHttp.Start();
 			this.mWorkingThread = new Thread(this.WorkingProc);
 			this.mWorkingThread.Start();
 		}
@@ -96,7 +97,6 @@ namespace gartenix.Communication.Server.Faces {
 		/// Worker thread proc. Get contexts and ruten it to pool
 		/// </summary>
 		void WorkingProc() {
-			mHttp.Start();
 			try {
 				while (true) {
 					try {
@@ -133,12 +133,12 @@ namespace gartenix.Communication.Server.Faces {
 					mServer.CreateSession(newSession);
 					if (newSession.Start(ctx)) {
 						newSession.Disconnected += new SessionBackHandler(Connection_Disconnected);
+						lock (mSessions)
+							mSessions[sessionID] = newSession;
 						ctx.Response.Cookies.Add(new Cookie(SessionCookieName, sessionID.ToString()));
 						ctx.Response.ContentLength64 = 4;
 						ctx.Response.OutputStream.Write(BitConverter.GetBytes(mMagicNumber), 0, 4);
 						ctx.Response.OutputStream.Close();
-						lock (mSessions)
-							mSessions[sessionID] = newSession;
 					} else
 						newSession.Disconnect();
 				} else {
