@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -8,9 +10,11 @@ using System.Windows.Forms;
 using GGExplorer.Client;
 using GGExplorer.Client.BusinessLogic;
 using GGExplorer.Client.Controls.Editor;
+using GGExplorer.Client.Controls.Grid;
 using GGExplorer.Client.Controls.List;
 using GGExplorer.Client.Forms.Admin;
 using GGExplorer.Client.Forms.Service;
+using GGExplorer.Common;
 using GGExplorer.DataLib;
 using Xunit;
 using static GGExplorer.Tests.ProgramStart;
@@ -79,6 +83,54 @@ namespace GGExplorer.Tests
 			GGCompany.LoadData();
 			Assert.Equal(900m, GGCompany.GetByID(client.ID).Balance);
 			Assert.Equal(ECompanyStatus.Normal, GGCompany.GetByID(client.ID).Status);
+		}
+
+		/// <summary>
+		/// The month's billing of a vehicle whose report service is switched on for days 1 to 10
+		/// alone: the billing window draws those days and leaves the others empty, and a range
+		/// that reaches past them gives a user without the right to pass by no report access.
+		/// </summary>
+		[Fact]
+		public void BillingShowsTheDaysAServiceIsOnAndGivesAccessForThemAlone()
+		{
+			if (GGServiceGroup.GetAll().Count == 0) new GGServiceGroup { Name = "Дилер" }.Save();
+			GGTransport transport = new GGTransport(GGCompany.Selected) { CustomID = "Б-1" };
+			transport.Save();
+			DateTime month = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
+			new TServiceRow { ID = 8202, CompanyID = CompanyID, Name = "Звіти", Description = "", Config = "", Action = (byte)EApplicationAction.Report }.Insert();
+			new TApplicationRow { ID = 8203, CompanyID = CompanyID, ServiceID = 8202, TransportList = transport.ID + "|", Type = EApplicationType.On, PeriodFrom = month, PeriodTo = month.AddDays(9), CreatedAt = DateTime.Now, ApprovedAt = DateTime.Now, PaperizedAt = DateTime.Now, ApplicationText = "", ApproveText = "", Config = "" }.Insert();
+			GGService.LoadData();
+			GGApplication.LoadData();
+
+			// As the main window's billing button opens it, on the current month.
+			FBilling billing = new FBilling();
+			billing.Show();
+			Application.DoEvents();
+			DataGridView companies = Find<DataGridView>(billing, "grdCompany");
+			companies.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["Company"].Value == GGCompany.Selected).Selected = true;
+			DataGridView report = Find<DataGridView>(billing, "grdReport");
+			DataGridViewRow row = report.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["Transport"].Value == transport);
+			Assert.IsType<DataGridViewLayerColumn>(report.Columns["DayItem5"]);
+			Assert.Equal(Color.LightGreen, ((List<DataGridViewLayerValue>)row.Cells["DayItem5"].Value).Single().Color);
+			Assert.Empty((List<DataGridViewLayerValue>)row.Cells["DayItem20"].Value);
+			// The days are drawn as layers.
+			report.DrawToBitmap(new Bitmap(report.Width, report.Height), new Rectangle(Point.Empty, report.Size));
+			billing.Close();
+
+			// The administrator passes by right; an accountant has the billing alone.
+			AddGroup(8204, CompanyID, "Бухгалтерія", EGroupPermission.Login);
+			AddUser(8205, CompanyID, 8204, "buh", DateTime.Now.AddYears(1));
+			SaveSettings();
+			LogIn("buh");
+			try
+			{
+				Assert.True(transport.HaveServiceAccess(EApplicationAction.Report, month.AddDays(1), month.AddDays(9)));
+				Assert.False(transport.HaveServiceAccess(EApplicationAction.Report, month.AddDays(1), month.AddDays(19)));
+			}
+			finally
+			{
+				LogIn("admin");
+			}
 		}
 
 		/// <summary>

@@ -99,8 +99,9 @@ namespace GGExplorer.Client.Controls.Grid
             if (pValue == null)
                 return;
             var lValue = pValue as List<DataGridViewLayerValue>;
-            //form a background
-            base.Paint(pG, pClip, pCellBounds, pRowIndex, pCellState, pValue, pFormattedValue, pErrorText, pCellStyle, pAdvancedBorderStyle, pPaintParts & ~DataGridViewPaintParts.ErrorIcon);
+            //form a background; the content is the layers below (Mono's image cell would take the
+            //formatted value for an image)
+            base.Paint(pG, pClip, pCellBounds, pRowIndex, pCellState, pValue, pFormattedValue, pErrorText, pCellStyle, pAdvancedBorderStyle, pPaintParts & ~(DataGridViewPaintParts.ErrorIcon | DataGridViewPaintParts.ContentForeground));
             if (lValue == null || lValue.Count == 0)
                 return;
             var lColumn = (DataGridViewLayerColumn)OwningColumn;

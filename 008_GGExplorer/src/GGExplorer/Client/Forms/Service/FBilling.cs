@@ -268,9 +268,10 @@ namespace GGExplorer.Client.Forms.Service
                 // The summary row yields null here, which leads to an empty application list
                 // below.
                 mSelectedCompany = grdCompany.SelectedRows[0].Cells["Company"].Value as GGCompany;
-                // Bound directly to the per-company table built by BindTransportReport.
-                grdReport.DataSource = grdCompany.SelectedRows[0].Cells["TransportReport"].Value;
                 TuneTransportReportColumns();
+                // Bound directly to the per-company table built by BindTransportReport, once the
+                // columns are made.
+                grdReport.DataSource = grdCompany.SelectedRows[0].Cells["TransportReport"].Value;
                 if (mSelectedCompany != null)
                 {
                     wdeApplications.BindData(mSelectedCompany.Billing.GetBillingForMonth(mDateMonth).Apps);
@@ -774,7 +775,10 @@ namespace GGExplorer.Client.Forms.Service
         private void TuneTransportReportColumns()
         {
             bool zCanSeeMoney = GGUser.Current.Can(EGroupPermission.CompanyViewAll);
-            // Cleared because the number of day columns changes with the month.
+            // Cleared because the number of day columns changes with the month. Every column is
+            // made below, so none is generated from the table: Mono's grid would generate them again
+            // on the first Add, beside these.
+            grdReport.AutoGenerateColumns = false;
             grdReport.Columns.Clear();
             SetupColumn(grdReport, "Company", "", false, "");
             SetupColumn(grdReport, "Transport", "", false, "");
