@@ -8,6 +8,8 @@ using gartenix.Calc.Geometry2;
 using gartenix.Core;
 using gartenix.GL;
 using GGExplorer.Client;
+using GGExplorer.Client.Forms;
+using GGExplorer.Client.Forms.Map;
 using GGExplorer.Client.Map;
 using GGExplorer.Client.Map.GGMap;
 using GGExplorer.Client.Map.GGMap.MapProvider;
@@ -117,6 +119,56 @@ namespace GGExplorer.Tests
 				Assert.Equal(degreePerPixel / 2, map.DegreePerPixel, 4);
 				Assert.True((map.CenterCoord - centre).Length() < degreePerPixel, "centre");
 			}
+		}
+
+		/// <summary>
+		/// The search that the tools menu opens finds the road by a part of its name on the main
+		/// window's map, and choosing the result puts the cursor on the road.
+		/// </summary>
+		[Fact]
+		public void MapSearchFindsARoadByPartOfItsName()
+		{
+			MapDescriptor map = ((WGGMap)FMain.Instance.CurrentMap).MapDescr;
+			MapObject road = Objects(map).Single(o => o.Label == "М-05");
+			FMapSearch search = new FMapSearch();
+			search.Show();
+			search.Controls.OfType<TextBox>().Single().Text = "05";
+			search.Controls.OfType<Button>().Single().PerformClick();
+			ListBox results = search.Controls.OfType<ListBox>().Single();
+			ProgramStart.WaitFor(() => results.Items.Count > 0);
+			Assert.Equal("траса М-05", results.Items.Cast<object>().Single().ToString());
+			results.SelectedIndex = 0;
+			Vector2F cursor = FMain.Instance.MapCursor.Position;
+			Assert.InRange(cursor.X, road.Left, road.Right);
+			Assert.InRange(cursor.Y, road.Bottom, road.Top);
+			search.Close();
+		}
+
+		/// <summary>
+		/// The distance measure of the tools menu on the main window's map: three clicks, the
+		/// last of them the end that follows the mouse; its window counts the fixed part and its
+		/// fuel at 10 l/100 km and 50 a litre.
+		/// </summary>
+		[Fact]
+		public void DistanceMeasureCountsTheFixedPointsAndTheirFuelCost()
+		{
+			MapBase map = FMain.Instance.CurrentMap;
+			VDistanceMeasure measure = new VDistanceMeasure();
+			measure.StartEdit(null, true);
+			FTravelCost form = Application.OpenForms.OfType<FTravelCost>().Single();
+			Func<string, NumericUpDown> field = name => (NumericUpDown)typeof(FTravelCost).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+			Vector2F a = Mercator(50.45f, 30.45f), b = Mercator(50.45f, 30.60f), c = Mercator(50.50f, 30.60f);
+			foreach (Vector2F point in new[] { a, b, c })
+				measure.OnMouseClick(new MapMouseEventArgs(point, map.DegreeToPixel(point), MouseButtons.Left));
+			ProgramStart.WaitFor(() => field("numDistance").Value > 0);
+			double ab = GeoTools.GetMeterDistance(a, b) / 1000;
+			Assert.Equal(ab, (double)field("numDistance").Value, 2);
+			Assert.Equal(ab + GeoTools.GetMeterDistance(b, c) / 1000, measure.Distance / 1000, 2);
+			field("numAvgDepl").Value = 10;
+			field("numFuelCost").Value = 50;
+			Assert.Equal(ab * 5, (double)field("numCost").Value, 1);
+			form.Close();
+			Assert.False(measure.IsEditing);
 		}
 
 		static Bitmap Frame(WGGMap pMap)
