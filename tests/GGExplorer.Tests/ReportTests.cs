@@ -90,6 +90,27 @@ namespace GGExplorer.Tests
 		}
 
 		/// <summary>
+		/// With no cache of the vehicles' last data yet, the first read gathers each vehicle's own
+		/// last data file into it and writes the cache.
+		/// </summary>
+		[Fact]
+		public void LastDataIsGatheredFromTheVehiclesFilesWhenThereIsNoCache()
+		{
+			List<TrackingDataCell> track = DataLibTests.Track(ReportTrack.TransportID);
+			using (BinaryWriter writer = new BinaryWriter(File.Create(ReportDataLoader.GetLastDataName(ReportTrack.TransportID))))
+			{
+				track[0].WriteBin4(writer);
+				track[1].WriteBin4(writer);
+			}
+			string cache = GGSettings.ConfigPath + "/db/lastdata.cache";
+			File.Delete(cache);
+			typeof(ReportDataLoader).GetField("mLastDataCache", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+
+			Assert.Equal(track[1].EventTime, ReportDataLoader.LoadLastData(ReportTrack.TransportID)[1].EventTime);
+			Assert.True(File.Exists(cache));
+		}
+
+		/// <summary>
 		/// The track's drives, its halt, its 0.15 degrees east at latitude 50 and its fuel, where
 		/// the levels at the ends are means of the readings that stay within 10 l of the first.
 		/// </summary>

@@ -601,8 +601,12 @@ namespace GGExplorer.Client.Report
 				CLog.Instance.AppendDebug( "Loading last trackers data" );
 				mLastDataCache = new Dictionary<long, TrackingDataCell[]>();
 
+				// With no cache yet, it is built from each vehicle's own last data file.
 				if ( !File.Exists( LastDataCachePath ) )
+				{
+					ConvertLastData();
 					return;
+				}
 
 				using ( FileStream lStream = new FileStream( LastDataCachePath, FileMode.Open, FileAccess.Read, FileShare.None ) )
 				{
