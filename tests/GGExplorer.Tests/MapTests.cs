@@ -10,10 +10,12 @@ using gartenix.GL;
 using GGExplorer.Client;
 using GGExplorer.Client.Forms;
 using GGExplorer.Client.Forms.Map;
+using GGExplorer.Client.BusinessLogic;
 using GGExplorer.Client.Map;
 using GGExplorer.Client.Map.GGMap;
 using GGExplorer.Client.Map.GGMap.MapProvider;
 using GGExplorer.Common;
+using GGExplorer.DataLib;
 using Xunit;
 
 namespace GGExplorer.Tests
@@ -169,6 +171,22 @@ namespace GGExplorer.Tests
 			Assert.Equal(ab * 5, (double)field("numCost").Value, 1);
 			form.Close();
 			Assert.False(measure.IsEditing);
+		}
+
+		/// <summary>
+		/// A vehicle's tracker, loaded as the main window's start loads them once the user is in,
+		/// is drawn on the map at the last position that comes for it.
+		/// </summary>
+		[Fact]
+		public void TrackerLoadedAfterTheLoginIsDrawnAtItsLastPosition()
+		{
+			GGTransport transport = new GGTransport(GGCompany.Selected) { CustomID = "М-1" };
+			transport.Save();
+			new TTrackerRow { ID = 9901, CompanyID = ProgramStart.CompanyID, TransportID = transport.ID, TrackerFace = ETrackerFace.GGTracker, Settings = "", SerialNumber = "М-1" }.Insert();
+			GGTracker.LoadData();
+			GGTracker tracker = GGTracker.GetByID(9901);
+			tracker.NewTrackingCell(new TrackingDataCell { TrackerID = 9901, EventTime = CConvert.DateTimeToUnixTime(DateTime.UtcNow), Position = Mercator(50.45f, 30.55f), SatelliteCount = 8, GPSAccuracy = 1 });
+			Assert.True(tracker.CanDraw);
 		}
 
 		static Bitmap Frame(WGGMap pMap)

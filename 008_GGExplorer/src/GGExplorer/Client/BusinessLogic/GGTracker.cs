@@ -83,6 +83,10 @@ namespace GGExplorer.Client.BusinessLogic
             FMain.Instance.CustomMapObjects.Add(this);
             Alpha = 1.0f;
             PathVisible = true;
+            // Trackers are loaded once the user is in, after UserLoggedIn, so they take that
+            // user's visibility here, keyed as there.
+            if (GGUser.Current != null)
+                Visible = GGUser.Current.GuiSettings.GetObjectVisibility(typeof(GGTransport), (mRow.TransportID == 0) ? ID : mRow.TransportID, true);
         }
 
         public override void Command(Cmd pCmd)
