@@ -94,6 +94,22 @@ namespace GGExplorer.Tests
 			Assert.Equal(GGUser.Current.ID, saved.UpdatedBy);
 		}
 
+		/// <summary>
+		/// The vehicle editor that the map's vehicle tree opens beside the map, not as a dialog,
+		/// is closed by its cancel button and leaves the vehicle as it was.
+		/// </summary>
+		[Fact]
+		public void CancelClosesTheVehicleEditorOpenedFromTheMap()
+		{
+			GGTransport transport = NewTransport("К-4", true);
+			transport.Tracker.StartEdit(null, false);
+			FTransportEdit edit = Application.OpenForms.OfType<FTransportEdit>().Single();
+			Find<TextBox>(edit, "txtName").Text = "Змінено";
+			Click(edit, "btnCancel");
+			Assert.True(edit.IsDisposed);
+			Assert.NotEqual("Змінено", GGTransport.GetByID(transport.ID).Name);
+		}
+
 		[Fact]
 		public void SensorsPastedFromTheClipboardAreTheTickedOnesAndSaved()
 		{

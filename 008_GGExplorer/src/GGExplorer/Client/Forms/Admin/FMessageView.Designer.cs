@@ -78,6 +78,7 @@ namespace GGExplorer.Client.Forms.Admin
             // 
             this.btnClose.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
             this.btnClose.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnClose.Click += delegate { Close(); };
             this.btnClose.Location = new System.Drawing.Point(423, 226);
             this.btnClose.Name = "btnClose";
             this.btnClose.Size = new System.Drawing.Size(75, 23);

@@ -75,6 +75,7 @@ namespace GGExplorer.Client.Forms.Admin
             // 
             this.btnCancel.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
             this.btnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.btnCancel.Click += delegate { Close(); };
             this.btnCancel.Location = new System.Drawing.Point(483, 376);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(75, 23);

@@ -191,6 +191,7 @@ namespace GGExplorer.Client.Forms.Transport
             this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
             this.btnCancel.Anchor = ((AnchorStyles)((AnchorStyles.Bottom | AnchorStyles.Right)));
             this.btnCancel.DialogResult = DialogResult.Cancel;
+            this.btnCancel.Click += delegate { Close(); };
             this.btnCancel.Location = new Point(337, 390);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new Size(75, 23);

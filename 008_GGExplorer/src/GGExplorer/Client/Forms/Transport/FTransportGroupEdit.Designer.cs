@@ -53,6 +53,7 @@ namespace GGExplorer.Client.Forms.Transport
             this.btnCancel.Size = new Size(75, 23);
             this.btnCancel.Text = "Відміна";
             this.btnCancel.DialogResult = DialogResult.Cancel;
+            this.btnCancel.Click += delegate { Close(); };
             this.AcceptButton = this.btnSave;
             this.CancelButton = this.btnCancel;
             this.ClientSize = new Size(314, 147);
