@@ -161,5 +161,12 @@ namespace GGExplorer.Tests
 			FAdmin admin = Application.OpenForms.OfType<FAdmin>().Single();
 			admin.Close();
 		}
+
+		[Fact]
+		public void AboutShowsItsOkButtonBelowTheCopyright()
+		{
+			using (FAbout about = new FAbout())
+				Assert.False(Find<Label>(about, "lblCopyright").Bounds.IntersectsWith(Find<Button>(about, "btnOK").Bounds));
+		}
 	}
 }

@@ -53,7 +53,7 @@ namespace GGExplorer.Client.Forms
 			// btnOK
 			// 
 			this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
-			this.btnOK.Location = new System.Drawing.Point(297, 124);
+			this.btnOK.Location = new System.Drawing.Point(297, 142);
 			this.btnOK.Name = "btnOK";
 			this.btnOK.Size = new System.Drawing.Size(75, 25);
 			this.btnOK.TabIndex = 0;
@@ -63,7 +63,7 @@ namespace GGExplorer.Client.Forms
 			// 
 			this.AcceptButton = this.btnOK;
 			this.CancelButton = this.btnOK;
-			this.ClientSize = new System.Drawing.Size(384, 161);
+			this.ClientSize = new System.Drawing.Size(384, 179);
 			this.Controls.Add(this.imgLogo);
 			this.Controls.Add(this.lblTitle);
 			this.Controls.Add(this.lblVersion);
