@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.IO;
@@ -6,6 +8,8 @@ using System.Text;
 using System.Windows.Forms;
 using gartenix.Calc;
 using GGExplorer.Client.BusinessLogic;
+using GGExplorer.Client.Controls.List;
+using GGExplorer.Client.Forms;
 using GGExplorer.Client.Forms.Object;
 using GGExplorer.DataLib;
 using Xunit;
@@ -106,6 +110,30 @@ namespace GGExplorer.Tests
 			Assert.Equal("Рейс 1", saved.Name);
 			Assert.Equal(new long[] { zone.ID }, saved.Zones.Select(z => z.ID));
 			Assert.Equal(new long[] { route.ID }, saved.Routes.Select(r => r.ID));
+		}
+
+		[Fact]
+		public void ZoneSavedForTheFirstTimeShowsInTheZonesPanel()
+		{
+			Func<GGZone> save = () =>
+			{
+				GGZone zone = new GGZone("Луг " + Guid.NewGuid().ToString("N"), null) { Description = "" };
+				zone.Polygon.Add(new Vector2F(30, 50));
+				zone.Polygon.Add(new Vector2F(30.1f, 50));
+				zone.Polygon.Add(new Vector2F(30, 50.1f));
+				zone.Save();
+				return zone;
+			};
+			Func<Control, IEnumerable<Control>> all = null;
+			all = c => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(all(x)));
+			var panel = all(FMain.Instance).OfType<WAccObjects<GGZone, GGZoneGroup>>().Single();
+			TreeView tree = panel.Controls.OfType<TreeView>().Single();
+			Func<GGZone, bool> shown = z => tree.Nodes.Cast<TreeNode>().Any(g => g.Nodes.Cast<TreeNode>().Any(n => n.Tag == z));
+			GGZone first = save();
+			panel.DataBind();
+			WaitFor(() => shown(first));
+
+			Assert.True(shown(save()));
 		}
 	}
 }

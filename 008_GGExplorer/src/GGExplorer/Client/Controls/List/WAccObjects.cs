@@ -364,9 +364,9 @@ namespace GGExplorer.Client.Controls.List
       // GetGroup. The ID -1 stands for the no-group node and matches sessionID below.
       IGGLogicBase newObjGroup = (mGroupProperty.Name == "Company") ? pObject.Company : (IGGLogicBase)pObject.GetGroup();
       long newGroupID = newObjGroup == null ? -1 : newObjGroup.ID;
+      bool found = false;
       foreach (TreeNode groupnode in trvObjects.Nodes)
       {
-        bool found = false;
         TObjectGroup session = groupnode.Tag as TObjectGroup;
         long sessionID = session == null ? -1 : session.ID;
         foreach (TreeNode objnode in groupnode.Nodes)
@@ -396,6 +396,8 @@ namespace GGExplorer.Client.Controls.List
         }
         if (found) break;
       }
+      // An object saved for the first time is shown by rebuilding its group's node.
+      if (!found) RebindGroup(newObjGroup);
     }
 
     private void RebindGroup(IGGLogicBase pGroup)
