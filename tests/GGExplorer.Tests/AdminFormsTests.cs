@@ -57,6 +57,21 @@ namespace GGExplorer.Tests
 		}
 
 		[Fact]
+		public void SimCardEditedInAdminIsSaved()
+		{
+			GGSimCard card = new GGSimCard { Number = 7 };
+			card.Save();
+			// As the SIM cards tab's edit button opens it, on a card already stored.
+			Answer(f => f is FSimCard, f =>
+			{
+				Find<TextBox>(f, "txtComment").Text = "У сейфі";
+				Click(f, "btnSave");
+			}, () => new FSimCard(card).ShowDialog());
+
+			Assert.Equal("У сейфі", TSimCard.SelectRow(card.ID).Comment);
+		}
+
+		[Fact]
 		public void BalanceFileImportedInImportBalanceSetsTheBalance()
 		{
 			GGServiceGroup agent = new GGServiceGroup { Name = "Агент" };

@@ -154,8 +154,8 @@ namespace GGExplorer.DataLib
 
 				}
 				// The state is set once after the loop, so a reader with zero fields still gives a
-				// row in state New with all fields at their defaults.
-				__mRowState__ = ERowState.New;
+				// row in state Normal with all fields at their defaults.
+				__mRowState__ = ERowState.Normal;
 		}
 
 		/// <summary>
@@ -603,7 +603,7 @@ namespace GGExplorer.DataLib
 			_mComment = mComment;
 			_mExtra = mExtra;
 			_mPhoneNumber = mPhoneNumber;
- 			__mRowState__ = ERowState.New;
+ 			__mRowState__ = ERowState.Normal;
 		}
 
 
@@ -706,7 +706,7 @@ namespace GGExplorer.DataLib
 			_mComment = mComment;
 			_mExtra = mExtra;
 			_mPhoneNumber = mPhoneNumber;
- 			__mRowState__ = ERowState.New;
+ 			__mRowState__ = ERowState.Normal;
 		}
 		#endregion
 
@@ -794,7 +794,7 @@ namespace GGExplorer.DataLib
 		public CRow GetOriginalRow()
 		{
 			// The object initializer goes through the property setters, which call Modify().
-			// Setting __mRowState__ last, to New, overrides that. The shadow fields of the new row
+			// Setting __mRowState__ last, to Normal, overrides that. The shadow fields of the new row
 			// stay at their defaults, so calling RevertChanges on the copy clears it.
 			return new TSimCardRow()
 			{
@@ -814,7 +814,7 @@ namespace GGExplorer.DataLib
 				Extra = _mExtra,
 				PhoneNumber = _mPhoneNumber,
 				RowTag = RowTag,
-				__mRowState__ = ERowState.New
+				__mRowState__ = ERowState.Normal
 			};
 		}
 
@@ -942,7 +942,7 @@ namespace GGExplorer.DataLib
 			_mComment = mComment;
 			_mExtra = mExtra;
 			_mPhoneNumber = mPhoneNumber;
- 			__mRowState__ = ERowState.New;
+ 			__mRowState__ = ERowState.Normal;
 		}
 		#region Методы реализующие интерфейс ISyncRow
 		/// <summary>
