@@ -148,6 +148,20 @@ namespace GGExplorer.Tests
 			}
 		}
 
+		[Fact]
+		public void BillingTurnsToTheMonthBefore()
+		{
+			FBilling billing = new FBilling();
+			billing.Show();
+			Application.DoEvents();
+			// The company grid is bound to the month's new table; its rows are coloured by columns
+			// of the table.
+			((ToolStripButton)typeof(FBilling).GetField("btnMonthBack", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(billing)).PerformClick();
+			DataGridView companies = Find<DataGridView>(billing, "grdCompany");
+			Assert.Contains(companies.Rows.Cast<DataGridViewRow>(), r => "Усього".Equals(r.Cells["CompanyName"].Value));
+			billing.Close();
+		}
+
 		/// <summary>
 		/// A balance sheet as the import reads it, in Excel 95's format (BIFF5 records in an OLE
 		/// compound file of one stream): the agent's name in A1, then a row with the tax number in

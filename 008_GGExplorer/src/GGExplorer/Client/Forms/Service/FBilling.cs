@@ -701,6 +701,7 @@ namespace GGExplorer.Client.Forms.Service
             // Captured before binding, because assigning DataSource raises SelectionChanged, which
             // overwrites mSelectedCompany with whatever row the grid selects first.
             GGCompany lSelCompany = mSelectedCompany;
+            grdCompany.Columns.Clear();
             grdCompany.DataSource = mCompanyReport;
             TuneCompanyReportColumns();
             grdReport.DataSource = null;
