@@ -57,6 +57,21 @@ namespace GGExplorer.Tests
 		}
 
 		[Fact]
+		public void SimCardEditedInAdminIsSaved()
+		{
+			GGSimCard card = new GGSimCard { Number = 7 };
+			card.Save();
+			// As the SIM cards tab's edit button opens it, on a card already stored.
+			Answer(f => f is FSimCard, f =>
+			{
+				Find<TextBox>(f, "txtComment").Text = "У сейфі";
+				Click(f, "btnSave");
+			}, () => new FSimCard(card).ShowDialog());
+
+			Assert.Equal("У сейфі", TSimCard.SelectRow(card.ID).Comment);
+		}
+
+		[Fact]
 		public void BalanceFileImportedInImportBalanceSetsTheBalance()
 		{
 			GGServiceGroup agent = new GGServiceGroup { Name = "Агент" };
@@ -131,6 +146,20 @@ namespace GGExplorer.Tests
 			{
 				LogIn("admin");
 			}
+		}
+
+		[Fact]
+		public void BillingTurnsToTheMonthBefore()
+		{
+			FBilling billing = new FBilling();
+			billing.Show();
+			Application.DoEvents();
+			// The company grid is bound to the month's new table; its rows are coloured by columns
+			// of the table.
+			((ToolStripButton)typeof(FBilling).GetField("btnMonthBack", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(billing)).PerformClick();
+			DataGridView companies = Find<DataGridView>(billing, "grdCompany");
+			Assert.Contains(companies.Rows.Cast<DataGridViewRow>(), r => "Усього".Equals(r.Cells["CompanyName"].Value));
+			billing.Close();
 		}
 
 		/// <summary>
