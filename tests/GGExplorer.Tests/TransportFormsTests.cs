@@ -110,6 +110,18 @@ namespace GGExplorer.Tests
 			Assert.NotEqual("Змінено", GGTransport.GetByID(transport.ID).Name);
 		}
 
+		/// <summary>
+		/// A group added in the vehicle list is saved (as FTransportGroupEdit saves it) and listed in
+		/// its company.
+		/// </summary>
+		[Fact]
+		public void NewVehicleGroupIsSaved()
+		{
+			new GGTransportGroup(GGCompany.Selected) { Name = "Самоскиди", Description = "" }.Save();
+			GGTransportGroup.LoadData();
+			Assert.Contains(GGTransportGroup.GetByCompany(GGCompany.Selected), g => g.Name == "Самоскиди");
+		}
+
 		[Fact]
 		public void SensorsPastedFromTheClipboardAreTheTickedOnesAndSaved()
 		{

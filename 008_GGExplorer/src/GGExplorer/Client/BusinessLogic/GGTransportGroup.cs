@@ -98,6 +98,7 @@ namespace GGExplorer.Client.BusinessLogic
             base(new TTransportGroupRow(), EGroupPermission.TransportGroupEdit, EGroupPermission.TransportGroupEdit, EGroupPermission.TransportGroupEdit)
         {
             mRow.CompanyID = pCompany.ID;
+            mRow.XmlPermissions = new TransportAccess().Save();
         }
 
         public GGTransportGroup(TTransportGroupRow pRow) :
