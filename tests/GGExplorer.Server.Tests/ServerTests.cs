@@ -30,7 +30,7 @@ namespace GGExplorer.Server.Tests
 	public class StandIn : IDisposable
 	{
 		private readonly CommServer<ServerSession> mServer;
-		private readonly Form mRoot = new Form();
+		internal readonly Form mRoot = new Form();
 		internal readonly ELoginResult FirstLogin;
 
 		public StandIn()
@@ -155,6 +155,28 @@ namespace GGExplorer.Server.Tests
 			Assert.True(GGNetwork.Instance.DeleteTrackingCell(100, new[] { lDay[1].EventTime }).Start());
 			Assert.Equal(69, LoadDay().Count);
 			Assert.ThrowsAny<Exception>(() => GGNetwork.Instance.GetTrackingData(999, new[] { lDay[0].Hour }).Start());
+		}
+
+		/// <summary>
+		/// A point saved unchanged from the tracking data table's cell editor keeps its time.
+		/// </summary>
+		[Fact]
+		public void PointSavedFromItsEditFormKeepsItsTime()
+		{
+			TrackingDataCell lCell = ServerSession.Data.Track(101)[0];
+			var lShown = new TrackingDataCell { TransportID = 101, TrackerID = lCell.TrackerID, EventTime = lCell.EventTime, Position = GeoTools.WorldToMercator(lCell.Position), SatelliteCount = 8 };
+			Form lForm = null, lBox = null;
+			mStandIn.mRoot.Invoke((Action)(() => (lForm = new GGExplorer.Client.Forms.Transport.FTrackingDataCellEdit(lShown)).Show()));
+			mStandIn.mRoot.BeginInvoke((Action)(() => ((Button)lForm.Controls.Find("btnSave", true)[0]).PerformClick()));
+			// The save ends with a message, answered from here.
+			for (int i = 0; lBox == null && i < 400; i++)
+			{
+				Thread.Sleep(50);
+				mStandIn.mRoot.Invoke((Action)(() => lBox = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")));
+			}
+			mStandIn.mRoot.Invoke((Action)(() => lBox.Close()));
+
+			Assert.Contains(ServerSession.Data.Track(101), c => c.EventTime == lCell.EventTime);
 		}
 
 		/// <summary>
