@@ -1,11 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using GGExplorer.Client;
 using GGExplorer.Client.BusinessLogic;
+using GGExplorer.Client.Controls.Grid;
 using GGExplorer.Client.Report;
 using GGExplorer.Client.Tools;
 using GGExplorer.Common;
@@ -135,6 +137,27 @@ namespace GGExplorer.Tests
 			Assert.Equal(51.12f, report.FuelAtStart, 2);
 			Assert.Equal(89.4f, report.FuelAtEnd, 2);
 			Assert.Equal(1.02f, report.FuelDepletion, 2);
+		}
+
+		/// <summary>
+		/// The shown report's drive panel draws its day row, whose chart cell holds the two drives.
+		/// </summary>
+		[Fact]
+		public void DrivePanelDrawsTheDaysDrives()
+		{
+			ReportResult report = BuildReport();
+			ReportView.Instance.ShowReport(report);
+			try
+			{
+				report.TabView.ActivatePanel(report.DriveChart);
+				DataGridView grid = Find<DataGridView>(report.DriveChart, "grdDriveByDay");
+				Assert.Equal(2, ((List<DataGridViewPeriodBarValue>)grid.Rows[0].Cells["Bar"].Value).Count);
+				grid.DrawToBitmap(new Bitmap(grid.Width, grid.Height), new Rectangle(Point.Empty, grid.Size));
+			}
+			finally
+			{
+				ReportView.Instance.CloseAll(false);
+			}
 		}
 
 		/// <summary>

@@ -144,8 +144,9 @@ namespace GGExplorer.Client.Controls.Grid
             // A null value paints nothing, not even the background.
             if (pValue == null)
                 return;
-            //form a background
-            base.Paint(pG, pClip, pCellBounds, pRowIndex, pCellState, pValue, pFormattedValue, pErrorText, pCellStyle, pAdvancedBorderStyle, pPaintParts & ~DataGridViewPaintParts.ErrorIcon);
+            //form a background; the content is the periods below (Mono's image cell would take the
+            //formatted value for an image)
+            base.Paint(pG, pClip, pCellBounds, pRowIndex, pCellState, pValue, pFormattedValue, pErrorText, pCellStyle, pAdvancedBorderStyle, pPaintParts & ~(DataGridViewPaintParts.ErrorIcon | DataGridViewPaintParts.ContentForeground));
             // Any value that is not a period list is drawn as an empty list, so only the
             // background and divider lines appear.
             var lValue = pValue is List<DataGridViewPeriodBarValue> ? (List<DataGridViewPeriodBarValue>)pValue : new List<DataGridViewPeriodBarValue>();
