@@ -8,6 +8,7 @@ using System.Xml;
 using GGExplorer.Client;
 using GGExplorer.Client.BusinessLogic;
 using GGExplorer.Client.Controls.Grid;
+using GGExplorer.Client.Forms.Report;
 using GGExplorer.Client.Report;
 using GGExplorer.Client.Tools;
 using GGExplorer.Common;
@@ -157,6 +158,33 @@ namespace GGExplorer.Tests
 			finally
 			{
 				ReportView.Instance.CloseAll(false);
+			}
+		}
+
+		/// <summary>
+		/// The group report window draws its trip grid without asking for it to be drawn again, which
+		/// under Mono drew it on and on.
+		/// </summary>
+		[Fact]
+		public void GroupReportDrawsItsTripGridOnce()
+		{
+			DateTime day = DataLibTests.Start.ToLocalTime().Date;
+			ReportGroup group = new ReportGroup(new GGReport(day, day.AddDays(1).AddSeconds(-1), new[] { GGTransport.GetByID(ReportTrack.TransportID) }));
+			bool completed = false;
+			group.OnCompleted += delegate { completed = true; };
+			group.Start();
+			WaitFor(() => completed);
+			using (FReportGroup form = new FReportGroup(group))
+			{
+				form.Show();
+				DataGridView grid = Find<DataGridView>(form, "grdGroupTripReport");
+				Assert.Equal("AA 1234 BB", grid.Rows[0].Cells["Transport"].Value);
+				// The first drawing lays the grid out; a second one asks for no other.
+				grid.DrawToBitmap(new Bitmap(grid.Width, grid.Height), new Rectangle(Point.Empty, grid.Size));
+				int invalidated = 0;
+				grid.Invalidated += delegate { invalidated++; };
+				grid.DrawToBitmap(new Bitmap(grid.Width, grid.Height), new Rectangle(Point.Empty, grid.Size));
+				Assert.Equal(0, invalidated);
 			}
 		}
 

@@ -183,7 +183,9 @@ namespace GGExplorer.Client.Controls.ReportPanel
             // DBNull cells (most totals-row cells) are left unformatted. This also keeps the
             // StayTime branch from running without a ReportResult.
             if (e.Value == DBNull.Value) return;
-            grdGroupTripReport.Columns["Report"].Visible = false;
+            // Only when shown: Mono's grid repaints on every set, which would format again.
+            if (grdGroupTripReport.Columns["Report"].Visible)
+                grdGroupTripReport.Columns["Report"].Visible = false;
             string colName = grdGroupTripReport.Columns[e.ColumnIndex].DataPropertyName;
             if (colName == "ConsumptionDiffPercent" || colName == "ConsumptionDiffVal" || colName == "Economy")
             {
