@@ -2,12 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using GGExplorer.Client;
 using GGExplorer.Client.BusinessLogic;
 using GGExplorer.Client.Controls.Grid;
+using GGExplorer.Client.Controls.ReportPanel;
 using GGExplorer.Client.Forms.Report;
 using GGExplorer.Client.Report;
 using GGExplorer.Client.Tools;
@@ -168,15 +170,8 @@ namespace GGExplorer.Tests
 		[Fact]
 		public void GroupReportDrawsItsTripGridOnce()
 		{
-			DateTime day = DataLibTests.Start.ToLocalTime().Date;
-			ReportGroup group = new ReportGroup(new GGReport(day, day.AddDays(1).AddSeconds(-1), new[] { GGTransport.GetByID(ReportTrack.TransportID) }));
-			bool completed = false;
-			group.OnCompleted += delegate { completed = true; };
-			group.Start();
-			WaitFor(() => completed);
-			using (FReportGroup form = new FReportGroup(group))
+			using (FReportGroup form = ShowGroupReport())
 			{
-				form.Show();
 				DataGridView grid = Find<DataGridView>(form, "grdGroupTripReport");
 				Assert.Equal("AA 1234 BB", grid.Rows[0].Cells["Transport"].Value);
 				// The first drawing lays the grid out; a second one asks for no other.
@@ -186,6 +181,38 @@ namespace GGExplorer.Tests
 				grid.DrawToBitmap(new Bitmap(grid.Width, grid.Height), new Rectangle(Point.Empty, grid.Size));
 				Assert.Equal(0, invalidated);
 			}
+		}
+
+		/// <summary>
+		/// The group report's days, picked in its window: the vehicle's day with its distance in
+		/// km to two places, and no column of the report objects.
+		/// </summary>
+		[Fact]
+		public void GroupReportByDaysShowsTheDayFormatted()
+		{
+			using (FReportGroup form = ShowGroupReport())
+			{
+				((ToolStripDropDownButton)Find<ToolStrip>(form, "barMain").Items["btnViewType"]).DropDownItems["mnuTripReportByDay"].PerformClick();
+				DataGridView grid = Find<WReportGroupTripByDay>(form, "pnlTripReportByDay").Controls.OfType<DataGridView>().Single();
+				Assert.False(grid.Columns["Report"].Visible);
+				Assert.Equal("10.72", grid.Rows[0].Cells["Пробіг, км"].FormattedValue);
+			}
+		}
+
+		/// <summary>
+		/// The group report of the track's day for its vehicle, shown as FReportGroupProgress shows it.
+		/// </summary>
+		private static FReportGroup ShowGroupReport()
+		{
+			DateTime day = DataLibTests.Start.ToLocalTime().Date;
+			ReportGroup group = new ReportGroup(new GGReport(day, day.AddDays(1).AddSeconds(-1), new[] { GGTransport.GetByID(ReportTrack.TransportID) }));
+			bool completed = false;
+			group.OnCompleted += delegate { completed = true; };
+			group.Start();
+			WaitFor(() => completed);
+			FReportGroup form = new FReportGroup(group);
+			form.Show();
+			return form;
 		}
 
 		/// <summary>

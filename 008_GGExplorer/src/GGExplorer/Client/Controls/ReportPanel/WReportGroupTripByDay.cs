@@ -28,6 +28,7 @@ namespace GGExplorer.Client.Controls.ReportPanel
 			grdReport.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 			grdReport.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells;
 			grdReport.CellDoubleClick += new DataGridViewCellEventHandler(grdReport_CellDoubleClick);
+			grdReport.DataBindingComplete += new DataGridViewBindingCompleteEventHandler(grdReport_DataBindingComplete);
 			docPrint = new PrintDocument();
 			docPrint.BeginPrint += delegate { mPrintedRows = 0; };
 			docPrint.PrintPage += new PrintPageEventHandler(docPrint_PrintPage);
@@ -65,6 +66,14 @@ namespace GGExplorer.Client.Controls.ReportPanel
 						day.Depletion, day.DepletionPerKm);
 				}
 			grdReport.DataSource = dt;
+		}
+
+		/// <summary>
+		/// Mono's grid makes its columns again when the window shows, so they are set after each
+		/// binding.
+		/// </summary>
+		private void grdReport_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+		{
 			grdReport.Columns["Report"].Visible = false;
 			foreach (DataGridViewColumn column in grdReport.Columns)
 				if (column.ValueType == typeof(float))
