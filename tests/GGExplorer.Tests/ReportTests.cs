@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -196,6 +197,26 @@ namespace GGExplorer.Tests
 				DataGridView grid = Find<WReportGroupTripByDay>(form, "pnlTripReportByDay").Controls.OfType<DataGridView>().Single();
 				Assert.False(grid.Columns["Report"].Visible);
 				Assert.Equal("10.72", grid.Rows[0].Cells["Пробіг, км"].FormattedValue);
+			}
+		}
+
+		/// <summary>
+		/// An edge report opened again from the previous reports and composed unchanged shows the
+		/// vehicle at the moment it was asked for, not an hour before.
+		/// </summary>
+		[Fact]
+		public void EdgeReportOpenedAgainShowsTheSameMoment()
+		{
+			// On a half hour, which the report's time bar keeps.
+			DateTime time = DataLibTests.Start.ToLocalTime().AddMinutes(30);
+			FReportEdgeRequest request = new FReportEdgeRequest(new GGReport(time, new[] { GGTransport.GetByID(ReportTrack.TransportID) }));
+			request.Show();
+			Click(request, "btnCompose");
+			WaitFor(() => Application.OpenForms.OfType<FReportGroup>().Any());
+			using (FReportGroup form = Application.OpenForms.OfType<FReportGroup>().Single())
+			{
+				DataGridView grid = Find<WReportGroupEdge>(form, "pnlEdgeReport").Controls.OfType<DataGridView>().Single();
+				Assert.Equal(time, ((DataTable)grid.DataSource).Rows[0]["EventTime"]);
 			}
 		}
 

@@ -38,8 +38,8 @@ namespace GGExplorer.Client.Forms.Report
 
             mOriginalReport = pReport;
             pnlTransportList.BindData(mOriginalReport.TransportList);
-            dtpDate.Value = pReport.DateFrom.Date;
-            dtpTime.Value = pReport.DateFrom;
+            dtpDate.Value = pReport.EdgeDate.Date;
+            dtpTime.Value = pReport.EdgeDate;
         }
 
         private void btnCompose_Click(object sender, EventArgs e)
