@@ -221,6 +221,30 @@ namespace GGExplorer.Tests
 		}
 
 		/// <summary>
+		/// The fee report shows the vehicles of the company picked in its list, and again when the
+		/// total row is picked next.
+		/// </summary>
+		[Fact]
+		public void FeeReportShowsTheVehiclesOfEachCompanyPicked()
+		{
+			FFeeReport form = new FFeeReport();
+			form.Show();
+			try
+			{
+				DataGridView companies = Find<DataGridView>(form, "grdCompany"), vehicles = Find<DataGridView>(form, "grdReport");
+				WaitFor(() => companies.Rows.Count > 0);
+				companies.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["Company"].Value == GGCompany.Selected).Selected = true;
+				Assert.Equal("AA 1234 BB", vehicles.Rows[0].Cells["TransportName"].Value);
+				companies.Rows[companies.Rows.Count - 1].Selected = true;
+				Assert.Equal("AA 1234 BB", vehicles.Rows[0].Cells["TransportName"].Value);
+			}
+			finally
+			{
+				form.Close();
+			}
+		}
+
+		/// <summary>
 		/// The group report of the track's day for its vehicle, shown as FReportGroupProgress shows it.
 		/// </summary>
 		private static FReportGroup ShowGroupReport()

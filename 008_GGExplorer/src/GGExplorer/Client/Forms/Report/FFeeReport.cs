@@ -154,7 +154,10 @@ namespace GGExplorer.Client.Forms.Report {
 
 		private void grdCompany_SelectionChanged(object sender, EventArgs e) {
 			if (grdCompany.SelectedRows.Count > 0) {
-				// Each company row carries its own transport DataTable, which is shown as is.
+				// Each company row carries its own transport DataTable, which is shown as is. The
+				// old columns go first: Mono's grid removes them one by one on a new source and
+				// formats the rows left between, whose cells miss the removed ones.
+				grdReport.Columns.Clear();
 				grdReport.DataSource = grdCompany.SelectedRows[0].Cells["TransportReport"].Value;
 				TuneTransportReportColumns();
 				SetTransportToolTips();
