@@ -1,11 +1,17 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using GGExplorer.Client;
 using GGExplorer.Client.BusinessLogic;
+using GGExplorer.Client.Controls.Grid;
+using GGExplorer.Client.Controls.ReportPanel;
+using GGExplorer.Client.Forms.Report;
 using GGExplorer.Client.Report;
 using GGExplorer.Client.Tools;
 using GGExplorer.Common;
@@ -135,6 +141,123 @@ namespace GGExplorer.Tests
 			Assert.Equal(51.12f, report.FuelAtStart, 2);
 			Assert.Equal(89.4f, report.FuelAtEnd, 2);
 			Assert.Equal(1.02f, report.FuelDepletion, 2);
+		}
+
+		/// <summary>
+		/// The shown report's drive panel draws its day row, whose chart cell holds the two drives.
+		/// </summary>
+		[Fact]
+		public void DrivePanelDrawsTheDaysDrives()
+		{
+			ReportResult report = BuildReport();
+			ReportView.Instance.ShowReport(report);
+			try
+			{
+				report.TabView.ActivatePanel(report.DriveChart);
+				DataGridView grid = Find<DataGridView>(report.DriveChart, "grdDriveByDay");
+				Assert.Equal(2, ((List<DataGridViewPeriodBarValue>)grid.Rows[0].Cells["Bar"].Value).Count);
+				grid.DrawToBitmap(new Bitmap(grid.Width, grid.Height), new Rectangle(Point.Empty, grid.Size));
+			}
+			finally
+			{
+				ReportView.Instance.CloseAll(false);
+			}
+		}
+
+		/// <summary>
+		/// The group report window draws its trip grid without asking for it to be drawn again, which
+		/// under Mono drew it on and on.
+		/// </summary>
+		[Fact]
+		public void GroupReportDrawsItsTripGridOnce()
+		{
+			using (FReportGroup form = ShowGroupReport())
+			{
+				DataGridView grid = Find<DataGridView>(form, "grdGroupTripReport");
+				Assert.Equal("AA 1234 BB", grid.Rows[0].Cells["Transport"].Value);
+				// The first drawing lays the grid out; a second one asks for no other.
+				grid.DrawToBitmap(new Bitmap(grid.Width, grid.Height), new Rectangle(Point.Empty, grid.Size));
+				int invalidated = 0;
+				grid.Invalidated += delegate { invalidated++; };
+				grid.DrawToBitmap(new Bitmap(grid.Width, grid.Height), new Rectangle(Point.Empty, grid.Size));
+				Assert.Equal(0, invalidated);
+			}
+		}
+
+		/// <summary>
+		/// The group report's days, picked in its window: the vehicle's day with its distance in
+		/// km to two places, and no column of the report objects.
+		/// </summary>
+		[Fact]
+		public void GroupReportByDaysShowsTheDayFormatted()
+		{
+			using (FReportGroup form = ShowGroupReport())
+			{
+				((ToolStripDropDownButton)Find<ToolStrip>(form, "barMain").Items["btnViewType"]).DropDownItems["mnuTripReportByDay"].PerformClick();
+				DataGridView grid = Find<WReportGroupTripByDay>(form, "pnlTripReportByDay").Controls.OfType<DataGridView>().Single();
+				Assert.False(grid.Columns["Report"].Visible);
+				Assert.Equal("10.72", grid.Rows[0].Cells["Пробіг, км"].FormattedValue);
+			}
+		}
+
+		/// <summary>
+		/// An edge report opened again from the previous reports and composed unchanged shows the
+		/// vehicle at the moment it was asked for, not an hour before.
+		/// </summary>
+		[Fact]
+		public void EdgeReportOpenedAgainShowsTheSameMoment()
+		{
+			// On a half hour, which the report's time bar keeps.
+			DateTime time = DataLibTests.Start.ToLocalTime().AddMinutes(30);
+			FReportEdgeRequest request = new FReportEdgeRequest(new GGReport(time, new[] { GGTransport.GetByID(ReportTrack.TransportID) }));
+			request.Show();
+			Click(request, "btnCompose");
+			WaitFor(() => Application.OpenForms.OfType<FReportGroup>().Any());
+			using (FReportGroup form = Application.OpenForms.OfType<FReportGroup>().Single())
+			{
+				DataGridView grid = Find<WReportGroupEdge>(form, "pnlEdgeReport").Controls.OfType<DataGridView>().Single();
+				Assert.Equal(time, ((DataTable)grid.DataSource).Rows[0]["EventTime"]);
+			}
+		}
+
+		/// <summary>
+		/// The fee report shows the vehicles of the company picked in its list, and again when the
+		/// total row is picked next.
+		/// </summary>
+		[Fact]
+		public void FeeReportShowsTheVehiclesOfEachCompanyPicked()
+		{
+			FFeeReport form = new FFeeReport();
+			form.Show();
+			try
+			{
+				DataGridView companies = Find<DataGridView>(form, "grdCompany"), vehicles = Find<DataGridView>(form, "grdReport");
+				WaitFor(() => companies.Rows.Count > 0);
+				companies.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["Company"].Value == GGCompany.Selected).Selected = true;
+				Assert.Equal("AA 1234 BB", vehicles.Rows[0].Cells["TransportName"].Value);
+				companies.Rows[companies.Rows.Count - 1].Selected = true;
+				Assert.Equal("AA 1234 BB", vehicles.Rows[0].Cells["TransportName"].Value);
+			}
+			finally
+			{
+				form.Close();
+			}
+		}
+
+		/// <summary>
+		/// The group report of the track's day for its vehicle, shown as FReportGroupProgress shows it.
+		/// </summary>
+		private static FReportGroup ShowGroupReport()
+		{
+			DateTime day = DataLibTests.Start.ToLocalTime().Date;
+			ReportGroup group = new ReportGroup(new GGReport(day, day.AddDays(1).AddSeconds(-1), new[] { GGTransport.GetByID(ReportTrack.TransportID) }));
+			bool completed = false;
+			group.OnCompleted += delegate { completed = true; };
+			group.Start();
+			WaitFor(() => completed);
+			FReportGroup form = new FReportGroup(group);
+			form.Show();
+			return form;
 		}
 
 		/// <summary>
