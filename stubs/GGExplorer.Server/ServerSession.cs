@@ -344,7 +344,8 @@ namespace GGExplorer.Server
 		}
 
 		/// <summary>
-		/// The last odometer reading up to pForTime, plus the km the track covers since.
+		/// The last odometer reading up to pForTime, plus the metres the track covers since (the
+		/// client keeps odometers in metres).
 		/// </summary>
 		[SharedMethod]
 		public float GetTransportOdometer(long pTransportID, DateTime pForTime)
@@ -354,15 +355,15 @@ namespace GGExplorer.Server
 				.Where(o => o.TransportID == pTransportID && !o.Deleted && o.ChangeTime.ToUniversalTime() <= lFor).OrderBy(o => o.ChangeTime).LastOrDefault();
 			int lFrom = lReading == null ? int.MinValue : CConvert.DateTimeToUnixTime(lReading.ChangeTime.ToUniversalTime());
 			int lTo = CConvert.DateTimeToUnixTime(lFor);
-			double lKm = lReading == null ? 0 : lReading.NewValue;
+			double lMeters = lReading == null ? 0 : lReading.NewValue;
 			TrackingDataCell lPrev = null;
 			foreach (TrackingDataCell lCell in Track(pTransportID).Where(c => c.HasGPS && c.EventTime > lFrom && c.EventTime <= lTo))
 			{
 				if (lPrev != null)
-					lKm += GeoTools.GetMeterDistance(lPrev.Position, lCell.Position, 0, false) / 1000;
+					lMeters += GeoTools.GetMeterDistance(lPrev.Position, lCell.Position, 0, false);
 				lPrev = lCell;
 			}
-			return (float)lKm;
+			return (float)lMeters;
 		}
 
 		/// <summary>

@@ -128,9 +128,35 @@ namespace GGExplorer.Server.Tests
 			lResult = GGNetwork.Instance.Sync(new SyncRequest()).Start();
 			Assert.Empty(lResult.DbChanges);
 			Assert.Empty(lResult.LastTrackerData);
-			// The posted reading counts from its time: the track's km after 8:00 UTC are added to it.
-			float lKm = GGNetwork.Instance.GetTransportOdometer(100, new DateTime(2024, 5, 14, 20, 0, 0, DateTimeKind.Utc)).Start();
-			Assert.InRange(lKm, 200030, 200037);
+			// The posted reading counts from its time: the track's metres after 8:00 UTC are added to it.
+			float lMeters = GGNetwork.Instance.GetTransportOdometer(100, new DateTime(2024, 5, 14, 20, 0, 0, DateTimeKind.Utc)).Start();
+			Assert.InRange(lMeters, 230000, 237000);
+		}
+
+		/// <summary>
+		/// A log book entry shows the picked vehicle's odometer in km from the server's metres: the
+		/// Renault Master has no reading, so its whole track, 7.15 km.
+		/// </summary>
+		[Fact]
+		public void LogBookEntryShowsTheVehiclesOdometerInKm()
+		{
+			GGTransport.ServerRowModification(CConnectionSource.GetConnection(false), ServerSession.Data.Find(ETableID.TTransport, 101));
+			NumericUpDown lOdometer = null;
+			mStandIn.mRoot.Invoke((Action)(() =>
+			{
+				var lForm = new GGExplorer.Client.Forms.Admin.FLogBookEdit();
+				lOdometer = (NumericUpDown)lForm.Controls.Find("numOdometer", true)[0];
+				var lVehicles = (ComboBox)lForm.Controls.Find("cmbTransport", true)[0];
+				lVehicles.SelectedIndex = lVehicles.FindStringExact("Renault Master");
+			}));
+			decimal lKm = 0;
+			for (int i = 0; lKm == 0 && i < 200; i++)
+			{
+				Thread.Sleep(50);
+				mStandIn.mRoot.Invoke((Action)(() => lKm = lOdometer.Value));
+			}
+
+			Assert.Equal(7.15m, Math.Round(lKm, 2));
 		}
 
 		private static List<TrackingDataCell> LoadDay()
