@@ -189,6 +189,33 @@ namespace GGExplorer.Tests
 			Assert.True(tracker.CanDraw);
 		}
 
+		/// <summary>
+		/// A dot of a vehicle's trail clicked on the main window's map shows in the log bar's
+		/// "Точка" page, its position as latitude and longitude in degrees.
+		/// </summary>
+		[Fact]
+		public void TrailDotClickedOnTheMapShowsItsLatitudeInThePointPage()
+		{
+			new TTrackerRow { ID = 9902, CompanyID = ProgramStart.CompanyID, TrackerFace = ETrackerFace.GGTracker, Settings = "", SerialNumber = "Т-2" }.Insert();
+			GGTracker.LoadData();
+			GGTracker tracker = GGTracker.GetByID(9902);
+			tracker.Visible = true;
+			int time = CConvert.DateTimeToUnixTime(DateTime.UtcNow) - 60;
+			TrackingDataCell[] trail = Enumerable.Range(0, 3).Select(i => new TrackingDataCell { TrackerID = 9902, EventTime = time + i * 10, Position = Mercator(50.45f, 30.50f + i * 0.01f), SatelliteCount = 8, GPSAccuracy = 1 }).ToArray();
+			foreach (TrackingDataCell cell in trail)
+				tracker.NewTrackingCell(cell);
+			MapBase map = FMain.Instance.CurrentMap;
+			map.Refresh();
+			// Only the dots that the map has drawn take clicks.
+			ProgramStart.WaitFor(() => trail[0].Visible);
+			Assert.True(tracker.OnMouseClick(new MapMouseEventArgs(trail[0].Position, map.DegreeToPixel(trail[0].Position), MouseButtons.Left)));
+
+			Control page = (Control)typeof(FMain).GetField("mDotInfo", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(FMain.Instance);
+			ListViewItem coords = page.Controls.OfType<ListView>().Single().Items[3];
+			Assert.Equal("Координати", coords.Text);
+			Assert.Equal(50.45, double.Parse(coords.SubItems[1].Text.Split(',')[0]), 3);
+		}
+
 		static Bitmap Frame(WGGMap pMap)
 		{
 			DateTime end = DateTime.Now.AddSeconds(0.5);

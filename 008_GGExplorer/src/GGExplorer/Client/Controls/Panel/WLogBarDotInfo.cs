@@ -45,11 +45,13 @@ namespace GGExplorer.Client.Controls.Panel
 			TrackingDataCell c = pCmd.TrackingCell;
 			if (c == null || lstInfo.Items.Count != ParamNames.Length)
 				return;
+			// The position is stored in Mercator; its Y is the latitude only once converted.
+			gartenix.Calc.Vector2F coord = GeoTools.MercatorToWorld(c.Position);
 			string[] values = {
 				c.Transport != null ? c.Transport.DisplayName : c.TrackerID.ToString(),
 				c.DEventTime.ToString(),
 				c.DReceivedTime.ToString(),
-				c.HasGPS ? string.Format("{0:f6}, {1:f6}", c.Position.Y, c.Position.X) : "немає GPS",
+				c.HasGPS ? string.Format("{0:f6}, {1:f6}", coord.Y, coord.X) : "немає GPS",
 				Format.GetSpeed(c.Speed),
 				c.Direction + "°",
 				c.Alt + " м",
