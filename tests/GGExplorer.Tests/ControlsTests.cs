@@ -5,12 +5,14 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using GGExplorer.Client.BusinessLogic;
+using GGExplorer.Client.Controls;
 using GGExplorer.Client.Controls.Bar;
 using GGExplorer.Client.Controls.Editor;
 using GGExplorer.Client.Controls.List;
 using GGExplorer.Client.Controls.Menu;
 using GGExplorer.Client.Forms;
 using GGExplorer.Client.Forms.Admin;
+using GGExplorer.Client.Forms.Transport;
 using GGExplorer.DataLib;
 using Xunit;
 using static GGExplorer.Tests.ProgramStart;
@@ -160,6 +162,31 @@ namespace GGExplorer.Tests
 			Raise(menu.Controls.Find("btnAdminMenu", true).Single(), "OnClick", EventArgs.Empty);
 			FAdmin admin = Application.OpenForms.OfType<FAdmin>().Single();
 			admin.Close();
+		}
+
+		/// <summary>
+		/// A vehicle picked with the add button of the log bar's "Показники" page is kept in the
+		/// user's profiles, which the next login fills the page from.
+		/// </summary>
+		[Fact]
+		public void VehicleAddedToTheIndicatorsIsKeptInTheProfile()
+		{
+			GGTransport transport = new GGTransport(GGCompany.Selected) { CustomID = "П-1" };
+			transport.Save();
+			Control page = (Control)typeof(FMain).GetField("mRuntimeReport", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(FMain.Instance);
+			WRuntimeReport report = page.Controls.OfType<WRuntimeReport>().Single();
+			ToolStripButton add = (ToolStripButton)typeof(WRuntimeReport).GetField("btnAddTransport", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(report);
+			Answer(f => f is FSelectTransport, f =>
+			{
+				WDataEditor editor = Find<WDataEditor>(f, "wdeTransport");
+				WListView list = editor.EntityList;
+				list.SelectedIndices.Add(Enumerable.Range(0, list.VirtualListSize).Single(i => list.Items[i].Tag == transport));
+				editor.BottomToolBar.Items["btnSelect"].PerformClick();
+			}, add.PerformClick);
+
+			var settings = GGUser.Current.GuiSettings;
+			var profiles = new[] { settings.RuntimeReportProfile1, settings.RuntimeReportProfile2, settings.RuntimeReportProfile3, settings.RuntimeReportProfile4 };
+			Assert.Contains(profiles, p => p.Transport.Any(t => t.TransportID == transport.ID));
 		}
 
 		[Fact]

@@ -168,6 +168,7 @@ namespace GGExplorer.Client.Controls
 				{
 					AddTransport(lTr, pnlMulti.SelectedPage, null);
 				}
+				SaveConfig();
 			}
 		}
 
