@@ -13,6 +13,7 @@ using GGExplorer.Client.Controls.Menu;
 using GGExplorer.Client.Forms;
 using GGExplorer.Client.Forms.Admin;
 using GGExplorer.Client.Forms.Transport;
+using GGExplorer.Client.Network;
 using GGExplorer.DataLib;
 using Xunit;
 using static GGExplorer.Tests.ProgramStart;
@@ -187,6 +188,26 @@ namespace GGExplorer.Tests
 			var settings = GGUser.Current.GuiSettings;
 			var profiles = new[] { settings.RuntimeReportProfile1, settings.RuntimeReportProfile2, settings.RuntimeReportProfile3, settings.RuntimeReportProfile4 };
 			Assert.Contains(profiles, p => p.Transport.Any(t => t.TransportID == transport.ID));
+		}
+
+		/// <summary>
+		/// The login fills the "Показники" page from the profiles also without a connection, when
+		/// a vehicle's data is read from disk at once.
+		/// </summary>
+		[Fact]
+		public void IndicatorsOfTheProfileOpenAtTheLoginWithoutAConnection()
+		{
+			GGTransport transport = new GGTransport(GGCompany.Selected) { CustomID = "П-2" };
+			transport.Save();
+			GGUser.Current.GuiSettings.RuntimeReportProfile4.Transport.Add(new RuntimeReportTransport { TransportID = transport.ID });
+			SaveSettings();
+			// A request made while the network is stopped leaves it connecting, so data is read from
+			// disk.
+			GGNetwork.Instance.GetHourLastChangeTime(transport.ID, 0, 1).StartAsync();
+
+			LogIn("admin");
+			Control page = (Control)typeof(FMain).GetField("mRuntimeReport", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(FMain.Instance);
+			Assert.Contains(page.Controls.Find("pnlFlow4", true).Single().Controls.Cast<Control>(), c => c.Tag == GGTransport.GetByID(transport.ID));
 		}
 
 		[Fact]

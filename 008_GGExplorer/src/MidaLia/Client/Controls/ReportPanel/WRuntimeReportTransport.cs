@@ -114,7 +114,6 @@ namespace GGExplorer.Client.Controls.ReportPanel
             mLoader.Completed += new DataLoaderHandler(mLoader_Completed);
             mTimeFrom = DateTime.Now.AddHours(-mHours).ToOADate();
             mTimeTo = DateTime.Now.ToOADate();
-            mLoader.LoadData(mTr.ID, DateTime.Now.AddHours(-mHours), DateTime.Now);
 
             mnuSensors.DropDownItems.Clear();
             foreach (SensorConfigAdc adc in pTr.Config.SensorAdc)
@@ -169,6 +168,9 @@ namespace GGExplorer.Client.Controls.ReportPanel
                         AddDigiSensor(mTr.Config.SensorDigital[i - 1000]);
                 }
             }
+            // Last, since without a connection the data is read from disk at once, and its areas
+            // must be there to take it.
+            mLoader.LoadData(mTr.ID, DateTime.Now.AddHours(-mHours), DateTime.Now);
         }
         private void mParent_ChartCursorChange(object sender, EventArgs e)
         {
