@@ -1,10 +1,12 @@
 using System;
 using System.Globalization;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
+using GGExplorer.Client;
 using GGExplorer.Client.BusinessLogic;
 using GGExplorer.Client.Network;
 using GGExplorer.Client.Tools;
@@ -185,6 +187,35 @@ namespace GGExplorer.Tests
 			Assert.Equal("String", vData[0].Attributes["ss:Type"].Value);
 			Assert.Equal("Number", vData[1].Attributes["ss:Type"].Value);
 			Assert.Equal(12.5.ToString(), vData[1].InnerText);
+		}
+
+		/// <summary>
+		/// The update copies the updater out of the install into the temp folder beside the
+		/// assemblies it loads (here its mail stand-in and resource reader), then starts it. This
+		/// install's updater is an empty file, so its start fails and is shown; the program goes on.
+		/// </summary>
+		[Fact]
+		public void UpdateCopiesTheUpdaterWithTheAssembliesItLoads()
+		{
+			string vInstall = Path.Combine(Path.GetTempPath(), "gg-install-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(vInstall + "/bin");
+			foreach (string vFile in Directory.GetFiles(Path.GetDirectoryName(typeof(GGExplorerMain).Assembly.Location), "*.dll"))
+				File.Copy(vFile, vInstall + "/bin/" + Path.GetFileName(vFile));
+			File.WriteAllText(vInstall + "/bin/MidaLia.Updater.exe", "");
+			File.Delete(Path.Combine(Path.GetTempPath(), "MAPI.dll"));
+			FieldInfo vPath = typeof(GGExplorerMain).GetField("mGGExplorerPath", BindingFlags.NonPublic | BindingFlags.Static);
+			vPath.SetValue(null, vInstall);
+			try
+			{
+				Answer(f => f.GetType().Name == "MessageBoxForm", f => f.Close(), UpdateManager.Instance.DoUpdate);
+			}
+			finally
+			{
+				vPath.SetValue(null, null);
+				Directory.Delete(vInstall, true);
+			}
+			Assert.True(File.Exists(Path.Combine(Path.GetTempPath(), "MAPI.dll")));
+			Assert.True(File.Exists(Path.Combine(Path.GetTempPath(), "System.Resources.Extensions.dll")));
 		}
 	}
 }

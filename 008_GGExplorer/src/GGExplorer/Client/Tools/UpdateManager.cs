@@ -183,7 +183,7 @@ namespace GGExplorer.Client.Tools
 			CSystemTools.KillAllProcesses("MidaLia.Updater");
 			string vTempDir = Path.GetTempPath();
 			File.Copy(GGExplorerMain.GGExplorerPath + "/bin/MidaLia.Updater.exe", vTempDir + @"/MidaLia.Updater.exe", true);
-			foreach (string vFile in Directory.GetFiles(GGExplorerMain.GGExplorerPath + "/bin/", "Sharp*"))
+			foreach (string vFile in Directory.GetFiles(GGExplorerMain.GGExplorerPath + "/bin/", "*.dll"))
 			{
 				File.Copy(vFile, vTempDir + @"/" + Path.GetFileName(vFile), true);
 			}
