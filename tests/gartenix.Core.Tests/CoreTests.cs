@@ -149,6 +149,25 @@ namespace gartenix.Core.Tests
 		}
 
 		[Fact]
+		public void UnixTimeOfALocalTimeIsTheSameInstant()
+		{
+			// The client's times are local (DEventTime, a report's bounds); Kyiv's zone shows it on a
+			// machine that runs in UTC.
+			string lZone = Environment.GetEnvironmentVariable("TZ");
+			Environment.SetEnvironmentVariable("TZ", "Europe/Kiev");
+			TimeZoneInfo.ClearCachedData();
+			try
+			{
+				Assert.Equal(1577934245, CConvert.UnixTimeToDateTime(1577934245).ToLocalTime().DateTimeToUnixTime());
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("TZ", lZone);
+				TimeZoneInfo.ClearCachedData();
+			}
+		}
+
+		[Fact]
 		public void CrcMatchesTheStandardCheckValues()
 		{
 			byte[] lData = Encoding.ASCII.GetBytes("x123456789");

@@ -150,12 +150,12 @@ namespace gartenix.Core
 		}
 
 		/// <summary>
-		/// Seconds since 1970-01-01; the kind of the time is not looked at. Also an extension of
-		/// DateTime.
+		/// Seconds since 1970-01-01 UTC; a local or unspecified time is taken as local. Also an
+		/// extension of DateTime.
 		/// </summary>
 		public static int DateTimeToUnixTime(this DateTime pTime)
 		{
-			return (int)(pTime - mUnixEpoch).TotalSeconds;
+			return (int)(pTime.ToUniversalTime() - mUnixEpoch).TotalSeconds;
 		}
 
 		/// <summary>
