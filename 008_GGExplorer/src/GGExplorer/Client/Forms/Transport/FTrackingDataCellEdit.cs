@@ -49,7 +49,7 @@ namespace GGExplorer.Client.Forms.Transport
                 cell.TrackerID = mTransport.Tracker.ID;
                 cell.Flags = ETrackingDataFlags.Operate;
             }
-            cell.EventTime = CConvert.DateTimeToUnixTime(dtpEventTime.Value.ToUniversalTime());
+            cell.EventTime = CConvert.DateTimeToUnixTime(dtpEventTime.Value);
             if (mCell == null) cell.ReceivedTime = cell.EventTime;
             cell.Position = GeoTools.WorldToMercator(new Vector2F((float)numLongitude.Value, (float)numLatitude.Value));
             cell.Speed = (ushort)numSpeed.Value;
