@@ -75,6 +75,15 @@ namespace GGExplorer.Server.Tests
 			return lResult;
 		}
 
+		/// <summary>
+		/// Asks pDone on the client's thread every 50 ms, for up to 20 s, until it holds.
+		/// </summary>
+		internal void WaitFor(Func<bool> pDone)
+		{
+			for (int i = 0; i < 400 && !(bool)mRoot.Invoke(pDone); i++)
+				Thread.Sleep(50);
+		}
+
 		public void Dispose()
 		{
 			GGNetwork.Instance.StopNetwork();
@@ -150,11 +159,7 @@ namespace GGExplorer.Server.Tests
 				lVehicles.SelectedIndex = lVehicles.FindStringExact("Renault Master");
 			}));
 			decimal lKm = 0;
-			for (int i = 0; lKm == 0 && i < 200; i++)
-			{
-				Thread.Sleep(50);
-				mStandIn.mRoot.Invoke((Action)(() => lKm = lOdometer.Value));
-			}
+			mStandIn.WaitFor(() => (lKm = lOdometer.Value) != 0);
 
 			Assert.Equal(7.15m, Math.Round(lKm, 2));
 		}
@@ -195,11 +200,7 @@ namespace GGExplorer.Server.Tests
 			mStandIn.mRoot.Invoke((Action)(() => (lForm = new GGExplorer.Client.Forms.Transport.FTrackingDataCellEdit(lShown)).Show()));
 			mStandIn.mRoot.BeginInvoke((Action)(() => ((Button)lForm.Controls.Find("btnSave", true)[0]).PerformClick()));
 			// The save ends with a message, answered from here.
-			for (int i = 0; lBox == null && i < 400; i++)
-			{
-				Thread.Sleep(50);
-				mStandIn.mRoot.Invoke((Action)(() => lBox = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")));
-			}
+			mStandIn.WaitFor(() => (lBox = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null);
 			mStandIn.mRoot.Invoke((Action)(() => lBox.Close()));
 
 			Assert.Contains(ServerSession.Data.Track(101), c => c.EventTime == lCell.EventTime);
