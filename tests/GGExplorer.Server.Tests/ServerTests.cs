@@ -6,6 +6,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
+using System.Drawing;
 using gartenix.Communication.Client;
 using gartenix.Communication.Server;
 using gartenix.Core;
@@ -26,10 +27,14 @@ namespace GGExplorer.Server.Tests
 	/// The stand-in with its own data file on a free port of 127.0.0.1, and the client as its
 	/// splash screen starts it, on a thread of its own with a form as the sync root: the local
 	/// database in a config folder of its own, its server list pointed at the stand-in over TCP.
+	/// The map's web services stand-in on another port is the default web proxy, as http_proxy
+	/// makes it for the program.
 	/// </summary>
 	public class StandIn : IDisposable
 	{
 		private readonly CommServer<ServerSession> mServer;
+		private readonly TcpListener mWebServices;
+		internal readonly int WebPort;
 		internal readonly Form mRoot = new Form();
 		internal readonly ELoginResult FirstLogin;
 
@@ -40,7 +45,11 @@ namespace GGExplorer.Server.Tests
 			lListener.Start();
 			int lPort = ((IPEndPoint)lListener.LocalEndpoint).Port;
 			lListener.Stop();
-			mServer = Program.Start(Path.Combine(Path.GetDirectoryName(typeof(StandIn).Assembly.Location), "data.json"), lPort, null);
+			string lDir = Path.GetDirectoryName(typeof(StandIn).Assembly.Location);
+			mServer = Program.Start(Path.Combine(lDir, "data.json"), lPort, null);
+			mWebServices = WebServices.Program.Start(0, Path.Combine(lDir, "../map/Украина/Украина.mp"), Path.Combine(lDir, "visits.csv"));
+			WebPort = ((IPEndPoint)mWebServices.LocalEndpoint).Port;
+			WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", WebPort);
 			var lReady = new ManualResetEvent(false);
 			new Thread(() => { mRoot.Handle.ToString(); lReady.Set(); Application.Run(); }) { IsBackground = true }.Start();
 			lReady.WaitOne();
@@ -88,6 +97,7 @@ namespace GGExplorer.Server.Tests
 		{
 			GGNetwork.Instance.StopNetwork();
 			mServer.Stop(true);
+			mWebServices.Stop();
 		}
 	}
 
@@ -207,17 +217,21 @@ namespace GGExplorer.Server.Tests
 		}
 
 		/// <summary>
-		/// A report of the day's track, exported to JSON, is kept by the server as the report
-		/// computed it: the distance, the drives and halts in seconds from the report's start by
-		/// the local clock, and the vehicle. The transport and its tracker come in as a sync brings
-		/// them; the demo period lets the report through the billing.
+		/// A transport and its tracker as a sync brings them.
 		/// </summary>
-		[Fact]
-		public void JsonExportStoresTheReportOnTheServer()
+		private static GGTransport Synced(long pTransportID, long pTrackerID)
 		{
-			GGTransport.ServerRowModification(CConnectionSource.GetConnection(false), ServerSession.Data.Find(ETableID.TTransport, 100));
-			GGTracker.ServerRowModification(CConnectionSource.GetConnection(false), ServerSession.Data.Find(ETableID.TTracker, 200));
-			GGTransport lTransport = GGTransport.GetByID(100);
+			GGTransport.ServerRowModification(CConnectionSource.GetConnection(false), ServerSession.Data.Find(ETableID.TTransport, pTransportID));
+			GGTracker.ServerRowModification(CConnectionSource.GetConnection(false), ServerSession.Data.Find(ETableID.TTracker, pTrackerID));
+			return GGTransport.GetByID(pTransportID);
+		}
+
+		/// <summary>
+		/// The report of a transport's day; the demo period lets it through the billing.
+		/// </summary>
+		private static ReportResult DayReport(long pTransportID, long pTrackerID)
+		{
+			GGTransport lTransport = Synced(pTransportID, pTrackerID);
 			lTransport.Config.SwitchOffNoApplication = new DateTime(2024, 6, 1);
 			MapSkin.Init();
 			var lReport = new ReportResult(new GGReport(new DateTime(2024, 5, 14), new DateTime(2024, 5, 14, 23, 59, 59), lTransport));
@@ -226,6 +240,18 @@ namespace GGExplorer.Server.Tests
 			lReport.Start();
 			Assert.True(lDone.WaitOne(20000));
 			Assert.Null(lReport.Error);
+			return lReport;
+		}
+
+		/// <summary>
+		/// A report of the day's track, exported to JSON, is kept by the server as the report
+		/// computed it: the distance, the drives and halts in seconds from the report's start by
+		/// the local clock, and the vehicle.
+		/// </summary>
+		[Fact]
+		public void JsonExportStoresTheReportOnTheServer()
+		{
+			ReportResult lReport = DayReport(100, 200);
 
 			string lLink = new ReportExportJSON(lReport).Export();
 			JObject lJson = JObject.Parse(ServerSession.Data.Reports[int.Parse(lLink.Split('?')[1]) - 1]);
@@ -236,6 +262,50 @@ namespace GGExplorer.Server.Tests
 			Assert.Equal(4, lJson["events"]["drive"].Count());
 			Assert.Equal(lLeaves, (int)lJson["events"]["drive"][0]["from"]);
 			Assert.Equal(lLeaves, (int)lJson["events"]["stops"][0]["to"]);
+		}
+
+		/// <summary>
+		/// A trip report's halts show the street and settlement of the map there, as the web
+		/// services stand-in finds them within the 50 m that the address asks for.
+		/// </summary>
+		[Fact]
+		public void HaltsShowTheStreetAndSettlementOfTheMap()
+		{
+			ReportResult lReport = DayReport(101, 201);
+			lReport.CollectHaltAddress(true);
+
+			Assert.Equal(new[] { "місто Зеленодар, Україна", "траса Р-19, місто Зеленодар", "траса М-05, місто Зеленодар" }, lReport.Halts.Select(h => h.Address));
+		}
+
+		/// <summary>
+		/// The data API's search finds a street of the map by a part of its name.
+		/// </summary>
+		[Fact]
+		public void SearchFindsAStreetOfTheMapByPartOfItsName()
+		{
+			Dictionary<string, gartenix.Calc.Vector2F> lFound = null;
+			var lDone = new ManualResetEvent(false);
+			VisicomAPI.SearchAsync("шевч", (r, s) => { lFound = r; lDone.Set(); }, null);
+			Assert.True(lDone.WaitOne(20000));
+
+			Assert.Equal("Зеленодар, вулиця Шевченка, Україна", lFound.Keys.Single());
+		}
+
+		/// <summary>
+		/// A route made on the map gets its line: from the ruler's first point through the place
+		/// found by its name (one that the map has not is left out) to the ruler's last, each leg
+		/// the stand-in's straight line.
+		/// </summary>
+		[Fact]
+		public void RouteMadeOnTheMapGetsItsLineThroughThePlaceFound()
+		{
+			Func<float, float, gartenix.Calc.Vector2F> lMercator = (lat, lng) => GeoTools.WorldToMercator(new gartenix.Calc.Vector2F(lng, lat));
+			gartenix.Calc.Vector2F lFrom = lMercator(50.50f, 30.45f), lTown = lMercator(50.452f, 30.552f), lTo = lMercator(50.37f, 30.69f);
+			var lRoute = new GGRoute();
+			lRoute.Trace(new gartenix.Calc.Geometry2.Polyline2F { lFrom, lTo }, new List<string> { "Київ", "Зеленодар" });
+
+			Assert.Equal(4, lRoute.Polyline.Count);
+			Assert.All(new[] { lFrom, lTown, lTown, lTo }.Zip(lRoute.Polyline, (a, b) => GeoTools.GetMeterDistance(a, b)), d => Assert.InRange(d, 0, 1));
 		}
 	}
 }
