@@ -13,6 +13,7 @@ using gartenix.Core;
 using gartenix.Data;
 using GGExplorer.Client;
 using GGExplorer.Client.BusinessLogic;
+using GGExplorer.Client.Forms;
 using GGExplorer.Client.Map;
 using GGExplorer.Client.Network;
 using GGExplorer.Client.Report;
@@ -306,6 +307,39 @@ namespace GGExplorer.Server.Tests
 
 			Assert.Equal(4, lRoute.Polyline.Count);
 			Assert.All(new[] { lFrom, lTown, lTown, lTo }.Zip(lRoute.Polyline, (a, b) => GeoTools.GetMeterDistance(a, b)), d => Assert.InRange(d, 0, 1));
+		}
+
+		/// <summary>
+		/// The service plan lists the stand-in's visits from the query URL in its toolbar, and,
+		/// closed, gives each vehicle back the visibility it had before (both were shown).
+		/// </summary>
+		[Fact]
+		public void ServicePlanListsTheVisitsAndGivesTheVehiclesBackTheirVisibility()
+		{
+			GGTransport[] lVehicles = { Synced(100, 200), Synced(101, 201) };
+			GGUser.Current.GuiSettings.ServiceQueryUrl = "http://127.0.0.1:" + mStandIn.WebPort + "/issues?query_id=1";
+			Form lPlan = null;
+			MapSkin.Init();
+			mStandIn.mRoot.Invoke((Action)(() =>
+			{
+				FMain.Instance.SetMap(EMapType.GGMap);
+				(lPlan = new GGExplorer.Client.Forms.Tool.FServicePlan()).Show();
+			}));
+			ListView lList = (ListView)lPlan.Controls.Find("lstItems", true)[0];
+			mStandIn.WaitFor(() => lList.Items.Count > 0);
+			mStandIn.mRoot.Invoke((Action)(() => { var ts = (ToolStrip)lPlan.Controls.Find("toolStrip1", true)[0]; Console.WriteLine("TS " + ts.Bounds + " font " + ts.Font + " form font " + lPlan.Font); foreach (ToolStripItem i in ts.Items) Console.WriteLine("ITEM " + i.Name + " " + i.Bounds + " " + i.IsOnOverflow + " " + i.Font + " " + i.Size + " pref " + i.GetPreferredSize(Size.Empty)); }));
+
+			Assert.Equal(new[] { "1203", "1201", "1202", "1204" }, lList.Items.Cast<ListViewItem>().Select(i => i.Text));
+			// The field keeps its width with a URL longer than it, so it is not pushed into the overflow.
+			ToolStrip lToolbar = (ToolStrip)lPlan.Controls.Find("toolStrip1", true)[0];
+			mStandIn.mRoot.Invoke((Action)(() =>
+			{
+				lToolbar.Items["txtQueryUrl"].Text = "https://project.tracker.example/issues?query_id=332";
+				lToolbar.PerformLayout();
+			}));
+			Assert.False(lToolbar.Items["txtQueryUrl"].IsOnOverflow);
+			mStandIn.mRoot.Invoke((Action)(() => lPlan.Close()));
+			Assert.All(lVehicles, v => Assert.True(v.Visible, v.Name));
 		}
 	}
 }

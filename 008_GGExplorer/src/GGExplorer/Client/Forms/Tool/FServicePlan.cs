@@ -36,6 +36,13 @@ namespace GGExplorer.Client.Forms.Tool
 
         private List<ServiceItem> mItems = new List<ServiceItem>();
 
+        /// <summary>
+        /// Whether each transport and mark was shown before the first load hid it; closing gives
+        /// that back.
+        /// </summary>
+        private Dictionary<GGTransport, bool> mTransportsShown = new Dictionary<GGTransport, bool>();
+        private Dictionary<GGMapMark, bool> mMarksShown = new Dictionary<GGMapMark, bool>();
+
         private IContainer components;
         private WListView lstItems;
         private ColumnHeader columnHeader1;
@@ -79,11 +86,15 @@ namespace GGExplorer.Client.Forms.Tool
                     
                     // Everything starts hidden. Only transports matched to a task are made visible
                     // again below.
+                    if (!mTransportsShown.ContainsKey(transport))
+                        mTransportsShown[transport] = transport.Visible;
                     transport.Visible = false;
                 }
 
                 foreach (var mark in GGMapMark.GetAll())
                 {
+                    if (!mMarksShown.ContainsKey(mark))
+                        mMarksShown[mark] = mark.Visible;
                     mark.Visible = false;
                 }
                 
@@ -303,20 +314,20 @@ namespace GGExplorer.Client.Forms.Tool
         }
 
         /// <summary>
-        /// Restores each transport's and mark's visibility from the user's GUI settings, undoing
-        /// the hiding done by btnShow_Click.
+        /// Gives each transport and mark the visibility it had before btnShow_Click hid it (a
+        /// mark's hiding is saved in the user's GUI settings, a transport's is not).
         /// </summary>
         private void FServicePlan_FormClosing(object sender, FormClosingEventArgs e)
         {
             ClearItems();
-            foreach (var transport in GGTransport.GetAll())
+            foreach (var pair in mTransportsShown)
             {
-                transport.Visible = GGUser.Current.GuiSettings.GetObjectVisibility(typeof(GGTransport), transport.ID, false);
+                pair.Key.Visible = pair.Value;
             }
 
-            foreach (var mark in GGMapMark.GetAll())
+            foreach (var pair in mMarksShown)
             {
-                mark.Visible = GGUser.Current.GuiSettings.GetObjectVisibility(typeof(GGMapMark), mark.ID, false);
+                pair.Key.Visible = pair.Value;
             }
 
             FMain.Instance.CurrentMap.Refresh();
@@ -470,6 +481,9 @@ namespace GGExplorer.Client.Forms.Tool
             // 
             this.txtQueryUrl.Name = "txtQueryUrl";
             this.txtQueryUrl.Size = new Size(300, 25);
+            // Mono sizes a hosted text box by its text, so a long URL pushed the field into the
+            // overflow, too narrow to type in; it keeps its width.
+            this.txtQueryUrl.TextBox.MinimumSize = this.txtQueryUrl.TextBox.MaximumSize = new Size(300, 0);
             // 
             // btnResetFilter
             // 
