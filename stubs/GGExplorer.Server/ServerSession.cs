@@ -27,6 +27,17 @@ namespace GGExplorer.Server
 		/// What a client may call before it has logged in.
 		/// </summary>
 		private static readonly string[] OpenMethods = { "GetConnectionsCount", "ClientInfo", "GetSessionKey", "GetMachineID", "Login", "Ping", "Synс", "RequestRecoveryPassword", "RecoveryPassword" };
+		/// <summary>
+		/// The right by which a user writes a table's rows outside the selected company: shared rows
+		/// (company 0), as the client's classes of these tables ask for it, and the company's
+		/// trackers and transports moved to another (GGTrackerBase.ChangeCompany).
+		/// </summary>
+		private static readonly Dictionary<ETableID, EGroupPermission> OtherRights = new Dictionary<ETableID, EGroupPermission>
+		{
+			{ ETableID.TService, EGroupPermission.RequestApprove }, { ETableID.TServiceGroup, EGroupPermission.RequestApprove },
+			{ ETableID.TGasProvider, EGroupPermission.GasStationEdit }, { ETableID.TGasStation, EGroupPermission.GasStationEdit },
+			{ ETableID.TSimCard, EGroupPermission.TrackerActivate }, { ETableID.TTracker, EGroupPermission.TrackerActivate }, { ETableID.TTransport, EGroupPermission.TrackerActivate }
+		};
 
 		private byte[] mSessionKey;
 		private TUserRow mUser;
@@ -194,6 +205,18 @@ namespace GGExplorer.Server
 			return pRow.CompanyID == mCompany.ID || (pTable == ETableID.TCompany && pRow.ID == mCompany.ID);
 		}
 
+		/// <summary>
+		/// A row the client may post: one of the selected company, or a shared one or one of the
+		/// company's moved to another where the user's group holds the table's right in OtherRights.
+		/// </summary>
+		private bool MayPost(ETableID pTable, ISyncRow pRow)
+		{
+			ISyncRow lOurs = Data.Find(pTable, pRow.ID) ?? pRow;
+			EGroupPermission lRight;
+			return Owned(pTable, pRow) || (lOurs.CompanyID == 0 || Owned(pTable, lOurs)) && OtherRights.TryGetValue(pTable, out lRight)
+				&& (((TUserGroupRow)Data.Find(ETableID.TUserGroup, mUser.GroupID)).Permissions & lRight) == lRight;
+		}
+
 		private Dictionary<long, int> Known(ETableID pTable)
 		{
 			Dictionary<long, int> lRows;
@@ -203,8 +226,8 @@ namespace GGExplorer.Server
 		}
 
 		/// <summary>
-		/// Takes the client's own rows (a revision each, or GGSync.ErrorRevision for another
-		/// company's), asks for rows the client holds newer than here, and sends what the client
+		/// Takes the rows the client may post (a revision each, or GGSync.ErrorRevision for the
+		/// others), asks for rows the client holds newer than here, and sends what the client
 		/// lacks or holds in another revision, with the tracks' newest cells.
 		/// </summary>
 		[SharedMethod]
@@ -238,7 +261,7 @@ namespace GGExplorer.Server
 				{
 					var lRevisions = new CEventList<int>();
 					foreach (ISyncRow lRow in lTable.Value)
-						lRevisions.Add(Owned(lTable.Key, lRow) ? (Known(lTable.Key)[lRow.ID] = Data.Put(lTable.Key, lRow)) : GGSync.ErrorRevision);
+						lRevisions.Add(MayPost(lTable.Key, lRow) ? (Known(lTable.Key)[lRow.ID] = Data.Put(lTable.Key, lRow)) : GGSync.ErrorRevision);
 					lResult.PostedRevisions[lTable.Key] = lRevisions;
 				}
 			foreach (var lTable in Data.Tables)

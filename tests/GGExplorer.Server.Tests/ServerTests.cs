@@ -143,6 +143,32 @@ namespace GGExplorer.Server.Tests
 		}
 
 		/// <summary>
+		/// A shared row (company 0) and a tracker of the company moved to another are taken from the
+		/// administrator, whose group holds their tables' rights, and refused from the dispatcher.
+		/// </summary>
+		[Fact]
+		public void SharedAndMovedRowsAreTakenByTheUsersRights()
+		{
+			ISyncRow lTracker = ServerSession.Data.Find(ETableID.TTracker, 201);
+			Func<string, string, int[]> lPost = (pLogin, pPassword) =>
+			{
+				Assert.Equal(ELoginResult.SuccessNetwork, GGNetwork.Instance.Login(pLogin, GGUser.GetPassHash(pPassword), "EastTrans", 0).Start().ProcessResult);
+				SyncResult lResult = GGNetwork.Instance.Sync(new SyncRequest { PostData = new Dictionary<ETableID, CEventList<ISyncRow>>
+				{
+					{ ETableID.TService, new CEventList<ISyncRow> { new TServiceRow { ID = 500, Name = "Абонплата", Revision = -1 } } },
+					{ ETableID.TTracker, new CEventList<ISyncRow> { new TTrackerRow { ID = 201, CompanyID = 1, TransportID = 101, Revision = -1 } } }
+				} }).Start();
+				return new[] { lResult.PostedRevisions[ETableID.TService][0], lResult.PostedRevisions[ETableID.TTracker][0] };
+			};
+
+			Assert.Equal(new[] { GGSync.ErrorRevision, GGSync.ErrorRevision }, lPost("dispatcher", "dispatch-1"));
+			Assert.DoesNotContain(GGSync.ErrorRevision, lPost("admin", "admin-77"));
+			Assert.Equal(1, ServerSession.Data.Find(ETableID.TTracker, 201).CompanyID);
+			ServerSession.Data.Table(ETableID.TTracker)[201] = lTracker;
+			GGNetwork.Instance.Login("dispatcher", GGUser.GetPassHash("dispatch-1"), "EastTrans", 0).Start();
+		}
+
+		/// <summary>
 		/// A log book entry shows the picked vehicle's odometer in km from the server's metres: the
 		/// Renault Master has no reading, so its whole track, 7.15 km.
 		/// </summary>
