@@ -151,18 +151,60 @@ namespace GGExplorer.Tests
 			}
 		}
 
+		/// <summary>
+		/// Opens a submenu by its button in the main window's menu and waits for it to slide out.
+		/// </summary>
+		static T OpenSubMenu<T>(string pButton) where T : Control
+		{
+			FMain main = FMain.Instance;
+			Raise(main.Controls.Find(pButton, true).Single(), "OnClick", EventArgs.Empty);
+			Control bar = main.Controls.Find("barSubMenu", true).Single();
+			WaitFor(() => bar.Height == 2 * main.Controls.Find("barTop", true).Single().Height);
+			return bar.Controls.OfType<T>().Single();
+		}
+
+		/// <summary>
+		/// A dispatcher of the start's company, who sees the vehicles and the log book but neither
+		/// the administration nor the billing, opens the submenu of pMenu after that of pBefore, so
+		/// that it joins the bar anew as on its first opening, and clicks its button pButton, which
+		/// must stand within the submenu.
+		/// </summary>
+		static void ClickAsDispatcher(long pGroupID, string pBefore, string pMenu, string pButton)
+		{
+			AddGroup(pGroupID, CompanyID, "Диспетчери", EGroupPermission.Login | EGroupPermission.TransportView | EGroupPermission.LogBookView | EGroupPermission.UserEditOwn);
+			AddUser(pGroupID + 1, CompanyID, pGroupID, "disp" + pGroupID, DateTime.Now.AddYears(1));
+			SaveSettings();
+			LogIn("disp" + pGroupID);
+			try
+			{
+				OpenSubMenu<Control>(pBefore);
+				Control menu = OpenSubMenu<Control>(pMenu);
+				Control button = menu.Controls.Find(pButton, true).Single();
+				Assert.True(menu.ClientRectangle.Contains(button.Bounds));
+				Raise(button, "OnClick", EventArgs.Empty);
+			}
+			finally
+			{
+				FMain.Instance.CollapseSubMenu();
+				SaveSettings();
+				LogIn("admin");
+			}
+		}
+
 		[Fact]
 		public void DataBaseSubMenuOpensAdministration()
 		{
-			FMain main = FMain.Instance;
-			Raise(main.Controls.Find("btnDataBase", true).Single(), "OnClick", EventArgs.Empty);
-			Control bar = main.Controls.Find("barSubMenu", true).Single();
-			WSubMenuDb menu = bar.Controls.OfType<WSubMenuDb>().Single();
-			WaitFor(() => bar.Height == 2 * main.Controls.Find("barTop", true).Single().Height);
-
+			WSubMenuDb menu = OpenSubMenu<WSubMenuDb>("btnDataBase");
 			Raise(menu.Controls.Find("btnAdminMenu", true).Single(), "OnClick", EventArgs.Empty);
 			FAdmin admin = Application.OpenForms.OfType<FAdmin>().Single();
 			admin.Close();
+		}
+
+		[Fact]
+		public void DataBaseSubMenuShowsTheLogBookToADispatcher()
+		{
+			ClickAsDispatcher(8301, "btnReports", "btnDataBase", "btnLogBook");
+			Application.OpenForms.OfType<FLogBook>().Single().Close();
 		}
 
 		/// <summary>

@@ -66,7 +66,8 @@ namespace GGExplorer.Client.Controls.Menu
             btnTransport.Visible = GGUser.Current.Can(EGroupPermission.TransportView);
 
             // Width is 55 per visible button and must match the buttons' width. For example,
-            // hiding Admin leaves Transport, Objects and LogBook visible: 3 × 55 = 165.
+            // hiding Admin leaves Transport, Objects and LogBook visible: 3 × 55 = 165. The control
+            // does not autoscale, since the font of the bar it joins would scale this width again.
             Int32 wWidth = 0;
             foreach( Control ctl in pnlFlow.Controls )
             {
@@ -208,7 +209,7 @@ namespace GGExplorer.Client.Controls.Menu
             // WSubMenuDb
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF( 6F, 13F );
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.Controls.Add( this.pnlFlow );
             this.Margin = new System.Windows.Forms.Padding( 0 );
             this.Name = "WSubMenuDb";

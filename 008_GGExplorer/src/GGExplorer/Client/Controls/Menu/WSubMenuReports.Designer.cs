@@ -145,7 +145,7 @@ namespace GGExplorer.Client.Controls.Menu
             // WSubMenuReports
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(211)))), ((int)(((byte)(209)))), ((int)(((byte)(212)))));
             this.Controls.Add(this.btnEdgeReport);
             this.Controls.Add(this.btnStability);
