@@ -12,6 +12,7 @@ using GGExplorer.Client.Controls.List;
 using GGExplorer.Client.Controls.Menu;
 using GGExplorer.Client.Forms;
 using GGExplorer.Client.Forms.Admin;
+using GGExplorer.Client.Forms.Report;
 using GGExplorer.Client.Forms.Transport;
 using GGExplorer.Client.Network;
 using GGExplorer.DataLib;
@@ -205,6 +206,13 @@ namespace GGExplorer.Tests
 		{
 			ClickAsDispatcher(8301, "btnReports", "btnDataBase", "btnLogBook");
 			Application.OpenForms.OfType<FLogBook>().Single().Close();
+		}
+
+		[Fact]
+		public void ReportsSubMenuShowsTheStabilityReportWithoutTheBilling()
+		{
+			ClickAsDispatcher(8303, "btnDataBase", "btnReports", "btnStability");
+			Application.OpenForms.OfType<FStabilityReport>().Single().Close();
 		}
 
 		/// <summary>

@@ -183,6 +183,8 @@ namespace GGExplorer.Client.Controls.Menu
             btnGroup.Enabled = btnTrip.Enabled = btnEdgeReport.Enabled = !Client.Report.ReportView.Instance.HasGroupReport;
 
             btnBilling.Visible = GGUser.Current.Can(EGroupPermission.BillingReportView);
+            // Контроль stands after Біллінг, or in its place while it is hidden.
+            btnStability.Left = btnBilling.Visible ? btnBilling.Right : btnBilling.Left;
 
             btnStability.Visible = true;
 
