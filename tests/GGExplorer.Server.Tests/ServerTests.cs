@@ -207,6 +207,22 @@ namespace GGExplorer.Server.Tests
 		}
 
 		/// <summary>
+		/// A point of a loaded report, linked to its neighbours, is saved edited: the formatter
+		/// leaves the links out instead of following them round.
+		/// </summary>
+		[Fact]
+		public void EditedPointWithItsNeighboursIsSaved()
+		{
+			List<TrackingDataCell> lDay = LoadDay();
+			ReportDataLoader.FillPrevNextLinks(lDay);
+			var lEdited = (TrackingDataCell)lDay[7].Clone();
+			lEdited.Speed++;
+
+			Assert.True(GGNetwork.Instance.SaveTrackingCell(lDay[7], lEdited).Start());
+			Assert.Equal(lEdited.Speed, ServerSession.Data.Track(100).Single(c => c.EventTime == lEdited.EventTime).Speed);
+		}
+
+		/// <summary>
 		/// A report of the day's track, exported to JSON, is kept by the server as the report
 		/// computed it: the distance, the drives and halts in seconds from the report's start by
 		/// the local clock, and the vehicle. The transport and its tracker come in as a sync brings

@@ -94,7 +94,7 @@ namespace GGExplorer.Client.Network
 
         protected override IFormatter OnFormatterNeeded()
         {
-            return new CaldavoBinFormatter() { DropUnknownPropsOnDeserialize = true };
+            return new CaldavoBinFormatter() { DropUnknownPropsOnDeserialize = true, DropProps = { "Next", "Prev", "Halt" } };
         }
 
         protected override IEncryptionProvider OnEncryptorNeeded()
