@@ -33,6 +33,11 @@ namespace GGExplorer.Server
 		public readonly Dictionary<string, long> RecoveryCodes = new Dictionary<string, long>();
 		public readonly List<TStabilityReportRow> Stability = new List<TStabilityReportRow>();
 		public readonly List<string> Reports = new List<string>();
+		/// <summary>
+		/// The revision of each row a client holds, by its machine ID, table and row ID, kept
+		/// across the client's sessions.
+		/// </summary>
+		public readonly Dictionary<int, Dictionary<ETableID, Dictionary<long, int>>> Known = new Dictionary<int, Dictionary<ETableID, Dictionary<long, int>>>();
 		public int MachineID;
 		private int mRevision;
 

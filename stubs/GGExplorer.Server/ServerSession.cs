@@ -29,12 +29,17 @@ namespace GGExplorer.Server
 		private static readonly string[] OpenMethods = { "GetConnectionsCount", "ClientInfo", "GetSessionKey", "GetMachineID", "Login", "Ping", "Synс", "RequestRecoveryPassword", "RecoveryPassword" };
 
 		private byte[] mSessionKey;
+		/// <summary>
+		/// The client's machine ID, from ClientInfo or, for a new client, GetMachineID.
+		/// </summary>
+		private int mMachineID;
 		private TUserRow mUser;
 		private TCompanyRow mCompany;
 		/// <summary>
-		/// The revision of each row the client holds, by table and ID.
+		/// The revision of each row the client holds, by table and ID: the client's entry in
+		/// ServerData.Known, taken at login.
 		/// </summary>
-		private readonly Dictionary<ETableID, Dictionary<long, int>> mKnown = new Dictionary<ETableID, Dictionary<long, int>>();
+		private Dictionary<ETableID, Dictionary<long, int>> mKnown;
 		/// <summary>
 		/// The event time of the last cell sent to the client with a sync, by transport.
 		/// </summary>
@@ -104,6 +109,7 @@ namespace GGExplorer.Server
 		public bool ClientInfo(int pMachineID, string pVersion, string pOS, string pFramework, int pProcessors, ulong pMemory)
 		{
 			Console.WriteLine("Client {0}: machine {1}, version {2}, {3}", RemotePoint, pMachineID, pVersion, pOS);
+			mMachineID = pMachineID;
 			return true;
 		}
 
@@ -126,7 +132,7 @@ namespace GGExplorer.Server
 		[SharedMethod]
 		public int GetMachineID()
 		{
-			return ++Data.MachineID;
+			return mMachineID = ++Data.MachineID;
 		}
 
 		/// <summary>
@@ -155,7 +161,8 @@ namespace GGExplorer.Server
 				lResult = new LoginResult() { ProcessResult = ELoginResult.SuccessNetwork, User = lUser, Company = lCompany, UserGroup = lGroup };
 				mUser = lUser;
 				mCompany = lCompany;
-				mKnown.Clear();
+				if (!Data.Known.TryGetValue(mMachineID, out mKnown))
+					Data.Known[mMachineID] = mKnown = new Dictionary<ETableID, Dictionary<long, int>>();
 				mSentCells.Clear();
 			}
 			return lResult;

@@ -140,6 +140,11 @@ namespace GGExplorer.Server.Tests
 			// The posted reading counts from its time: the track's metres after 8:00 UTC are added to it.
 			float lMeters = GGNetwork.Instance.GetTransportOdometer(100, new DateTime(2024, 5, 14, 20, 0, 0, DateTimeKind.Utc)).Start();
 			Assert.InRange(lMeters, 230000, 237000);
+			// The connection drops: the client's next session is sent no row it holds.
+			GGNetwork.Instance.Backend.Disconnect();
+			Assert.ThrowsAny<Exception>(() => GGNetwork.Instance.Ping().Start());
+			mStandIn.WaitFor(() => GGNetwork.Instance.Backend == null);
+			Assert.Empty(GGNetwork.Instance.Sync(new SyncRequest()).Start().DbChanges);
 		}
 
 		/// <summary>
