@@ -151,6 +151,11 @@ namespace GGExplorer.Server.Tests
 			// The posted reading counts from its time: the track's metres after 8:00 UTC are added to it.
 			float lMeters = GGNetwork.Instance.GetTransportOdometer(100, new DateTime(2024, 5, 14, 20, 0, 0, DateTimeKind.Utc)).Start();
 			Assert.InRange(lMeters, 230000, 237000);
+			// The connection drops: the client's next session is sent no row it holds.
+			GGNetwork.Instance.Backend.Disconnect();
+			Assert.ThrowsAny<Exception>(() => GGNetwork.Instance.Ping().Start());
+			mStandIn.WaitFor(() => GGNetwork.Instance.Backend == null);
+			Assert.Empty(GGNetwork.Instance.Sync(new SyncRequest()).Start().DbChanges);
 		}
 
 		/// <summary>
@@ -241,6 +246,22 @@ namespace GGExplorer.Server.Tests
 			mStandIn.mRoot.Invoke((Action)(() => lBox.Close()));
 
 			Assert.Contains(ServerSession.Data.Track(101), c => c.EventTime == lCell.EventTime);
+		}
+
+		/// <summary>
+		/// A point of a loaded report, linked to its neighbours, is saved edited: the formatter
+		/// leaves the links out instead of following them round.
+		/// </summary>
+		[Fact]
+		public void EditedPointWithItsNeighboursIsSaved()
+		{
+			List<TrackingDataCell> lDay = LoadDay();
+			ReportDataLoader.FillPrevNextLinks(lDay);
+			var lEdited = (TrackingDataCell)lDay[7].Clone();
+			lEdited.Speed++;
+
+			Assert.True(GGNetwork.Instance.SaveTrackingCell(lDay[7], lEdited).Start());
+			Assert.Equal(lEdited.Speed, ServerSession.Data.Track(100).Single(c => c.EventTime == lEdited.EventTime).Speed);
 		}
 
 		/// <summary>
