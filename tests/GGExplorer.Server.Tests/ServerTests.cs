@@ -15,6 +15,7 @@ using GGExplorer.Client.BusinessLogic;
 using GGExplorer.Client.Map;
 using GGExplorer.Client.Network;
 using GGExplorer.Client.Report;
+using GGExplorer.Client.Tools;
 using GGExplorer.Common;
 using GGExplorer.DataLib;
 using Newtonsoft.Json.Linq;
@@ -140,6 +141,30 @@ namespace GGExplorer.Server.Tests
 			// The posted reading counts from its time: the track's metres after 8:00 UTC are added to it.
 			float lMeters = GGNetwork.Instance.GetTransportOdometer(100, new DateTime(2024, 5, 14, 20, 0, 0, DateTimeKind.Utc)).Start();
 			Assert.InRange(lMeters, 230000, 237000);
+		}
+
+		/// <summary>
+		/// At a password change that the administrator demands, the login form saves the new
+		/// password before it starts the first sync, which posts it. The rounds after it stay
+		/// paused, and a login leaves the session's rows and cells unsent again for the other tests.
+		/// </summary>
+		[Fact]
+		public void PasswordChangedBeforeTheFirstSyncIsPosted()
+		{
+			string lHash = GGUser.GetPassHash("second-2");
+			GGSync.SuppressSync = true;
+			mStandIn.mRoot.Invoke((Action)(() =>
+			{
+				GGUser.Current.MustChangePass = false;
+				GGUser.Current.Password = lHash;
+				GGUser.Current.Save();
+				GGSync.StartSync();
+			}));
+			Func<string> lOnServer = () => ((TUserRow)ServerSession.Data.Find(ETableID.TUser, 10)).Password;
+			mStandIn.WaitFor(() => lOnServer() == lHash);
+			GGNetwork.Instance.Login("dispatcher", lHash, "EastTrans", GGSettings.Instance.MachineID).Start();
+
+			Assert.Equal(lHash, lOnServer());
 		}
 
 		/// <summary>

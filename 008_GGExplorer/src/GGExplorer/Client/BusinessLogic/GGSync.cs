@@ -76,16 +76,13 @@ namespace GGExplorer.Client.BusinessLogic
             CLog.Instance.AppendDebug("PreparingSync");
             using (var vDB = CConnectionSource.GetConnection(false))
                 mQueryMethod = vDB.GetType().GetMethod("Query");
-            // Clears any pending queue because CollectRowsAndRevisionsToPost reloads every unsent
-            // row from the database.
-            mDataToPost.Clear();
             CollectRowsAndRevisionsToPost();
         }
 
         /// <summary>
         /// Collects two sets per table: ID and revision of synced rows (Revision &gt;= 0) for the
-        /// server to compare, and unsent local rows (Revision &lt; 0) to post. Tables with no rows
-        /// are left out of both dictionaries.
+        /// server to compare, and unsent local rows (Revision &lt; 0) with the queued ones to post.
+        /// Tables with no rows are left out of both dictionaries.
         /// </summary>
         private static void CollectRowsAndRevisionsToPost()
         {
@@ -107,6 +104,13 @@ namespace GGExplorer.Client.BusinessLogic
                 if (vTableID != ETableID.None)
                 {
                     var vTableData = GetTableChanges(vTableID);
+                    // The queue's unsent rows are among those reloaded; a row of the server's
+                    // changed since (Revision >= 0, as the user's own at a forced password change
+                    // before the first sync) is only in the queue, and stays.
+                    CEventList<ISyncRow> vQueued;
+                    if (mDataToPost.TryGetValue(vTableID, out vQueued))
+                        vTableData.AddRange(vQueued.FindAll(r => r.Revision >= 0));
+                    mDataToPost.Remove(vTableID);
                     if (vTableData.Count > 0)
                         mDataToPost[vTableID] = vTableData;
                     vRowCount += vTableData.Count;
