@@ -140,7 +140,10 @@ namespace GGExplorer.Client
 				AppDomain.CurrentDomain.UnhandledException += new UnhandledExceptionEventHandler(DomainHandler);
 				Application.EnableVisualStyles();
 				Application.SetCompatibleTextRenderingDefault(false);
-				Application.Run(new FSplashScreen());
+				// The loop has no main form: under Mono, Application.Exit called within the login
+				// dialog disposes the splash, and a quit posted to a main form's window is then lost.
+				new FSplashScreen().Show();
+				Application.Run();
 
 				GC.KeepAlive(mutex);
 

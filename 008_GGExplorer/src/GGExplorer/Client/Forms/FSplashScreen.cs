@@ -11,8 +11,9 @@ namespace GGExplorer.Client.Forms
 {
 	/// <summary>
 	/// The first window of the program: it opens the local database with itself as the sync root,
-	/// starts the network, shows the login form and, once logged in, the main window. It closes,
-	/// ending the program, when the login is cancelled or the main window closes.
+	/// starts the network, shows the login form and, once logged in, the main window. It ends the
+	/// program's message loop when the login form ends (cancelled, or Application.Exit called within
+	/// it, which has closed this window already) or the main window closes.
 	/// </summary>
 	public partial class FSplashScreen : Form
 	{
@@ -43,12 +44,12 @@ namespace GGExplorer.Client.Forms
 			FLogin fLogin = new FLogin(true);
 			if (fLogin.ShowDialog() != DialogResult.OK)
 			{
-				Close();
+				Application.ExitThread();
 				return;
 			}
 			Hide();
 			main.SetMap(GGSettings.Instance.LastMapType);
-			main.FormClosed += delegate { Close(); };
+			main.FormClosed += delegate { Application.ExitThread(); };
 			main.Show();
 		}
 	}
