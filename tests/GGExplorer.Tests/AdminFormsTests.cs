@@ -148,6 +148,30 @@ namespace GGExplorer.Tests
 			}
 		}
 
+		/// <summary>
+		/// An application filed for a service costs what the service costs, which the billing
+		/// charges and compares with the service's own.
+		/// </summary>
+		[Fact]
+		public void ApplicationFiledForAServiceTakesItsCost()
+		{
+			if (GGServiceGroup.GetAll().Count == 0) new GGServiceGroup { Name = "Дилер" }.Save();
+			GGTransport transport = new GGTransport(GGCompany.Selected) { CustomID = "Б-2" };
+			transport.Save();
+			new TServiceRow { ID = 8206, CompanyID = CompanyID, GroupID = GGCompany.Selected.Agent.ID, Name = "Monitoring Basic", Cost = 150, Description = "", Config = "", Action = (byte)EApplicationAction.Online }.Insert();
+			GGService.LoadData();
+
+			// As the billing window's vehicle menu opens it.
+			Answer(f => f is FApplicationAdd, f =>
+			{
+				ComboBox services = Find<ComboBox>(f, "cmbService");
+				services.SelectedIndex = services.FindStringExact(GGService.GetByID(8206).NameWithCost);
+				Click(f, "btnSave");
+			}, () => new FApplicationAdd(GGCompany.Selected, EApplicationType.On, new List<GGTransport> { transport }, DateTime.Now.Date, new DateTime(2099, 1, 1)).ShowDialog());
+
+			Assert.Equal(150, GGApplication.GetForTransport(transport).Single().Cost);
+		}
+
 		[Fact]
 		public void BillingTurnsToTheMonthBefore()
 		{

@@ -202,7 +202,7 @@ namespace GGExplorer.Client.BusinessLogic
 			mRow.ApplicationText = pText;
 			mRow.ApproveText = "";
 			mRow.CompanyID = pComp.ID;
-			mRow.Cost = 0.0;
+			mRow.Cost = pSvc.Cost;
 			mRow.CreatedAt = DateTime.Now;
 			mRow.CreatedBy = GGUser.Current.ID;
 			// 1970-01-01 marks not approved and not paperized; see IsApproved and IsPaperized.
