@@ -33,6 +33,9 @@ namespace GGExplorer.Client.Forms.Service
             // cldDate
             // 
             this.cldDate.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+            // Mono makes a day's cell as high as Font.Height and leaves out a line of text that does
+            // not fit it; at the default 8.25 pt its days and their names did not, at 8 pt they do.
+            this.cldDate.Font = new System.Drawing.Font("Microsoft Sans Serif", 8F);
             this.cldDate.Location = new System.Drawing.Point(12, 38);
             this.cldDate.Name = "cldDate";
             this.cldDate.TabIndex = 1;
