@@ -17,6 +17,7 @@ using GGExplorer.Client.Forms;
 using GGExplorer.Client.Map;
 using GGExplorer.Client.Network;
 using GGExplorer.Client.Report;
+using GGExplorer.Client.Tools;
 using GGExplorer.Common;
 using GGExplorer.DataLib;
 using Newtonsoft.Json.Linq;
@@ -182,6 +183,30 @@ namespace GGExplorer.Server.Tests
 			Assert.Equal(1, ServerSession.Data.Find(ETableID.TTracker, 201).CompanyID);
 			ServerSession.Data.Table(ETableID.TTracker)[201] = lTracker;
 			GGNetwork.Instance.Login("dispatcher", GGUser.GetPassHash("dispatch-1"), "EastTrans", 0).Start();
+		}
+
+		/// <summary>
+		/// At a password change that the administrator demands, the login form saves the new
+		/// password before it starts the first sync, which posts it. The rounds after it stay
+		/// paused, and a login leaves the session's rows and cells unsent again for the other tests.
+		/// </summary>
+		[Fact]
+		public void PasswordChangedBeforeTheFirstSyncIsPosted()
+		{
+			string lHash = GGUser.GetPassHash("second-2");
+			GGSync.SuppressSync = true;
+			mStandIn.mRoot.Invoke((Action)(() =>
+			{
+				GGUser.Current.MustChangePass = false;
+				GGUser.Current.Password = lHash;
+				GGUser.Current.Save();
+				GGSync.StartSync();
+			}));
+			Func<string> lOnServer = () => ((TUserRow)ServerSession.Data.Find(ETableID.TUser, 10)).Password;
+			mStandIn.WaitFor(() => lOnServer() == lHash);
+			GGNetwork.Instance.Login("dispatcher", lHash, "EastTrans", GGSettings.Instance.MachineID).Start();
+
+			Assert.Equal(lHash, lOnServer());
 		}
 
 		/// <summary>
