@@ -131,7 +131,7 @@ namespace GGExplorer.Server.Tests
 		{
 			var lPosted = new CEventList<ISyncRow>
 			{
-				new TOdometerRow { ID = 301, CompanyID = 10, TransportID = 100, NewValue = 200000, ChangeTime = new DateTime(2024, 5, 14, 8, 0, 0, DateTimeKind.Utc), Revision = -1 },
+				new TOdometerRow { ID = 301, CompanyID = 10, TransportID = 100, NewValue = 200000, Comment = "", ChangeTime = new DateTime(2024, 5, 14, 8, 0, 0, DateTimeKind.Utc), Revision = -1 },
 				new TOdometerRow { ID = 302, CompanyID = 99, TransportID = 100, Revision = -1 }
 			};
 			var lKnown = new CEventList<RowIDAndRevision> { new RowIDAndRevision { ID = 100, Revision = 0 } };
@@ -182,6 +182,7 @@ namespace GGExplorer.Server.Tests
 			Assert.DoesNotContain(GGSync.ErrorRevision, lPost("admin", "admin-77"));
 			Assert.Equal(1, ServerSession.Data.Find(ETableID.TTracker, 201).CompanyID);
 			ServerSession.Data.Table(ETableID.TTracker)[201] = lTracker;
+			ServerSession.Data.Table(ETableID.TService).Remove(500);
 			GGNetwork.Instance.Login("dispatcher", GGUser.GetPassHash("dispatch-1"), "EastTrans", 0).Start();
 		}
 
