@@ -34,6 +34,7 @@ namespace GGExplorer.Tests
 
 		public void Dispose()
 		{
+			SaveSettings();
 			LogIn("admin");
 		}
 	}
@@ -94,6 +95,8 @@ namespace GGExplorer.Tests
 			Assert.Equal(ELoginResult.Error, Login("lim", "secret-2", out vNetwork));
 			Assert.True(vNetwork);
 			Assert.True(GGUser.Current == null || GGUser.Current.Login != "old");
+			// The refused logins scheduled a save of the user still logged in; it is made under that user.
+			SaveSettings();
 		}
 
 		[Fact]
