@@ -11,6 +11,7 @@ using GGExplorer.Client.BusinessLogic;
 using GGExplorer.Client.Controls.List;
 using GGExplorer.Client.Forms;
 using GGExplorer.Client.Forms.Object;
+using GGExplorer.Client.Map;
 using GGExplorer.DataLib;
 using Xunit;
 using static GGExplorer.Tests.ProgramStart;
@@ -134,6 +135,43 @@ namespace GGExplorer.Tests
 			WaitFor(() => shown(first));
 
 			Assert.True(shown(save()));
+		}
+
+		/// <summary>
+		/// A new zone drawn as the map's menu starts it: a click on each corner, the cursor
+		/// passing over each before.
+		/// </summary>
+		static GGZone DrawZone(params Vector2F[] pCorners)
+		{
+			MapBase map = FMain.Instance.CurrentMap;
+			GGZone zone = new GGZone();
+			zone.StartEdit(null, true);
+			foreach (Vector2F corner in pCorners)
+			{
+				MapMouseEventArgs args = new MapMouseEventArgs(corner, map.DegreeToPixel(corner), MouseButtons.Left);
+				zone.OnMouseMove(args);
+				zone.OnMouseClick(args);
+			}
+			return zone;
+		}
+
+		/// <summary>
+		/// A zone refused for its empty name is then named and saved with all its corners, and the
+		/// map is free for the next object.
+		/// </summary>
+		[Fact]
+		public void ZoneRefusedForItsEmptyNameIsNamedAndSavedWithAllItsCorners()
+		{
+			Vector2F[] corners = { new Vector2F(30.6f, 58.6f), new Vector2F(30.7f, 58.6f), new Vector2F(30.7f, 58.7f), new Vector2F(30.6f, 58.7f) };
+			GGZone zone = DrawZone(corners);
+			FZoneEdit form = Application.OpenForms.OfType<FZoneEdit>().Single();
+			Answer(f => f.GetType().Name == "MessageBoxForm", f => f.Close(), () => Click(form, "btnSave"));
+			form.Controls["txtName"].Text = "Поле 2";
+			Click(form, "btnSave");
+
+			Assert.Null(FMain.Instance.CurrentMap.EditingObject);
+			GGZone.LoadData();
+			Assert.Equal(corners, GGZone.GetByID(zone.ID).Polygon);
 		}
 	}
 }

@@ -107,9 +107,7 @@ namespace GGExplorer.Client.BusinessLogic
 
 		public void FinishEdit()
 		{
-			// Editing stops at once. The save runs later on the UI queue, and the station is made
-			// visible only if it succeeds.
-			IsEditing = false;
+			// Editing stops and the station is made visible only if the save succeeds.
 			FMain.Instance.StartInvoke(new MethodInvoker(() =>
 			{
 				if(FinishEditMapObject())

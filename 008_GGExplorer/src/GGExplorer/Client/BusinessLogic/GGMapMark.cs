@@ -277,9 +277,7 @@ namespace GGExplorer.Client.BusinessLogic
 
         public void FinishEdit()
         {
-            IsEditing = false;
-            // IsEditing is cleared at once so that input stops moving the mark. Saving is posted
-            // to the UI thread, and the mark is shown only if the save succeeds.
+            // Editing stops and the mark is shown only if the save succeeds.
             FMain.Instance.StartInvoke(new MethodInvoker(() =>
                 {
                     if (FinishEditMapObject())

@@ -225,18 +225,19 @@ namespace GGExplorer.Client.BusinessLogic
 
         public void FinishEdit()
         {
-            if (RowState == ERowState.New)
+            bool rubberBand = RowState == ERowState.New && Polyline.Count > 0;
+            if (rubberBand)
             {//Полилиния на этапе создания всегда содержит фантомную точку, которая указывает курсор. Убираем её
                 // While a new route is created, its last point follows the cursor and is not a
-                // real vertex, so it is removed before saving.
-                if (Polyline.Count > 0) RemovePoint(Polyline.Count - 1);
+                // real vertex, so it is removed before saving, and put back if the save is refused.
+                RemovePoint(Polyline.Count - 1);
             }
-            IsEditing = false;
-            // Saving is deferred through StartInvoke; the route becomes visible only if
-            // FinishEditMapObject reports success.
+            // The route stays in edit mode until FinishEditMapObject reports success, and becomes
+            // visible only then.
             FMain.Instance.StartInvoke(() =>
             {
                 if (FinishEditMapObject()) { Visible = true; }
+                else if (rubberBand) AddPoint(Polyline.Last);
             });
         }
 

@@ -343,16 +343,18 @@ namespace GGExplorer.Client.BusinessLogic
         {
             // In create mode the last vertex is the rubber-band point following the cursor, not a
             // placed vertex, so it is dropped before the edit is finished.
-            if (RowState == ERowState.New && Polygon.Count > 0)
+            bool vRubberBand = RowState == ERowState.New && Polygon.Count > 0;
+            if (vRubberBand)
                 Polygon.Remove(Polygon.Last);
-            IsEditing = false;
-            // FinishEditMapObject is deferred through StartInvoke, so IsEditing is already false
-            // by then and the zone leaves edit mode before the result is known. Visible is set
-            // only when finishing succeeds.
+            // The zone stays in edit mode until FinishEditMapObject succeeds, and Visible is set
+            // only then. A refused save gets the rubber-band point back, so the zone can be
+            // corrected and saved, or cancelled.
             FMain.Instance.StartInvoke(delegate()
             {
                 if (FinishEditMapObject())
                     this.Visible = true;
+                else if (vRubberBand)
+                    Polygon.Add(Polygon.LastValue);
             });
         }
 
