@@ -235,9 +235,10 @@ namespace gartenix.Calc.Geometry2
 		    float _ChisliteliA = (B.X-A.X)*(A.Y-pPiece.A.Y)-(A.X-pPiece.A.X)*(B.Y-A.Y);
 		    float _ZnamenatelB = (pPiece.B.X-pPiece.A.X)*(A.Y-pPiece.A.Y)-(A.X-pPiece.A.X)*(pPiece.B.Y-pPiece.A.Y);
 		
-		    // A near-zero denominator means parallel or collinear pieces; only endpoint
-		    // containment can then decide the result.
-		    if (Math.Abs(_ZnamenatelA) <= 0.00001f)
+		    // The denominator is the cross product of the two pieces, so it is near zero against
+		    // the product of their lengths when they are parallel or collinear, whatever their
+		    // size; only endpoint containment can then decide the result.
+		    if (Math.Abs(_ZnamenatelA) <= 0.00001f * Length * pPiece.Length)
 		    {
 		    	ECollideTestResult _Test1=pPiece.IsOnPiece(B);
 		    	ECollideTestResult _Test2=pPiece.IsOnPiece(A);

@@ -45,8 +45,9 @@ public struct Line2F
 
     public bool IsOnLine(Vector2F pPoint)
     {
-        // Fixed tolerance on the raw equation value, so it scales with the length of (A, B).
-        return Math.Abs(pPoint.X * A + pPoint.Y * B + C) <= 0.00001f;
+        // The tolerance is on the distance from the line, so it is the same for a short piece as
+        // for a long one.
+        return DistanceTo(pPoint) <= 0.00001f;
     }
 
     public Vector2F IntersectPoint(Line2F pLine)

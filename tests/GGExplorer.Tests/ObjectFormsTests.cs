@@ -173,5 +173,18 @@ namespace GGExplorer.Tests
 			GGZone.LoadData();
 			Assert.Equal(corners, GGZone.GetByID(zone.ID).Polygon);
 		}
+
+		/// <summary>
+		/// A parallelogram of a few hundred metres takes its fourth corner: its opposite sides are
+		/// parallel, not crossing.
+		/// </summary>
+		[Fact]
+		public void ParallelogramZoneTakesItsFourthCorner()
+		{
+			Vector2F o = new Vector2F(30.6f, 58.6f);
+			GGZone zone = DrawZone(o, o + new Vector2F(0.002f, 0.0005f), o + new Vector2F(0.006f, 0.0045f), o + new Vector2F(0.004f, 0.004f));
+			Assert.Equal(5, zone.Polygon.Count); // the corners and the vertex that follows the cursor
+			zone.CancelEdit();
+		}
 	}
 }
