@@ -14,6 +14,7 @@ using GGExplorer.Client.BusinessLogic;
 using GGExplorer.Client.Map;
 using GGExplorer.Client.Map.GGMap;
 using GGExplorer.Client.Map.GGMap.MapProvider;
+using GGExplorer.Client.Tools;
 using GGExplorer.Common;
 using GGExplorer.DataLib;
 using Xunit;
@@ -149,7 +150,7 @@ namespace GGExplorer.Tests
 		/// <summary>
 		/// The distance measure of the tools menu on the main window's map: three clicks, the
 		/// last of them the end that follows the mouse; its window counts the fixed part and its
-		/// fuel at 10 l/100 km and 50 a litre.
+		/// fuel at 10 l/100 km and 50 a litre, and reads zero after Скинути.
 		/// </summary>
 		[Fact]
 		public void DistanceMeasureCountsTheFixedPointsAndTheirFuelCost()
@@ -158,7 +159,8 @@ namespace GGExplorer.Tests
 			VDistanceMeasure measure = new VDistanceMeasure();
 			measure.StartEdit(null, true);
 			FTravelCost form = Application.OpenForms.OfType<FTravelCost>().Single();
-			Func<string, NumericUpDown> field = name => (NumericUpDown)typeof(FTravelCost).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+			Func<string, object> member = name => typeof(FTravelCost).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+			Func<string, NumericUpDown> field = name => (NumericUpDown)member(name);
 			Vector2F a = Mercator(50.45f, 30.45f), b = Mercator(50.45f, 30.60f), c = Mercator(50.50f, 30.60f);
 			foreach (Vector2F point in new[] { a, b, c })
 				measure.OnMouseClick(new MapMouseEventArgs(point, map.DegreeToPixel(point), MouseButtons.Left));
@@ -169,6 +171,11 @@ namespace GGExplorer.Tests
 			field("numAvgDepl").Value = 10;
 			field("numFuelCost").Value = 50;
 			Assert.Equal(ab * 5, (double)field("numCost").Value, 1);
+			// Скинути clears the line and the window's figures.
+			((Button)member("btnReset")).PerformClick();
+			Assert.Equal(Format.GetDistanceRound(0), ((Label)member("lblDistance")).Text);
+			Assert.Equal(0, field("numDistance").Value);
+			Assert.Equal(0, field("numCost").Value);
 			form.Close();
 			Assert.False(measure.IsEditing);
 		}

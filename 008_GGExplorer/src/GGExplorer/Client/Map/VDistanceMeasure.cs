@@ -291,6 +291,17 @@ namespace GGExplorer.Client.Map
             this.mRuler.Clear();
             // Images are not disposed here, unlike DropCache.
             this.mCache.Clear();
+            // DrawEdit draws nothing without points, so the distances are set back to zero here and
+            // the form is told, as DrawEdit tells it.
+            this.Distance = this.DistanceNoLast = 0f;
+            if (this.DistanceChanged != null)
+            {
+                this.DistanceChanged(this, EventArgs.Empty);
+            }
+            if (this.DistanceNoLastChanged != null)
+            {
+                this.DistanceNoLastChanged(this, EventArgs.Empty);
+            }
             FMain.Instance.CurrentMap.Refresh();
         }
 
