@@ -49,6 +49,24 @@ namespace GGExplorer.Tests
 			Assert.Equal(Color.FromArgb(255, 10, 20, 30).ToArgb(), saved.Color.ToArgb());
 		}
 
+		/// <summary>
+		/// A mark made from the map's menu (Створити → Мітку) stands where the map was
+		/// right-clicked, wherever the mouse then moves over the map.
+		/// </summary>
+		[Fact]
+		public void MarkMadeFromTheMapMenuStandsAtTheRightClickedPoint()
+		{
+			MapBase map = FMain.Instance.CurrentMap;
+			Vector2F point = new Vector2F(30.6f, 58.6f), elsewhere = new Vector2F(30.7f, 58.65f);
+			ContextMenuStrip menu = new ContextMenuStrip();
+			MapBase.AppendCreateMenu(menu, point);
+			((ToolStripMenuItem)menu.Items[0]).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Мітку").PerformClick();
+			GGMapMark mark = (GGMapMark)map.EditingObject;
+			mark.OnMouseMove(new MapMouseEventArgs(elsewhere, map.DegreeToPixel(elsewhere), MouseButtons.None));
+			Assert.Equal(point, mark.Location);
+			mark.CancelEdit();
+		}
+
 		[Fact]
 		public void ImportSavesGoodLinesAndKeepsTheOthersWithTheReason()
 		{

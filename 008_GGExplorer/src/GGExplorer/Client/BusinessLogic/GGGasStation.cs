@@ -96,8 +96,10 @@ namespace GGExplorer.Client.BusinessLogic
 
 		public override void StartEdit(Form pParentForm, bool pAllowEditVisual)
 		{
+			// A new station follows the cursor until it is clicked into place, unless it was given
+			// its place (the map's context menu, a fueling of a report).
 			if (StartEditMapObject(pParentForm, pAllowEditVisual, new FGasStationEdit(this, pParentForm, pAllowEditVisual)))
-				mMouseDown = RowState == ERowState.New;
+				mMouseDown = RowState == ERowState.New && Location.IsEmpty;
 		}
 
 		public void CancelEdit()

@@ -264,10 +264,11 @@ namespace GGExplorer.Client.BusinessLogic
 
         public override void StartEdit(Form pParentForm, bool pAllowEditVisual)
         {
-            // A newly added mark starts in the dragging state, so it follows the cursor until it
-            // is clicked into place.
+            // A newly added mark with no place yet starts in the dragging state, so it follows the
+            // cursor until it is clicked into place; one given its place (the map's context menu)
+            // stays there.
             if (base.StartEditMapObject(pParentForm, pAllowEditVisual, new FMapMarkEdit(this, pParentForm)))
-                mMouseDown = this.RowState == ERowState.New;
+                mMouseDown = this.RowState == ERowState.New && Location.IsEmpty;
         }
 
         public void CancelEdit()
