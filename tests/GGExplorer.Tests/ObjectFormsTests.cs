@@ -11,6 +11,7 @@ using GGExplorer.Client.BusinessLogic;
 using GGExplorer.Client.Controls.List;
 using GGExplorer.Client.Forms;
 using GGExplorer.Client.Forms.Object;
+using GGExplorer.Client.Map;
 using GGExplorer.DataLib;
 using Xunit;
 using static GGExplorer.Tests.ProgramStart;
@@ -46,6 +47,24 @@ namespace GGExplorer.Tests
 			Assert.Equal(group.ID, saved.Group.ID);
 			// The new group drops the mark's cached settings; the colour must not be read back over.
 			Assert.Equal(Color.FromArgb(255, 10, 20, 30).ToArgb(), saved.Color.ToArgb());
+		}
+
+		/// <summary>
+		/// A mark made from the map's menu (Створити → Мітку) stands where the map was
+		/// right-clicked, wherever the mouse then moves over the map.
+		/// </summary>
+		[Fact]
+		public void MarkMadeFromTheMapMenuStandsAtTheRightClickedPoint()
+		{
+			MapBase map = FMain.Instance.CurrentMap;
+			Vector2F point = new Vector2F(30.6f, 58.6f), elsewhere = new Vector2F(30.7f, 58.65f);
+			ContextMenuStrip menu = new ContextMenuStrip();
+			MapBase.AppendCreateMenu(menu, point);
+			((ToolStripMenuItem)menu.Items[0]).DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Мітку").PerformClick();
+			GGMapMark mark = (GGMapMark)map.EditingObject;
+			mark.OnMouseMove(new MapMouseEventArgs(elsewhere, map.DegreeToPixel(elsewhere), MouseButtons.None));
+			Assert.Equal(point, mark.Location);
+			mark.CancelEdit();
 		}
 
 		[Fact]
@@ -134,6 +153,56 @@ namespace GGExplorer.Tests
 			WaitFor(() => shown(first));
 
 			Assert.True(shown(save()));
+		}
+
+		/// <summary>
+		/// A new zone drawn as the map's menu starts it: a click on each corner, the cursor
+		/// passing over each before.
+		/// </summary>
+		static GGZone DrawZone(params Vector2F[] pCorners)
+		{
+			MapBase map = FMain.Instance.CurrentMap;
+			GGZone zone = new GGZone();
+			zone.StartEdit(null, true);
+			foreach (Vector2F corner in pCorners)
+			{
+				MapMouseEventArgs args = new MapMouseEventArgs(corner, map.DegreeToPixel(corner), MouseButtons.Left);
+				zone.OnMouseMove(args);
+				zone.OnMouseClick(args);
+			}
+			return zone;
+		}
+
+		/// <summary>
+		/// A zone refused for its empty name is then named and saved with all its corners, and the
+		/// map is free for the next object.
+		/// </summary>
+		[Fact]
+		public void ZoneRefusedForItsEmptyNameIsNamedAndSavedWithAllItsCorners()
+		{
+			Vector2F[] corners = { new Vector2F(30.6f, 58.6f), new Vector2F(30.7f, 58.6f), new Vector2F(30.7f, 58.7f), new Vector2F(30.6f, 58.7f) };
+			GGZone zone = DrawZone(corners);
+			FZoneEdit form = Application.OpenForms.OfType<FZoneEdit>().Single();
+			Answer(f => f.GetType().Name == "MessageBoxForm", f => f.Close(), () => Click(form, "btnSave"));
+			form.Controls["txtName"].Text = "Поле 2";
+			Click(form, "btnSave");
+
+			Assert.Null(FMain.Instance.CurrentMap.EditingObject);
+			GGZone.LoadData();
+			Assert.Equal(corners, GGZone.GetByID(zone.ID).Polygon);
+		}
+
+		/// <summary>
+		/// A parallelogram of a few hundred metres takes its fourth corner: its opposite sides are
+		/// parallel, not crossing.
+		/// </summary>
+		[Fact]
+		public void ParallelogramZoneTakesItsFourthCorner()
+		{
+			Vector2F o = new Vector2F(30.6f, 58.6f);
+			GGZone zone = DrawZone(o, o + new Vector2F(0.002f, 0.0005f), o + new Vector2F(0.006f, 0.0045f), o + new Vector2F(0.004f, 0.004f));
+			Assert.Equal(5, zone.Polygon.Count); // the corners and the vertex that follows the cursor
+			zone.CancelEdit();
 		}
 	}
 }

@@ -96,8 +96,10 @@ namespace GGExplorer.Client.BusinessLogic
 
 		public override void StartEdit(Form pParentForm, bool pAllowEditVisual)
 		{
+			// A new station follows the cursor until it is clicked into place, unless it was given
+			// its place (the map's context menu, a fueling of a report).
 			if (StartEditMapObject(pParentForm, pAllowEditVisual, new FGasStationEdit(this, pParentForm, pAllowEditVisual)))
-				mMouseDown = RowState == ERowState.New;
+				mMouseDown = RowState == ERowState.New && Location.IsEmpty;
 		}
 
 		public void CancelEdit()
@@ -107,9 +109,7 @@ namespace GGExplorer.Client.BusinessLogic
 
 		public void FinishEdit()
 		{
-			// Editing stops at once. The save runs later on the UI queue, and the station is made
-			// visible only if it succeeds.
-			IsEditing = false;
+			// Editing stops and the station is made visible only if the save succeeds.
 			FMain.Instance.StartInvoke(new MethodInvoker(() =>
 			{
 				if(FinishEditMapObject())
