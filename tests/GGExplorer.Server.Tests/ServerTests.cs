@@ -12,6 +12,8 @@ using gartenix.Core;
 using gartenix.Data;
 using GGExplorer.Client;
 using GGExplorer.Client.BusinessLogic;
+using GGExplorer.Client.Controls.ReportRequest;
+using GGExplorer.Client.Forms.Report;
 using GGExplorer.Client.Map;
 using GGExplorer.Client.Network;
 using GGExplorer.Client.Report;
@@ -207,13 +209,10 @@ namespace GGExplorer.Server.Tests
 		}
 
 		/// <summary>
-		/// A report of the day's track, exported to JSON, is kept by the server as the report
-		/// computed it: the distance, the drives and halts in seconds from the report's start by
-		/// the local clock, and the vehicle. The transport and its tracker come in as a sync brings
+		/// The report of the MAN TGX's day. The transport and its tracker come in as a sync brings
 		/// them; the demo period lets the report through the billing.
 		/// </summary>
-		[Fact]
-		public void JsonExportStoresTheReportOnTheServer()
+		private static ReportResult DayReport()
 		{
 			GGTransport.ServerRowModification(CConnectionSource.GetConnection(false), ServerSession.Data.Find(ETableID.TTransport, 100));
 			GGTracker.ServerRowModification(CConnectionSource.GetConnection(false), ServerSession.Data.Find(ETableID.TTracker, 200));
@@ -226,8 +225,18 @@ namespace GGExplorer.Server.Tests
 			lReport.Start();
 			Assert.True(lDone.WaitOne(20000));
 			Assert.Null(lReport.Error);
+			return lReport;
+		}
 
-			string lLink = new ReportExportJSON(lReport).Export();
+		/// <summary>
+		/// A report of the day's track, exported to JSON, is kept by the server as the report
+		/// computed it: the distance, the drives and halts in seconds from the report's start by
+		/// the local clock, and the vehicle.
+		/// </summary>
+		[Fact]
+		public void JsonExportStoresTheReportOnTheServer()
+		{
+			string lLink = new ReportExportJSON(DayReport()).Export();
 			JObject lJson = JObject.Parse(ServerSession.Data.Reports[int.Parse(lLink.Split('?')[1]) - 1]);
 			Assert.Equal(54.96f, (float)lJson["distance"] / 1000, 2);
 			Assert.Equal("AE 1234 AB", (string)lJson["tr"]["stateNum"]);
@@ -236,6 +245,34 @@ namespace GGExplorer.Server.Tests
 			Assert.Equal(4, lJson["events"]["drive"].Count());
 			Assert.Equal(lLeaves, (int)lJson["events"]["drive"][0]["from"]);
 			Assert.Equal(lLeaves, (int)lJson["events"]["stops"][0]["to"]);
+		}
+
+		/// <summary>
+		/// A report stored from its link window, with a comment, is one of the user's previous
+		/// reports, listed with its comment and opened from there in its request form.
+		/// </summary>
+		[Fact]
+		public void StoredReportIsListedAndOpensAgain()
+		{
+			ReportResult lReport = DayReport();
+			mStandIn.mRoot.Invoke((Action)(() =>
+			{
+				using (var lStore = new FStoreReport(lReport))
+				{
+					lStore.Show();
+					lStore.Controls.Find("txtComment", true)[0].Text = "Західний рейс";
+					((Button)lStore.Controls.Find("btnSave", true)[0]).PerformClick();
+				}
+				var lList = new FReportList("");
+				lList.Show();
+				ListViewItem lItem = ((ListView)lList.Controls.Find("lstReports", true)[0]).Items.Cast<ListViewItem>().Single(i => i.Tag == lReport.Request);
+				Assert.Equal("Західний рейс", lItem.SubItems[4].Text);
+				lItem.Selected = true;
+				((Button)lList.Controls.Find("btnOpen", true)[0]).PerformClick();
+				Form lRequest = Application.OpenForms.OfType<FReportTripRequest>().Single();
+				Assert.Equal(new[] { lReport.Request.TransportSingle }, ((WReportTransportList)lRequest.Controls.Find("pnlTransportList", true)[0]).SelectedTransport);
+				lRequest.Close();
+			}));
 		}
 	}
 }

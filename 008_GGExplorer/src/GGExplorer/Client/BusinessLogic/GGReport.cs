@@ -245,6 +245,7 @@ namespace GGExplorer.Client.BusinessLogic
             : base(new TReportRow(), EGroupPermission.ReportEdit, EGroupPermission.ReportEdit, EGroupPermission.ReportEdit)
         {
             mRow.Type = EReportType.Single;
+            mRow.Description = "";
             mRow.DateFrom = pFrom;
             mRow.DateTo = pTo;
             mRow.RequestorUserID = GGUser.Current.ID;
@@ -262,6 +263,7 @@ namespace GGExplorer.Client.BusinessLogic
             : base(new TReportRow(), EGroupPermission.ReportEdit, EGroupPermission.ReportEdit, EGroupPermission.ReportEdit)
         {
             mRow.Type = EReportType.Group;
+            mRow.Description = "";
             mRow.DateFrom = pFrom;
             mRow.DateTo = pTo;
             mRow.RequestorUserID = GGUser.Current.ID;
@@ -274,6 +276,7 @@ namespace GGExplorer.Client.BusinessLogic
             : base(new TReportRow(), EGroupPermission.ReportEdit, EGroupPermission.ReportEdit, EGroupPermission.ReportEdit)
         {
             mRow.Type = EReportType.Edge;
+            mRow.Description = "";
             // An edge report covers one hour on each side of pTime. For example, 12:00 gives a
             // range from 11:00 to 13:00.
             mRow.DateFrom = pTime.AddHours(-1d);
