@@ -144,10 +144,11 @@ namespace GGExplorer.Tests
 		}
 
 		/// <summary>
-		/// The shown report's drive panel draws its day row, whose chart cell holds the two drives.
+		/// The shown report's drive panel draws its day row, whose chart cell holds the two drives,
+		/// and a click on a drive's bar lists the day's drives.
 		/// </summary>
 		[Fact]
-		public void DrivePanelDrawsTheDaysDrives()
+		public void DrivePanelDrawsTheDaysDrivesAndABarClickListsThem()
 		{
 			ReportResult report = BuildReport();
 			ReportView.Instance.ShowReport(report);
@@ -155,8 +156,18 @@ namespace GGExplorer.Tests
 			{
 				report.TabView.ActivatePanel(report.DriveChart);
 				DataGridView grid = Find<DataGridView>(report.DriveChart, "grdDriveByDay");
-				Assert.Equal(2, ((List<DataGridViewPeriodBarValue>)grid.Rows[0].Cells["Bar"].Value).Count);
+				List<DataGridViewPeriodBarValue> bars = (List<DataGridViewPeriodBarValue>)grid.Rows[0].Cells["Bar"].Value;
+				Assert.Equal(2, bars.Count);
 				grid.DrawToBitmap(new Bitmap(grid.Width, grid.Height), new Rectangle(Point.Empty, grid.Size));
+
+				// A click as the window system brings it: the pointer on the bar, down, up and click.
+				Rectangle cell = grid.GetCellDisplayRectangle(grid.Columns["Bar"].Index, 0, false);
+				Point point = new Point(cell.X + (int)((bars[0].From + bars[0].To) / 2 * cell.Width), cell.Y + cell.Height / 2);
+				Cursor.Position = grid.PointToScreen(point);
+				foreach (string method in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+					typeof(DataGridView).GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+						.Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, point.X, point.Y, 0) });
+				Assert.Equal(2, Find<DataGridView>(report.DriveChart, "grdDetails").Rows.Count);
 			}
 			finally
 			{

@@ -136,6 +136,15 @@ namespace GGExplorer.Client.Controls.Grid
         }
 
         /// <summary>
+        /// The cell has no image for content (Mono's image cell would take the formatted value for
+        /// an image on a click), so a click on it is a plain cell click.
+        /// </summary>
+        protected override Rectangle GetContentBounds(Graphics pG, DataGridViewCellStyle pCellStyle, int pRowIndex)
+        {
+            return Rectangle.Empty;
+        }
+
+        /// <summary>
         /// Прорисовывает разноцветные полоски в ячейке, исходя из переданного
         /// массива <see cref="List{DataGridViewPeriodBarValue}"/> периодов.
         /// </summary>
