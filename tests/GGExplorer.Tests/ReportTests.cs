@@ -212,6 +212,29 @@ namespace GGExplorer.Tests
 		}
 
 		/// <summary>
+		/// A group report over a day without the report service (February 29, before the service
+		/// starts) tells why, as a trip report does, and opens no report of zeros.
+		/// </summary>
+		[Fact]
+		public void GroupReportWithoutTheServiceSaysWhy()
+		{
+			DateTime day = DataLibTests.Start.ToLocalTime().Date;
+			string text = null;
+			Answer(f => f.GetType().Name == "MessageBoxForm", f =>
+			{
+				text = (string)f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f);
+				f.DialogResult = DialogResult.No;
+			}, () =>
+			{
+				FReportGroupProgress progress = new FReportGroupProgress(new GGReport(day.AddDays(-4), day.AddDays(1).AddSeconds(-1), new[] { GGTransport.GetByID(ReportTrack.TransportID) }));
+				progress.Show();
+				WaitFor(() => progress.IsDisposed);
+				Assert.Empty(Application.OpenForms.OfType<FReportGroup>());
+			});
+			Assert.Contains("'AA 1234 BB' не передбачають можливості перегляду звітів", text);
+		}
+
+		/// <summary>
 		/// An edge report opened again from the previous reports and composed unchanged shows the
 		/// vehicle at the moment it was asked for, not an hour before.
 		/// </summary>

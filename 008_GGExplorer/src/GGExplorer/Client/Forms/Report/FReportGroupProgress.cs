@@ -7,7 +7,8 @@ namespace GGExplorer.Client.Forms.Report
 {
 	/// <summary>
 	/// Builds a group report, one vehicle after another, showing each vehicle's state. When all
-	/// are done the group report window opens; closing this window before that cancels them.
+	/// are done the refusals are told and the group report window opens; closing this window
+	/// before that cancels them.
 	/// </summary>
 	internal partial class FReportGroupProgress : FBase
 	{
@@ -47,7 +48,16 @@ namespace GGExplorer.Client.Forms.Report
 			mGroup.OnCompleted -= new EventHandler(Group_Completed);
 			tmrProgress.Stop();
 			Hide();
-			new FReportGroup(mGroup).Show();
+			// A vehicle whose services allow no reports is refused as its trip report is, and a
+			// group refused for every vehicle opens no empty report.
+			bool open = false;
+			foreach (ReportResult result in mGroup.ReportList)
+				if (result.Error is AccessDeniedException)
+					GGExplorerMain.HandleException(result.Error);
+				else
+					open = true;
+			if (open)
+				new FReportGroup(mGroup).Show();
 			Close();
 		}
 
