@@ -197,7 +197,7 @@ namespace GGExplorer.Tests
 
 		/// <summary>
 		/// The group report's days, picked in its window: the vehicle's day with its distance in
-		/// km to two places, and no column of the report objects.
+		/// km and its average speed to two places, and no column of the report objects.
 		/// </summary>
 		[Fact]
 		public void GroupReportByDaysShowsTheDayFormatted()
@@ -208,6 +208,8 @@ namespace GGExplorer.Tests
 				DataGridView grid = Find<WReportGroupTripByDay>(form, "pnlTripReportByDay").Controls.OfType<DataGridView>().Single();
 				Assert.False(grid.Columns["Report"].Visible);
 				Assert.Equal("10.72", grid.Rows[0].Cells["Пробіг, км"].FormattedValue);
+				// The mean of the moving cells, all at 40 km/h.
+				Assert.Equal("40.00", grid.Rows[0].Cells["Сер. швидкість"].FormattedValue);
 			}
 		}
 

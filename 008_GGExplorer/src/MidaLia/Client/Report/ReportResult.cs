@@ -1577,7 +1577,7 @@ namespace GGExplorer.Client.Report
         }
         else
           lInSpeedExcess = false;
-        if (lCell.Halt != null)
+        if (lCell.Halt == null)
         {
           pDayResult.SpeedAvg += lCell.Speed;
           lDummyTotal++;
