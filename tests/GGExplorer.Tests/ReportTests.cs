@@ -237,6 +237,32 @@ namespace GGExplorer.Tests
 		}
 
 		/// <summary>
+		/// A zone round the track's halt is visited from the halt's start to its last cell, which
+		/// the compacted track hides behind the halt's one cell.
+		/// </summary>
+		[Fact]
+		public void ZoneVisitWithAHaltInsideEndsAtTheHaltsLastCell()
+		{
+			// The halt stands at 30.06 E, the cells before and after it 0.006 degrees west and east.
+			gartenix.Calc.Vector2F a = GeoTools.WorldToMercator(new gartenix.Calc.Vector2F(30.057f, 49.99f)), b = GeoTools.WorldToMercator(new gartenix.Calc.Vector2F(30.063f, 50.01f));
+			TZoneRow zone = new TZoneRow { ID = 8110, CompanyID = CompanyID, Name = "Стоянка", Description = "", PolygonTxt = a.X + ";" + a.Y + "|" + b.X + ";" + a.Y + "|" + b.X + ";" + b.Y + "|" + a.X + ";" + b.Y + "|" };
+			zone.Insert();
+			GGZone.LoadData();
+			try
+			{
+				ReportResult report = BuildReport();
+				ReportResult.ZoneTrack visit = Assert.Single(report.ZoneTracks);
+				Assert.Equal(report.DataRaw[10].EventTime, visit.Enter.EventTime);
+				Assert.Same(report.DataRaw[24], visit.Exit);
+			}
+			finally
+			{
+				zone.Delete();
+				GGZone.LoadData();
+			}
+		}
+
+		/// <summary>
 		/// An edge report opened again from the previous reports and composed unchanged shows the
 		/// vehicle at the moment it was asked for, not an hour before.
 		/// </summary>

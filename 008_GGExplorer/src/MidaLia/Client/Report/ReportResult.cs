@@ -1011,9 +1011,10 @@ namespace GGExplorer.Client.Report
           else
             if (lZoneTrack != null)
             {
-              // A visit ends at the last cell that was still inside. Visits still open when the
-              // data ends are left in lTempZoneTracks and are not added to ZoneTracks.
-              lZoneTrack.Exit = lCell.Prev;
+              // A visit ends at the last cell that was still inside, the last of a halt's cells
+              // where a halt ends it. Visits still open when the data ends are left in
+              // lTempZoneTracks and are not added to ZoneTracks.
+              lZoneTrack.Exit = lCell.Prev.Halt != null ? lCell.Prev.Halt.EndCell : lCell.Prev;
               lTempZoneTracks.Remove(lZone.ID);
               ZoneTracks.Add(lZoneTrack);
             }
