@@ -56,7 +56,7 @@ namespace GGExplorer.Tests
 		/// <summary>
 		/// The cells in the loader's cache: a file per hour in ConfigPath/db/transport.
 		/// </summary>
-		private static void WriteHourFiles(List<TrackingDataCell> pCells)
+		internal static void WriteHourFiles(List<TrackingDataCell> pCells)
 		{
 			string dir = GGSettings.ConfigPath + "/db/" + TransportID;
 			Directory.CreateDirectory(dir);
@@ -214,6 +214,39 @@ namespace GGExplorer.Tests
 		}
 
 		/// <summary>
+		/// The group report's stability view of a day whose track jumps 3.5 km east at minute 30 and
+		/// whose last point has no GPS: a row with the break, the point and the 39 minutes online,
+		/// under the columns' captions, and the break's two cells listed when its count is picked.
+		/// </summary>
+		[Fact]
+		public void GroupStabilityCountsABreakAndAPointWithoutGPS()
+		{
+			List<TrackingDataCell> track = DataLibTests.Track(ReportTrack.TransportID);
+			foreach (TrackingDataCell cell in track)
+			{
+				cell.EventTime += 86400;
+				cell.ReceivedTime += 86400;
+			}
+			for (int i = 30; i < track.Count; i++)
+				track[i].Position = new gartenix.Calc.Vector2F(track[i].Position.X + 0.05f, track[i].Position.Y);
+			track[39].SatelliteCount = 0;
+			ReportTrack.WriteHourFiles(track);
+			using (FReportGroup form = ShowGroupReport(1))
+			{
+				((ToolStripDropDownButton)Find<ToolStrip>(form, "barMain").Items["btnViewType"]).DropDownItems["mnuStabilityControl"].PerformClick();
+				WReportGroupStability panel = Find<WReportGroupStability>(form, "pnlStabilityReport");
+				DataGridView grid = Find<DataGridView>(panel, "grdReport");
+				DataGridViewRow row = grid.Rows[0];
+				Assert.Equal("Прострілів", grid.Columns["BreakCount"].HeaderText);
+				Assert.Equal("0:39:00 (3%)", row.Cells["OnlineTime"].Value);
+				Assert.Equal(new object[] { 0, 0, 1, 0, 1, 0 }, new[] { "InitCount", "InitBreak", "BreakCount", "LowGSM", "NoGPS", "SensorFail" }.Select(c => row.Cells[c].Value));
+				grid.CurrentCell = row.Cells["BreakCount"];
+				Assert.Equal(new[] { track[29].EventTime, track[30].EventTime },
+					Find<DataGridView>(panel, "grdFailCell").Rows.Cast<DataGridViewRow>().Select(r => ((TrackingDataCell)r.Cells["Cell"].Value).EventTime));
+			}
+		}
+
+		/// <summary>
 		/// A group report over a day without the report service (February 29, before the service
 		/// starts) tells why, as a trip report does, and opens no report of zeros.
 		/// </summary>
@@ -307,11 +340,12 @@ namespace GGExplorer.Tests
 		}
 
 		/// <summary>
-		/// The group report of the track's day for its vehicle, shown as FReportGroupProgress shows it.
+		/// The group report of the track's day (or of pDays after it) for its vehicle, shown as
+		/// FReportGroupProgress shows it.
 		/// </summary>
-		private static FReportGroup ShowGroupReport()
+		private static FReportGroup ShowGroupReport(int pDays = 0)
 		{
-			DateTime day = DataLibTests.Start.ToLocalTime().Date;
+			DateTime day = DataLibTests.Start.ToLocalTime().Date.AddDays(pDays);
 			ReportGroup group = new ReportGroup(new GGReport(day, day.AddDays(1).AddSeconds(-1), new[] { GGTransport.GetByID(ReportTrack.TransportID) }));
 			bool completed = false;
 			group.OnCompleted += delegate { completed = true; };

@@ -5,7 +5,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using GGExplorer.Common;
+using GGExplorer.DataLib;
 using GGExplorer.Client.Report;
+using GGExplorer.Client.Tools;
 using GGExplorer.Client.BusinessLogic;
 using GGExplorer.Client.Forms;
 
@@ -66,20 +68,34 @@ namespace GGExplorer.Client.Controls.ReportPanel
 			grdFailCell.DataSource = dtFailCells.DefaultView;
 			grdReport.DataMember = dtStability.TableName;
 
-			TuneGrid(grdReport, dtStability);
-			TuneGrid(grdFailCell, dtFailCells);
-
-			// Saved layouts are loaded before the service columns are hidden below, so FailType,
+			// Saved layouts are loaded before the service columns are hidden, so FailType,
 			// CellTransportID, Cell and TransportID stay hidden whatever the saved settings say.
 			GGUser.Current.GuiSettings.LoadDataGridView(grdFailCell);
 			GGUser.Current.GuiSettings.LoadDataGridView(grdReport);
+			grdReport_DataBindingComplete(grdReport, null);
+			grdFailCell_DataBindingComplete(grdFailCell, null);
+			grdReport.DataBindingComplete += new DataGridViewBindingCompleteEventHandler(grdReport_DataBindingComplete);
+			grdFailCell.DataBindingComplete += new DataGridViewBindingCompleteEventHandler(grdFailCell_DataBindingComplete);
+		}
+
+		/// <summary>
+		/// Mono's grid makes its columns again when it binds anew, as when the panel shows, so their
+		/// captions and the hidden service columns are set after each binding.
+		/// </summary>
+		private void grdReport_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+		{
+			TuneGrid(grdReport, dtStability);
+			grdReport.Columns[dcTransportID.ColumnName].Visible = false;
+		}
+
+		private void grdFailCell_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+		{
+			TuneGrid(grdFailCell, dtFailCells);
 			grdFailCell.Columns[dcFailType.ColumnName].Visible = false;
 			grdFailCell.Columns[dcCellTransportID.ColumnName].Visible = false;
 			grdFailCell.Columns[dcCell.ColumnName].Visible = false;
 			grdFailCell.Columns[dcEventTime.ColumnName].DefaultCellStyle.Format = "G";
 			grdFailCell.Columns[dcReceivedTime.ColumnName].DefaultCellStyle.Format = "G";
-
-			grdReport.Columns[dcTransportID.ColumnName].Visible = false;
 		}
 
 		#region Properties
@@ -112,8 +128,71 @@ namespace GGExplorer.Client.Controls.ReportPanel
 			}
 		}
 
+		/// <summary>
+		/// A row for each vehicle with its time online and its counts: init packets, power-ons while
+		/// driving, breaks of the track, runs of low GSM, cells without GPS and sensor failures, each
+		/// listed in the detail table by its cells. A report that was not built (refused, or without
+		/// data) counts nothing.
+		/// </summary>
 		public void BindData(ReportGroup pReport)
 		{
+			mReport = pReport;
+			foreach (ReportResult report in pReport.ReportList)
+			{
+				GGTransport transport = report.Request.TransportSingle;
+				int[] counts = new int[6];
+				int online = 0, eventNum = 0;
+				if (report.State == EReportState.Completed)
+				{
+					foreach (TStabilityReportRow issue in report.Stability)
+					{
+						EFailType failType;
+						switch (issue.EventType)
+						{
+						case EStabilityEventType.BreakByDistance:
+						case EStabilityEventType.BreakBySpeed:
+						case EStabilityEventType.BreakByDirection: failType = EFailType.Break;      break;
+						case EStabilityEventType.InitPack:         failType = EFailType.Init;       break;
+						case EStabilityEventType.BreakByPowerOn:   failType = EFailType.InitBreak;  break;
+						case EStabilityEventType.GSMLow:           failType = EFailType.LowGSM;     break;
+						case EStabilityEventType.SensorAbsent:
+						case EStabilityEventType.SensorIncorrect:  failType = EFailType.SensorFail; break;
+						default: continue;
+						}
+						counts[(int)failType]++;
+						eventNum++;
+						// The event's cells are those the stability check marked with it between its ends.
+						foreach (TrackingDataCell cell in report.DataRaw)
+							if ((cell.StabilityEventType & issue.EventType) != 0 && cell.DEventTime >= issue.StartDate && cell.DEventTime <= issue.EndDate)
+								AppendTrackingCell(cell, failType, eventNum);
+					}
+					// The stability check reports no missing GPS, so the cells without it are counted
+					// here; the vehicle is online between packets no further apart than its offline time.
+					TrackingDataCell prev = null;
+					foreach (TrackingDataCell cell in report.DataRaw)
+					{
+						if (!cell.HasGPS)
+						{
+							counts[(int)EFailType.NoGPS]++;
+							AppendTrackingCell(cell, EFailType.NoGPS, ++eventNum);
+						}
+						if (prev != null && cell.EventTime - prev.EventTime <= transport.Config.StabilityConfig.OfflineTime)
+							online += cell.EventTime - prev.EventTime;
+						prev = cell;
+					}
+				}
+				DataRow row = dtStability.NewRow();
+				row[dcTransportName] = transport.DisplayName;
+				row[dcOnlineTime]    = Format.GetTimeSpanPercent(TimeSpan.FromSeconds(online), report.Request.DateTo - report.Request.DateFrom);
+				row[dcInitCount]     = counts[(int)EFailType.Init];
+				row[dcInitBreak]     = counts[(int)EFailType.InitBreak];
+				row[dcBreakCount]    = counts[(int)EFailType.Break];
+				row[dcLowGSM]        = counts[(int)EFailType.LowGSM];
+				row[dcNoGPS]         = counts[(int)EFailType.NoGPS];
+				row[dcSensorFail]    = counts[(int)EFailType.SensorFail];
+				row[dcTransportID]   = transport.ID;
+				dtStability.Rows.Add(row);
+			}
 		}
 
 		#region Messages
@@ -127,8 +206,10 @@ namespace GGExplorer.Client.Controls.ReportPanel
 		private void AppendTrackingCell(TrackingDataCell pCell, EFailType pFailType, int pEventNum)
 		{
 			DataRow failRow = dtFailCells.NewRow();
-			// Y is formatted as latitude (N/S) and X as longitude (E/W).
-			failRow[dcCoords]          = GeoTools.ConvertToDMS(pCell.Position.Y, 'N', 'S') + "; " + GeoTools.ConvertToDMS(pCell.Position.X, 'E', 'W');
+			// The position is stored in Mercator; its Y is formatted as latitude (N/S) once
+			// converted, and X as longitude (E/W).
+			gartenix.Calc.Vector2F coord = GeoTools.MercatorToWorld(pCell.Position);
+			failRow[dcCoords]          = GeoTools.ConvertToDMS(coord.Y, 'N', 'S') + "; " + GeoTools.ConvertToDMS(coord.X, 'E', 'W');
 			failRow[dcDigitalIn]       = pCell.Digital64;
 			failRow[dcDistance]        = pCell.Distance;
 			failRow[dcEventTime]       = pCell.DEventTime;
