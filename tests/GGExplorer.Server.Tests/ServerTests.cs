@@ -14,6 +14,8 @@ using gartenix.Data;
 using GGExplorer.Client;
 using GGExplorer.Client.BusinessLogic;
 using GGExplorer.Client.Forms;
+using GGExplorer.Client.Controls.ReportRequest;
+using GGExplorer.Client.Forms.Report;
 using GGExplorer.Client.Map;
 using GGExplorer.Client.Network;
 using GGExplorer.Client.Report;
@@ -325,9 +327,7 @@ namespace GGExplorer.Server.Tests
 		[Fact]
 		public void JsonExportStoresTheReportOnTheServer()
 		{
-			ReportResult lReport = DayReport(100, 200);
-
-			string lLink = new ReportExportJSON(lReport).Export();
+			string lLink = new ReportExportJSON(DayReport(100, 200)).Export();
 			JObject lJson = JObject.Parse(ServerSession.Data.Reports[int.Parse(lLink.Split('?')[1]) - 1]);
 			Assert.Equal(54.96f, (float)lJson["distance"] / 1000, 2);
 			Assert.Equal("AE 1234 AB", (string)lJson["tr"]["stateNum"]);
@@ -413,6 +413,34 @@ namespace GGExplorer.Server.Tests
 			Assert.False(lToolbar.Items["txtQueryUrl"].IsOnOverflow);
 			mStandIn.mRoot.Invoke((Action)(() => lPlan.Close()));
 			Assert.All(lVehicles, v => Assert.True(v.Visible, v.Name));
+		}
+
+		/// <summary>
+		/// A report stored from its link window, with a comment, is one of the user's previous
+		/// reports, listed with its comment and opened from there in its request form.
+		/// </summary>
+		[Fact]
+		public void StoredReportIsListedAndOpensAgain()
+		{
+			ReportResult lReport = DayReport(100, 200);
+			mStandIn.mRoot.Invoke((Action)(() =>
+			{
+				using (var lStore = new FStoreReport(lReport))
+				{
+					lStore.Show();
+					lStore.Controls.Find("txtComment", true)[0].Text = "Західний рейс";
+					((Button)lStore.Controls.Find("btnSave", true)[0]).PerformClick();
+				}
+				var lList = new FReportList("");
+				lList.Show();
+				ListViewItem lItem = ((ListView)lList.Controls.Find("lstReports", true)[0]).Items.Cast<ListViewItem>().Single(i => i.Tag == lReport.Request);
+				Assert.Equal("Західний рейс", lItem.SubItems[4].Text);
+				lItem.Selected = true;
+				((Button)lList.Controls.Find("btnOpen", true)[0]).PerformClick();
+				Form lRequest = Application.OpenForms.OfType<FReportTripRequest>().Single();
+				Assert.Equal(new[] { lReport.Request.TransportSingle }, ((WReportTransportList)lRequest.Controls.Find("pnlTransportList", true)[0]).SelectedTransport);
+				lRequest.Close();
+			}));
 		}
 	}
 }

@@ -56,7 +56,7 @@ namespace GGExplorer.Tests
 		/// <summary>
 		/// The cells in the loader's cache: a file per hour in ConfigPath/db/transport.
 		/// </summary>
-		private static void WriteHourFiles(List<TrackingDataCell> pCells)
+		internal static void WriteHourFiles(List<TrackingDataCell> pCells)
 		{
 			string dir = GGSettings.ConfigPath + "/db/" + TransportID;
 			Directory.CreateDirectory(dir);
@@ -144,10 +144,11 @@ namespace GGExplorer.Tests
 		}
 
 		/// <summary>
-		/// The shown report's drive panel draws its day row, whose chart cell holds the two drives.
+		/// The shown report's drive panel draws its day row, whose chart cell holds the two drives,
+		/// and a click on a drive's bar lists the day's drives.
 		/// </summary>
 		[Fact]
-		public void DrivePanelDrawsTheDaysDrives()
+		public void DrivePanelDrawsTheDaysDrivesAndABarClickListsThem()
 		{
 			ReportResult report = BuildReport();
 			ReportView.Instance.ShowReport(report);
@@ -155,8 +156,18 @@ namespace GGExplorer.Tests
 			{
 				report.TabView.ActivatePanel(report.DriveChart);
 				DataGridView grid = Find<DataGridView>(report.DriveChart, "grdDriveByDay");
-				Assert.Equal(2, ((List<DataGridViewPeriodBarValue>)grid.Rows[0].Cells["Bar"].Value).Count);
+				List<DataGridViewPeriodBarValue> bars = (List<DataGridViewPeriodBarValue>)grid.Rows[0].Cells["Bar"].Value;
+				Assert.Equal(2, bars.Count);
 				grid.DrawToBitmap(new Bitmap(grid.Width, grid.Height), new Rectangle(Point.Empty, grid.Size));
+
+				// A click as the window system brings it: the pointer on the bar, down, up and click.
+				Rectangle cell = grid.GetCellDisplayRectangle(grid.Columns["Bar"].Index, 0, false);
+				Point point = new Point(cell.X + (int)((bars[0].From + bars[0].To) / 2 * cell.Width), cell.Y + cell.Height / 2);
+				Cursor.Position = grid.PointToScreen(point);
+				foreach (string method in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+					typeof(DataGridView).GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+						.Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, point.X, point.Y, 0) });
+				Assert.Equal(2, Find<DataGridView>(report.DriveChart, "grdDetails").Rows.Count);
 			}
 			finally
 			{
@@ -186,7 +197,7 @@ namespace GGExplorer.Tests
 
 		/// <summary>
 		/// The group report's days, picked in its window: the vehicle's day with its distance in
-		/// km to two places, and no column of the report objects.
+		/// km and its average speed to two places, and no column of the report objects.
 		/// </summary>
 		[Fact]
 		public void GroupReportByDaysShowsTheDayFormatted()
@@ -197,6 +208,90 @@ namespace GGExplorer.Tests
 				DataGridView grid = Find<WReportGroupTripByDay>(form, "pnlTripReportByDay").Controls.OfType<DataGridView>().Single();
 				Assert.False(grid.Columns["Report"].Visible);
 				Assert.Equal("10.72", grid.Rows[0].Cells["Пробіг, км"].FormattedValue);
+				// The mean of the moving cells, all at 40 km/h.
+				Assert.Equal("40.00", grid.Rows[0].Cells["Сер. швидкість"].FormattedValue);
+			}
+		}
+
+		/// <summary>
+		/// The group report's stability view of a day whose track jumps 3.5 km east at minute 30 and
+		/// whose last point has no GPS: a row with the break, the point and the 39 minutes online,
+		/// under the columns' captions, and the break's two cells listed when its count is picked.
+		/// </summary>
+		[Fact]
+		public void GroupStabilityCountsABreakAndAPointWithoutGPS()
+		{
+			List<TrackingDataCell> track = DataLibTests.Track(ReportTrack.TransportID);
+			foreach (TrackingDataCell cell in track)
+			{
+				cell.EventTime += 86400;
+				cell.ReceivedTime += 86400;
+			}
+			for (int i = 30; i < track.Count; i++)
+				track[i].Position = new gartenix.Calc.Vector2F(track[i].Position.X + 0.05f, track[i].Position.Y);
+			track[39].SatelliteCount = 0;
+			ReportTrack.WriteHourFiles(track);
+			using (FReportGroup form = ShowGroupReport(1))
+			{
+				((ToolStripDropDownButton)Find<ToolStrip>(form, "barMain").Items["btnViewType"]).DropDownItems["mnuStabilityControl"].PerformClick();
+				WReportGroupStability panel = Find<WReportGroupStability>(form, "pnlStabilityReport");
+				DataGridView grid = Find<DataGridView>(panel, "grdReport");
+				DataGridViewRow row = grid.Rows[0];
+				Assert.Equal("Прострілів", grid.Columns["BreakCount"].HeaderText);
+				Assert.Equal("0:39:00 (3%)", row.Cells["OnlineTime"].Value);
+				Assert.Equal(new object[] { 0, 0, 1, 0, 1, 0 }, new[] { "InitCount", "InitBreak", "BreakCount", "LowGSM", "NoGPS", "SensorFail" }.Select(c => row.Cells[c].Value));
+				grid.CurrentCell = row.Cells["BreakCount"];
+				Assert.Equal(new[] { track[29].EventTime, track[30].EventTime },
+					Find<DataGridView>(panel, "grdFailCell").Rows.Cast<DataGridViewRow>().Select(r => ((TrackingDataCell)r.Cells["Cell"].Value).EventTime));
+			}
+		}
+
+		/// <summary>
+		/// A group report over a day without the report service (February 29, before the service
+		/// starts) tells why, as a trip report does, and opens no report of zeros.
+		/// </summary>
+		[Fact]
+		public void GroupReportWithoutTheServiceSaysWhy()
+		{
+			DateTime day = DataLibTests.Start.ToLocalTime().Date;
+			string text = null;
+			Answer(f => f.GetType().Name == "MessageBoxForm", f =>
+			{
+				text = (string)f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f);
+				f.DialogResult = DialogResult.No;
+			}, () =>
+			{
+				FReportGroupProgress progress = new FReportGroupProgress(new GGReport(day.AddDays(-4), day.AddDays(1).AddSeconds(-1), new[] { GGTransport.GetByID(ReportTrack.TransportID) }));
+				progress.Show();
+				WaitFor(() => progress.IsDisposed);
+				Assert.Empty(Application.OpenForms.OfType<FReportGroup>());
+			});
+			Assert.Contains("'AA 1234 BB' не передбачають можливості перегляду звітів", text);
+		}
+
+		/// <summary>
+		/// A zone round the track's halt is visited from the halt's start to its last cell, which
+		/// the compacted track hides behind the halt's one cell.
+		/// </summary>
+		[Fact]
+		public void ZoneVisitWithAHaltInsideEndsAtTheHaltsLastCell()
+		{
+			// The halt stands at 30.06 E, the cells before and after it 0.006 degrees west and east.
+			gartenix.Calc.Vector2F a = GeoTools.WorldToMercator(new gartenix.Calc.Vector2F(30.057f, 49.99f)), b = GeoTools.WorldToMercator(new gartenix.Calc.Vector2F(30.063f, 50.01f));
+			TZoneRow zone = new TZoneRow { ID = 8110, CompanyID = CompanyID, Name = "Стоянка", Description = "", PolygonTxt = a.X + ";" + a.Y + "|" + b.X + ";" + a.Y + "|" + b.X + ";" + b.Y + "|" + a.X + ";" + b.Y + "|" };
+			zone.Insert();
+			GGZone.LoadData();
+			try
+			{
+				ReportResult report = BuildReport();
+				ReportResult.ZoneTrack visit = Assert.Single(report.ZoneTracks);
+				Assert.Equal(report.DataRaw[10].EventTime, visit.Enter.EventTime);
+				Assert.Same(report.DataRaw[24], visit.Exit);
+			}
+			finally
+			{
+				zone.Delete();
+				GGZone.LoadData();
 			}
 		}
 
@@ -245,11 +340,12 @@ namespace GGExplorer.Tests
 		}
 
 		/// <summary>
-		/// The group report of the track's day for its vehicle, shown as FReportGroupProgress shows it.
+		/// The group report of the track's day (or of pDays after it) for its vehicle, shown as
+		/// FReportGroupProgress shows it.
 		/// </summary>
-		private static FReportGroup ShowGroupReport()
+		private static FReportGroup ShowGroupReport(int pDays = 0)
 		{
-			DateTime day = DataLibTests.Start.ToLocalTime().Date;
+			DateTime day = DataLibTests.Start.ToLocalTime().Date.AddDays(pDays);
 			ReportGroup group = new ReportGroup(new GGReport(day, day.AddDays(1).AddSeconds(-1), new[] { GGTransport.GetByID(ReportTrack.TransportID) }));
 			bool completed = false;
 			group.OnCompleted += delegate { completed = true; };
