@@ -29,12 +29,16 @@ namespace GGExplorer.Server
 		private static readonly string[] OpenMethods = { "GetConnectionsCount", "ClientInfo", "GetSessionKey", "GetMachineID", "Login", "Ping", "Synс", "RequestRecoveryPassword", "RecoveryPassword" };
 		/// <summary>
 		/// The right by which a user writes a table's rows outside the selected company: shared rows
-		/// (company 0), as the client's classes of these tables ask for it, and the company's
-		/// trackers and transports moved to another (GGTrackerBase.ChangeCompany).
+		/// (company 0, the system groups of zones, routes and marks and their zones and routes), as
+		/// the client's classes of these tables ask for it, and the company's trackers and transports
+		/// moved to another (GGTrackerBase.ChangeCompany).
 		/// </summary>
 		private static readonly Dictionary<ETableID, EGroupPermission> OtherRights = new Dictionary<ETableID, EGroupPermission>
 		{
 			{ ETableID.TService, EGroupPermission.RequestApprove }, { ETableID.TServiceGroup, EGroupPermission.RequestApprove },
+			{ ETableID.TZoneGroup, EGroupPermission.ZoneSystemGroupEdit }, { ETableID.TZone, EGroupPermission.ZoneSystemGroupEdit },
+			{ ETableID.TRouteGroup, EGroupPermission.RouteSystemGroupEdit }, { ETableID.TRoute, EGroupPermission.RouteSystemGroupEdit },
+			{ ETableID.TMapMarkGroup, EGroupPermission.MapMarkSystemGroupEdit },
 			{ ETableID.TGasProvider, EGroupPermission.GasStationEdit }, { ETableID.TGasStation, EGroupPermission.GasStationEdit },
 			{ ETableID.TSimCard, EGroupPermission.TrackerActivate }, { ETableID.TTracker, EGroupPermission.TrackerActivate }, { ETableID.TTransport, EGroupPermission.TrackerActivate }
 		};
@@ -213,15 +217,30 @@ namespace GGExplorer.Server
 		}
 
 		/// <summary>
-		/// A row the client may post: one of the selected company, or a shared one or one of the
-		/// company's moved to another where the user's group holds the table's right in OtherRights.
+		/// A row the client is sent: one of the selected company or a shared one, or any to a user
+		/// who may see every company.
+		/// </summary>
+		private bool MaySee(ETableID pTable, ISyncRow pRow)
+		{
+			return pRow.CompanyID == 0 || Owned(pTable, pRow) || Can(EGroupPermission.CompanyViewAll);
+		}
+
+		/// <summary>
+		/// A row the client may post: one of the selected company, any company to a user who may
+		/// edit the company list, or a shared one or one of the company's moved to another where the
+		/// user's group holds the table's right in OtherRights.
 		/// </summary>
 		private bool MayPost(ETableID pTable, ISyncRow pRow)
 		{
 			ISyncRow lOurs = Data.Find(pTable, pRow.ID) ?? pRow;
 			EGroupPermission lRight;
-			return Owned(pTable, pRow) || (lOurs.CompanyID == 0 || Owned(pTable, lOurs)) && OtherRights.TryGetValue(pTable, out lRight)
-				&& (((TUserGroupRow)Data.Find(ETableID.TUserGroup, mUser.GroupID)).Permissions & lRight) == lRight;
+			return Owned(pTable, pRow) || pTable == ETableID.TCompany && Can(EGroupPermission.CompanyListEdit)
+				|| (lOurs.CompanyID == 0 || Owned(pTable, lOurs)) && OtherRights.TryGetValue(pTable, out lRight) && Can(lRight);
+		}
+
+		private bool Can(EGroupPermission pRight)
+		{
+			return (((TUserGroupRow)Data.Find(ETableID.TUserGroup, mUser.GroupID)).Permissions & pRight) == pRight;
 		}
 
 		private Dictionary<long, int> Known(ETableID pTable)
@@ -278,7 +297,7 @@ namespace GGExplorer.Server
 				foreach (ISyncRow lRow in lTable.Value.Values)
 				{
 					int lRevision;
-					if ((lRow.CompanyID == 0 || Owned(lTable.Key, lRow)) && (!lKnown.TryGetValue(lRow.ID, out lRevision) || lRevision != lRow.Revision))
+					if (MaySee(lTable.Key, lRow) && (!lKnown.TryGetValue(lRow.ID, out lRevision) || lRevision != lRow.Revision))
 					{
 						lChanges.Add(lRow);
 						lKnown[lRow.ID] = lRow.Revision;

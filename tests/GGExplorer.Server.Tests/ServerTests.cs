@@ -162,29 +162,38 @@ namespace GGExplorer.Server.Tests
 		}
 
 		/// <summary>
-		/// A shared row (company 0) and a tracker of the company moved to another are taken from the
-		/// administrator, whose group holds their tables' rights, and refused from the dispatcher.
+		/// A shared row (company 0), a tracker of the company moved to another, a new company and a
+		/// system zone group are taken from the administrator, whose group holds their tables'
+		/// rights, and refused from the dispatcher; the other company's rows come back to the
+		/// administrator, who may see every company, and not to the dispatcher.
 		/// </summary>
 		[Fact]
 		public void SharedAndMovedRowsAreTakenByTheUsersRights()
 		{
 			ISyncRow lTracker = ServerSession.Data.Find(ETableID.TTracker, 201);
-			Func<string, string, int[]> lPost = (pLogin, pPassword) =>
+			Func<string, string, SyncRequest, SyncResult> lSync = (pLogin, pPassword, pRequest) =>
 			{
 				Assert.Equal(ELoginResult.SuccessNetwork, GGNetwork.Instance.Login(pLogin, GGUser.GetPassHash(pPassword), "EastTrans", 0).Start().ProcessResult);
-				SyncResult lResult = GGNetwork.Instance.Sync(new SyncRequest { PostData = new Dictionary<ETableID, CEventList<ISyncRow>>
-				{
-					{ ETableID.TService, new CEventList<ISyncRow> { new TServiceRow { ID = 500, Name = "Абонплата", Revision = -1 } } },
-					{ ETableID.TTracker, new CEventList<ISyncRow> { new TTrackerRow { ID = 201, CompanyID = 1, TransportID = 101, Revision = -1 } } }
-				} }).Start();
-				return new[] { lResult.PostedRevisions[ETableID.TService][0], lResult.PostedRevisions[ETableID.TTracker][0] };
+				return GGNetwork.Instance.Sync(pRequest).Start();
 			};
+			var lPost = new SyncRequest { PostData = new Dictionary<ETableID, CEventList<ISyncRow>>
+			{
+				{ ETableID.TService, new CEventList<ISyncRow> { new TServiceRow { ID = 500, Name = "Абонплата", Revision = -1 } } },
+				{ ETableID.TTracker, new CEventList<ISyncRow> { new TTrackerRow { ID = 201, CompanyID = 600, TransportID = 101, Revision = -1 } } },
+				{ ETableID.TCompany, new CEventList<ISyncRow> { new TCompanyRow { ID = 600, CompanyID = 600, Name = "WestCargo", Revision = -1 } } },
+				{ ETableID.TZoneGroup, new CEventList<ISyncRow> { new TZoneGroupRow { ID = 601, Name = "Траси", Revision = -1 } } }
+			} };
+			var lAll = new SyncRequest { IDAndRevision = new Dictionary<ETableID, CEventList<RowIDAndRevision>>() };
+			Func<SyncResult, long[]> lOtherCompany = r => r.DbChanges.Values.SelectMany(t => t).Where(row => row.CompanyID == 600).Select(row => row.ID).OrderBy(i => i).ToArray();
 
-			Assert.Equal(new[] { GGSync.ErrorRevision, GGSync.ErrorRevision }, lPost("dispatcher", "dispatch-1"));
-			Assert.DoesNotContain(GGSync.ErrorRevision, lPost("admin", "admin-77"));
-			Assert.Equal(1, ServerSession.Data.Find(ETableID.TTracker, 201).CompanyID);
+			Assert.All(lSync("dispatcher", "dispatch-1", lPost).PostedRevisions.Values, t => Assert.Equal(GGSync.ErrorRevision, t[0]));
+			Assert.All(lSync("admin", "admin-77", lPost).PostedRevisions.Values, t => Assert.NotEqual(GGSync.ErrorRevision, t[0]));
+			Assert.Equal(new long[] { 201, 600 }, lOtherCompany(lSync("admin", "admin-77", lAll)));
+			Assert.Empty(lOtherCompany(lSync("dispatcher", "dispatch-1", lAll)));
 			ServerSession.Data.Table(ETableID.TTracker)[201] = lTracker;
 			ServerSession.Data.Table(ETableID.TService).Remove(500);
+			ServerSession.Data.Table(ETableID.TCompany).Remove(600);
+			ServerSession.Data.Table(ETableID.TZoneGroup).Remove(601);
 			GGNetwork.Instance.Login("dispatcher", GGUser.GetPassHash("dispatch-1"), "EastTrans", 0).Start();
 		}
 
