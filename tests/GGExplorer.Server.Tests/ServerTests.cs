@@ -6,7 +6,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
-using System.Drawing;
 using gartenix.Communication.Client;
 using gartenix.Communication.Server;
 using gartenix.Core;
@@ -400,7 +399,6 @@ namespace GGExplorer.Server.Tests
 			}));
 			ListView lList = (ListView)lPlan.Controls.Find("lstItems", true)[0];
 			mStandIn.WaitFor(() => lList.Items.Count > 0);
-			mStandIn.mRoot.Invoke((Action)(() => { var ts = (ToolStrip)lPlan.Controls.Find("toolStrip1", true)[0]; Console.WriteLine("TS " + ts.Bounds + " font " + ts.Font + " form font " + lPlan.Font); foreach (ToolStripItem i in ts.Items) Console.WriteLine("ITEM " + i.Name + " " + i.Bounds + " " + i.IsOnOverflow + " " + i.Font + " " + i.Size + " pref " + i.GetPreferredSize(Size.Empty)); }));
 
 			Assert.Equal(new[] { "1203", "1201", "1202", "1204" }, lList.Items.Cast<ListViewItem>().Select(i => i.Text));
 			// The field keeps its width with a URL longer than it, so it is not pushed into the overflow.
