@@ -382,6 +382,51 @@ namespace GGExplorer.Server.Tests
 		}
 
 		/// <summary>
+		/// A route traced in the route window between two places found by name, saved from there
+		/// by the administrator as the route editor saves one drawn by hand, keeps both places.
+		/// </summary>
+		[Fact]
+		public void RouteTracedInTheRouteWindowIsSavedWithBothPlaces()
+		{
+			mStandIn.Login("admin", "admin-77", "EastTrans");
+			// The company's daily limit of the web services' calls is reckoned by its vehicles.
+			Synced(100, 200);
+			Form lWindow = null, lEdit = null;
+			MapSkin.Init();
+			mStandIn.mRoot.Invoke((Action)(() =>
+			{
+				FMain.Instance.SetMap(EMapType.GGMap);
+				FMain.Instance.Show();
+				new VVisicomRoute().StartEdit(null, true);
+				lWindow = Application.OpenForms.OfType<GGExplorer.Client.Forms.Map.FVisicomRoute>().Single();
+				lWindow.Controls.Find("cmbSearch1", true)[0].Text = "Зеленодар";
+				lWindow.Controls.Find("cmbSearch2", true)[0].Text = "Озерне";
+				((Button)lWindow.Controls.Find("btnTrace", true)[0]).PerformClick();
+			}));
+			Button lSave = (Button)lWindow.Controls.Find("btnSave", true)[0];
+			mStandIn.WaitFor(() => lSave.Enabled);
+			mStandIn.mRoot.Invoke((Action)(() =>
+			{
+				lSave.PerformClick();
+				lEdit = Application.OpenForms.OfType<GGExplorer.Client.Forms.Object.FRouteEdit>().Single();
+				lEdit.Controls.Find("txtSource", true)[0].Text = "Зеленодар";
+				lEdit.Controls.Find("txtDestination", true)[0].Text = "Озерне";
+			}));
+			var lRoute = (GGRoute)FMain.Instance.CurrentMap.EditingObject;
+			// A refused save ends with a message, so the click is not waited for.
+			mStandIn.mRoot.BeginInvoke((Action)(() => ((Button)lEdit.Controls.Find("btnSave", true)[0]).PerformClick()));
+			mStandIn.WaitFor(() => !lRoute.IsEditing);
+			// The settings that the window changed are saved before the dispatcher logs in again.
+			mStandIn.mRoot.Invoke((Action)(() => { FMain.Instance.Hide(); GGUser.Current.ScheduleUpdate(1); }));
+			mStandIn.WaitFor(() => typeof(GGUser).GetField("mSheduleTimer", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(GGUser.Current) == null);
+			mStandIn.Login("dispatcher", "dispatch-1", "EastTrans");
+
+			Assert.False(lRoute.IsEditing);
+			Assert.Equal(2, lRoute.Polyline.Count);
+			Assert.All(new[] { new gartenix.Calc.Vector2F(30.552f, 50.452f), new gartenix.Calc.Vector2F(30.432f, 50.508f) }.Zip(lRoute.Polyline, (a, b) => GeoTools.GetMeterDistance(GeoTools.WorldToMercator(a), b)), d => Assert.InRange(d, 0, 1));
+		}
+
+		/// <summary>
 		/// The service plan lists the stand-in's visits from the query URL in its toolbar, and,
 		/// closed, gives each vehicle back the visibility it had before (both were shown).
 		/// </summary>

@@ -133,6 +133,9 @@ namespace GGExplorer.Client.Forms.Map
 
                 mVRoute.FinishEdit();
 
+                // The route is still new, so like one drawn by hand it gets the point that follows
+                // the cursor, which the route editor drops on save; the traced points all stay.
+                lRoute.AddPoint(lRoute.Polyline.Last);
                 lRoute.StartEdit(null, true);
             }
         }
