@@ -187,6 +187,39 @@ namespace GGExplorer.Tests
 		}
 
 		/// <summary>
+		/// The administrator approves an application of the company, picked in the billing
+		/// window's list of applications, with the list's command Підтвердити.
+		/// </summary>
+		[Fact]
+		public void BillingApprovesTheApplicationPickedInItsList()
+		{
+			GGTransport transport = new GGTransport(GGCompany.Selected) { CustomID = "Б-3" };
+			transport.Save();
+			DateTime month = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1), none = new DateTime(1970, 1, 1);
+			new TServiceRow { ID = 8207, CompanyID = CompanyID, Name = "Трек", Description = "", Config = "", Action = (byte)EApplicationAction.Online }.Insert();
+			new TApplicationRow { ID = 8208, CompanyID = CompanyID, ServiceID = 8207, TransportList = transport.ID + "|", Type = EApplicationType.On, PeriodFrom = month, PeriodTo = month.AddDays(9), CreatedAt = DateTime.Now, ApprovedAt = none, PaperizedAt = none, ApplicationText = "", ApproveText = "", Config = "" }.Insert();
+			GGService.LoadData();
+			GGApplication.LoadData();
+
+			// As the main window's billing button opens it, on the current month.
+			FBilling billing = new FBilling();
+			billing.Show();
+			Application.DoEvents();
+			WDataEditor applications = Find<WDataEditor>(billing, "wdeApplications");
+			ToolStrip bar = Find<ToolStrip>(applications, "barTop");
+			// Offered as soon as the window shows, before its list is bound again.
+			Assert.Contains(bar.Items.Cast<ToolStripItem>(), i => i.Text == "Підтвердити");
+			Find<DataGridView>(billing, "grdCompany").Rows.Cast<DataGridViewRow>().Single(r => Company.Equals(r.Cells["CompanyName"].Value)).Selected = true;
+			WListView list = applications.EntityList;
+			list.SelectedIndices.Add(Enumerable.Range(0, list.VirtualListSize).Single(i => ((GGApplication)list.Items[i].Tag).ID == 8208));
+			// Yes to the question whether it is sure.
+			Answer(f => f.GetType().Name == "MessageBoxForm", f => f.DialogResult = DialogResult.Yes, bar.Items.Cast<ToolStripItem>().Single(i => i.Text == "Підтвердити").PerformClick);
+			billing.Close();
+
+			Assert.True(GGApplication.GetByID(8208).IsApproved);
+		}
+
+		/// <summary>
 		/// A balance sheet as the import reads it, in Excel 95's format (BIFF5 records in an OLE
 		/// compound file of one stream): the agent's name in A1, then a row with the tax number in
 		/// A and the debit and credit in G and H.

@@ -310,13 +310,13 @@ namespace GGExplorer.Client.Controls.Editor
         }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-        public List<DataEditorAction> Actions
+        public CEventList<DataEditorAction> Actions
         {
             get { return mActions; }
         }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Content)]
-        public List<DataEditorAction> GroupActions
+        public CEventList<DataEditorAction> GroupActions
         {
             get { return mGroupActions; }
         }
