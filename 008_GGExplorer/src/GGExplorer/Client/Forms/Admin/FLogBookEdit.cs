@@ -56,8 +56,9 @@ namespace GGExplorer.Client.Forms.Admin
 			DateTime value = dtpEventTimeDay.Value.Date;
 			// The day comes from dtpEventTimeDay and the time of day from dtpEventTime; for
 			// example, 5 Mar plus 14:30 gives 5 Mar 14:30. The kilometre value is multiplied by
-			// 1000 before saving, so 250 km is sent as 250000.
-			GGLogBook.Append(value.Add(dtpEventTime.Value - dtpEventTime.Value.Date), ComboItem<ELogBookEvent>.GetSelected(cmbEventType), selected, (int)numOdometer.Value * 1000, txtComment.Text, "");
+			// 1000 before saving, so 250 km is sent as 250000. It is rounded first as the field
+			// shows it, in whole km: 179.96 km from the server is shown and stored as 180 km.
+			GGLogBook.Append(value.Add(dtpEventTime.Value - dtpEventTime.Value.Date), ComboItem<ELogBookEvent>.GetSelected(cmbEventType), selected, (int)Math.Round(numOdometer.Value, MidpointRounding.AwayFromZero) * 1000, txtComment.Text, "");
 			Close();
 		}
 
