@@ -197,9 +197,8 @@ namespace GGExplorer.Server
 		[SharedMethod]
 		public TCompanyRow ChangeSelectedCompany(string pCompanyName)
 		{
-			var lGroup = (TUserGroupRow)Data.Find(ETableID.TUserGroup, mUser.GroupID);
 			TCompanyRow lCompany = Data.Table(ETableID.TCompany).Values.Cast<TCompanyRow>().FirstOrDefault(c => !c.Deleted && Same(c.Name, pCompanyName));
-			if (lCompany == null || (lGroup.Permissions & EGroupPermission.CompanyChange) == 0)
+			if (lCompany == null || !Can(EGroupPermission.CompanyChange))
 				return null;
 			mCompany = lCompany;
 			return lCompany;
