@@ -29,16 +29,16 @@ namespace GGExplorer.Server
 		private static readonly string[] OpenMethods = { "GetConnectionsCount", "ClientInfo", "GetSessionKey", "GetMachineID", "Login", "Ping", "Synс", "RequestRecoveryPassword", "RecoveryPassword" };
 		/// <summary>
 		/// The right by which a user writes a table's rows outside the selected company: shared rows
-		/// (company 0, the system groups of zones, routes and marks and their zones and routes), as
-		/// the client's classes of these tables ask for it, and the company's trackers and transports
-		/// moved to another (GGTrackerBase.ChangeCompany).
+		/// (company 0, the system groups of zones, routes and marks, their zones and routes, and marks
+		/// shared with all companies), as the client's classes of these tables ask for it, and the
+		/// company's trackers and transports moved to another (GGTrackerBase.ChangeCompany).
 		/// </summary>
 		private static readonly Dictionary<ETableID, EGroupPermission> OtherRights = new Dictionary<ETableID, EGroupPermission>
 		{
 			{ ETableID.TService, EGroupPermission.RequestApprove }, { ETableID.TServiceGroup, EGroupPermission.RequestApprove },
 			{ ETableID.TZoneGroup, EGroupPermission.ZoneSystemGroupEdit }, { ETableID.TZone, EGroupPermission.ZoneSystemGroupEdit },
 			{ ETableID.TRouteGroup, EGroupPermission.RouteSystemGroupEdit }, { ETableID.TRoute, EGroupPermission.RouteSystemGroupEdit },
-			{ ETableID.TMapMarkGroup, EGroupPermission.MapMarkSystemGroupEdit },
+			{ ETableID.TMapMarkGroup, EGroupPermission.MapMarkSystemGroupEdit }, { ETableID.TMapMark, EGroupPermission.MapMarkEdit },
 			{ ETableID.TGasProvider, EGroupPermission.GasStationEdit }, { ETableID.TGasStation, EGroupPermission.GasStationEdit },
 			{ ETableID.TSimCard, EGroupPermission.TrackerActivate }, { ETableID.TTracker, EGroupPermission.TrackerActivate }, { ETableID.TTransport, EGroupPermission.TrackerActivate }
 		};
@@ -320,22 +320,22 @@ namespace GGExplorer.Server
 
 		#region Tracking data
 		/// <summary>
-		/// The cells of a transport of the selected company.
+		/// The cells of a transport whose row the client is sent (MaySee).
 		/// </summary>
 		private List<TrackingDataCell> Track(long pTransportID)
 		{
 			ISyncRow lTransport = Data.Find(ETableID.TTransport, pTransportID);
-			if (lTransport == null || !Owned(ETableID.TTransport, lTransport))
+			if (lTransport == null || !MaySee(ETableID.TTransport, lTransport))
 				throw new ArgumentException("No transport " + pTransportID);
 			return Data.Track(pTransportID);
 		}
 
 		/// <summary>
-		/// The newest cell of each of the company's transports, unless it has been dropped.
+		/// The newest cell of each transport whose row the client is sent, unless it has been dropped.
 		/// </summary>
 		private IEnumerable<TrackingDataCell> LastCells()
 		{
-			foreach (ISyncRow lTransport in Data.Table(ETableID.TTransport).Values.Where(t => Owned(ETableID.TTransport, t)))
+			foreach (ISyncRow lTransport in Data.Table(ETableID.TTransport).Values.Where(t => MaySee(ETableID.TTransport, t)))
 			{
 				List<TrackingDataCell> lCells = Data.Track(lTransport.ID);
 				int lDropped;

@@ -161,15 +161,16 @@ namespace GGExplorer.Server.Tests
 		}
 
 		/// <summary>
-		/// A shared row (company 0), a tracker of the company moved to another, a new company and a
-		/// system zone group are taken from the administrator, whose group holds their tables'
-		/// rights, and refused from the dispatcher; the other company's rows come back to the
+		/// A shared row (company 0), a tracker and transport of the company moved to another, a new
+		/// company and a system zone group are taken from the administrator, whose group holds their
+		/// tables' rights, and refused from the dispatcher, who may post a mark shared with all
+		/// companies; the other company's rows and its transport's cells come back to the
 		/// administrator, who may see every company, and not to the dispatcher.
 		/// </summary>
 		[Fact]
 		public void SharedAndMovedRowsAreTakenByTheUsersRights()
 		{
-			ISyncRow lTracker = ServerSession.Data.Find(ETableID.TTracker, 201);
+			ISyncRow lTracker = ServerSession.Data.Find(ETableID.TTracker, 201), lTransport = ServerSession.Data.Find(ETableID.TTransport, 101);
 			Func<string, string, SyncRequest, SyncResult> lSync = (pLogin, pPassword, pRequest) =>
 			{
 				Assert.Equal(ELoginResult.SuccessNetwork, GGNetwork.Instance.Login(pLogin, GGUser.GetPassHash(pPassword), "EastTrans", 0).Start().ProcessResult);
@@ -179,17 +180,31 @@ namespace GGExplorer.Server.Tests
 			{
 				{ ETableID.TService, new CEventList<ISyncRow> { new TServiceRow { ID = 500, Name = "Абонплата", Revision = -1 } } },
 				{ ETableID.TTracker, new CEventList<ISyncRow> { new TTrackerRow { ID = 201, CompanyID = 600, TransportID = 101, Revision = -1 } } },
+				{ ETableID.TTransport, new CEventList<ISyncRow> { new TTransportRow { ID = 101, CompanyID = 600, Name = "Renault Master", Revision = -1 } } },
 				{ ETableID.TCompany, new CEventList<ISyncRow> { new TCompanyRow { ID = 600, CompanyID = 600, Name = "WestCargo", Revision = -1 } } },
 				{ ETableID.TZoneGroup, new CEventList<ISyncRow> { new TZoneGroupRow { ID = 601, Name = "Траси", Revision = -1 } } }
 			} };
 			var lAll = new SyncRequest { IDAndRevision = new Dictionary<ETableID, CEventList<RowIDAndRevision>>() };
 			Func<SyncResult, long[]> lOtherCompany = r => r.DbChanges.Values.SelectMany(t => t).Where(row => row.CompanyID == 600).Select(row => row.ID).OrderBy(i => i).ToArray();
 
+			var lMark = new SyncRequest { PostData = new Dictionary<ETableID, CEventList<ISyncRow>>
+			{
+				{ ETableID.TMapMark, new CEventList<ISyncRow> { new TMapMarkRow { ID = 602, Label = "Склад", Revision = -1 } } }
+			} };
+
+			Assert.NotEqual(GGSync.ErrorRevision, lSync("dispatcher", "dispatch-1", lMark).PostedRevisions[ETableID.TMapMark][0]);
 			Assert.All(lSync("dispatcher", "dispatch-1", lPost).PostedRevisions.Values, t => Assert.Equal(GGSync.ErrorRevision, t[0]));
 			Assert.All(lSync("admin", "admin-77", lPost).PostedRevisions.Values, t => Assert.NotEqual(GGSync.ErrorRevision, t[0]));
-			Assert.Equal(new long[] { 201, 600 }, lOtherCompany(lSync("admin", "admin-77", lAll)));
-			Assert.Empty(lOtherCompany(lSync("dispatcher", "dispatch-1", lAll)));
+			SyncResult lAdmin = lSync("admin", "admin-77", lAll);
+			Assert.Equal(new long[] { 101, 201, 600 }, lOtherCompany(lAdmin));
+			Assert.Contains(101L, lAdmin.LastTrackerData.Select(c => c.TransportID));
+			Assert.NotEmpty(GGNetwork.Instance.GetHourLastChangeTime(101, 0, int.MaxValue / 2).Start());
+			SyncResult lDispatcher = lSync("dispatcher", "dispatch-1", lAll);
+			Assert.Empty(lOtherCompany(lDispatcher));
+			Assert.DoesNotContain(101L, lDispatcher.LastTrackerData.Select(c => c.TransportID));
 			ServerSession.Data.Table(ETableID.TTracker)[201] = lTracker;
+			ServerSession.Data.Table(ETableID.TTransport)[101] = lTransport;
+			ServerSession.Data.Table(ETableID.TMapMark).Remove(602);
 			ServerSession.Data.Table(ETableID.TService).Remove(500);
 			ServerSession.Data.Table(ETableID.TCompany).Remove(600);
 			ServerSession.Data.Table(ETableID.TZoneGroup).Remove(601);
