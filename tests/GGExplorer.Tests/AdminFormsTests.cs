@@ -12,6 +12,7 @@ using GGExplorer.Client.BusinessLogic;
 using GGExplorer.Client.Controls.Editor;
 using GGExplorer.Client.Controls.Grid;
 using GGExplorer.Client.Controls.List;
+using GGExplorer.Client.Forms;
 using GGExplorer.Client.Forms.Admin;
 using GGExplorer.Client.Forms.Service;
 using GGExplorer.Common;
@@ -188,7 +189,8 @@ namespace GGExplorer.Tests
 
 		/// <summary>
 		/// The administrator approves an application of the company, picked in the billing
-		/// window's list of applications, with the list's command Підтвердити.
+		/// window's list of applications, with the list's command Підтвердити; the map redraws again
+		/// once it is done.
 		/// </summary>
 		[Fact]
 		public void BillingApprovesTheApplicationPickedInItsList()
@@ -217,6 +219,7 @@ namespace GGExplorer.Tests
 			billing.Close();
 
 			Assert.True(GGApplication.GetByID(8208).IsApproved);
+			Assert.False(FMain.Instance.CurrentMap.SuppressRedraw);
 		}
 
 		/// <summary>

@@ -1240,6 +1240,7 @@ namespace GGExplorer.Client.Forms.Service
                     if (!lApp.IsApproved)
                         lApp.Approve();
                 }
+                FMain.Instance.CurrentMap.SuppressRedraw = false;
             }
         }
 
