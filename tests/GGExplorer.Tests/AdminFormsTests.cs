@@ -195,6 +195,7 @@ namespace GGExplorer.Tests
 		[Fact]
 		public void BillingApprovesTheApplicationPickedInItsList()
 		{
+			if (GGServiceGroup.GetAll().Count == 0) new GGServiceGroup { Name = "Дилер" }.Save();
 			GGTransport transport = new GGTransport(GGCompany.Selected) { CustomID = "Б-3" };
 			transport.Save();
 			DateTime month = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1), none = new DateTime(1970, 1, 1);
