@@ -1,18 +1,23 @@
 // Stand-in for the map's web services, which can't be had here (the Visicom data API, Google's
-// geocoding, the service plan's issue list): plain HTTP on 127.0.0.1 only, as the proxy of the
-// fixed hosts and as the server of the issue list's URL, answering from the map file and visits.
+// geocoding, the service plan's issue list, the issue report's helpdesk): plain HTTP on 127.0.0.1
+// only, as the proxy of the fixed hosts (https ones through CONNECT, with a certificate given to
+// it) and as the server of the issue list's URL, answering from the map file and visits and
+// keeping the issues posted.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Security;
 using System.Net.Sockets;
 using System.Runtime.CompilerServices;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Threading;
 using System.Web;
 using System.Xml.Linq;
+using Newtonsoft.Json.Linq;
 
 [assembly: InternalsVisibleTo("GGExplorer.Server.Tests")]
 
@@ -20,9 +25,14 @@ namespace GGExplorer.WebServices
 {
 	static class Program
 	{
+		static X509Certificate2 sCertificate;
+		static int sIssues;
+		static readonly Dictionary<string, byte[]> sUploads = new Dictionary<string, byte[]>();
+
 		/// <summary>
-		/// Arguments: the port (8080), the map file (map/Украина/Украина.mp of the client's build)
-		/// and the visits file (visits.csv beside the program).
+		/// Arguments: the port (8080), the map file (map/Украина/Украина.mp of the client's build),
+		/// the visits file (visits.csv beside the program) and the helpdesk's certificate (a
+		/// PKCS#12 file without a password; none by default).
 		/// </summary>
 		static void Main(string[] pArgs)
 		{
@@ -30,7 +40,7 @@ namespace GGExplorer.WebServices
 			int lPort = pArgs.Length > 0 ? int.Parse(pArgs[0]) : 8080;
 			string lMap = pArgs.Length > 1 ? pArgs[1] : Path.Combine(lDir, "../map/Украина/Украина.mp");
 			string lVisits = pArgs.Length > 2 ? pArgs[2] : Path.Combine(lDir, "visits.csv");
-			Start(lPort, lMap, lVisits);
+			Start(lPort, lMap, lVisits, pArgs.Length > 3 ? pArgs[3] : null);
 			Console.WriteLine("Web services stand-in: {0} and {1} on http://127.0.0.1:{2}/", lMap, lVisits, lPort);
 			Thread.Sleep(Timeout.Infinite);
 		}
@@ -38,8 +48,9 @@ namespace GGExplorer.WebServices
 		/// <summary>
 		/// Loads the data and answers on 127.0.0.1:pPort until the listener is stopped.
 		/// </summary>
-		public static TcpListener Start(int pPort, string pMapFile, string pVisitsFile)
+		public static TcpListener Start(int pPort, string pMapFile, string pVisitsFile, string pCertificateFile)
 		{
+			sCertificate = pCertificateFile == null ? null : new X509Certificate2(pCertificateFile);
 			var lPlaces = new MapPlaces(pMapFile);
 			List<string[]> lVisits = File.ReadAllLines(pVisitsFile).Where(l => !l.StartsWith("#")).Select(l => l.Split(';')).ToList();
 			var lListener = new TcpListener(IPAddress.Loopback, pPort);
@@ -61,7 +72,8 @@ namespace GGExplorer.WebServices
 		}
 
 		/// <summary>
-		/// One GET a connection. A proxy's request names the whole URL, a server's only the path.
+		/// One request a connection. A proxy's request names the whole URL, a server's only the
+		/// path; a proxy's CONNECT is answered, and the request inside it is served over TLS.
 		/// </summary>
 		static void Serve(TcpClient pClient, MapPlaces pPlaces, List<string[]> pVisits)
 		{
@@ -69,44 +81,83 @@ namespace GGExplorer.WebServices
 			{
 				try
 				{
-					NetworkStream lStream = pClient.GetStream();
-					var lReader = new StreamReader(lStream, Encoding.ASCII);
-					string lTarget = lReader.ReadLine().Split(' ')[1];
-					while (!string.IsNullOrEmpty(lReader.ReadLine())) { }
-					string lStatus = "200 OK", lBody;
-					try
-					{
-						lBody = Answer(new Uri(new Uri("http://127.0.0.1/"), lTarget), pPlaces, pVisits);
-						if (lBody == null)
-						{
-							lStatus = "404 Not Found";
-							lBody = "";
-						}
-					}
-					catch (Exception ex)
-					{
-						lStatus = "500 Internal Server Error";
-						lBody = ex.Message;
-					}
-					byte[] lData = Encoding.UTF8.GetBytes(lBody);
-					byte[] lHead = Encoding.ASCII.GetBytes(string.Format("HTTP/1.0 {0}\r\nContent-Type: text/plain; charset=utf-8\r\nContent-Length: {1}\r\nConnection: close\r\n\r\n", lStatus, lData.Length));
-					lStream.Write(lHead, 0, lHead.Length);
-					lStream.Write(lData, 0, lData.Length);
+					Serve(pClient.GetStream(), pPlaces, pVisits);
 				}
 				catch (Exception) { } // a connection closed before its request or its answer
 			}
 		}
 
+		static void Serve(Stream pStream, MapPlaces pPlaces, List<string[]> pVisits)
+		{
+			string[] lRequest = ReadLine(pStream).Split(' ');
+			int lLength = 0;
+			for (string lLine; (lLine = ReadLine(pStream)) != "";)
+				if (lLine.StartsWith("Content-Length:", StringComparison.OrdinalIgnoreCase))
+					lLength = int.Parse(lLine.Substring(15));
+			if (lRequest[0] == "CONNECT")
+			{
+				Write(pStream, Encoding.ASCII.GetBytes("HTTP/1.0 200 Connection established\r\n\r\n"));
+				using (var lTls = new SslStream(pStream))
+				{
+					lTls.AuthenticateAsServer(sCertificate);
+					Serve(lTls, pPlaces, pVisits);
+				}
+				return;
+			}
+			byte[] lPosted = new BinaryReader(pStream).ReadBytes(lLength);
+			string lStatus = "200 OK", lBody;
+			try
+			{
+				lBody = Answer(lRequest[0], new Uri(new Uri("http://127.0.0.1/"), lRequest[1]), lPosted, pPlaces, pVisits);
+				if (lBody == null)
+				{
+					lStatus = "404 Not Found";
+					lBody = "";
+				}
+			}
+			catch (Exception ex)
+			{
+				lStatus = "500 Internal Server Error";
+				lBody = ex.Message;
+			}
+			byte[] lData = Encoding.UTF8.GetBytes(lBody);
+			Write(pStream, Encoding.ASCII.GetBytes(string.Format("HTTP/1.0 {0}\r\nContent-Type: text/plain; charset=utf-8\r\nContent-Length: {1}\r\nConnection: close\r\n\r\n", lStatus, lData.Length)));
+			Write(pStream, lData);
+		}
+
 		/// <summary>
-		/// The answer to a URL, or null for one it does not know: the geocoding (…/geocode/xml),
-		/// the issue list (…/issues.xml) and the data API's calls (…/search/…, …/route.csv,
-		/// …/feature/…).
+		/// A line of the request's head, read a byte at a time so that the body stays in the stream.
 		/// </summary>
-		static string Answer(Uri pUrl, MapPlaces pPlaces, List<string[]> pVisits)
+		static string ReadLine(Stream pStream)
+		{
+			var lLine = new StringBuilder();
+			for (int b; (b = pStream.ReadByte()) != '\n';)
+			{
+				if (b < 0)
+					throw new EndOfStreamException();
+				if (b != '\r')
+					lLine.Append((char)b);
+			}
+			return lLine.ToString();
+		}
+
+		static void Write(Stream pStream, byte[] pData)
+		{
+			pStream.Write(pData, 0, pData.Length);
+		}
+
+		/// <summary>
+		/// The answer to a request, or null for one it does not know: the helpdesk's POST and PUT,
+		/// the geocoding (…/geocode/xml), the issue list (…/issues.xml) and the data API's calls
+		/// (…/search/…, …/route.csv, …/feature/…).
+		/// </summary>
+		static string Answer(string pMethod, Uri pUrl, byte[] pBody, MapPlaces pPlaces, List<string[]> pVisits)
 		{
 			NameValueCollection lQuery = HttpUtility.ParseQueryString(pUrl.Query);
 			string lPath = pUrl.AbsolutePath;
 			string lName = Path.GetFileNameWithoutExtension(lPath);
+			if (pMethod != "GET")
+				return Helpdesk(pMethod, lPath, lName, pBody);
 			if (lPath.EndsWith("/geocode/xml"))
 				return pPlaces.Geocode(lQuery["address"]);
 			if (lPath.EndsWith("/issues.xml"))
@@ -118,6 +169,48 @@ namespace GGExplorer.WebServices
 			if (lPath.Contains("/feature/") && lPath.EndsWith(".csv"))
 				return pPlaces.Feature(lName);
 			return null;
+		}
+
+		/// <summary>
+		/// The helpdesk's calls that the issue report makes: an issue posted (written to its
+		/// folder as issue.json, with the next number), a file uploaded (kept under a token) and
+		/// an issue given the uploads that its tokens name (written to its folder by their names).
+		/// </summary>
+		static string Helpdesk(string pMethod, string pPath, string pName, byte[] pBody)
+		{
+			lock (sUploads)
+			{
+				if (pMethod == "POST" && pPath == "/issues.json")
+				{
+					string lFolder = IssueFolder(++sIssues);
+					if (Directory.Exists(lFolder))
+						Directory.Delete(lFolder, true);
+					Directory.CreateDirectory(lFolder);
+					File.WriteAllBytes(Path.Combine(lFolder, "issue.json"), pBody);
+					return "{\"issue\":{\"id\":" + sIssues + "}}";
+				}
+				if (pMethod == "POST" && pPath == "/uploads.json")
+				{
+					string lToken = Guid.NewGuid().ToString("N");
+					sUploads[lToken] = pBody;
+					return "{\"upload\":{\"token\":\"" + lToken + "\"}}";
+				}
+				if (pMethod == "PUT" && pPath.StartsWith("/issues/") && pPath.EndsWith(".json"))
+				{
+					foreach (JToken lUpload in JObject.Parse(Encoding.UTF8.GetString(pBody))["issue"]["uploads"])
+						File.WriteAllBytes(Path.Combine(IssueFolder(int.Parse(pName)), Path.GetFileName((string)lUpload["filename"])), sUploads[(string)lUpload["token"]]);
+					return "";
+				}
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// The folder of the helpdesk's issue pID: GGExplorer.WebServices/issues/ID in the temp folder.
+		/// </summary>
+		internal static string IssueFolder(int pID)
+		{
+			return Path.Combine(Path.GetTempPath(), "GGExplorer.WebServices", "issues", pID.ToString());
 		}
 
 		/// <summary>

@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using gartenix.Communication.Client;
@@ -31,7 +33,8 @@ namespace GGExplorer.Server.Tests
 	/// splash screen starts it, on a thread of its own with a form as the sync root: the local
 	/// database in a config folder of its own, its server list pointed at the stand-in over TCP.
 	/// The map's web services stand-in on another port is the default web proxy, as http_proxy
-	/// makes it for the program.
+	/// makes it for the program, with the helpdesk's certificate made and trusted for the config
+	/// folder by the README's commands.
 	/// </summary>
 	public class StandIn : IDisposable
 	{
@@ -43,14 +46,18 @@ namespace GGExplorer.Server.Tests
 
 		public StandIn()
 		{
-			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "gg-server-" + Guid.NewGuid().ToString("N")));
+			string lConfig = Path.Combine(Path.GetTempPath(), "gg-server-" + Guid.NewGuid().ToString("N"));
+			Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", lConfig);
+			Directory.CreateDirectory(lConfig);
+			Process.Start(new ProcessStartInfo("bash", "-c \"openssl req -x509 -newkey rsa:2048 -nodes -days 30 -subj /CN=project.helpdesk.example -addext subjectAltName=DNS:project.helpdesk.example -keyout helpdesk.key -out helpdesk.pem 2>/dev/null"
+				+ " && openssl pkcs12 -export -in helpdesk.pem -inkey helpdesk.key -passout pass: -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1 -out helpdesk.pfx && cert-sync --quiet --user helpdesk.pem\"") { WorkingDirectory = lConfig, UseShellExecute = false }).WaitForExit();
 			var lListener = new TcpListener(IPAddress.Loopback, 0);
 			lListener.Start();
 			int lPort = ((IPEndPoint)lListener.LocalEndpoint).Port;
 			lListener.Stop();
 			string lDir = Path.GetDirectoryName(typeof(StandIn).Assembly.Location);
 			mServer = Program.Start(Path.Combine(lDir, "data.json"), lPort, null);
-			mWebServices = WebServices.Program.Start(0, Path.Combine(lDir, "../map/Украина/Украина.mp"), Path.Combine(lDir, "visits.csv"));
+			mWebServices = WebServices.Program.Start(0, Path.Combine(lDir, "../map/Украина/Украина.mp"), Path.Combine(lDir, "visits.csv"), Path.Combine(lConfig, "helpdesk.pfx"));
 			WebPort = ((IPEndPoint)mWebServices.LocalEndpoint).Port;
 			WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", WebPort);
 			var lReady = new ManualResetEvent(false);
@@ -480,6 +487,37 @@ namespace GGExplorer.Server.Tests
 			Assert.False(lToolbar.Items["txtQueryUrl"].IsOnOverflow);
 			mStandIn.mRoot.Invoke((Action)(() => lPlan.Close()));
 			Assert.All(lVehicles, v => Assert.True(v.Visible, v.Name));
+		}
+
+		/// <summary>
+		/// The issue report, filled in and sent with its attachments, reaches the helpdesk's
+		/// stand-in over TLS through the proxy: the issue carries the subject typed and each
+		/// attachment its bytes, and the confirmation names the issue's number.
+		/// </summary>
+		[Fact]
+		public void IssueReportReachesTheHelpdeskWithItsAttachments()
+		{
+			Form lReport = null, lBox = null;
+			Dictionary<string, byte[]> lFiles = null;
+			mStandIn.mRoot.Invoke((Action)(() =>
+			{
+				(lReport = new GGExplorer.Client.Forms.Tool.FIssueReport(FMain.Instance)).Show();
+				Button lNext = (Button)lReport.Controls.Find("btnNext", true)[0];
+				lNext.PerformClick();
+				lReport.Controls.Find("subject", true)[0].Text = "Tracker is silent";
+				lReport.Controls.Find("text", true)[0].Text = "No points since the morning";
+				lNext.PerformClick();
+				lFiles = lReport.Controls.Find("pnlFileList", true)[0].Controls.Cast<Control>().ToDictionary(c => Path.GetFileName((string)c.Tag), c => File.ReadAllBytes((string)c.Tag));
+				lNext.PerformClick();
+			}));
+			mStandIn.WaitFor(() => (lBox = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null);
+			string lText = (string)lBox.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(lBox);
+			mStandIn.mRoot.Invoke((Action)(() => lBox.Close()));
+			string lFolder = WebServices.Program.IssueFolder(int.Parse(Regex.Match(lText, "Ваш запит #(\\d+) створено").Groups[1].Value));
+
+			Assert.Equal("Tracker is silent", (string)JObject.Parse(File.ReadAllText(Path.Combine(lFolder, "issue.json")))["issue"]["subject"]);
+			Assert.NotEmpty(lFiles);
+			Assert.All(lFiles, f => Assert.Equal(f.Value, File.ReadAllBytes(Path.Combine(lFolder, f.Key))));
 		}
 
 		/// <summary>
