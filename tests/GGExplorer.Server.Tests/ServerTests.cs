@@ -34,14 +34,16 @@ namespace GGExplorer.Server.Tests
 	/// database in a config folder of its own, its server list pointed at the stand-in over TCP.
 	/// The map's web services stand-in on another port is the default web proxy, as http_proxy
 	/// makes it for the program, with the helpdesk's certificate made and trusted for the config
-	/// folder by the README's commands.
+	/// folder by the README's commands. Dispose ends the client's message loop and waits for its
+	/// thread, so that the runtime's shutdown finds no thread in a WinForms loop to abort.
 	/// </summary>
 	public class StandIn : IDisposable
 	{
 		private readonly CommServer<ServerSession> mServer;
 		private readonly TcpListener mWebServices;
 		internal readonly int WebPort;
-		internal readonly Form mRoot = new Form();
+		internal Form mRoot;
+		private readonly Thread mThread;
 		internal readonly ELoginResult FirstLogin;
 
 		public StandIn()
@@ -61,7 +63,8 @@ namespace GGExplorer.Server.Tests
 			WebPort = ((IPEndPoint)mWebServices.LocalEndpoint).Port;
 			WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", WebPort);
 			var lReady = new ManualResetEvent(false);
-			new Thread(() => { mRoot.Handle.ToString(); lReady.Set(); Application.Run(); }) { IsBackground = true }.Start();
+			mThread = new Thread(() => { mRoot = new Form(); mRoot.Handle.ToString(); lReady.Set(); Application.Run(); }) { IsBackground = true };
+			mThread.Start();
 			lReady.WaitOne();
 			mRoot.Invoke((Action)(() =>
 			{
@@ -108,6 +111,8 @@ namespace GGExplorer.Server.Tests
 			GGNetwork.Instance.StopNetwork();
 			mServer.Stop(true);
 			mWebServices.Stop();
+			mRoot.Invoke((Action)Application.ExitThread);
+			Assert.True(mThread.Join(20000));
 		}
 	}
 
