@@ -80,6 +80,7 @@ namespace MidaLia.Common {
 			SvnInfoEventArgs local, remote;
 			mClient.GetInfo(SharpSvn.SvnTarget.FromUri(mRepositoryUrl), out remote);
 			mClient.GetInfo(SharpSvn.SvnTarget.FromString(mPath), out local);
+			mRemoteRevision = remote.Revision;
 
 			mLogList.Clear();
 			// The range starts one past the local revision, so only newer log messages are
