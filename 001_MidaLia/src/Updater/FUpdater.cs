@@ -61,8 +61,11 @@ namespace MidaLia.Updater {
 		}
 		private void tmrProgress_Tick(object sender, EventArgs e) {
 			if (mError != null) {
+				tmrProgress.Stop();
+				Exception error = mError;
+				mError = null;
 				// Raises the worker's exception on the UI thread.
-				throw mError;
+				throw error;
 			}
 			if (mSvn == null) {
 				tmrProgress.Stop();
