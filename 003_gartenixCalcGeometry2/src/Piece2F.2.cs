@@ -256,6 +256,7 @@ namespace gartenix.Calc.Geometry2
 		    		if(_Test2==ECollideTestResult.Inside) return ECollideTestResult.Intersect;
 		    		return _Test2;
 		    	}
+		    	else if(IsOnPiece(pPiece.A)!=ECollideTestResult.Outside) return ECollideTestResult.Intersect;
 		    	else return ECollideTestResult.NotIntersect;
 		    }
 		

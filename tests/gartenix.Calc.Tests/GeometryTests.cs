@@ -47,10 +47,11 @@ namespace gartenix.Calc.Tests
 			Assert.Equal(ECollideTestResult.TouchBegin, piece.Test(new Piece2F(1, 0, 1, 2)));
 			Assert.Equal(ECollideTestResult.TouchEnd, piece.Test(new Piece2F(1, 2, 1, 0)));
 			Assert.Equal(ECollideTestResult.NotIntersect, piece.Test(new Piece2F(3, -1, 3, 1)));
-			// Parallel pieces: apart, overlapping, and this one lying within the other.
+			// Parallel pieces: apart, overlapping, this one lying within the other, and the other within this one.
 			Assert.Equal(ECollideTestResult.NotIntersect, piece.Test(new Piece2F(0, 1, 2, 1)));
 			Assert.Equal(ECollideTestResult.Intersect, piece.Test(new Piece2F(1, 0, 3, 0)));
 			Assert.Equal(ECollideTestResult.Inside, piece.Test(new Piece2F(-1, 0, 3, 0)));
+			Assert.Equal(ECollideTestResult.Intersect, piece.Test(new Piece2F(0.5f, 0, 1.5f, 0)));
 			// Pieces of thousandths, as a zone's sides in degrees: parallel ones apart, crossing ones.
 			Assert.Equal(ECollideTestResult.NotIntersect, new Piece2F(0.002f, 0.0005f, 0.006f, 0.0045f).Test(new Piece2F(0, 0, 0.004f, 0.004f)));
 			Assert.Equal(ECollideTestResult.Intersect, new Piece2F(0, 0, 0.002f, 0.002f).Test(new Piece2F(0, 0.002f, 0.002f, 0)));
