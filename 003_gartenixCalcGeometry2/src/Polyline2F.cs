@@ -203,15 +203,18 @@ public class Polyline2F : IList<Vector2F>
     }
 
     /// <summary>
-    /// Tests against the infinite lines through each segment, so points beyond a segment's ends
-    /// also match.
+    /// Tests against each segment, so points beyond a segment's ends do not match.
     /// </summary>
     public bool IsOnPolyLine(Vector2F pPoint)
     {
         for (var i = 0; i < mPoints.Count - 1; i++)
         {
             var pline = new Line2F(mPoints[i], mPoints[i + 1]);
-            if (pline.IsOnLine(pPoint))
+            var a = mPoints[i];
+            var b = mPoints[i + 1];
+            var proj = (pPoint.X - a.X) * (b.X - a.X) + (pPoint.Y - a.Y) * (b.Y - a.Y);
+            var lenSq = (b.X - a.X) * (b.X - a.X) + (b.Y - a.Y) * (b.Y - a.Y);
+            if (pline.IsOnLine(pPoint) && proj >= 0 && proj <= lenSq)
                 return true;
         }
         return false;
