@@ -103,6 +103,7 @@ namespace gartenix.Communication.Client
             if (mRequest != null)
             {
                 mRequest.Abort();
+                mRequest = null;
             }
             State = ECommBackendState.Disconnected;
         }
