@@ -61,7 +61,7 @@ namespace gartenix.Communication.RPC
             }
             catch (Exception ex)
             {
-                res.Error = new Exception(ex.Message);
+                res.Error = new Exception((ex is TargetInvocationException && ex.InnerException != null) ? ex.InnerException.Message : ex.Message);
                 OnError(ex);
             }
             finally
