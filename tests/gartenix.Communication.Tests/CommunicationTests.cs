@@ -131,6 +131,16 @@ namespace gartenix.Communication.Tests
 		}
 
 		[Fact]
+		public void Http_face_starts_again_after_a_stop()
+		{
+			CommConfig http = StartServer(true);
+			Assert.Equal(5, new TestClient(http).Call("Add", 2, 3));
+			mServers[0].Stop(true);
+			mServers[0].Start();
+			Assert.Equal(5, new TestClient(http).Call("Add", 2, 3));
+		}
+
+		[Fact]
 		public void Client_picks_the_least_loaded_server()
 		{
 			CommConfig busy = StartServer(false, 5), idle = StartServer(false, 1);

@@ -81,6 +81,8 @@ namespace gartenix.Communication.Server.Faces {
 		public void Stop(bool pBreakConnections) {
 			if (this.mWorkingThread != null)
 				this.mWorkingThread.Abort();
+			if (this.mWorkingThread != null)
+				this.mWorkingThread.Join();
 			this.mWorkingThread = null;
 			if (pBreakConnections) {
 				lock (this.mSessions) {
@@ -109,7 +111,6 @@ namespace gartenix.Communication.Server.Faces {
 				}
 			} catch (ThreadAbortException) {
 				this.mHttp.Stop();
-				this.mHttp.Close();
 			}
 		}
 
