@@ -154,7 +154,7 @@ namespace gartenix.Communication.Tests
 		{
 			CommConfig tcp = StartServer(false), http = StartServer(true);
 			tcp.MagicNumber = http.MagicNumber = Magic + 1;
-			Assert.IsType<TimeoutException>(Record.Exception(() => new TestClient(tcp).Call("Add", 1, 1)));
+			Assert.IsType<SocketException>(Record.Exception(() => new TestClient(tcp).Call("Add", 1, 1)));
 			Assert.True(WaitFor(mFaceErrors, e => e is MagicNumberException));
 			Assert.Contains("Bad magic number", Record.Exception(() => new TestClient(http).Call("Add", 1, 1)).Message);
 		}

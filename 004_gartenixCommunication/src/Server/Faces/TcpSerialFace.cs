@@ -82,7 +82,15 @@ namespace gartenix.Communication.Server.Faces
                 restarted = true ;
 
                 TcpSerialSessionBack con = new TcpSerialSessionBack(connectedSocket, this);
-                con.Init(mStreamMagicNumber);
+                try
+                {
+                    con.Init(mStreamMagicNumber);
+                }
+                catch
+                {
+                    connectedSocket.Close();
+                    throw;
+                }
                 mServer.CreateSession(con);
 
                 if (con.Start())
