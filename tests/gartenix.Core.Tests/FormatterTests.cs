@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Security.Cryptography;
 using gartenix.Core;
 using gartenix.Core.Compression;
@@ -100,6 +101,14 @@ namespace gartenix.Core.Tests
 				lStream.Position = 0;
 				Assert.Equal(xvalue, new CaldavoBinFormatter().Deserialize(lStream));
 			}
+		}
+
+		[Fact]
+		public void FormatterRefusesABackReference()
+		{
+			var lParent = new Row { ID = 1, Child = new Row { ID = 2 } };
+			lParent.Child.Child = lParent;
+			Assert.Throws<SerializationException>(() => new CaldavoBinFormatter().Serialize(new MemoryStream(), lParent));
 		}
 
 		/// <summary>

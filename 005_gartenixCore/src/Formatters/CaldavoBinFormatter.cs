@@ -121,6 +121,7 @@ namespace gartenix.Core.Formatters
 			mObjects.Clear();
 			mFieldNames.Clear();
 			mTypeNames.Clear();
+			mSerializingRefs.Clear();
 
 			int lRootObjectID = SerializeRecursive(pObj);
 			SaveInfo(pStream, lRootObjectID);
@@ -335,7 +336,13 @@ namespace gartenix.Core.Formatters
 			switch (xdesc.PrimitiveType)
 			{
 				case EPrimitiveType.Reference:
+					// An object met again while its own members are being written is a
+					// back-reference, which this format cannot hold.
+					if (mSerializingRefs.Exists(x => ReferenceEquals(x, pObj)))
+						throw new SerializationException("Back-reference to an object of type " + t.FullName + " cannot be serialized");
+					mSerializingRefs.Add(pObj);
 					SerializeReference(pObj, t, xdesc);
+					mSerializingRefs.RemoveAt(mSerializingRefs.Count - 1);
 					break;
 				default:
 					xdesc.Value = pObj;
@@ -812,7 +819,7 @@ namespace gartenix.Core.Formatters
 			string[] typestr = pName.Split('|');
 			int xcount;
 			var lName = GetGenericTypeRecursive(typestr, 0, out xcount);
-			return Type.GetType(lName);
+			return lName == null ? null : Type.GetType(lName);
 		}
 
 		string GetGenericTypeRecursive(string[] typestr, int idx, out int passedidx)
@@ -841,18 +848,27 @@ namespace gartenix.Core.Formatters
 				{
 					int xpassed;
 					string xtt = GetGenericTypeRecursive(typestr, idx + l, out xpassed);
+					if (xtt == null)
+						return null;
 					lNewType += "[" + xtt + "],";
 					l = l + xpassed;
 				}
+				passedidx = l;
 
 				lNewType = lNewType.Substring(0, lNewType.Length - 1);
 
-				lNewType = string.Format("{0}]{2}, {1}", lNewType, FindTypeInAssemblies(g).Assembly.GetName().Name, lArraysign);
+				Type xgenType = FindTypeInAssemblies(g);
+				if (xgenType == null)
+					return null;
+				lNewType = string.Format("{0}]{2}, {1}", lNewType, xgenType.Assembly.GetName().Name, lArraysign);
 			}
 			else
 			{
-				lNewType = string.Format("{0}, {1}", g, FindTypeInAssemblies(g).Assembly.GetName().Name);
 				passedidx = 1;
+				Type xargType = FindTypeInAssemblies(g);
+				if (xargType == null)
+					return null;
+				lNewType = string.Format("{0}, {1}", g, xargType.Assembly.GetName().Name);
 			}
 
 			return lNewType;
@@ -860,5 +876,7 @@ namespace gartenix.Core.Formatters
 
 		private static readonly Dictionary<string, Type> mTypeNameCache = new Dictionary<string, Type>();
 		private static readonly object mTypeNameCacheLock = new object();
+
+		private readonly List<object> mSerializingRefs = new List<object>();
 	}
 }
