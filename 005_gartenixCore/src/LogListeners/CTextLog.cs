@@ -134,6 +134,8 @@ namespace gartenix.Core.LogListeners
 		public void Rotate()
 		{
 			Close();
+			if (OrginalFileName != null)
+				Open(OrginalFileName, true);
 		}
 
 
@@ -215,8 +217,8 @@ namespace gartenix.Core.LogListeners
 			if (pInterval.TotalMilliseconds < 60 * 1000)
 				throw new ArgumentException("pInterval must be great than 1 minute!");
 
-			mRotateTimer = new System.Threading.Timer(RotateTimer, null, lWait, (int)pInterval.TotalMilliseconds);
 			mRotateLocker = new object();
+			mRotateTimer = new System.Threading.Timer(RotateTimer, null, lWait, (int)pInterval.TotalMilliseconds);
 		}
 
 		private void RotateTimer(object pState)
