@@ -132,9 +132,9 @@ namespace gartenix.Data
 			foreach(CEnumItem e in en.Items)
 			{
         WriteComment(pOut,8,e.Description);
-				// The description is written into the attribute string as it is. Only WriteComment
+				// The description is escaped for the attribute string. Only WriteComment
 				// replaces double quotes with single quotes.
-				pOut.WriteLine("        [Description(\"" + e.Description + "\")]");
+				pOut.WriteLine("        [Description(\"" + e.Description.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\")]");
 				if(!string.IsNullOrEmpty(e.Group))
 				{
 					pOut.WriteLine("        [Category(\"" + e.Group + "\")]");
@@ -416,7 +416,7 @@ namespace gartenix.Data
 			pOut.WriteLine("        public static readonly ReadOnlyCollection<CColumnSchema> ColumnsDescription = new ReadOnlyCollection<CColumnSchema>(new CColumnSchema[] {");
 			foreach(CColumnSchema col in tab.Columns)
 			{
-        pOut.Write("            new CColumnSchema(\"" + col.Name + "\", EDataBaseTypes." + col.Type + ", \"" + col.Description + "\", " + col.AllowNull.ToString().ToLower() + ", " + col.AutoIncrement.ToString().ToLower() + ", " + col.AutoIncrementStart + ", " + col.AutoIncrementStep + ", " + col.CodeIndexed.ToString().ToLower() + ", " + col.ColumnWidth + ", " + col.DataBaseIndexed.ToString().ToLower() + ", \"" + col.ForeignColumn + "\", \"" + col.ForeignTable + "\", \"" + col.Group + "\", " + col.Primary.ToString().ToLower() + ", " + col.ReadOnly.ToString().ToLower() + ", " + col.Unique.ToString().ToLower() + ", " + col.Visible.ToString().ToLower() + ", \"" + col.EnumType + "\", EColumnAccessModifier." + col.AccessModifier + ", EColumnAccessModifier." + col.SetterAccessModifier + ")");
+        pOut.Write("            new CColumnSchema(\"" + col.Name + "\", EDataBaseTypes." + col.Type + ", \"" + col.Description.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\", " + col.AllowNull.ToString().ToLower() + ", " + col.AutoIncrement.ToString().ToLower() + ", " + col.AutoIncrementStart + ", " + col.AutoIncrementStep + ", " + col.CodeIndexed.ToString().ToLower() + ", " + col.ColumnWidth + ", " + col.DataBaseIndexed.ToString().ToLower() + ", \"" + col.ForeignColumn + "\", \"" + col.ForeignTable + "\", \"" + col.Group + "\", " + col.Primary.ToString().ToLower() + ", " + col.ReadOnly.ToString().ToLower() + ", " + col.Unique.ToString().ToLower() + ", " + col.Visible.ToString().ToLower() + ", \"" + col.EnumType + "\", EColumnAccessModifier." + col.AccessModifier + ", EColumnAccessModifier." + col.SetterAccessModifier + ")");
         if (col == tab.Columns[tab.Columns.Count - 1])
           pOut.WriteLine("  });");
         else
@@ -931,6 +931,7 @@ namespace gartenix.Data
 				// Only procedures whose TableOwner is this table get static forwarders. Each gets
 				// two overloads, with and without a connection.
 				if(pr.TableOwner != tab.Name) continue;
+				if(String.IsNullOrEmpty(pr.Return)) pr.Return = "void";
 				WriteProcComment(pOut, 8, pr, true);
 				// The DataObjectMethod attributes mark the Insert, Update and Delete procedures of
 				// this table for data-bound designers.
@@ -943,13 +944,13 @@ namespace gartenix.Data
 				pOut.Write("        public static " + GetProcReturn(pr) + " " + pr.Name + "(IDataConnection pConn");
 				// With no parameters, the connection-taking signature ends right after pConn, so
 				// no trailing comma is produced.
-				pOut.WriteLine(pr.Parameters.Count == 0 ? ")" : ", " + GetPrototypeParams(pr) + ")");
+				pOut.WriteLine(GetPrototypeParams(pr).Length == 0 ? ")" : ", " + GetPrototypeParams(pr) + ")");
 				pOut.WriteLine("        {");
         if (pr.Return == "void")
           pOut.Write("            " + mDataSchema.DataBaseName + "." + pr.Name + "(");
         else
           pOut.Write("            return " + mDataSchema.DataBaseName + "." + pr.Name + "(");
-				pOut.WriteLine(pr.Parameters.Count == 0 ? "pConn);" : "pConn, " + GetCallParams(pr) + ");");
+				pOut.WriteLine(GetCallParams(pr).Length == 0 ? "pConn);" : "pConn, " + GetCallParams(pr) + ");");
 				pOut.WriteLine("        }");
 
 				WriteProcComment(pOut, 8, pr, false);
@@ -1081,7 +1082,7 @@ namespace gartenix.Data
 			string proto = "";
 			foreach(CProcedureParamSchema p in proc.Parameters)
 			{
-				if( p == null ) continue;
+				if( p == null || p.Name == proc.Return ) continue;
 				if(p.Direction == ParameterDirection.Output)
 					proto += "out ";
 				if(p.Direction == ParameterDirection.InputOutput)
@@ -1153,7 +1154,7 @@ namespace gartenix.Data
 			string proto = "";
 			foreach(CProcedureParamSchema p in proc.Parameters)
 			{
-				if( p == null ) continue;
+				if( p == null || p.Name == proc.Return ) continue;
 				if(p.Direction == ParameterDirection.Output)
 					proto += "out ";
 				if(p.Direction == ParameterDirection.InputOutput)

@@ -181,6 +181,24 @@ namespace gartenix.Data.Tests
 		}
 
 		[Fact]
+		public void QuotedDescriptionsAndTableForwardersCompile()
+		{
+			CDataSchema s = Schema();
+			s.Tables[0].Columns[1].Description = "the \"short\" name";
+			CEnumSchema e = new CEnumSchema { Name = "EState" };
+			e.Items.Add(new CEnumItem { Name = "Open", Value = 1, Description = "an \"open\" order" });
+			s.Enums.Add(e);
+			CProcedureSchema count = new CProcedureSchema { Name = "TOrderCount", TableOwner = "TOrder", Return = "Total" };
+			count.Parameters.Add(new CProcedureParamSchema { Name = "Total", Type = EDataBaseTypes.Int32, Direction = ParameterDirection.Output });
+			s.Procedures.Add(count);
+			s.Procedures.Add(new CProcedureSchema { Name = "TOrderPurge", TableOwner = "TOrder" });
+
+			Type table = Compile(s).GetType("Generated.TOrder");
+			Assert.Equal(typeof(int), table.GetMethod("TOrderCount", new[] { typeof(IDataConnection) }).ReturnType);
+			Assert.Equal(typeof(void), table.GetMethod("TOrderPurge", Type.EmptyTypes).ReturnType);
+		}
+
+		[Fact]
 		public void DummyConnectionAnswersEmpty()
 		{
 			IDataConnection d = new CDummyConnection();
