@@ -294,7 +294,7 @@ namespace gartenix.Data
         }
        
         /// <summary>
-        /// Loads every *.dll in the current working directory, not the application folder, and
+        /// Loads every *.dll in the application folder, not the current working directory, and
         /// keeps every type that can be created and implements IDataConnection. The result is
         /// cached for the life of the process, so DLLs added later are not seen.
         /// </summary>
@@ -303,7 +303,7 @@ namespace gartenix.Data
             if (mCachedConnections != null)
                 return mCachedConnections;
             mCachedConnections = new List<IDataConnection>();
-            string[] mFiles = Directory.GetFiles("./", "*.dll");
+            string[] mFiles = Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory, "*.dll");
             foreach (string mFileName in mFiles)
             {
                 try
@@ -315,6 +315,8 @@ namespace gartenix.Data
                     Type[] mTypes = mAssembly.GetTypes();
                     foreach (Type mType in mTypes)
                     {
+                        if (!typeof(IDataConnection).IsAssignableFrom(mType))
+                            continue;
                         try
                         {
                             // Types without a public parameterless constructor, and abstract

@@ -15,7 +15,7 @@ namespace gartenix.Data.Tests
 	{
 		private readonly string mDir = Path.Combine(Path.GetTempPath(), "gartenix.Data.Tests." + Guid.NewGuid().ToString("N"));
 
-		// The folder is made on first use: CDataSchema's provider scan creates this class too.
+		// The folder is made on first use.
 		private string Dir { get { Directory.CreateDirectory(mDir); return mDir; } }
 		private string ConnString { get { return "Data Source=\"" + Path.Combine(Dir, "local.sdf") + "\";Persist Security Info=False;Max Database Size=2048"; } }
 
