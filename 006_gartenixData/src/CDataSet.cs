@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.Serialization;
 using System.Xml.Serialization;
 
 namespace gartenix.Data
@@ -38,6 +39,12 @@ namespace gartenix.Data
         [NonSerialized]
         [XmlIgnore]
         protected Dictionary<string, object> mTables = new Dictionary<string, object>();
+
+        [OnDeserialized]
+        private void InitTablesAfterLoad(StreamingContext pContext)
+        {
+            mTables = new Dictionary<string, object>();
+        }
 
         public void CreateForeignLinks()
         {
