@@ -35,9 +35,8 @@ namespace gartenix.Data.SqlCe
 		public gartenix.Core.CEventList<TRow> Query<TRow>(CSqlCommand pCommand)
 		{
 			System.Data.SqlServerCe.SqlCeDataReader r = GetCommand(pCommand).ExecuteReader();
-			gartenix.Core.CEventList<TRow> l = ExecuteReader<TRow>(r);
-			r.Close();
-			return l;
+			try { return ExecuteReader<TRow>(r); }
+			finally { r.Close(); }
 		}
 
 		private gartenix.Core.CEventList<TRow> ExecuteReader<TRow>(System.Data.SqlServerCe.SqlCeDataReader reader)

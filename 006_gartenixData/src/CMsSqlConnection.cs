@@ -75,13 +75,14 @@ namespace gartenix.Data
         public string ProviderAssembly { get { return System.Reflection.Assembly.GetExecutingAssembly().GetName().FullName; } }
 
         /// <summary>
-        /// The reader is closed by ExecuteReader once all rows are mapped.
+        /// The reader is closed also when a row cannot be mapped.
         /// </summary>
         CEventList<TRow> IDataConnection.Query<TRow>(CSqlCommand pCommand)
         {
             SqlDataReader res = GetCommand(pCommand).ExecuteReader();
           
-            return ExecuteReader<TRow>(res);
+            try { return ExecuteReader<TRow>(res); }
+            finally { res.Close(); }
         }
 
         /// <summary>
@@ -228,10 +229,11 @@ namespace gartenix.Data
 
             SqlDataReader dr = cmd.ExecuteReader();
             
-            CEventList<TRow> res = ExecuteReader<TRow>(dr);
+            CEventList<TRow> res;
             // Output parameters from a reader are available only after the reader is closed, so
             // this must stay before the loop below.
-            dr.Close();
+            try { res = ExecuteReader<TRow>(dr); }
+            finally { dr.Close(); }
             // extract output parameters
             foreach (SqlParameter p in cmd.Parameters)
                 if (p.Direction == ParameterDirection.Output || 
@@ -424,7 +426,10 @@ namespace gartenix.Data
                 // fails if the script is run as written.
                 s += "drop procedure [" + p.Name + "]";
                 s += Environment.NewLine;
-                s += p.Code;
+                if (p.Code.ContainsKey(this.ProviderName))
+                    s += p.Code[this.ProviderName];
+                else if (p.Code.ContainsKey("Common code"))
+                    s += p.Code["Common code"];
                 s += Environment.NewLine;
             }
 

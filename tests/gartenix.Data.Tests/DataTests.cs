@@ -199,6 +199,32 @@ namespace gartenix.Data.Tests
 		}
 
 		[Fact]
+		public void SqlScriptHoldsTheProcedureBodies()
+		{
+			CDataSchema s = Schema();
+			s.GenerateTableProcedures();
+			CMsSqlConnection ms = new CMsSqlConnection();
+			CProcedureSchema insert = s.GetProcedure("TOrderInsert");
+			insert.Code[ms.ProviderName] = ms.GenerateInsertProcedureCode(insert, s.Tables[0]);
+			Assert.Contains(insert.Code[ms.ProviderName], ms.GenerateSqlCode(s, ""));
+		}
+
+		[Fact]
+		public void QueryThatCannotMapRowsLeavesTheDatabaseFree()
+		{
+			using (CSqlCeConnection c = new CSqlCeConnection(ConnString))
+			{
+				c.GenerateTable(Orders());
+				c.Execute(new CSqlCommand("insert into TOrder (Name, Paid, Date) values (@name, @paid, @date)", "name", "one", "paid", false, "date", DateTime.Now));
+				// string has no constructor marked with DataConstructorAttribute.
+				Assert.Throws<Exception>(() => c.Query<string>(new CSqlCommand("select * from TOrder")));
+				using (CSqlCeConnection other = new CSqlCeConnection(ConnString))
+					other.Execute(new CSqlCommand("delete from TOrder"));
+				Assert.Empty(Names(c));
+			}
+		}
+
+		[Fact]
 		public void DummyConnectionAnswersEmpty()
 		{
 			IDataConnection d = new CDummyConnection();
