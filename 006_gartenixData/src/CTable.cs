@@ -52,10 +52,11 @@ namespace gartenix.Data
             // The query result replaces mRows. The handlers below are attached again because the
             // new list has none.
             mRows = pConn.Query<TRow>(pCmd);
-            // OnClear is not attached here, so after a Select, clearing Rows no longer records the
+            // OnClear is attached as well, so after a Select, clearing Rows still records the
             // rows in mDeleted.
             mRows.OnAdd += new CEventList<TRow>.ListEvent(mRows_OnAdd);
             mRows.OnRemove += new CEventList<TRow>.ListEvent(mRows_OnRemove);
+            mRows.OnClear += new EventHandler(mRows_OnClear);
             // Rows loaded from the database start with no deletions pending.
             mDeleted.Clear();
             return mRows;
