@@ -505,15 +505,15 @@ namespace gartenix.GL
                         aChunk.Skip();
                         break;
                     case EChunk.Material_Shininess2_Strength: // Shininess strength
-                        aMaterial.ShininessStrength = BitConverter.ToUInt16(pArray, (int)aChunk.StartIndex + 6);
+                        aMaterial.ShininessStrength = BitConverter.ToUInt16(pArray, (int)aChunk.StartIndex + 12);
                         aChunk.Skip();
                         break;
                     case EChunk.Material_Transparency: // Tranparency
-                        aMaterial.Transparency = BitConverter.ToUInt16(pArray, (int)aChunk.StartIndex + 6);
+                        aMaterial.Transparency = BitConverter.ToUInt16(pArray, (int)aChunk.StartIndex + 12);
                         aChunk.Skip();
                         break;
                     case EChunk.Material_Transparency_FallOff: // Transparency falloff
-                        aMaterial.TransparencyFallOff = BitConverter.ToUInt16(pArray, (int)aChunk.StartIndex + 6);
+                        aMaterial.TransparencyFallOff = BitConverter.ToUInt16(pArray, (int)aChunk.StartIndex + 12);
                         aChunk.Skip();
                         break;
                     case EChunk.Material_Self_Illumination: // Self illumination
@@ -545,7 +545,7 @@ namespace gartenix.GL
                         aChunk.Skip();
                         break;
                     case EChunk.Material_Self_Illumination_Strength: // Self illumination strength
-                        aMaterial.SelfIlluminationStrength = BitConverter.ToUInt16(pArray, (int)aChunk.StartIndex + 6);
+                        aMaterial.SelfIlluminationStrength = BitConverter.ToUInt16(pArray, (int)aChunk.StartIndex + 12);
                         aChunk.Skip();
                         break;
                     case EChunk.Material_Texture_Map: // Texture map
@@ -658,7 +658,7 @@ namespace gartenix.GL
                     mMaterialList[mChildObjectsList[i].MaterialID].Enable();
                 }
                 Gl.glBegin(Gl.GL_TRIANGLES);
-                for (int j = 0; j < mChildObjectsList[i].FaceArray.Length; j++)
+                for (int j = 0; mChildObjectsList[i].FaceArray != null && j < mChildObjectsList[i].FaceArray.Length; j++)
                 {
                     if (mChildObjectsList[i].TextureCoordinatesArray != null)
                     {
