@@ -251,9 +251,11 @@ namespace gartenix.GL
             return !(pColor1.Equals(pColor2));
         }
 
+        private static readonly Random RandomGen = new Random();
+
         public static ColorGL RandomColor()
         {
-            Random Gen = new Random((int)DateTime.Now.Ticks);
+            Random Gen = RandomGen;
             // Forces alpha to 255 so the colour is always opaque.
             return new ColorGL((uint)(Gen.Next() | 0xFF000000));
         }
