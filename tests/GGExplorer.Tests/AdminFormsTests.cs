@@ -73,6 +73,19 @@ namespace GGExplorer.Tests
 		}
 
 		[Fact]
+		public void CompanyWhoseConfigHasNoDescriptionIsSaved()
+		{
+			new TCompanyRow { ID = 202, CompanyID = 202, Name = "Перевізник", Status = ECompanyStatus.Normal, Address = "", City = "", Country = "", Description = "<Config><Fee>120</Fee></Config>", Email = "", Fax = "", Phones = "", Region = "", State = "", URL = "", IconTxt = "", RegDate = DateTime.Now }.Insert();
+			GGCompany.LoadData();
+
+			GGCompany.GetByID(202).Save();
+
+			GGCompany.LoadData();
+			Assert.Equal("", GGCompany.GetByID(202).Description);
+			Assert.Equal(120f, GGCompany.GetByID(202).Fee);
+		}
+
+		[Fact]
 		public void BalanceFileImportedInImportBalanceSetsTheBalance()
 		{
 			GGServiceGroup agent = new GGServiceGroup { Name = "Агент" };

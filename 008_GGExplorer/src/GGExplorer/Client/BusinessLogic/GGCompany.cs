@@ -284,7 +284,7 @@ namespace GGExplorer.Client.BusinessLogic
 		public string Description
 		{
 			// Null means not loaded; once LoadConf has run with no Description element, the field
-			// stays null and SaveConf's ToString on it would throw.
+			// stays null and SaveConf writes it as an empty string.
 			get { if (mDescription == null) LoadConf(); return mDescription; }
 			set { mDescription = value; }
 		}
@@ -601,7 +601,7 @@ namespace GGExplorer.Client.BusinessLogic
 
 			lBW.WriteStartElement("Config");
 
-			lBW.WriteElementString("Description", this.Description.ToString());
+			lBW.WriteElementString("Description", this.Description ?? "");
 			lBW.WriteElementString("Fee", this.Fee.ToString());
 			lBW.WriteElementString("MaxVisicomCalls", mMaxVisicomCalls.ToString());
 			lBW.WriteElementString("ClientProjectID", mClientProjectID.ToString());
