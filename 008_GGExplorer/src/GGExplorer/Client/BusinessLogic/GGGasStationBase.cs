@@ -62,7 +62,7 @@ namespace GGExplorer.Client.BusinessLogic
 		{
 			get
 			{
-				return new Circle2F(Location, Radius);
+				return new Circle2F(Location, RadiusDegree);
 			}
 		}
 		public string Address
