@@ -38,6 +38,7 @@ namespace GGExplorer.Client.BusinessLogic
 			Bitmap = pBitmap;
 			// ID is the CRC32 of the encoded text, so identical images get the same ID.
 			ID = CRC.CalcCRC32(Encoding.ASCII.GetBytes(ToString()));
+			IsDefault = pDefault;
 		}
 
 		public static GGIcon FromFile(string pFileName)
