@@ -146,7 +146,14 @@ namespace GGExplorer.Client.BusinessLogic
             var obj = pObj as ICustomMapObject;
             if (obj != null)
                 if (obj is GGMapMark)
-                    return mActive == ID ? 1 : ID.CompareTo(((GGMapMark)obj).ID);
+                {
+                    var other = (GGMapMark)obj;
+                    if (other.ID != ID && mActive == ID)
+                        return 1;
+                    if (other.ID != ID && mActive == other.ID)
+                        return -1;
+                    return ID.CompareTo(other.ID);
+                }
                 else
                     return ZIndex.CompareTo(obj.ZIndex);
             return 0;
