@@ -145,6 +145,7 @@ namespace GGExplorer.Client.BusinessLogic
         {
             Name = CheckName(Name, "Назва", false, "Name");
             // Names must be unique within one group; the service itself is skipped.
+            mGroup = null;
             foreach (var serv in GGService.GetByGroup(Group))
             {
                 if (serv.ID == ID) { continue; } // это же самый сервис
