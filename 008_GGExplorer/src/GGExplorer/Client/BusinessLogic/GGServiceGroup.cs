@@ -101,12 +101,16 @@ namespace GGExplorer.Client.BusinessLogic
         {
             try
             {
-                // Collections and the flag get defaults before parsing. If the XML is empty or
+                // Collections, strings and the flag get defaults before parsing. If the XML is empty or
                 // malformed, the exception is logged and these defaults stand, so
                 // CanPayOnline.Value never reads an empty nullable.
                 mTemplates = new CDictionary<string, string>();
                 mDocs = new CDictionary<string, string>();
                 mCanPayOnline = false;
+                mOKPO = "";
+                mBankAccount = "";
+                mResponsive = "";
+                mCity = "";
                 XmlDocument doc = new XmlDocument();
                 // With no resolver, external entities and DTDs referenced by the stored XML are
                 // not fetched.
@@ -212,8 +216,10 @@ namespace GGExplorer.Client.BusinessLogic
             mDocs = null;
             
             mOKPO = null;
+            mBankAccount = null;
             mResponsive = null;
             mCity = null;
+            mCanPayOnline = null;
         }
 
         public override void CheckFields(ETableAction pAction)
