@@ -29,6 +29,7 @@ namespace GGExplorer.Client.BusinessLogic
         private static Dictionary<ETableID, CEventList<ISyncRow>> mDataToPost = new Dictionary<ETableID, CEventList<ISyncRow>>();
         private static Dictionary<ETableID, CEventList<ISyncRow>> mPostedData = new Dictionary<ETableID, CEventList<ISyncRow>>();
         private static Dictionary<long, IGGLogicBase> mPostedGGData = new Dictionary<long, IGGLogicBase>();
+        private static readonly object mSyncLock = new object();
         private static MethodInfo mQueryMethod = null;
         private static int mFailCount = 0;
         private static bool mStartSyncNow = false;
@@ -45,7 +46,7 @@ namespace GGExplorer.Client.BusinessLogic
         /// </summary>
         public static void RowAltered(IGGLogicBase pGGRow, ISyncRow pRow, ETableID pTableID)
         {
-            lock (mDataToPost)
+            lock (mSyncLock)
             {
                 CEventList<ISyncRow> vTable = null;
                 // Kept by ID so SetPostedRevisions can raise DataRowAccepted or DataRowRejected
@@ -187,7 +188,7 @@ namespace GGExplorer.Client.BusinessLogic
         /// </summary>
         private static Dictionary<ETableID, CEventList<ISyncRow>> GetPostData()
         {
-            lock (mDataToPost)
+            lock (mSyncLock)
             {
                 mPostedData = mDataToPost;
                 mDataToPost = new Dictionary<ETableID, CEventList<ISyncRow>>();
@@ -223,7 +224,7 @@ namespace GGExplorer.Client.BusinessLogic
                             FMain.Instance.ShowNetworkFail(pRequest.Error);
                 }
                 //Post data again
-                lock (mDataToPost)
+                lock (mSyncLock)
                     foreach (ETableID vTableID in mPostedData.Keys)
                     {
                         CEventList<ISyncRow> vTable = null;
@@ -280,7 +281,7 @@ namespace GGExplorer.Client.BusinessLogic
         //Sets new revision for all posted data
         private static void SetPostedRevisions(Dictionary<ETableID, CEventList<int>> pRevisions)
         {
-            lock (mDataToPost)
+            lock (mSyncLock)
             {
                 if (pRevisions == null)
                     return;
@@ -392,6 +393,10 @@ namespace GGExplorer.Client.BusinessLogic
                                 try { vDB.RollbackTransaction(); }
                                 catch { }
                             }
+                            finally
+                            {
+                                vDB.Dispose();
+                            }
                         }
                         vStopWatch.Stop();
                     }
@@ -440,6 +445,7 @@ namespace GGExplorer.Client.BusinessLogic
         private static void FillNeededDataToPost(Dictionary<ETableID, CEventList<long>> pNeededData)
         {
             CLog.Instance.AppendDebug("FillNeededDataToPost");
+            lock (mSyncLock)
             foreach (ETableID vID in pNeededData.Keys)
             {
                 CEventList<long> vRow =  pNeededData[vID];
