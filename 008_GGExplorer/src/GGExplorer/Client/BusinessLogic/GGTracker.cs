@@ -544,7 +544,7 @@ namespace GGExplorer.Client.BusinessLogic
                 {
                     // The selected tracker always compares as greater, so it sorts last and is
                     // drawn on top of the others.
-                    if (mIsSelected) return 1;
+                    if (mIsSelected != tr.mIsSelected) return mIsSelected ? 1 : -1;
                     // Trackers sort by status, then by ID; other map objects sort by ZIndex.
                     return tr.Status == Status ? ID.CompareTo(tr.ID) : Status.CompareTo(tr.Status);
                 }
