@@ -491,8 +491,7 @@ namespace GGExplorer.Client.BusinessLogic
 				}
 
 				// Animate only short hops after the first position and only when the user has a
-				// positive animation timer; the timer check also keeps the tick division away from
-				// zero.
+				// positive animation timer.
 				if(dist < MoveMin && !mIsFirstMove && GGUser.Current.GuiSettings.TrackerDriveAnimationTimer > 0)
 				{
 					// A previous animation may still be running; snap to its target first so the
@@ -509,7 +508,7 @@ namespace GGExplorer.Client.BusinessLogic
 					// Number of animation ticks to reach the new point, e.g. 10000 event-time
 					// units between cells with a 1000 timer give 10 ticks; the move vector is
 					// split into that many equal steps.
-					mMoveTickCounter = (int)((pCell.EventTime - LastPosition.EventTime) / GGUser.Current.GuiSettings.TrackerDriveAnimationTimer);
+					mMoveTickCounter = Math.Max(1, (int)((pCell.EventTime - LastPosition.EventTime) / GGUser.Current.GuiSettings.TrackerDriveAnimationTimer));
 
 					mMoveVector = ((new Vector2D(pCell.Position)) - lastPos);
 					mMoveVector /= mMoveTickCounter;
