@@ -132,6 +132,28 @@ namespace GGExplorer.Tests
 		}
 
 		[Fact]
+		public void TripRenamedWithoutReadingItsZonesKeepsThem()
+		{
+			GGZone zone = new GGZone("Поле 3", null) { Description = "" };
+			zone.Polygon.Add(new Vector2F(30, 50));
+			zone.Polygon.Add(new Vector2F(30.1f, 50));
+			zone.Polygon.Add(new Vector2F(30, 50.1f));
+			zone.Save();
+			GGTrip trip = new GGTrip(GGCompany.Selected, null) { Name = "Рейс 2", Description = "" };
+			trip.Zones.Add(zone);
+			trip.Save();
+
+			GGTrip.LoadData();
+			GGTrip renamed = GGTrip.GetByID(trip.ID);
+			renamed.Name = "Рейс 3";
+			renamed.Save();
+
+			GGTrip.LoadData();
+			Assert.Equal("Рейс 3", GGTrip.GetByID(trip.ID).Name);
+			Assert.Equal(new long[] { zone.ID }, GGTrip.GetByID(trip.ID).Zones.Select(z => z.ID));
+		}
+
+		[Fact]
 		public void ZoneSavedForTheFirstTimeShowsInTheZonesPanel()
 		{
 			Func<GGZone> save = () =>

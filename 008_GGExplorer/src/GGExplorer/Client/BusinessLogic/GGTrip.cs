@@ -215,11 +215,12 @@ namespace GGExplorer.Client.BusinessLogic
 
         /// <summary>
         /// Format: "Z" or "R" plus the ID, each followed by "|", e.g. "Z12|R7|". Deleted items are
-        /// left out. If the lists were never loaded, the stored data is overwritten with an empty
-        /// string.
+        /// left out. If the lists were never loaded, the stored data is kept as it is.
         /// </summary>
         void SaveData()
         {
+            if (mZones == null && mRoutes == null)
+                return;
             StringBuilder sb = new StringBuilder();
             if (mZones != null)
             {
