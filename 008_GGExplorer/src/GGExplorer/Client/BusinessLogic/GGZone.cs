@@ -865,7 +865,7 @@ namespace GGExplorer.Client.BusinessLogic
 
         private void RemoveSelectedVertex()
         {
-            if (mSelectedVertex != null)
+            if (mSelectedVertex != null && Polygon.Count > 3)
             {
                 Polygon.Remove(mSelectedVertex);
                 // The selection is cleared because the removed cell no longer belongs to the
