@@ -376,9 +376,9 @@ namespace GGExplorer.Client.BusinessLogic
             set 
             { 
                 mRow.PolygonTxt = value;
-                // Only the polygon cache is cleared here. The cached area is not reset by this
-                // setter.
+                // The polygon cache and the cached area are both cleared here.
                 mPoly = null;
+                mArea = float.NaN;
             }
         }
         #endregion        
