@@ -1072,6 +1072,8 @@ namespace GGExplorer.Client.Controls.Bar
             }
             else
             {
+                mResizeDir = DockStyle.None; // Не на границе, ресайза нет
+
                 // Only a resize cursor set here is reset. Any other cursor assigned from outside
                 // is left as it is.
                 if (Cursor == Cursors.NoMoveHoriz || Cursor == Cursors.NoMoveVert)  // Если курсор неправильный
