@@ -78,7 +78,7 @@ namespace GGExplorer.Client.Controls.Button
             pe.Graphics.Clear(Parent.BackColor);
             // The checked look is used only in checkbox mode; otherwise Checked is ignored for
             // drawing.
-            ImageButtonAppearance ap = Appearance.GetAppearance(mState, CheckboxBehavior ? Checked : false);
+            ImageButtonAppearance ap = Appearance.GetAppearance(Enabled ? mState : EImageButtonState.Disabled, CheckboxBehavior ? Checked : false);
             if (ap.Image != null)
                 pe.Graphics.DrawImageUnscaled(ap.Image, new Point(ap.ImagePadding.Left, ap.ImagePadding.Top));
 
