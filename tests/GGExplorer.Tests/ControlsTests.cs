@@ -127,6 +127,29 @@ namespace GGExplorer.Tests
 			}
 		}
 
+		/// <summary>
+		/// A data editor whose entity type is set after its initialization ends lists the rows.
+		/// </summary>
+		[Fact]
+		public void DataEditorListsRowsWhenItsTypeIsSetAfterItsInit()
+		{
+			TsTrip.Table.Clear();
+			TsTrip.Table.Add(new TsTrip { ID = 1, Name = "Beta", Km = 30 });
+			TsTrip.Table.Add(new TsTrip { ID = 2, Name = "Alpha", Km = 10 });
+			using (Form form = new Form())
+			{
+				WDataEditor editor = new WDataEditor { Dock = DockStyle.Fill };
+				editor.BeginInit();
+				editor.EntityBind.Add(new DataEditorBindCell { PropertyName = "Name", ColumnHeader = "Назва" });
+				editor.EndInit();
+				editor.EntityTypeName = typeof(TsTrip).AssemblyQualifiedName;
+				form.Controls.Add(editor);
+				form.Show();
+				Application.DoEvents();
+				Assert.Equal(new[] { "Beta", "Alpha" }, Names(editor.EntityList));
+			}
+		}
+
 		[Fact]
 		public void RightBarCollapsesToItsEdgeAndExpandsBack()
 		{

@@ -358,11 +358,10 @@ namespace GGExplorer.Client.Controls.Editor
             lstEntity.ListViewItemSorter = null;
             lstEntity.VirtualMode = true;
             // The designer-built item counts are recorded here so that BindActionsList can strip
-            // only the action items it added later. The group count is taken from mnuEntity, not
-            // mnuGroup.
+            // only the action items it added later. The group count is taken from mnuGroup.
             mInitialContextMenuCount = mnuEntity.Items.Count;
             mInitialToolItemsCount = barTop.Items.Count;
-            mInitialGroupContextMenuCount = mnuEntity.Items.Count;
+            mInitialGroupContextMenuCount = mnuGroup.Items.Count;
             PeriodSelectionField = "";
             AllowEditGroups = true;
 
@@ -548,14 +547,13 @@ namespace GGExplorer.Client.Controls.Editor
 
         public void BindAll()
         {
-            // mBindingNow is set before the early return for an empty entity type name and is
-            // cleared only at the end of the method. After that return it stays true, so later
-            // BindAll calls and company-combo changes do nothing.
+            // mBindingNow is set after the early return for an empty entity type name and is
+            // cleared at the end of the method.
             if (mInit) return;
             if (mBindingNow) return;
-            mBindingNow = true;
             if (string.IsNullOrEmpty(mEntityTypeName))
                 return;
+            mBindingNow = true;
 
             BindActions();
 
@@ -1464,6 +1462,8 @@ namespace GGExplorer.Client.Controls.Editor
         {
             IGGLogicBase[] result = new IGGLogicBase[pList.SelectedIndices.Count];
             var i = 0;
+            if (pList != lstEntity)
+                mNoGroupSelected = false;
             if (pList == lstEntity)
             {
                 // In virtual mode the selected indices point into mEntityData, so this stays
