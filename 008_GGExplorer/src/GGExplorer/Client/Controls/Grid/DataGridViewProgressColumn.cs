@@ -195,7 +195,7 @@ namespace GGExplorer.Client.Controls.Grid
             {
                 // In the current row the text uses the selection colour. Other rows use the cell's
                 // fore colour.
-                if (DataGridView.CurrentRow.Index == pRowIndex)
+                if (DataGridView.CurrentRow != null && DataGridView.CurrentRow.Index == pRowIndex)
                     pG.DrawString(lText, pCellStyle.Font, new SolidBrush(pCellStyle.SelectionForeColor), pCellBounds.X + 6, pCellBounds.Y + 2);
                 else
                     pG.DrawString(lText, pCellStyle.Font, lFontBrush, pCellBounds.X + 6, pCellBounds.Y + 2);
