@@ -467,14 +467,15 @@ namespace GGExplorer.Client.Controls.List
 			DataRow[] rows = this.mTrackers.Select("ID=" + trk.ID);
 			if (rows.Length == 0)
 			{
+				if (trk.Deleted) return;
 				row = this.mTrackers.NewRow();
 				this.mTrackers.Rows.Add(row);
 			}
 			else
 			{
 				row = rows[0];
-				// A deleted tracker that has no row yet still gets a new row, because this check
-				// runs only when a row is found.
+				// A deleted tracker's existing row is removed here; a deleted tracker without a
+				// row gets none.
 				if (trk.Deleted)
 				{
 					row.Delete();
