@@ -385,11 +385,12 @@ namespace GGExplorer.Client.Controls.ReportPanel {
 				GGUser.Current.GuiSettings.VisicomLimitDate = DateTime.Now.Date;
 				GGUser.Current.GuiSettings.VisicomCounter = 0;
 			}
-			// The message is shown when the counter exceeds the limit, but the address lookup is
-			// still queued below.
+			// The message is shown when the counter exceeds the limit, and no address lookup is
+			// queued.
 			if (GGUser.Current.GuiSettings.VisicomCounter > GGCompany.Selected.MaxVisicomCalls) {
 				GGMessageBox.Info("Для отримання адрес стоянок звіту Ваш ліміт звернень до сервера на сьогодні вичерпано." +
 				                  " Подати заявку на збільшення добового ліміту запитів можна через форму зворотного зв'язку F9.");
+				return;
 			}
 			// The button stays disabled until HaltAddressCollected re-enables it on the UI thread.
 			// This prevents overlapping lookups.
