@@ -176,6 +176,26 @@ namespace GGExplorer.Tests
 		}
 
 		/// <summary>
+		/// The sensors' panel of a vehicle whose one analog sensor gives one unit shows it.
+		/// </summary>
+		[Fact]
+		public void SensorUnionPanelShowsASingleUnit()
+		{
+			ReportResult report = BuildReport();
+			ReportView.Instance.ShowReport(report);
+			try
+			{
+				report.TabView.ActivatePanel(report.SensorUnionChart);
+				ToolStripItemCollection right = ((ToolStripDropDownButton)Find<ToolStrip>(report.SensorUnionChart, "barReport").Items["btnSensorsRight"]).DropDownItems;
+				Assert.True(((ToolStripMenuItem)Assert.Single(right)).Checked);
+			}
+			finally
+			{
+				ReportView.Instance.CloseAll(false);
+			}
+		}
+
+		/// <summary>
 		/// The group report window draws its trip grid without asking for it to be drawn again, which
 		/// under Mono drew it on and on.
 		/// </summary>

@@ -89,7 +89,7 @@ namespace GGExplorer.Client.Controls.ReportPanel
 			chtSensor.Legends.Add(legend);
 
 			btnSensorsLeft.DropDownItems[0].PerformClick();
-			btnSensorsRight.DropDownItems[1].PerformClick();
+			btnSensorsRight.DropDownItems[Math.Min(1, btnSensorsRight.DropDownItems.Count - 1)].PerformClick();
 			mnuByDate.PerformClick();
 		}
 
