@@ -176,6 +176,28 @@ namespace GGExplorer.Tests
 		}
 
 		/// <summary>
+		/// The speed chart keeps each stretch of the same speed flat: the drive, the halt and the
+		/// second drive each from their first to their last cell.
+		/// </summary>
+		[Fact]
+		public void SpeedChartDrawsStretchesOfTheSameSpeedFlat()
+		{
+			ReportResult report = BuildReport();
+			ReportView.Instance.ShowReport(report);
+			try
+			{
+				report.TabView.ActivatePanel(report.SpeedChart);
+				var points = Find<System.Windows.Forms.DataVisualization.Charting.Chart>(report.SpeedChart, "chtSensor").Series["serDate"].Points;
+				Assert.Equal(new[] { 0, 9, 10, 24, 25, 39 }.Select(i => report.DataRaw[i].DEventTime.ToOADate()), points.Select(p => p.XValue));
+				Assert.Equal(new[] { 40.0, 40, 0, 0, 40, 40 }, points.Select(p => p.YValues[0]));
+			}
+			finally
+			{
+				ReportView.Instance.CloseAll(false);
+			}
+		}
+
+		/// <summary>
 		/// The sensors' panel of a vehicle whose one analog sensor gives one unit shows it.
 		/// </summary>
 		[Fact]

@@ -31,6 +31,8 @@ namespace GGExplorer.Client.Controls.ReportPanel
       serDate.Enabled = true;
       serDist.Enabled = false;
       double lPrevSpeed = double.NaN;
+      double lPrevTime = 0, lPrevDist = 0;
+      bool lSkipped = false;
       // The minimum time is seeded from the first row even if that row is not an operating one;
       // the loop can only lower it. An empty DataRaw throws here.
       mMinTime = mReport.DataRaw[0].DEventTime.ToOADate();
@@ -45,19 +47,33 @@ namespace GGExplorer.Client.Controls.ReportPanel
           double lDist = lDataCell.Distance / 1000f;
           double lSpeed = lDataCell.Speed;
           // Only points where the speed changes by more than 1e-6 are added, and the first
-          // operating point always is, so constant stretches are reduced to one point. lPrevSpeed
-          // still advances on skipped rows.
+          // operating point always is, so constant stretches are reduced to their first and last
+          // points. lPrevSpeed still advances on skipped rows.
           if (double.IsNaN(lPrevSpeed) || Math.Abs(lSpeed - lPrevSpeed) > 0.000001)
           {
+            if (lSkipped)
+            {
+              serDate.Points.AddXY(lPrevTime, lPrevSpeed);
+              serDist.Points.AddXY(lPrevDist, lPrevSpeed);
+            }
             serDate.Points.AddXY(lTime, lSpeed);
             serDist.Points.AddXY(lDist, lSpeed);
+            lSkipped = false;
           }
+          else lSkipped = true;
           lPrevSpeed = lSpeed;
+          lPrevTime = lTime;
+          lPrevDist = lDist;
           if (lTime > mMaxTime) mMaxTime = lTime;
           if (lTime < mMinTime) mMinTime = lTime;
           if (lDist > mMaxDist) mMaxDist = lDist;
           if (lDist < mMinDist) mMinDist = lDist;
         }
+      }
+      if (lSkipped)
+      {
+        serDate.Points.AddXY(lPrevTime, lPrevSpeed);
+        serDist.Points.AddXY(lPrevDist, lPrevSpeed);
       }
       // A maximum that is still negative falls back to a width of 1 km, or one second after the
       // first row, so the zoom widths are never negative.
