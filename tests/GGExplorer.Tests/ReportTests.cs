@@ -218,6 +218,27 @@ namespace GGExplorer.Tests
 		}
 
 		/// <summary>
+		/// The report's pages are restored and activated after the tab view's handle is made anew.
+		/// </summary>
+		[Fact]
+		public void ReportTabsAreRestoredAfterTheHandleIsRecreated()
+		{
+			ReportResult report = BuildReport();
+			ReportView.Instance.ShowReport(report);
+			try
+			{
+				typeof(Control).GetMethod("RecreateHandle", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(report.TabView, null);
+				report.TabView.RestoreReportTabs();
+				report.TabView.ActivatePanel(report.DriveChart);
+				Assert.Same(report.DriveChart, report.TabView.CurrentPanel);
+			}
+			finally
+			{
+				ReportView.Instance.CloseAll(false);
+			}
+		}
+
+		/// <summary>
 		/// The group report window draws its trip grid without asking for it to be drawn again, which
 		/// under Mono drew it on and on.
 		/// </summary>

@@ -24,12 +24,13 @@ namespace GGExplorer.Client.Controls.ReportPanel
         }
 
         /// <summary>
-        /// The report reference is dropped with the handle, so DataBind must be called again before
-        /// pages are activated or restored.
+        /// The report reference is dropped only when the control is disposed, so it survives a
+        /// recreated handle.
         /// </summary>
         protected override void OnHandleDestroyed(System.EventArgs e)
         {
-            mReport = null;
+            if (Disposing)
+                mReport = null;
             base.OnHandleDestroyed(e);
         }
 
@@ -110,7 +111,7 @@ namespace GGExplorer.Client.Controls.ReportPanel
 
         /// <summary>
         /// This needs a bound report, because mReport is null until DataBind and again after the
-        /// handle is destroyed.
+        /// control is disposed.
         /// </summary>
         public void RestoreReportTabs()
         {
