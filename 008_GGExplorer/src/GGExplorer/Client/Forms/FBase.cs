@@ -220,6 +220,7 @@ namespace GGExplorer.Client.Forms
             foreach (Control c in pCtrl.Controls)
             {
                 object val = null;
+                if (c.Name.Length < 3) continue;
                 string name = c.Name.Substring(3);
                 try
                 {
@@ -247,6 +248,7 @@ namespace GGExplorer.Client.Forms
 
             foreach (Control c in pCtrl.Controls)
             {
+                if (c.Name.Length < 3) continue;
                 string name = c.Name.Substring(3);
                 try
                 {
