@@ -755,7 +755,7 @@ namespace GGExplorer.Client.Forms
             {
                 case EUpdateManagerState.NeedUpdate:
                     // Polls once a second until the update state is resolved, then stops. It is
-                    // started only if stage 0 already found a resolved state.
+                    // started at stage 0 whatever the state is then.
                     tmrUpdateCheck.Stop();
                     UpdateManager.Instance.WarnUpdate();
                     break;
@@ -812,6 +812,7 @@ namespace GGExplorer.Client.Forms
                     {
                         case EUpdateManagerState.NeedUpdate:
                         case EUpdateManagerState.NoUpdate:
+                        default:
                             tmrUpdateCheck.Start();
                             break;
                     }
