@@ -326,7 +326,8 @@ namespace GGExplorer.Client.Forms.Map
         /// </summary>
         private void SearchResultReceived(IAsyncResult pResult)
         {
-            BeginInvoke(new AsyncCallback(SearchResultReceivedSync), pResult);
+            if (IsHandleCreated && !IsDisposed)
+                BeginInvoke(new AsyncCallback(SearchResultReceivedSync), pResult);
         }
 
         private void SearchResultReceivedSync(IAsyncResult pResult)
