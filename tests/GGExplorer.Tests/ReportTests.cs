@@ -403,6 +403,29 @@ namespace GGExplorer.Tests
 		}
 
 		/// <summary>
+		/// The fee report's total export from November to February has a column for each of the
+		/// four months.
+		/// </summary>
+		[Fact]
+		public void FeeReportTotalExportOverTheNewYearHasEachMonth()
+		{
+			string file = Path.Combine(Path.GetTempPath(), "gg-fee-" + Guid.NewGuid().ToString("N") + ".xls");
+			FFeeReport form = new FFeeReport();
+			form.Show();
+			try
+			{
+				WaitFor(() => Find<DataGridView>(form, "grdCompany").Rows.Count > 0);
+				typeof(FFeeReport).GetMethod("ExportTotal", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { file, new DateTime(2023, 11, 1), new DateTime(2024, 2, 1) });
+			}
+			finally
+			{
+				form.Close();
+			}
+			string text = File.ReadAllText(file);
+			Assert.All(new[] { "11.2023", "12.2023", "01.2024", "02.2024" }, m => Assert.Contains(m, text));
+		}
+
+		/// <summary>
 		/// The group report of the track's day (or of pDays after it) for its vehicle, shown as
 		/// FReportGroupProgress shows it.
 		/// </summary>

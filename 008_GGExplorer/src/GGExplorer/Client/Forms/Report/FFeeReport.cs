@@ -142,7 +142,7 @@ namespace GGExplorer.Client.Forms.Report {
 
 		private void grdReport_CellDoubleClick(object sender, DataGridViewCellEventArgs e) {
 			string fName = grdReport.Columns[e.ColumnIndex].Name;
-			if (fName.StartsWith("Day")) {
+			if (e.RowIndex >= 0 && fName.StartsWith("Day")) {
 				int day = CConvert.GetInt(fName.Substring(3));
 				GGRequest request = grdReport.Rows[e.RowIndex].Cells["Request" + day].Value as GGRequest;
 				if (request != null) {
@@ -236,7 +236,6 @@ namespace GGExplorer.Client.Forms.Report {
 			} finally {
 				FMain.Instance.InvokeMethod(new MethodInvoker(FinishBind));
 				mBindThread = null;
-				BeginInvoke((MethodInvoker)FinishBind);
 			}
 		}
 
@@ -409,7 +408,6 @@ namespace GGExplorer.Client.Forms.Report {
 				FErrorReport errorReport = new FErrorReport();
 				errorReport.ShowError(mError.Message, mError);
 				mError = null;
-				return;
 			} else {
                 grdCompany.DataSource = mCompanyReport;
                 TuneCompanyReportColumns();
@@ -627,7 +625,7 @@ namespace GGExplorer.Client.Forms.Report {
 			hdStyle.Font.Bold = true;
 			wb.Styles.Add(hdStyle);
 			AddColumn(sh, r, "Компанія", 200);
-			for (DateTime date = pFrom; date.Month <= pTo.Month &&  date.Year <= pTo.Year; date = date.AddMonths(1)) {
+			for (DateTime date = pFrom; date.Year * 12 + date.Month <= pTo.Year * 12 + pTo.Month; date = date.AddMonths(1)) {
 				AddColumn(sh, r, date.ToString("MM.yyyy"), 100);
 			}
 			foreach (DataGridViewRow row in grdCompany.Rows) {
@@ -637,7 +635,7 @@ namespace GGExplorer.Client.Forms.Report {
 				// The total row has no company, so it leaves a blank row in the sheet.
 				if (comp != null) {
 					r.Cells.Add(comp.DisplayName);
-					for (DateTime date = pFrom; date.Month <= pTo.Month && date.Year <= pTo.Year; date = date.AddMonths(1)) {
+					for (DateTime date = pFrom; date.Year * 12 + date.Month <= pTo.Year * 12 + pTo.Month; date = date.AddMonths(1)) {
 						// "f2" follows the current culture, so a decimal comma is turned into a
 						// dot for the Number cell. For example, 1234,5 becomes "1234,50" and then
 						// "1234.50".

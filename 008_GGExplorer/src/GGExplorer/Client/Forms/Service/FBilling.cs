@@ -896,7 +896,7 @@ namespace GGExplorer.Client.Forms.Service
             AddColumn(zSheet, zRow, "Компанія", 400);
             AddColumn(zSheet, zRow, "Баланс", 200);
             AddColumn(zSheet, zRow, "Статус", 200);
-            for (DateTime i = pFrom; i.Month <= pTo.Month && i.Year <= pTo.Year; i = i.AddMonths(1))
+            for (DateTime i = pFrom; i.Year * 12 + i.Month <= pTo.Year * 12 + pTo.Month; i = i.AddMonths(1))
             {
                 AddColumn(zSheet, zRow, i.ToString("MM.yyyy"), 100);
             }
@@ -915,7 +915,7 @@ namespace GGExplorer.Client.Forms.Service
                     lCell = new CarlosAg.ExcelXmlWriter.WorksheetCell(lCompany.Balance.ToString("f2").Replace(",", "."), CarlosAg.ExcelXmlWriter.DataType.Number);
                     zRow.Cells.Add(lCell);
                     zRow.Cells.Add(Format.GetEnumFieldDescription(lCompany.Status));
-                    for (DateTime i = pFrom; i.Month <= pTo.Month && i.Year <= pTo.Year; i = i.AddMonths(1))
+                    for (DateTime i = pFrom; i.Year * 12 + i.Month <= pTo.Year * 12 + pTo.Month; i = i.AddMonths(1))
                     {
                         lCell = new CarlosAg.ExcelXmlWriter.WorksheetCell(lCompany.Billing.GetBillingForMonth(i).CountedFee.ToString("f2").Replace(",", "."), CarlosAg.ExcelXmlWriter.DataType.Number);
                         zRow.Cells.Add(lCell);
