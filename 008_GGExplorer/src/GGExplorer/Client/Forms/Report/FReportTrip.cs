@@ -321,8 +321,11 @@ namespace GGExplorer.Client.Forms.Report
 				}
 			}
 			ReportResult actReport = ReportView.Instance.CurrentReport;
-			foreach (ListViewItem lvi in lstMenu.Items)
-				lvi.Tag = actReport;
+			if (actReport != null)
+				FillMenuPanel();
+			else
+				foreach (ListViewItem lvi in lstMenu.Items)
+					lvi.Tag = null;
 			for (Int32 ii = 0; ii < pnlReportViews.Controls.Count; ii++)
 			{
 				Boolean forRemove = true;
