@@ -24,6 +24,7 @@ namespace GGExplorer.Client.Forms.Report
         private ReadOnlyCollection<GGTransport> mTransport;
         bool mFreeze;
         DataTable mReport = new DataTable();
+        DateTime mRequestFrom, mRequestTo, mLoadedFrom, mLoadedTo;
 
         public FStabilityReport()
         {
@@ -105,6 +106,8 @@ namespace GGExplorer.Client.Forms.Report
             EnableAll(false);
 
             GGNetwork network = GGNetwork.Instance;
+            mRequestFrom = dtpFrom.DateTimePicker.Value.Date;
+            mRequestTo = dtpTo.DateTimePicker.Value.Date;
 
             // The pickers hold local dates. The end is pushed to the last millisecond of its day
             // before conversion to UTC, e.g. To = 10.03 becomes 10.03 23:59:59.999 local.
@@ -159,6 +162,8 @@ namespace GGExplorer.Client.Forms.Report
             }
             else
             {
+                mLoadedFrom = mRequestFrom;
+                mLoadedTo = mRequestTo;
                 BindReportData(pRequest.Result);
             }
             EnableAll(true);
@@ -197,7 +202,7 @@ namespace GGExplorer.Client.Forms.Report
             AddColumn(grdReport, "d", "HasIssue", "", System.Windows.Forms.DataGridViewAutoSizeColumnMode.NotSet).Visible = false;
             AddColumn(grdReport, "d", "Transport", "", System.Windows.Forms.DataGridViewAutoSizeColumnMode.NotSet).Visible = false;
 
-            DateTime t = dtpFrom.DateTimePicker.Value.Date;
+            DateTime t = mLoadedFrom;
             // A do/while always creates at least the first day's columns, even when To is earlier
             // than From.
             do
@@ -228,7 +233,7 @@ namespace GGExplorer.Client.Forms.Report
 
                 t = t.AddDays(1);
             }
-            while (t <= dtpTo.DateTimePicker.Value.Date);
+            while (t <= mLoadedTo);
 
             Dictionary<long, DataRow> transportRows = new Dictionary<long, DataRow>();
             foreach (GGTransport transport in mTransport)
@@ -311,6 +316,7 @@ namespace GGExplorer.Client.Forms.Report
             }
 
             grdReport.DataSource = report;
+            SetRowFilter();
 
             // Cached so filter changes can rebuild the grid without a new request.
             mLastLoaded = pData;
