@@ -452,6 +452,7 @@ namespace GGExplorer.Client.Forms.Sensor
 
             mAdc.FormatString = this.txtFormatString.Text;
             mAdc.Filter = mFilter;
+            mAdc.FuelingDetector = mDetector;
 
             mAdc.IgnitionTinkDots = (int) numIgnintionTink.Value;
             // The comparison uses the stored ID before the next line overwrites it. Swapping the
