@@ -122,7 +122,7 @@ namespace GGExplorer.Client.Forms.TR
                                 box2.Dock = DockStyle.Top;
                                 // The stored format puts "\n" after each chosen variant, e.g.
                                 // "A\nB\n". It is built the same way when saving.
-                                box2.Checked = (value != null) && value.ValueString.Contains(str4 + "\n");
+                                box2.Checked = (value != null) && ("\n" + value.ValueString).Contains("\n" + str4 + "\n");
                             }
                             c = panel;
                             break;
