@@ -110,7 +110,7 @@ namespace GGExplorer.Client.Forms.Tool
                     items = FetchIssues(url);
                     mItems.AddRange(items);
                     skipCount += items.Count;
-                } while (items.Count > 0);
+                } while (items.Count > 0 && txtQueryUrl.Text.Contains("/issues?"));
                 
                 // Runs only after all pages are loaded, because CreateMark is given the complete
                 // list.
