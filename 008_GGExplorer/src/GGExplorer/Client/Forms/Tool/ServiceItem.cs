@@ -109,9 +109,9 @@ namespace GGExplorer.Client.Forms.Tool
             }
             else
             {
-                // Only the colour is raised, never the owner's Status, so later items are compared
-                // against the owner's own Status rather than the mark's current colour.
-                if (Status > lFirstMarked.Status)
+                // The mark takes this item's colour only if no item already on it has the same or a
+                // worse Status, so the mark keeps the worst colour of the group.
+                if (!mAllItems.Exists(i => i.Mark == lFirstMarked.Mark && i.Status >= Status))
                     lFirstMarked.Mark.Color = StatusColor;
 
                 // Job types are listed once per mark, while every plate is appended, duplicates
@@ -145,7 +145,9 @@ namespace GGExplorer.Client.Forms.Tool
             if (string.IsNullOrEmpty(pUrl))
                 return default(Vector2F);
 
-            Uri lUrl = new Uri(pUrl);
+            Uri lUrl;
+            if (!Uri.TryCreate(pUrl, UriKind.Absolute, out lUrl))
+                return default(Vector2F);
 
             foreach (string lSegment in lUrl.Segments)
             {
