@@ -104,6 +104,8 @@ namespace GGExplorer.Client.Forms.Transport
                     }
 
                     lblFuelingVal.Text = Format.GetFuelVolume(Math.Abs(sum));
+                    lblFuelingSink.Visible = true;
+                    lblFuelingVal.Visible = true;
                 }
             }
             // Places the window 20 px inside the main window's bottom-right corner. Example: main
