@@ -258,8 +258,8 @@ namespace GGExplorer.Client.Map.GGMap
             if (mDisposed == true)
                 throw new ObjectDisposedException("TextureID=" + TextureID);
 
-            // The filter calls act on whatever texture is bound at the time, because the bind
-            // comes only after them.
+            // The texture is bound first, so the filter calls act on this texture.
+            Gl.glBindTexture(Gl.GL_TEXTURE_2D, TextureID);
             if (pGoodQuality == true)
             {
                 Gl.glTexParameteri(Gl.GL_TEXTURE_2D, Gl.GL_TEXTURE_MAG_FILTER, Gl.GL_LINEAR);
@@ -272,8 +272,6 @@ namespace GGExplorer.Client.Map.GGMap
             }
 
             float w = TextureSize.X * pDegreePerPixel, h = TextureSize.Y * pDegreePerPixel;
-
-            Gl.glBindTexture(Gl.GL_TEXTURE_2D, TextureID);
 
             Gl.glBegin(Gl.GL_QUADS);
             if (float.IsNaN(pAlpha) == false)
@@ -300,6 +298,7 @@ namespace GGExplorer.Client.Map.GGMap
             if (mDisposed == true)
                 throw new ObjectDisposedException("TextureID=" + TextureID);
 
+            Gl.glBindTexture(Gl.GL_TEXTURE_2D, TextureID);
             if (pGoodQuality == true)
             {
                 Gl.glTexParameteri(Gl.GL_TEXTURE_2D, Gl.GL_TEXTURE_MAG_FILTER, Gl.GL_LINEAR);
@@ -312,8 +311,6 @@ namespace GGExplorer.Client.Map.GGMap
             }
 
             float w = TextureSize.X * pDegreePerPixel, h = TextureSize.Y * pDegreePerPixel;
-
-            Gl.glBindTexture(Gl.GL_TEXTURE_2D, TextureID);
 
             Gl.glBegin(Gl.GL_QUADS);
             if (float.IsNaN(pAlpha) == false)
@@ -342,6 +339,7 @@ namespace GGExplorer.Client.Map.GGMap
             if (mDisposed == true)
                 throw new ObjectDisposedException("TextureID=" + TextureID);
 
+            Gl.glBindTexture(Gl.GL_TEXTURE_2D, TextureID);
             if (pGoodQuality == true)
             {
                 Gl.glTexParameteri(Gl.GL_TEXTURE_2D, Gl.GL_TEXTURE_MAG_FILTER, Gl.GL_LINEAR);
@@ -354,8 +352,6 @@ namespace GGExplorer.Client.Map.GGMap
             }
 
             float w = TextureSize.X * pDegreePerPixel, h = TextureSize.Y * pDegreePerPixel;
-
-            Gl.glBindTexture(Gl.GL_TEXTURE_2D, TextureID);
 
             Gl.glBegin(Gl.GL_QUADS);
             if (float.IsNaN(pAlpha) == false)
@@ -777,7 +773,7 @@ namespace GGExplorer.Client.Map.GGMap
         }
 
         /// <summary>
-        /// Only triangles are hit-tested here.
+        /// Triangles and quads are hit-tested here; each quad is tested as two triangles.
         /// </summary>
         public bool IsInside(Vector2F pCoord, MapDescriptor pMap)
         {
@@ -790,6 +786,8 @@ namespace GGExplorer.Client.Map.GGMap
                     quadr.B = pMap.Vertexes[Quads[j + 1]];
                     quadr.C = pMap.Vertexes[Quads[j + 2]];
                     quadr.D = pMap.Vertexes[Quads[j + 3]];
+                    if (quadr.IsInside(pCoord))
+                        return true;
                 }
             }
             if (Triangles != null)
