@@ -372,9 +372,13 @@ namespace GGExplorer.Client.Map.GGMap.MapProvider
 									 int[] pVertexes,
 									 EFigureType pFigureType)
 		{
-			wr.Write((byte)pFigureType);
 			// The count is stored as ushort, so the reader expects at most 65535 indices per
 			// figure.
+			if (pVertexes.Length > ushort.MaxValue)
+			{
+				throw (new Exception("MapFigureTooLarge"));
+			}
+			wr.Write((byte)pFigureType);
 			wr.Write((ushort)pVertexes.Length);
 			foreach (int ind in pVertexes)
 			{
