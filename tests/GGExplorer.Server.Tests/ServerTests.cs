@@ -401,6 +401,32 @@ namespace GGExplorer.Server.Tests
 		}
 
 		/// <summary>
+		/// A search after the day's calls are used up finds nothing, and the program goes on.
+		/// </summary>
+		[Fact]
+		public void SearchAfterTheDaysCallsAreUsedUpFindsNothing()
+		{
+			DateTime lDate = GGUser.Current.GuiSettings.VisicomLimitDate;
+			int lCounter = GGUser.Current.GuiSettings.VisicomCounter;
+			GGUser.Current.GuiSettings.VisicomLimitDate = DateTime.Now.Date;
+			GGUser.Current.GuiSettings.VisicomCounter = GGCompany.Selected.MaxVisicomCalls;
+			Dictionary<string, gartenix.Calc.Vector2F> lFound = null;
+			var lDone = new ManualResetEvent(false);
+			try
+			{
+				VisicomAPI.SearchAsync("шевч", (r, s) => { lFound = r; lDone.Set(); }, null);
+				Assert.True(lDone.WaitOne(20000));
+			}
+			finally
+			{
+				GGUser.Current.GuiSettings.VisicomLimitDate = lDate;
+				GGUser.Current.GuiSettings.VisicomCounter = lCounter;
+			}
+
+			Assert.Empty(lFound);
+		}
+
+		/// <summary>
 		/// A route made on the map gets its line: from the ruler's first point through the place
 		/// found by its name (one that the map has not is left out) to the ruler's last, each leg
 		/// the stand-in's straight line.

@@ -249,7 +249,14 @@ namespace GGExplorer.Client.Map
             Dictionary<string, Vector2F> pResult = new Dictionary<string, Vector2F>();
             // Up to 10 hits, each costing one more feature call, so a single search can use up to
             // 11 quota calls.
-            VisicomAPI.SearchSyncPart("adr_address", pText, pResult, "{4}, {8} {3}, {2}");
+            try
+            {
+                VisicomAPI.SearchSyncPart("adr_address", pText, pResult, "{4}, {8} {3}, {2}");
+            }
+            catch (Exception ex)
+            {
+                CLog.Instance.AppendDebug("SearchSyncProc {0}", new object[] { ex.Message });
+            }
             if (visicomSearchResult == null)
             {
                 return;
