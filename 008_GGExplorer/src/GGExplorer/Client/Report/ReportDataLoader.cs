@@ -399,9 +399,9 @@ namespace GGExplorer.Client.Report
 					
 					try
 					{
-						// PeekChar returns -1 at the end of the stream. Any failure inside the
-						// loop is logged and turned into a DataLoadException.
-						while ( lReader.PeekChar() >= 0 )
+						// Reading stops when the stream position reaches its length. Any failure
+						// inside the loop is logged and turned into a DataLoadException.
+						while ( lFile.Position < lFile.Length )
 						{
 							TrackingDataCell lTrackData = new TrackingDataCell();
 							lTrackData.TransportID = pTransportID;
