@@ -144,6 +144,25 @@ namespace GGExplorer.Tests
 		}
 
 		/// <summary>
+		/// The exported track's fuel, carried forward from the last point that gives it, stays
+		/// within the 0.2 l that the export leaves out while the level falls 0.1 l a point.
+		/// </summary>
+		[Fact]
+		public void ExportedTrackKeepsAFuelLevelThatFallsSlowly()
+		{
+			ReportResult report = BuildReport();
+			var data = (Newtonsoft.Json.Linq.JArray)typeof(ReportExportJSON).GetMethod("ExportData", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(new ReportExportJSON(report), null);
+
+			float fuel = float.NaN;
+			for (int i = 0; i < data.Count; i++)
+			{
+				if (data[i]["f"] != null)
+					fuel = (float)data[i]["f"];
+				Assert.InRange(fuel, report.DataRaw[i].FuelTotalFiltered - 0.201f, report.DataRaw[i].FuelTotalFiltered + 0.201f);
+			}
+		}
+
+		/// <summary>
 		/// The shown report's drive panel draws its day row, whose chart cell holds the two drives,
 		/// and a click on a drive's bar lists the day's drives.
 		/// </summary>

@@ -231,6 +231,11 @@ namespace GGExplorer.Client.Report
             // values are written unless they already match those defaults within the thresholds.
             TrackingDataCell curdt = new TrackingDataCell();
             Vector2F curpos = new Vector2F();
+            var lastAlt = curdt.Alt;
+            var lastDir = curdt.Direction;
+            var lastSpeed = curdt.Speed;
+            var lastDist = curdt.Distance;
+            var lastFuel = curdt.FuelTotalFiltered;
 
             int basedt = CConvert.DateTimeToUnixTime(mReport.Request.DateFrom);
             foreach (var det in mReport.DataRaw)
@@ -249,24 +254,43 @@ namespace GGExplorer.Client.Report
                     if (Math.Abs(curpos.Y - pos.Y) > 0.0000001)
                         cur.Add("y", pos.Y);
 
-                    if (Math.Abs(curdt.Alt - det.Alt) > 1)
+                    if (Math.Abs(lastAlt - det.Alt) > 1)
+                    {
                         cur.Add("a", det.Alt);
-                    if (Math.Abs(curdt.Direction - det.Direction) > 1)
+                        lastAlt = det.Alt;
+                    }
+                    if (Math.Abs(lastDir - det.Direction) > 1)
+                    {
                         cur.Add("b", det.Direction);
-                    if (Math.Abs(curdt.Speed - det.Speed) > 1)
+                        lastDir = det.Direction;
+                    }
+                    if (Math.Abs(lastSpeed - det.Speed) > 1)
+                    {
                         cur.Add("s", det.Speed);
+                        lastSpeed = det.Speed;
+                    }
                     // Position is only updated from GPS points, so points without GPS do not reset
                     // the reference for the next comparison.
                     curpos = pos;
                 }
-                if (Math.Abs(curdt.Distance - det.Distance) > 1)
+                if (Math.Abs(lastDist - det.Distance) > 1)
+                {
                     cur.Add("d", det.Distance);
+                    lastDist = det.Distance;
+                }
 
                 // NaN fuel is never written; after a NaN stretch the next valid value is always
                 // written because the previous one is NaN.
                 if (!float.IsNaN(det.FuelTotalFiltered))
-                    if (float.IsNaN(curdt.FuelTotalFiltered) || Math.Abs(curdt.FuelTotalFiltered - det.FuelTotalFiltered) > 0.2)
+                {
+                    if (float.IsNaN(lastFuel) || Math.Abs(lastFuel - det.FuelTotalFiltered) > 0.2)
+                    {
                         cur.Add("f", det.FuelTotalFiltered);
+                        lastFuel = det.FuelTotalFiltered;
+                    }
+                }
+                else
+                    lastFuel = det.FuelTotalFiltered;
 
                 // Ignition is written only on change, as 1 or 0; a vehicle without its sensor has none.
                 bool curig = mTr.IgnintionSensor != null && mTr.IgnintionSensor.GetValue(det);
