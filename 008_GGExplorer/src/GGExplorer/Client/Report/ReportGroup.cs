@@ -19,6 +19,8 @@ namespace GGExplorer.Client.Report
 
         private int mCompletedCount = 0;
 
+        private int mLastStarted = 0;
+
         public ReportGroup(GGReport pReport)
         {
             Request = pReport;
@@ -57,6 +59,7 @@ namespace GGExplorer.Client.Report
                 {
                     CLog.Instance.AppendDebug("Starting report {0}",
                         mLoadedCount);
+                    mLastStarted = mLoadedCount;
                     ReportList[mLoadedCount].Start();
                 }
             }
@@ -88,12 +91,13 @@ namespace GGExplorer.Client.Report
                         OnCompleted(this, EventArgs.Empty);
                     }
                 }
-                else if (mLoadedCount > mCompletedCount && mLoadedCount < ReportList.Count)
+                else if (mLoadedCount > mCompletedCount && mLoadedCount < ReportList.Count && mLoadedCount > mLastStarted)
                 {
                     CLog.Instance.AppendDebug("Starting report {0}",
                         mLoadedCount);
                     // A completion can free the chain when DataLoaded already ran but could not
                     // start the next sub-report.
+                    mLastStarted = mLoadedCount;
                     ReportList[mLoadedCount].Start();
                 }
             }
