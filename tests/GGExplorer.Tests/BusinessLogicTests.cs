@@ -189,7 +189,40 @@ namespace GGExplorer.Tests
 			Assert.Equal(2, vData.Count);
 			Assert.Equal("String", vData[0].Attributes["ss:Type"].Value);
 			Assert.Equal("Number", vData[1].Attributes["ss:Type"].Value);
-			Assert.Equal(12.5.ToString(), vData[1].InnerText);
+			Assert.Equal("12.5", vData[1].InnerText);
+		}
+
+		/// <summary>
+		/// A number that the grid shows with a decimal comma goes to the sheet as a number.
+		/// </summary>
+		[Fact]
+		public void GridExportsNumbersShownWithADecimalComma()
+		{
+			CultureInfo vCulture = Thread.CurrentThread.CurrentCulture;
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("uk-UA");
+			string vFile = Path.GetTempFileName();
+			try
+			{
+				using (var vGrid = new DataGridView())
+				{
+					vGrid.Columns.Add("km", "Км");
+					vGrid.AllowUserToAddRows = false;
+					vGrid.Rows.Add(12.5);
+					vGrid.Rows[0].Cells[0].ValueType = typeof(double);
+					Exporter.ExportXLS("Пробіг", vGrid, vFile);
+				}
+			}
+			finally
+			{
+				Thread.CurrentThread.CurrentCulture = vCulture;
+			}
+			var vXml = new XmlDocument();
+			vXml.Load(vFile);
+			File.Delete(vFile);
+			var vNs = new XmlNamespaceManager(vXml.NameTable);
+			vNs.AddNamespace("ss", "urn:schemas-microsoft-com:office:spreadsheet");
+
+			Assert.Equal("12.5", vXml.SelectSingleNode("//ss:Row[4]/ss:Cell/ss:Data[@ss:Type='Number']", vNs).InnerText);
 		}
 
 		/// <summary>

@@ -2,6 +2,7 @@
 
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows.Forms;
 using System.Drawing;
 using CarlosAg.ExcelXmlWriter;
@@ -18,6 +19,7 @@ namespace GGExplorer.Client.Tools
 	{
 		private Control mControl;
 		private String mPath;
+		private Workbook mBook = new Workbook();
 
 		// Принимает контрол GG-проводника, путь до файла с выходящими данными
 		// Экспортирует в EXCEL все DataGridWiev контрола
@@ -45,7 +47,7 @@ namespace GGExplorer.Client.Tools
 		// Сам процесс экспорта в EXCEEL
 		private void BindDataGridView(DataGridView pGrid)
 		{
-			Workbook book = new Workbook();
+			Workbook book = mBook;
 			book.SpreadSheetComponentOptions.SpreadsheetAutoFit = true;
 			Worksheet sheet = book.Worksheets.Add(pGrid.Name);
 			WorksheetRow row = sheet.Table.Rows.Add(); 
@@ -68,8 +70,9 @@ namespace GGExplorer.Client.Tools
 				for (int j = 0; j < pGrid.Rows[i].Cells.Count; j++)
 				{
 					string valCell = Convert.ToString(pGrid.Rows[i].Cells[j].Value);
-					if (!valCell.Contains("GGExplorer"))
-					    row1.Cells.Add(valCell); // Информация ячеек
+					DataGridViewColumn col = pGrid.Columns[pGrid.Rows[i].Cells[j].ColumnIndex];
+					if (!col.HeaderText.Contains("Cell") && col.Visible)
+					    row1.Cells.Add(valCell.Contains("GGExplorer") ? "" : valCell); // Информация ячеек
 				}
 			}
 
@@ -214,6 +217,8 @@ namespace GGExplorer.Client.Tools
 							book.Styles.Add(sty).Font.Color = ((Color)c.Tag).ToKnownColor().ToString();
 
 						Boolean isNumber = (c.ValueType == typeof(Double) || c.ValueType == typeof(int) || c.ValueType == typeof(float)) && val != "" && val != "н/д";
+						if (isNumber)
+							val = Convert.ToString(c.Value, CultureInfo.InvariantCulture);
 
 						row.Cells.Add(val, isNumber ? DataType.Number : DataType.String, sty);
 					}
