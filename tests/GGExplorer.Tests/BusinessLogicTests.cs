@@ -1,4 +1,6 @@
 using System;
+using System.Drawing;
+using System.Drawing.Printing;
 using System.Globalization;
 using System.IO;
 using System.Reflection;
@@ -223,6 +225,31 @@ namespace GGExplorer.Tests
 			vNs.AddNamespace("ss", "urn:schemas-microsoft-com:office:spreadsheet");
 
 			Assert.Equal("12.5", vXml.SelectSingleNode("//ss:Row[4]/ss:Cell/ss:Data[@ss:Type='Number']", vNs).InnerText);
+		}
+
+		/// <summary>
+		/// A list whose group runs over several pages prints each of its rows once.
+		/// </summary>
+		[Fact]
+		public void ListWithAGroupLongerThanAPagePrintsEachRowOnce()
+		{
+			using (var vList = new ListView { View = View.Details })
+			using (var vPage = new Bitmap(850, 1100))
+			using (Graphics vGraphics = Graphics.FromImage(vPage))
+			{
+				vList.Columns.Add("Назва", 100);
+				var vGroup = new ListViewGroup("Група");
+				vList.Groups.Add(vGroup);
+				// 97 is prime, so no page size divides it.
+				for (int i = 0; i < 97; i++)
+					vList.Items.Add(new ListViewItem("Рядок " + i, vGroup));
+				int vPrinted = 0, vPages = 0;
+				while (vPrinted < vList.Items.Count && vPages++ < vList.Items.Count)
+					vPrinted += PrinterTool.PrintList("Список", SystemFonts.DefaultFont, new PrintPageEventArgs(vGraphics, new Rectangle(50, 50, 750, 400), new Rectangle(0, 0, 850, 1100), null), vList, vPrinted);
+
+				Assert.InRange(vPages, 2, 96);
+				Assert.Equal(97, vPrinted);
+			}
 		}
 
 		/// <summary>

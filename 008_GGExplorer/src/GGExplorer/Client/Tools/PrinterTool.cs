@@ -206,6 +206,8 @@ namespace GGExplorer.Client.Tools
 					pE.Graphics.DrawLine(Pens.Black, vArea.Left, vTop, vArea.Right, vTop);
 					vLastCategory = vCategory;
 				}
+				if(vTop + Math.Max(vNameSize.Height, vValueSize.Height) > vArea.Bottom)
+					break;
 				pE.Graphics.DrawString(vDisplayName, vNameFont, Brushes.Black, vArea.Left, vTop);
 				pE.Graphics.DrawString(vValueText, vValueFont, Brushes.Black, vNameWidth, vTop);
 				vCount++;
@@ -281,11 +283,12 @@ namespace GGExplorer.Client.Tools
 					vItem.Group = vDefaultGroup;
 			}
 			int vRowIndex = 0;
+			bool vPageFull = false;
 			foreach(ListViewGroup vGroup in vGroups)
 			{
 				if(vGroup.Items.Count == 0)
 					continue;
-				if(pFromRow > vRowIndex + vGroup.Items.Count)
+				if(pFromRow >= vRowIndex + vGroup.Items.Count)
 				{
 					vRowIndex += vGroup.Items.Count;
 					continue;
@@ -293,6 +296,8 @@ namespace GGExplorer.Client.Tools
 				if(!string.IsNullOrEmpty(vGroup.Header))
 				{
 					SizeF vHeaderSize = pE.Graphics.MeasureString(vGroup.Header, vHeaderFont);
+					if(vTop + vHeaderSize.Height >= vArea.Bottom)
+						break;
 					pE.Graphics.DrawString(vGroup.Header, vHeaderFont, Brushes.Black, (float)vArea.Left, (float)vTop);
 					pE.Graphics.DrawLine(Pens.Black, vArea.Left, vTop, vArea.Right, vTop);
 					vTop += (int)vHeaderSize.Height;
@@ -300,6 +305,11 @@ namespace GGExplorer.Client.Tools
 				}
 				foreach(ListViewItem vItem in vGroup.Items)
 				{
+					if(vRowIndex < pFromRow)
+					{
+						vRowIndex++;
+						continue;
+					}
 					vLeft = vArea.Left;
 					vRowHeight = 0;
 					vCellTexts.Clear();
@@ -313,7 +323,10 @@ namespace GGExplorer.Client.Tools
 							vRowHeight = (int)vTextSize.Height;
 					}
 					if(vTop + vRowHeight >= vArea.Bottom)
+					{
+						vPageFull = true;
 						break;
+					}
 					int vCellIndex = 0;
 					foreach(ColumnHeader vColumn in pList.Columns)
 					{
@@ -330,6 +343,8 @@ namespace GGExplorer.Client.Tools
 					vPrinted++;
 					vRowIndex++;
 				}
+				if(vPageFull)
+					break;
 			}
 			pE.Graphics.DrawLine(Pens.Black, vArea.Left, vArea.Top, vArea.Left, vTop);
 			pE.Graphics.DrawLine(Pens.Black, vArea.Right, vArea.Top, vArea.Right, vTop);
