@@ -153,7 +153,7 @@ namespace GGExplorer.Tests
 		[InlineData("AdcFilterDummy", 10, 99f)]
 		[InlineData("AdcFilterLinear", 10, 50f)]
 		[InlineData("AdcFilterNonLinear", 10, 52.6f)]
-		[InlineData("AdcFilterDouglasPeucker", 5, 74.5f)]
+		[InlineData("AdcFilterDouglasPeucker", 5, 50f)]
 		[InlineData("AdcFilterCombine", 10, 50f)]
 		[InlineData("AdcFilterFuelLift", 10, 54.9f)]
 		public void EachFilterTreatsASpikeItsOwnWay(string pFilter, int pIndex, float pExpected)

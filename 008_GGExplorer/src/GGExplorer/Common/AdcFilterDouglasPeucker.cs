@@ -39,9 +39,7 @@ namespace GGExplorer.Common
             TrackingDataCell startCell = pList[firstRealIdx];
             int startCellIdx = firstRealIdx;
             DateTime zeroDate = startCell.DEventTime; 
-            // Stops before the last cell, so the segment that ends at the final kept cell is not
-            // interpolated here.
-            for (int i = firstRealIdx + 1; i < pList.Count - 1; i++)
+            for (int i = firstRealIdx + 1; i < pList.Count; i++)
             {
                 TrackingDataCell endCell = pList[i];
                 // The value is read before the Reserved check, so every cell gets its filtered
@@ -54,9 +52,8 @@ namespace GGExplorer.Common
                 float L = (float)((Adc.GetValueFiltered(endCell, Ignintion) - Adc.GetValue(startCell)) /
                     ((endCell.DEventTime - zeroDate).TotalSeconds - (startCell.DEventTime - zeroDate).TotalSeconds));
                 float b = (float)(Adc.GetValue(startCell) - L * (startCell.DEventTime - zeroDate).TotalSeconds);
-                // Interior cells strictly between the two vertices are set from the line; the
-                // upper bound i - 1 leaves the cell just before the end vertex as it was.
-                for (int j = startCellIdx + 1; j < i - 1; j++)
+                // Interior cells strictly between the two vertices are set from the line.
+                for (int j = startCellIdx + 1; j < i; j++)
                 {
                     TrackingDataCell cell = pList[j];
                     Adc.SetFilteredValue(cell, (float)(L * (cell.DEventTime - zeroDate).TotalSeconds) + b);
@@ -86,7 +83,7 @@ namespace GGExplorer.Common
             Vector2F toP = new Vector2F(
                 (pList[pTo].DEventTime - zeroDate).TotalSeconds,
                 Adc.GetValue(pList[pTo]));
-            for (int i = pFrom + 1; i < pTo - 1; i++)
+            for (int i = pFrom + 1; i < pTo; i++)
             {
                 TrackingDataCell test = pList[i];
                 float heightOverBase = Adc.GetValue(test);
