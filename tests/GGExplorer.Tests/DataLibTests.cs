@@ -169,6 +169,23 @@ namespace GGExplorer.Tests
 			Assert.Equal(pExpected, vAdc.GetValueFiltered(vCells[pIndex]), 1);
 		}
 
+		[Fact]
+		public void LinearFilterBorderAveragingKeepsAConstantSeries()
+		{
+			SensorConfigAdc vAdc = FuelConfig(0, 0, 1000, 100).SensorAdc[0];
+			List<TrackingDataCell> vCells = new List<TrackingDataCell>();
+			for (int i = 0; i < 30; i++)
+				vCells.Add(Cell(i, 500));
+			Link(vCells);
+			AdcFilterLinear vFilter = (AdcFilterLinear)AdcFilterFactory.CreateFilter("GGExplorer.Common.AdcFilterLinear", vAdc);
+			vFilter.BorderPointsForAvg = 3;
+			vFilter.BorderPointsToFilter = 2;
+
+			vFilter.ApplyFilter(vCells);
+
+			Assert.All(vCells, c => Assert.Equal(50f, vAdc.GetValueFiltered(c), 1));
+		}
+
 		private static void Link(List<TrackingDataCell> pCells)
 		{
 			for (int i = 0; i < pCells.Count; i++)

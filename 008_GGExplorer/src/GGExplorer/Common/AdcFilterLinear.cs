@@ -66,7 +66,7 @@ namespace GGExplorer.Common
             val = 8 * Adc.GetValueFiltered(pList[firstRealIdx], Ignintion) +
                 19 * Adc.GetValueFiltered(pList[firstRealIdx + 1], Ignintion) + 16 * Adc.GetValueFiltered(pList[firstRealIdx + 2], Ignintion) +
                 6 * Adc.GetValueFiltered(pList[firstRealIdx + 3], Ignintion) - 4 * Adc.GetValueFiltered(pList[firstRealIdx + 4], Ignintion) -
-                7 * Adc.GetValueFiltered(pList[firstRealIdx + 5], Ignintion) + Adc.GetValueFiltered(pList[firstRealIdx + 6], Ignintion);
+                7 * Adc.GetValueFiltered(pList[firstRealIdx + 5], Ignintion) + 4 * Adc.GetValueFiltered(pList[firstRealIdx + 6], Ignintion);
             Adc.SetFilteredValue(pList[firstRealIdx + 1], val / 42);
 
             val = -4 * Adc.GetValueFiltered(pList[firstRealIdx], Ignintion) +
@@ -93,8 +93,8 @@ namespace GGExplorer.Common
         }
 
         /// <summary>
-        /// Unlike the fuel-lift version, this loop does not stop after the first real cell. Every
-        /// non-NaN cell starts its own run of averaging and overwriting.
+        /// Like the fuel-lift version, this loop stops after the first real cell. Only that cell
+        /// starts a run of averaging and overwriting.
         /// </summary>
         private void DoBorder(IList<TrackingDataCell> pList)
         {
@@ -108,12 +108,12 @@ namespace GGExplorer.Common
                     float sum = 0;
                     for (int j = i; j < pList.Count; j++)
                     {
-                        if (iCount++ >= BorderPointsForAvg)
+                        if (iCount >= BorderPointsForAvg)
                             break;
+                        iCount++;
                         sum += Adc.GetValueFiltered(pList[j], Ignintion);
                     }
-                    // iCount is one more than the number of cells summed, so the mean is divided
-                    // by count + 1. Example: 3 cells at 10 give 30 / 4 = 7.5.
+                    // iCount is the number of cells summed. Example: 3 cells at 10 give 30 / 3 = 10.
                     sum /= iCount;
 
                     iCount = 0;
@@ -123,6 +123,7 @@ namespace GGExplorer.Common
                             break;
                         Adc.SetFilteredValue(pList[j], sum);
                     }
+                    break;
                 }
             }
         }
