@@ -152,7 +152,7 @@ namespace GGExplorer.Tests
 		[Theory]
 		[InlineData("AdcFilterDummy", 10, 99f)]
 		[InlineData("AdcFilterLinear", 10, 50f)]
-		[InlineData("AdcFilterNonLinear", 10, 52.6f)]
+		[InlineData("AdcFilterNonLinear", 10, 53f)]
 		[InlineData("AdcFilterDouglasPeucker", 5, 50f)]
 		[InlineData("AdcFilterCombine", 10, 50f)]
 		[InlineData("AdcFilterFuelLift", 10, 54.9f)]

@@ -45,7 +45,7 @@ namespace GGExplorer.Common
             val = 8 * Adc.GetValueFiltered(pList[firstRealIdx], Ignintion) +
                 19 * Adc.GetValueFiltered(pList[firstRealIdx + 1], Ignintion) + 16 * Adc.GetValueFiltered(pList[firstRealIdx + 2], Ignintion) +
                 6 * Adc.GetValueFiltered(pList[firstRealIdx + 3], Ignintion) - 4 * Adc.GetValueFiltered(pList[firstRealIdx + 4], Ignintion) -
-                7 * Adc.GetValueFiltered(pList[firstRealIdx + 5], Ignintion) + Adc.GetValueFiltered(pList[firstRealIdx + 6], Ignintion);
+                7 * Adc.GetValueFiltered(pList[firstRealIdx + 5], Ignintion) + 4 * Adc.GetValueFiltered(pList[firstRealIdx + 6], Ignintion);
             Adc.SetFilteredValue(pList[firstRealIdx + 1], val / 42);
 
             val = -4 * Adc.GetValueFiltered(pList[firstRealIdx], Ignintion) +
