@@ -156,6 +156,10 @@ namespace GGExplorer.Common {
 					if (--posthaltoffset <= 0) break;
 
 				var curval = Adc.GetValueFiltered(ptr);
+				if (float.IsNaN(curval)) {
+					ptr = ptr.Next;
+					continue;
+				}
 				var diff = beginval - curval;
 				if (diff < 0) break;
 				// Small changes are tolerated for up to NotChangeMaxInSerie-1 cells in a row, and
