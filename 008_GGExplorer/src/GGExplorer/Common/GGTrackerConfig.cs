@@ -255,9 +255,9 @@ namespace GGExplorer.Common
             lWriter.WriteElementString("PhoneNumber", pConfig.PhoneNumber);
             lWriter.WriteElementString("TelitVersion", pConfig.TelitVersion);
             lWriter.WriteElementString("MKVersion", pConfig.MKVersion);
-            // DateTime.MaxValue, the default, goes through ToUniversalTime before conversion, so
-            // the stored number depends on the local offset.
-            lWriter.WriteElementString("TortUpgradeTime", CConvert.DateTimeToUnixTime(pConfig.TortUpgradeTime.ToUniversalTime()).ToString());
+            // DateTime.MaxValue, the default, is not written, so LoadConfig keeps its default.
+            if (pConfig.TortUpgradeTime != DateTime.MaxValue)
+                lWriter.WriteElementString("TortUpgradeTime", CConvert.DateTimeToUnixTime(pConfig.TortUpgradeTime.ToUniversalTime()).ToString());
             lWriter.WriteElementString("CommandToSend", pConfig.CommandToSend.ToString());
             lWriter.WriteElementString("CommandArguments", pConfig.CommandArguments.ToString());
             lWriter.WriteEndElement();
