@@ -64,10 +64,10 @@ namespace GGExplorer.Common
             double lCosGamma = Math.Cos(lGamma);
             double lSinLat1 = Math.Sin(lLat1);
             double lSinLat2 = Math.Sin(lLat2);
-            // Great-circle central angle via atan of numerator over denominator; plain Atan, not
-            // Atan2, so the result is in (-pi/2, pi/2) and the denominator's sign is not taken
+            // Great-circle central angle via Atan2 of numerator and denominator, so the result
+            // is in [0, pi] and the denominator's sign is taken
             // into account.
-            double sigma = Math.Atan(Math.Sqrt(Square(lCosLat2 * Math.Sin(lGamma)) + Square(lCosLat1 * lSinLat2 - lSinLat1 * lCosLat2 * lCosGamma) / (lSinLat1 * lSinLat2 + lCosLat1 * lCosLat2 * lCosGamma)));
+            double sigma = Math.Atan2(Math.Sqrt(Square(lCosLat2 * Math.Sin(lGamma)) + Square(lCosLat1 * lSinLat2 - lSinLat1 * lCosLat2 * lCosGamma)), (lSinLat1 * lSinLat2 + lCosLat1 * lCosLat2 * lCosGamma));
             // Arc length on a sphere of radius EarthRadius raised by pAltitude metres.
             return (EarthRadius + pAltitude) * sigma;
         }
