@@ -168,11 +168,11 @@ namespace GGExplorer.Common
                 lCell.Flags = ETrackingDataFlags.HaltReplacement;
             }
 
-            // Splices the replacement into the linked track so that neighbours skip the halt's own
-            // cells.
-            if(lCell.Next != null)
+            // With replacement on, splices the replacement into the linked track so that neighbours
+            // skip the halt's own cells.
+            if(this.CalcReplacement && lCell.Next != null)
                 lCell.Next.Prev = lCell;
-            if(lCell.Prev != null)
+            if(this.CalcReplacement && lCell.Prev != null)
                 lCell.Prev.Next = lCell;
 
             return lCell;
