@@ -186,6 +186,19 @@ namespace GGExplorer.Tests
 			Assert.All(vCells, c => Assert.Equal(50f, vAdc.GetValueFiltered(c), 1));
 		}
 
+		[Fact]
+		public void SensorReferenceWithoutClosingBracketStillGivesTheExpressionCode()
+		{
+			SensorConfigAdc vAdc = FuelConfig(0, 0, 1000, 100).SensorAdc[0];
+			vAdc.VirtualSumExpression = "ADC[0";
+			MethodInfo vGetCode = typeof(SensorConfigAdc).GetMethod("GetSharpCode", BindingFlags.NonPublic | BindingFlags.Instance);
+
+			System.Threading.Tasks.Task<string> vCode = System.Threading.Tasks.Task.Run(() => (string)vGetCode.Invoke(vAdc, null));
+
+			Assert.True(vCode.Wait(5000));
+			Assert.Contains("return (float)(((int)mAdcGet.Invoke(mAdcSensors.GetValue(0), new object[] { pCell })));", vCode.Result);
+		}
+
 		private static void Link(List<TrackingDataCell> pCells)
 		{
 			for (int i = 0; i < pCells.Count; i++)

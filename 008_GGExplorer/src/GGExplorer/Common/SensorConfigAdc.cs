@@ -746,6 +746,7 @@ namespace GGExplorer.Common
                     {
                         if (lCell.HasFlag(ETrackingDataFlags.HaltReplacement)) { lCell = lCell.Halt.StartCell; }
                         lVal = GetValueInternal(lCell, lNaN);
+                        if (!Single.IsNaN(lVal)) { break; }
                         lCell = lCell.Next;
                     }
                 }
@@ -1188,7 +1189,9 @@ namespace GGExplorer.Common
                 }
                 lResult.Append(pCode, lSearchPos, lPos - lSearchPos);
                 lResult.Append(pPreReplaceVal);
-                for (int j = lPos + pSearchVal.Length + 1; j < pCode.Length; j++)
+                int lStart = lPos;
+                lPos = pCode.Length;
+                for (int j = lStart + pSearchVal.Length + 1; j < pCode.Length; j++)
                 {
                     var lChar = pCode[j];
                     if (lChar == ']')
