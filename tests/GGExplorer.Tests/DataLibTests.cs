@@ -295,6 +295,21 @@ namespace GGExplorer.Tests
 			Assert.Equal(EStabilityEventType.OfflineByTime, vCells[30].StabilityEventType);
 		}
 
+		[Fact]
+		public void StabilityCheckReportsASharpTurn()
+		{
+			TransportConfig vConfig = FuelConfig(0, 0, 1000, 100);
+			List<TrackingDataCell> vCells = Track(0);
+			for (int i = 0; i < vCells.Count; i++)
+				vCells[i].Direction = (ushort)(i < 5 ? 100 : 260);
+
+			List<TStabilityReportRow> vIssues = vConfig.StabilityConfig.Collect(vCells, new TTransportRow { ID = 5, CompanyID = 2 }, vConfig,
+				ETrackerFace.GGTracker, Start.ToLocalTime(), Start.AddMinutes(40).ToLocalTime());
+
+			Assert.Equal(EStabilityEventType.BreakByDirection, Assert.Single(vIssues).EventType);
+			Assert.Equal(vCells[5].DEventTime, vIssues[0].EndDate);
+		}
+
 		public class Item
 		{
 			public string Code;

@@ -256,7 +256,7 @@ namespace GGExplorer.Common
                             aIssues.Add(CreateIssue(aLastGPS, aCur, pTransport, pConfig,
                                 EStabilityEventType.BreakBySpeed, 2, aCur.Speed, aLastGPS.Speed));
                         if (aCur.Speed > DirectionCheckSpeed
-                            && Math.Min(Math.Abs(aCur.Direction - aLastGPS.Direction), Math.Abs(360 - (aCur.Direction + aLastGPS.Direction)) % 360) > DirectionCheckMaxDiff)
+                            && Math.Min(Math.Abs(aCur.Direction - aLastGPS.Direction), 360 - Math.Abs(aCur.Direction - aLastGPS.Direction)) > DirectionCheckMaxDiff)
                             aIssues.Add(CreateIssue(aLastGPS, aCur, pTransport, pConfig,
                                 EStabilityEventType.BreakByDirection, 2, aCur.Direction, aLastGPS.Direction));
                     }
