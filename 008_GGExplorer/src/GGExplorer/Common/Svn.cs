@@ -100,8 +100,8 @@ namespace GGExplorer.Common
         }
         public void Revert()
         {
-            // This reverts the process's current directory, not mPath.
-            mClient.Revert("./", new SvnRevertArgs { Depth = SvnDepth.Infinity });
+            // This reverts the working copy at mPath.
+            mClient.Revert(mPath, new SvnRevertArgs { Depth = SvnDepth.Infinity });
         }
         internal System.Collections.Generic.List<string> CollectLogsOrRevisionDiff()
         {
@@ -111,8 +111,9 @@ namespace GGExplorer.Common
             mClient.GetInfo(SvnTarget.FromString(mPath), out aLocalInfo);
             mLogList.Clear();
             // The log callback fills mLogList, and the event is set when the remote head revision
-            // comes in; if that revision is never delivered, WaitOne blocks forever.
+            // comes in; it is also set once Log has returned, so WaitOne does not block.
             mClient.Log(mRepositoryUrl, new SvnLogArgs(new SvnRevisionRange(aLocalInfo.Revision + 1, aRemoteInfo.Revision)), LogFetched);
+            mLogDoneEvent.Set();
             mLogDoneEvent.WaitOne();
             return mLogList;
         }
