@@ -67,6 +67,24 @@ namespace GGExplorer.Tests
 			Assert.Null(TTracker.SelectRow(7002));
 		}
 
+		/// <summary>
+		/// A row made afresh with the ID of a stored one, as the server sends it, is written over
+		/// the stored one.
+		/// </summary>
+		[Theory]
+		[InlineData(typeof(TAutoServiceCenterRow))]
+		public void ReplaceWritesAFreshRowOverTheStoredOneWithItsID(Type pRowType)
+		{
+			NewRow(pRowType, 7004).Insert();
+			ISyncRow vFresh = NewRow(pRowType, 7004);
+			vFresh.Revision = 9;
+
+			vFresh.Replace();
+
+			Assert.Equal(9, ((ISyncRow)vFresh.SelectRow(7004)).Revision);
+			vFresh.Delete();
+		}
+
 		[Fact]
 		public void TrackingCellIsReadFromTheServersBytes()
 		{

@@ -482,13 +482,14 @@ namespace GGExplorer.DataLib
         /// </summary>
         public override void Replace(IDataConnection pConnection)
         {
-            // This looks up the current ID, while Update's where clause uses the saved ID. The two
-            // can differ when ID was edited since the last load or save.
+            // This looks up the current ID. Update's where clause uses the saved ID, so the saved
+            // ID is set to the current one first and the update targets the record found here.
             if (SelectRow(pConnection, ID) == null)
             {
                 Insert(pConnection);
                 return;
             }
+            _mID = mID;
             Update(pConnection);
         }
 
