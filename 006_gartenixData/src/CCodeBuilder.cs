@@ -718,7 +718,7 @@ namespace gartenix.Data
 			// Chooses between insert and update by whether SelectRow finds a row for the member
 			// ID.
 			pOut.WriteLine("			if (SelectRow(pConnection, ID) == null) Insert(pConnection);");
-			pOut.WriteLine("			else Update(pConnection);");
+			pOut.WriteLine("			else { _m" + primKey + " = m" + primKey + "; Update(pConnection); }");
 			pOut.WriteLine("        }");
 
 			WriteComment(pOut, 8, "Updates current row in database table");

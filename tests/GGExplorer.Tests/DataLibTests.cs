@@ -73,6 +73,7 @@ namespace GGExplorer.Tests
 		/// </summary>
 		[Theory]
 		[InlineData(typeof(TAutoServiceCenterRow))]
+		[InlineData(typeof(TClientInfoRow))]
 		public void ReplaceWritesAFreshRowOverTheStoredOneWithItsID(Type pRowType)
 		{
 			NewRow(pRowType, 7004).Insert();

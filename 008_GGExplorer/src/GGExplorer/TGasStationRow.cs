@@ -617,15 +617,15 @@ namespace GGExplorer
 
 			public override void Replace(IDataConnection pConnection)
 			{
-				// Looks the row up by the current ID, while Update binds the key to _mID. If the
-				// ID was changed, the existence test and the updated row can differ; when they do,
-				// Update may touch no row.
+				// Looks the row up by the current ID, while Update binds the key to _mID, so _mID is
+				// set to the current ID first and Update touches the row found.
 				if (SelectRow(pConnection, ID) == null)
 				{
 					Insert(pConnection);
 				}
 				else
 				{
+					_mID = mID;
 					Update(pConnection);
 				}
 			}

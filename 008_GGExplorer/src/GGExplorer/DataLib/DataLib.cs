@@ -387,13 +387,16 @@ namespace GGExplorer.DataLib
 
 		public override void Replace( IDataConnection pConnection )
 		{
-			// Replace chooses insert or update by looking up the current ID, while Update matches
-			// on _mID. If the two differ, the row found here may not be the one Update writes to.
+			// Replace chooses insert or update by looking up the current ID. Update matches on _mID,
+			// so _mID is set to the current ID first and Update writes to the row found here.
 			CRow	lOriginalRow	=	this.SelectRow( pConnection, this.ID );
 			if( lOriginalRow == null )
 				this.Insert( pConnection );
 			else
+			{
+				this._mID	=	this.mID;
 				this.Update( pConnection );
+			}
 		}
 
 		public override void Update()

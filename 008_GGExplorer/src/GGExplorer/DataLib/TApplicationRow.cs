@@ -687,8 +687,8 @@ values
 
 		/// <summary>
 		/// Looks the row up by its current ID to choose between insert and update. The update
-		/// itself is keyed on the original ID, so after an ID edit the lookup and the update can
-		/// refer to different records. The select and the write are two separate statements on the
+		/// itself is keyed on the original ID, which is set to the current ID first, so both refer
+		/// to the same record. The select and the write are two separate statements on the
 		/// same connection.
 		/// </summary>
 		public override void Replace(IDataConnection pConnection)
@@ -696,7 +696,10 @@ values
 			if (SelectRow(pConnection, this.ID)==null)
 				Insert(pConnection);
 			else
+			{
+				_mID = mID;
 				Update(pConnection);
+			}
 		}
 
 		public override void Update()

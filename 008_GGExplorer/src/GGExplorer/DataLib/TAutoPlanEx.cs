@@ -403,13 +403,15 @@ namespace GGExplorer.DataLib
 
         public override void Replace(IDataConnection pConnection)
         {
-            // Existence is checked with the current ID, but Update then matches on _mID. For a row
-            // whose ID changed, the select may find a record under the new ID while the update
-            // targets the old one.
+            // Existence is checked with the current ID, and Update then matches on _mID, so _mID is
+            // set to the current ID first and the update targets the record found by the select.
             if (SelectRow(pConnection, ID) == null)
                 Insert(pConnection);
             else
+            {
+                _mID = mID;
                 Update(pConnection);
+            }
         }
 
         public override void Update()

@@ -544,8 +544,8 @@ namespace GGExplorer.DataLib
 		}
 
 		/// <summary>
-		/// Costs an extra select. The record is found by the current ID, but Update then matches on
-		/// the baseline ID. If ID was changed, the two can point at different records.
+		/// Costs an extra select. The record is found by the current ID, and Update then matches on
+		/// that same ID.
 		/// </summary>
 		public override void Replace(IDataConnection pConnection)
 		{
@@ -553,7 +553,10 @@ namespace GGExplorer.DataLib
 			if(row == null)
 				Insert(pConnection);
 			else
+			{
+				_mID = mID;
 				Update(pConnection);
+			}
 		}
 
 		public override void Update()

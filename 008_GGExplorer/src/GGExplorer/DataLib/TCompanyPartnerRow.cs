@@ -383,12 +383,15 @@ namespace GGExplorer.DataLib
 		/// </summary>
 		public override void Replace(IDataConnection pConnection)
 			{
-			// Chooses by the current ID, while Update matches on the original ID; when these
-			// differ, Update can target a different row than the one checked here.
+			// Chooses by the current ID; Update matches on the original ID, so that is set to the
+			// current ID first and Update targets the row checked here.
 			if (SelectRow(pConnection, ID) == null)
 				Insert(pConnection);
 			else
+				{
+				_mID = mID;
 				Update(pConnection);
+				}
 			}
 		
 		/// <summary>

@@ -410,7 +410,10 @@ namespace GGExplorer.DataLib
 			if (SelectRow (pConnection, ID) == null)
 				Insert (pConnection);
 			else
+			{
+				_mID = mID;
 				Update (pConnection);
+			}
 		}
 
 		/// <summary>

@@ -557,6 +557,7 @@ new CColumnSchema("Enabled", EDataBaseTypes.Boolean, "", false, false, 0, 1, fal
 		    }
 		    else 
 			{
+		        _mID = mID;
 		        Update( pConnection );
 			}
 		}

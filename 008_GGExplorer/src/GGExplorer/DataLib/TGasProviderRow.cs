@@ -466,7 +466,7 @@ namespace GGExplorer.DataLib {
 			// Replace looks up the current ID, not the saved one, and picks insert or update from
 			// that. Reading and writing are two separate commands, so another writer can insert
 			// the same ID between them, and the insert then runs into an existing key.
-			if (SelectRow(pConnection, ID) == null) Insert(pConnection); else Update(pConnection);
+			if (SelectRow(pConnection, ID) == null) Insert(pConnection); else { _mID = mID; Update(pConnection); }
 		}
 
 		public override void Update() { // Update SQL

@@ -689,6 +689,7 @@ new CColumnSchema("ID", EDataBaseTypes.Int64, "ID", false, false, 0, 1, false, 0
 			}
 			else
 			{
+				_mID = mID;
 				this.Update(pConnection);
 			}
 		}

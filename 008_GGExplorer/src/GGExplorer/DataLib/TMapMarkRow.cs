@@ -489,6 +489,7 @@ namespace GGExplorer.DataLib
 			}
 			else
 			{
+				_mID = mID;
 				Update( pConnection );
 			}
 		}

@@ -463,7 +463,10 @@ namespace GGExplorer.DataLib
             if (this.SelectRow(pConnection, this.ID) == null)
                 this.Insert(pConnection);
             else 
+            {
+                _mID = mID;
                 this.Update(pConnection);
+            }
         }
 
         public override void Update()

@@ -459,13 +459,14 @@ namespace GGExplorer.DataLib {
         }
 
         /// <summary>
-        /// Looks the row up by the current ID, while Update matches on the original ID; when the
-        /// two differ, the check and the write can point at different records.
+        /// Looks the row up by the current ID; Update matches on the original ID, so that is set to
+        /// the current ID first and the check and the write point at the same record.
         /// </summary>
         public override void Replace(IDataConnection pConnection) {
             if (SelectRow(pConnection, ID) == null) {
                 Insert(pConnection);
             } else {
+                _mID = mID;
                 Update(pConnection);
             }
         }

@@ -315,8 +315,8 @@ namespace GGExplorer.DataLib
 
 		/// <summary>
 		/// This takes two separate statements on the same connection. The existence check uses the
-		/// current ID, while Update keys on the loaded ID. For example, if ID changed from 5 to 9
-		/// and 9 exists, the update targets record 5.
+		/// current ID, and Update keys on the loaded ID, so that is set to the current ID first. For
+		/// example, if ID changed from 5 to 9 and 9 exists, the update targets record 9.
 		/// </summary>
 		public override void Replace(IDataConnection pConnection)
 		{
@@ -325,6 +325,7 @@ namespace GGExplorer.DataLib
 				Insert(pConnection);
 				return;
 			}
+			_mID = mID;
 			Update(pConnection);
 		}
 		

@@ -529,6 +529,7 @@ public long GroupID
         	}
         	else
         	{
+        		_mID = mID;
         		Update(pConnection);
         	}
         }

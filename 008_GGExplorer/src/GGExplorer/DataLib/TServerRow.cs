@@ -373,8 +373,7 @@ namespace GGExplorer.DataLib {
 
 		/// <summary>
 		/// Existence is checked by the current ID. Update, however, matches on the original ID, so
-		/// a row whose ID was changed after loading may update a different record than the one that
-		/// was checked.
+		/// that is set to the current ID first and the record checked is the one updated.
 		/// </summary>
 		public override void Replace(IDataConnection pConnection) {
 			// The select and the following write are two separate commands on the same connection.
@@ -382,6 +381,7 @@ namespace GGExplorer.DataLib {
 			if (row == null ) {
 				Insert(pConnection);
 			} else {
+				_mID = mID;
 				Update(pConnection);
 			}
 		} // Replace

@@ -418,13 +418,14 @@ namespace GGExplorer.DataLib
 		/// </summary>
 		public override void Replace(IDataConnection pConnection)
 		{
-			// The check uses the current ID, while Update locates its target by the saved ID. When
-			// the two differ, the update targets the saved one.
+			// The check uses the current ID, while Update locates its target by the saved ID, so the
+			// saved ID is set to the current one first.
 			if (this.SelectRow(pConnection, this.ID) == null)
 			{
 				this.Insert(pConnection);
 				return;
 			}
+			_mID = mID;
 			this.Update(pConnection);
 		}
 

@@ -437,8 +437,8 @@ internal class TServiceGroupRow : CRow, System.ICloneable, System.IComparable, I
 
 	public override void Replace( IDataConnection pConnection )
 	{
-		// Upsert decides by looking up the current ID, while Update matches on the original ID; on
-		// a row whose ID was changed these can refer to different records.
+		// Upsert decides by looking up the current ID, while Update matches on the original ID, so
+		// that is set to the current ID first and both refer to the same record.
 		CRow r = SelectRow( pConnection, ID );
 		if ( r == null )
 		{
@@ -446,6 +446,7 @@ internal class TServiceGroupRow : CRow, System.ICloneable, System.IComparable, I
 		}
 		else
 		{
+			_mID = mID;
 			Update( pConnection );
 		}
 	}

@@ -622,15 +622,17 @@ namespace GGExplorer.DataLib
 		/// </summary>
 		public override void Replace(IDataConnection pConnection)
 		{
-			// Replace looks the row up by the current ID, but Update matches on the original ID.
-			// If ID was changed after loading and a row with the new ID exists, that other row is
-			// not the one the UPDATE changes.
+			// Replace looks the row up by the current ID, but Update matches on the original ID, so
+			// that is set to the current ID first and the row found is the one the UPDATE changes.
 			CRow row = SelectRow(pConnection, ID);
 
 			if(row == null)
 				Insert(pConnection);
 			else
+			{
+				_mID = mID;
 				Update(pConnection);
+			}
 		}
 
 

@@ -496,8 +496,8 @@ namespace GGExplorer.DataLib
     /// </summary>
     public override void Replace(IDataConnection pConnection)
     {
-        // Looks up by the current ID, while Update matches by the original ID. After an ID change,
-        // a match on the new ID updates the row stored under the old ID.
+        // Looks up by the current ID, while Update matches by the original ID, so that is set to
+        // the current ID first and a match on the new ID updates the row stored under it.
         CRow row = SelectRow(pConnection, ID);
         if (row == null)
         {
@@ -505,6 +505,7 @@ namespace GGExplorer.DataLib
         }
         else
         {
+            _mID = mID;
             Update(pConnection);
         }
     }

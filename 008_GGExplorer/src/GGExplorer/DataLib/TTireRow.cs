@@ -651,10 +651,10 @@ namespace GGExplorer.DataLib {
 
     public override void Replace(IDataConnection pConnection) {
       // Replace chooses between insert and update by querying the current ID, while Update filters
-      // on the original key; if the two differ, the update can touch a different record than the
-      // one the lookup found.
+      // on the original key, so that is set to the current ID first and the update touches the
+      // record the lookup found.
       if (SelectRow(pConnection, this.ID) == null) Insert(pConnection);
-      else Update(pConnection);
+      else { _mID = mID; Update(pConnection); }
     }
 
     public override void Update() {

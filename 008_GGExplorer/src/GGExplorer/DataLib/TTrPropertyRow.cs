@@ -502,10 +502,11 @@ namespace GGExplorer.DataLib
         public override void Replace(IDataConnection pConnection)
         {
 
-            // Checks the current ID, whereas Update targets _mID. For a row whose ID was edited,
-            // the two can refer to different records.
+            // Checks the current ID, whereas Update targets _mID, so _mID is set to the current ID
+            // first and both refer to the same record.
             if ((!(SelectRow(pConnection, ID) == null)))
             {
+                _mID = mID;
                 Update(pConnection);
             }
             else

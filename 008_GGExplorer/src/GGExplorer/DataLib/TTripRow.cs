@@ -452,8 +452,8 @@ namespace GGExplorer.DataLib
 		public override void Replace(IDataConnection pConnection)
 		{
 			// Check first, then write: the existence test uses the current ID, while Update
-			// matches on the original ID. With an ID changed since loading, the row can be found
-			// under the new key but updated under the old key.
+			// matches on the original ID, so that is set to the current ID first and the row found
+			// under the new key is updated under it.
 			CRow tRow=SelectRow(pConnection,this.ID);
 			if (tRow==null)
 			{
@@ -461,6 +461,7 @@ namespace GGExplorer.DataLib
 			}
 			else
 			{
+				this._mID=mID;
 				Update(pConnection);
 			}
 		}

@@ -408,15 +408,16 @@ namespace GGExplorer.DataLib
 		/// </summary>
 		public override void Replace(IDataConnection pConnection)
 		{
-			// Replace checks existence by the current ID. Update, though, matches on _mID, so for
-			// a row with an edited ID both calls must agree. Replace uses two statements with no
-			// locking of its own, so the check and the write are not atomic.
+			// Replace checks existence by the current ID. Update, though, matches on _mID, so _mID
+			// is set to the current ID first. Replace uses two statements with no locking of its
+			// own, so the check and the write are not atomic.
 			if (SelectRow(pConnection, this.ID) == null)
 			{
 				Insert(pConnection);
 			}
 			else
 			{
+				_mID = mID;
 				Update(pConnection);
 			}
 		}

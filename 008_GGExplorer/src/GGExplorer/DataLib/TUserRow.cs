@@ -862,11 +862,11 @@ namespace GGExplorer.DataLib
 		
 		public override void Replace(IDataConnection pConnection)
 			{
-		    // The existence check uses the current ID, while Update matches on the original _mID.
-		    // Both are the same unless ID was changed in memory after loading or saving.
+		    // The existence check uses the current ID, while Update matches on the original _mID,
+		    // so _mID is set to the current ID first.
 		    if (SelectRow(pConnection, ID) == null)
 		        Insert(pConnection);
-		    else Update(pConnection);
+		    else { _mID = mID; Update(pConnection); }
 		}
 		#endregion
 		#region "Update"

@@ -364,7 +364,7 @@ namespace GGExplorer.DataLib
 		public override void Replace(IDataConnection pConnection)
 		{
 			// Checks existence by the current ID, while Update locates the record by the original
-			// ID; if the two differ, the update may target a different record than the one
+			// ID, so that is set to the current ID first and the update targets the record
 			// checked.
 			if(SelectRow(pConnection, this.ID) == null)
 			{
@@ -372,6 +372,7 @@ namespace GGExplorer.DataLib
 			}
 			else
 			{
+				_mID = mID;
 				Update(pConnection);
 			}
 		}

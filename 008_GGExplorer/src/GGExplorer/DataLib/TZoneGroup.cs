@@ -423,12 +423,15 @@ namespace GGExplorer.DataLib
 
 		public override void Replace(IDataConnection pConnection)
 		{
-			// The lookup uses the current ID, while Update keys on the original ID. On a row whose
-			// ID was edited, this choice and the row Update touches can differ.
+			// The lookup uses the current ID, while Update keys on the original ID, so that is set
+			// to the current ID first and Update touches the row looked up.
 			if (SelectRow(pConnection, ID) == null)
 				Insert(pConnection);
 			else
+			{
+				_mID = mID;
 				Update(pConnection);
+			}
 		}
 
 		public override void Update()

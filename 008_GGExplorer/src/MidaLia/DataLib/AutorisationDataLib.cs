@@ -312,7 +312,10 @@ namespace GGExplorer.DataLib
             if (SelectRow(pConnection, this.ID) == null)
                 Insert(pConnection);
             else
+            {
+                _mID = mID;
                 Update(pConnection);
+            }
         }
 
         public override void Update()

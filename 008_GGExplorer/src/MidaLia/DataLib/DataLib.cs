@@ -291,6 +291,7 @@ namespace GGExplorer.DataLib
                 Insert(pConnection);
                 return;
             }
+            this._mID = this.mID;
             Update(pConnection);
         }
 

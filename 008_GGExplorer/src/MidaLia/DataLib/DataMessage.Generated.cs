@@ -431,12 +431,16 @@ namespace GGExplorer.DataLib
 		public override void Replace(IDataConnection pConnection) 
 		{ 
 			// The existence check uses the current ID, while Update looks the row up by the
-			// original _mID. Example: a row loaded with ID 5 and changed to ID 7 is checked
-			// against key 7. If 7 does not exist it is inserted as 7, and record 5 stays in place.
+			// original _mID, so _mID is set to the current ID first. Example: a row loaded with
+			// ID 5 and changed to ID 7 is checked against key 7. If 7 does not exist it is
+			// inserted as 7, and record 5 stays in place.
 			if (SelectRow(pConnection, ID) == null) 
 				Insert(pConnection); 
 			else 
+			{ 
+				_mID = mID; 
 				Update(pConnection); 
+			} 
 		} 
 		/// <summary> 
 		/// UPDATEs row in database. 

@@ -561,6 +561,7 @@ namespace GGExplorer.DataLib
 			}
 			else
 			{
+				_mID = mID;
 				Update(pConnection);
 			}
 		}

@@ -646,13 +646,13 @@ internal class TCompanyRow : CRow, ICloneable, IComparable, ISyncRow
 		}
 	}
 	/// <summary>
-	/// Existence is checked by the current ID. After an unsaved ID change, Update will then target
-	/// the old key through _mID. Check and write are two separate commands.
+	/// Existence is checked by the current ID. Update targets the key through _mID, so _mID is
+	/// set to the current ID first. Check and write are two separate commands.
 	/// </summary>
 	public override void Replace(IDataConnection pConnection)
 	{
 		if(SelectRow(pConnection, ID) == null) Insert(pConnection);
-		else Update(pConnection);
+		else { _mID = mID; Update(pConnection); }
 	}
 	public override void Update()
 	{

@@ -636,8 +636,8 @@ namespace GGExplorer.DataLib
 
     /// <summary>
     /// Decides between insert and update by looking up the current ID, so this takes two round
-    /// trips on the same connection. Update then keys on _mID. If ID was changed after loading, the
-    /// lookup and the update key can refer to different records.
+    /// trips on the same connection. Update then keys on _mID, so _mID is set to the current ID
+    /// first and the lookup and the update key refer to the same record.
     /// </summary>
     public override void Replace(
       IDataConnection pConnection
@@ -649,6 +649,7 @@ namespace GGExplorer.DataLib
       }
       else
       {
+        _mID = mID;
         Update(pConnection);
       }
     }

@@ -286,6 +286,7 @@ namespace GGExplorer.DataLib {
       if(SelectRow(pConnection, ID) == null) {
         Insert(pConnection);
       } else {
+        _mID = mID;
         Update(pConnection);
       }
      }

@@ -285,7 +285,10 @@ namespace GGExplorer.DataLib
             if(SelectRow(pConnection, ID)== null)
                 Insert(pConnection);
             else
+            {
+                _mID = mID;
                 Update(pConnection);
+            }
         }
 
         public override void Update()

@@ -992,13 +992,16 @@ namespace GGExplorer.DataLib
         // Replacer with specified connection
         public override void Replace(IDataConnection pConnection)
         {
-            // The existence check uses the current ID, while Update matches on the original ID. If
-            // ID was edited, the check and the write can refer to different rows. The check and
+            // The existence check uses the current ID, while Update matches on the original ID, so
+            // that is set to the current ID first and both refer to the same row. The check and
             // the write are separate commands on the same connection.
             if (SelectRow(pConnection, ID) == null)
                 Insert(pConnection);
             else
+            {
+                _mID = mID;
                 Update(pConnection);
+            }
         }
 
         // Updater

@@ -258,11 +258,12 @@ namespace GGExplorer.DataLib {
         /// select and the write.
         /// </summary>
         public override void Replace(IDataConnection pConnection) {
-            // The lookup uses the current ID, while Update matches on the original ID. The two
-            // differ when ID was changed after loading.
+            // The lookup uses the current ID, while Update matches on the original ID, so that is
+            // set to the current ID first.
             if (SelectRow(pConnection, ID) == null) {
                 Insert(pConnection);
             } else {
+                _mID = mID;
                 Update(pConnection);
             }
         }
