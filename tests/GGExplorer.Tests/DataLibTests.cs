@@ -74,6 +74,7 @@ namespace GGExplorer.Tests
 		[Theory]
 		[InlineData(typeof(TAutoServiceCenterRow))]
 		[InlineData(typeof(TClientInfoRow))]
+		[InlineData(typeof(TTrVariantRow))]
 		public void ReplaceWritesAFreshRowOverTheStoredOneWithItsID(Type pRowType)
 		{
 			NewRow(pRowType, 7004).Insert();

@@ -333,13 +333,14 @@ namespace GGExplorer.DataLib
 		public override void Replace(IDataConnection pConnection)
 		{
 			// Replace costs an extra SELECT on the same connection; the lookup uses the current
-			// ID, while Update then matches on the original ID.
+			// ID, and Update then matches on that same ID.
 			if(SelectRow(pConnection,ID)==null)
 			{
 				Insert(pConnection);
 			}
 			else
 			{
+				_mID=mID;
 				Update(pConnection);
 			}
 		}
