@@ -364,5 +364,19 @@ namespace GGExplorer.Tests
 			// The columns gathered for one export don't carry over to the next.
 			Assert.Equal(vSql, vGetQuery.Invoke(null, new object[] { vBills, "C_03_24.dbf" }));
 		}
+
+		[Fact]
+		public void DbfExportAfterAFailedOneHasOnlyItsOwnColumns()
+		{
+			MethodInfo vGetQuery = typeof(DbfCreator<Bill>).GetMethod("GetQuery", BindingFlags.NonPublic | BindingFlags.Static);
+			List<Bill> vNoItems = new List<Bill> { new Bill { Date = new DateTime(2024, 3, 1), DocNumber = "1" } };
+			List<Bill> vBills = new List<Bill> { new Bill { Date = new DateTime(2024, 3, 1), DocNumber = "2", Items = { new Item { Code = "262", Count = 1, Price = 5m } } } };
+
+			// A bill without items stops the export after its own columns were gathered.
+			Assert.IsType<Exception>(Assert.Throws<TargetInvocationException>(() => vGetQuery.Invoke(null, new object[] { vNoItems, "C_03_24.dbf" })).InnerException);
+
+			Assert.StartsWith("CREATE TABLE 'C_03_24.dbf' (Date DateTime, DocNumber Char(254), Paid Char(5), Code Char(254), Count Numeric(3,0), Price Numeric(15,5));\n",
+				(string)vGetQuery.Invoke(null, new object[] { vBills, "C_03_24.dbf" }));
+		}
 	}
 }

@@ -114,6 +114,7 @@ namespace ListToDBF
         {
             StringBuilder stringBuilder = new StringBuilder();
             List<FieldsData> fieldsInfo = new List<FieldsData>();
+            columnsNameTypeListStrings.Clear();
             // Top-level records get indexes "1", "2" and so on. Child list items extend their
             // parent's index as "1.1", "1.2", so each FieldsData knows its place in the tree.
             for (int i = 0; i < billList.Count; i++)
