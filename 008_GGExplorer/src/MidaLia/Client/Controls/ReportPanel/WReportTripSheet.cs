@@ -226,8 +226,19 @@ namespace GGExplorer.Client.Controls.ReportPanel
         {
             LoadHtmlIfNeed();
             // The browser runs its own print dialog, so no PrintDocument is returned.
+            if (webBrowser.ReadyState != WebBrowserReadyState.Complete)
+            {
+                webBrowser.DocumentCompleted -= WebBrowser_PrintWhenLoaded;
+                webBrowser.DocumentCompleted += WebBrowser_PrintWhenLoaded;
+                return null;
+            }
             webBrowser.ShowPrintDialog();
 			return null;
+        }
+        private void WebBrowser_PrintWhenLoaded(object sender, WebBrowserDocumentCompletedEventArgs e)
+        {
+            webBrowser.DocumentCompleted -= WebBrowser_PrintWhenLoaded;
+            webBrowser.ShowPrintDialog();
         }
         public override PrintDocument[] PrintPreview()
         {
