@@ -538,6 +538,7 @@ namespace GGExplorer.Client.Controls.ReportPanel
                                  ser.Points.InsertXY(i + 1, eventTime, nextValue);
                              }
                          }
+                         break;
                      }
                 }
                 return;
