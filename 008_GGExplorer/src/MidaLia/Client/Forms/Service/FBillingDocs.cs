@@ -295,6 +295,8 @@ namespace GGExplorer.Client.Forms.Service
 				item.Price += tr.Billing.GetBillingForMonth(pSelectedDate).CountedFee;
 			}
 
+			if (pComp.Agent == null)
+				return "<center>Для компанії не встановлено агента</center>";
 			string res = pComp.Agent.Docs[pDocType.ToString()];
 			if (string.IsNullOrEmpty(res))
 				return "Шаблон не визначено";
@@ -489,8 +491,8 @@ namespace GGExplorer.Client.Forms.Service
 			string title = SelectedDate.ToString("MM-yyyy") + ".html";
 			foreach (GGCompany comp in pList)
 			{
-				// Companies without a billing e-mail are skipped without notice.
-				if (!string.IsNullOrEmpty(comp.BillingEmail))
+				// Companies without a billing e-mail or without an agent are skipped without notice.
+				if (!string.IsNullOrEmpty(comp.BillingEmail) && comp.Agent != null)
 				{
 					string res = "<html><head><meta charset=\"UTF-8\"><style type=\"text/css\" media=\"print\">" +
 						"@page { size: landscape; }" +
@@ -577,6 +579,8 @@ namespace GGExplorer.Client.Forms.Service
 				List<ExportBill> bills = new List<ExportBill>();
 				foreach (GGCompany comp in pList)
 				{
+					if (comp.Agent == null)
+						continue;
 					ExportBill bill = new ExportBill();
 					// Счет датируется началом месяца, остальные документы - его последней секундой
 					bill.Date = (mDocType == EBillingDocType.Bill) ? SelectedDate : SelectedDate.AddMonths(1).AddSeconds(-1);
