@@ -657,7 +657,16 @@ namespace GGExplorer.Client.Forms.Tool
 		{
 			// "\r\n" is replaced before a lone "\r" and "\n", so a CRLF becomes one "\n" escape
 			// rather than two.
-			return p.Replace("\"", "\\\"").Replace("\r\n", "\\n").Replace("\r", "\\n").Replace("\n", "\\n");
+			string s = p.Replace("\\", "\\\\").Replace("\"", "\\\"").Replace("\r\n", "\\n").Replace("\r", "\\n").Replace("\n", "\\n").Replace("\t", "\\t");
+			var sb = new StringBuilder(s.Length);
+			foreach (char c in s)
+			{
+				if (c < ' ')
+					sb.AppendFormat("\\u{0:x4}", (int)c);
+				else
+					sb.Append(c);
+			}
+			return sb.ToString();
 		}
 
 		private void PostFileAttach(string pFileName, string pCaption)
