@@ -174,7 +174,7 @@ namespace GGExplorer.Tests
 		[InlineData("AdcFilterLinear", 10, 50f)]
 		[InlineData("AdcFilterNonLinear", 10, 53f)]
 		[InlineData("AdcFilterDouglasPeucker", 5, 50f)]
-		[InlineData("AdcFilterCombine", 10, 50f)]
+		[InlineData("AdcFilterCombine", 10, 56.9f)]
 		[InlineData("AdcFilterFuelLift", 10, 54.9f)]
 		public void EachFilterTreatsASpikeItsOwnWay(string pFilter, int pIndex, float pExpected)
 		{

@@ -108,7 +108,7 @@ namespace GGExplorer.Common {
 
          int prevIdx = first;
          DateTime startCalc = prev.DEventTime;
-         for (int i = first + 1; i < pList.Count - 1; i++) {
+         for (int i = first + 1; i < pList.Count; i++) {
             TrackingDataCell cell = pList[i];
             Adc.GetValueFiltered(cell, Ignintion);
             if (cell.Reserved == 0) {
@@ -119,7 +119,7 @@ namespace GGExplorer.Common {
             float a = (float)((Adc.GetValueFiltered(cell, Ignintion) - Adc.GetValueFiltered(prev, Ignintion)) /
                   ((cell.DEventTime - startCalc).TotalSeconds - (prev.DEventTime - startCalc).TotalSeconds));
             float b = (float)(Adc.GetValueFiltered(prev, Ignintion) - a * (prev.DEventTime - startCalc).TotalSeconds);
-            for (int j = prevIdx + 1; j < i - 1; j++) {
+            for (int j = prevIdx + 1; j < i; j++) {
                TrackingDataCell interPoint = pList[j];
                Adc.SetFilteredValue(interPoint, (float)(a * (interPoint.DEventTime - startCalc).TotalSeconds) + b);
             }
@@ -141,7 +141,7 @@ namespace GGExplorer.Common {
          DateTime start = pList[0].DEventTime;
          Vector2F first = new Vector2F((pList[pFrom].DEventTime - start).TotalSeconds, Adc.GetValueFiltered(pList[pFrom], Ignintion));
          Vector2F last = new Vector2F((pList[pTo].DEventTime - start).TotalSeconds, Adc.GetValueFiltered(pList[pTo], Ignintion));
-         for (int i = pFrom + 1; i < pTo - 1; i++) {
+         for (int i = pFrom + 1; i < pTo; i++) {
             TrackingDataCell cur = pList[i];
             // calc distance between straight line and point
             float ce = Adc.GetValueFiltered(cur, Ignintion);
