@@ -79,7 +79,7 @@ namespace GGExplorer.Common {
                 if (HDOPCoef > 0) {
                     Vector2F diff = centr - cell.Position;
                     diff = diff * HDOPCoef * cell.GPSAccuracy;
-                    cell.Position = cell.Position - diff;
+                    cell.Position = cell.Position + diff;
                 }
 
                 // A point whose jump from the previous point does not match the reported speeds is
