@@ -396,7 +396,9 @@ namespace GGExplorer.DataLib
         /// </summary>
         public CRow GetOriginalRow()
         {
-            return new TAutoMarkRow() { ID = _mID, Deleted = _mDeleted, Revision = _mRevision, CompanyID = _mCompanyID, Name = _mName, URL = _mURL, IconTxt = _mIconTxt, Approved = _mApproved, RowTag = RowTag, __mRowState__ = ERowState.Normal };
+            TAutoMarkRow lRow = new TAutoMarkRow() { ID = _mID, Deleted = _mDeleted, Revision = _mRevision, CompanyID = _mCompanyID, Name = _mName, URL = _mURL, IconTxt = _mIconTxt, Approved = _mApproved, RowTag = RowTag, __mRowState__ = ERowState.Normal };
+            lRow.MakeNormal();
+            return lRow;
         }
 
         public object GetOriginalValue(string pColName)
