@@ -82,7 +82,7 @@ namespace GGExplorer.Client.Map
         private List<PolygonExt> mPolygonList
             = new List<PolygonExt>();
         /// <summary>
-        /// For each polygon, either -1 or the index of another polygon whose bounds it surrounds.
+        /// For each polygon, either -1 or the index of another polygon whose bounds surround it.
         /// Only entries with -1 are painted.
         /// </summary>
         private int[] mOutsidePolygon;
