@@ -255,9 +255,8 @@ namespace gartenix.GL
 
         public static ColorGL RandomColor()
         {
-            Random Gen = RandomGen;
             // Forces alpha to 255 so the colour is always opaque.
-            return new ColorGL((uint)(Gen.Next() | 0xFF000000));
+            return new ColorGL((uint)(RandomGen.Next() | 0xFF000000));
         }
 
     }
