@@ -47,9 +47,8 @@ namespace GGExplorer.Client.Tools
 		// Сам процесс экспорта в EXCEEL
 		private void BindDataGridView(DataGridView pGrid)
 		{
-			Workbook book = mBook;
-			book.SpreadSheetComponentOptions.SpreadsheetAutoFit = true;
-			Worksheet sheet = book.Worksheets.Add(pGrid.Name);
+			mBook.SpreadSheetComponentOptions.SpreadsheetAutoFit = true;
+			Worksheet sheet = mBook.Worksheets.Add(pGrid.Name);
 			WorksheetRow row = sheet.Table.Rows.Add(); 
 
 			// Добавляем в EXCEL заголовки грида
@@ -77,7 +76,7 @@ namespace GGExplorer.Client.Tools
 			}
 
 			// Сохраняем файл
-			book.Save(mPath);
+			mBook.Save(mPath);
 		}
 	}
 
