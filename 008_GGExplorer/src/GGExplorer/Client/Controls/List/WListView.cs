@@ -46,7 +46,7 @@ namespace GGExplorer.Client.Controls.List
             lvitem.stateMask = mask;
             lvitem.state = value;
             // Reading Handle creates the native control if it does not exist yet.
-            SendMessageLVItem(new HandleRef(listView, listView.Handle), 0x102b, itemIndex, ref lvitem);
+            SendMessageLVItem(new HandleRef(listView, listView.Handle), LVM_SETITEMSTATE, itemIndex, ref lvitem);
         }
 
         private void WListView_ColumnClick(object sender, ColumnClickEventArgs e)
