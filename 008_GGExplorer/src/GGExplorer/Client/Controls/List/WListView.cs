@@ -115,63 +115,63 @@ namespace GGExplorer.Client.Controls.List
                 {
                     return 0;
                 }
-                ListViewItem item = (ListViewItem)x;
-                ListViewItem item2 = (ListViewItem)y;
-                if (this.SortColIndex >= item.SubItems.Count)
+                ListViewItem xItem = (ListViewItem)x;
+                ListViewItem yItem = (ListViewItem)y;
+                if (this.SortColIndex >= xItem.SubItems.Count)
                 {
                     return 0;
                 }
-                if (this.SortColIndex >= item2.SubItems.Count)
+                if (this.SortColIndex >= yItem.SubItems.Count)
                 {
                     return 0;
                 }
-                ListViewItem.ListViewSubItem subItem = item.SubItems[this.SortColIndex];
-                ListViewItem.ListViewSubItem item3 = item2.SubItems[this.SortColIndex];
-                int num = 0;
+                ListViewItem.ListViewSubItem xSubItem = xItem.SubItems[this.SortColIndex];
+                ListViewItem.ListViewSubItem ySubItem = yItem.SubItems[this.SortColIndex];
+                int result = 0;
                 // Typed comparison needs a Tag on both cells; if either is missing, both fall back
                 // to ordinal text comparison of Text.
-                if ((subItem.Tag != null) && (item3.Tag != null))
+                if ((xSubItem.Tag != null) && (ySubItem.Tag != null))
                 {
-                    Type type = subItem.Tag.GetType();
+                    Type type = xSubItem.Tag.GetType();
                     // Strings and enums are ordered by their displayed Text, not by the Tag value.
                     if ((type == typeof(string)) || type.IsEnum)
                     {
-                        num = subItem.Text.CompareTo(item3.Text);
+                        result = xSubItem.Text.CompareTo(ySubItem.Text);
                     }
                     else if (type == typeof(DateTime))
                     {
                         // The other Tag must be the same boxed type as this one, or CompareTo
                         // throws ArgumentException.
-                        num = ((DateTime)subItem.Tag).CompareTo(item3.Tag);
+                        result = ((DateTime)xSubItem.Tag).CompareTo(ySubItem.Tag);
                     }
                     else if (type == typeof(int))
                     {
-                        num = ((int)subItem.Tag).CompareTo(item3.Tag);
+                        result = ((int)xSubItem.Tag).CompareTo(ySubItem.Tag);
                     }
                     else if (type == typeof(float))
                     {
-                        num = ((float)subItem.Tag).CompareTo(item3.Tag);
+                        result = ((float)xSubItem.Tag).CompareTo(ySubItem.Tag);
                     }
                     else if (type == typeof(ushort))
                     {
-                        num = ((ushort)subItem.Tag).CompareTo(item3.Tag);
+                        result = ((ushort)xSubItem.Tag).CompareTo(ySubItem.Tag);
                     }
                     else if (type == typeof(bool))
                     {
-                        num = ((bool)subItem.Tag).CompareTo(item3.Tag);
+                        result = ((bool)xSubItem.Tag).CompareTo(ySubItem.Tag);
                     }
                 }
                 else
                 {
-                    num = subItem.Text.CompareTo(item3.Text);
+                    result = xSubItem.Text.CompareTo(ySubItem.Text);
                 }
-                // Negating flips the order for descending; num is -1, 0 or 1 here, so negation
+                // Negating flips the order for descending; result is -1, 0 or 1 here, so negation
                 // cannot overflow.
                 if (!this.SortAsc)
                 {
-                    return -num;
+                    return -result;
                 }
-                return num;
+                return result;
             }
         }
 
