@@ -472,7 +472,7 @@ namespace GGExplorer.Client.Controls.ReportPanel
 
             area.Position.X = left;
             area.Position.Y = top;
-            area.Position.Height = 30 * pctHeight;
+            area.Position.Height = ChartDigiHeight * pctHeight;
             area.Position.Width = width;
 
             for (int i = 0; i < pnlChart.ChartAreas.Count; i++)
@@ -484,7 +484,7 @@ namespace GGExplorer.Client.Controls.ReportPanel
                 ca.Position.X = left;
                 ca.Position.Width = width;
                 if (ca.Name.StartsWith("DIGI"))
-                    ca.Position.Height = 30 * pctHeight;
+                    ca.Position.Height = ChartDigiHeight * pctHeight;
                 else
                     ca.Position.Height = ChartHeight * pctHeight;
                 top -= ca.Position.Height;
