@@ -143,10 +143,10 @@ namespace GGExplorer.Common
             int aGSMLowCount = 0, aUnstableGPSFailCount = 0, aHighPing = 0;
             // There are 32 slots, one per sensor Index; an Index of 32 or more would fall outside
             // these arrays.
-            int[] aAdcSensorFailCount = new int[32];
-            TrackingDataCell[] aAdcSensorFailFirstCell = new TrackingDataCell[32];
-            int[] aAdcSensorRangeFailCount = new int[32];
-            TrackingDataCell[] aAdcSensorRangeFailFirstCell = new TrackingDataCell[32];
+            int[] aAdcSensorFailCount = new int[TransportConfig.MaxAdcSensors];
+            TrackingDataCell[] aAdcSensorFailFirstCell = new TrackingDataCell[TransportConfig.MaxAdcSensors];
+            int[] aAdcSensorRangeFailCount = new int[TransportConfig.MaxAdcSensors];
+            TrackingDataCell[] aAdcSensorRangeFailFirstCell = new TrackingDataCell[TransportConfig.MaxAdcSensors];
 
             CDictionary<int, int> aCellTime = new CDictionary<int, int>();
 
