@@ -847,10 +847,10 @@ namespace gartenix.Core.Formatters
 				for (int i = 0; i < passedidx; i++)
 				{
 					int xpassed;
-					string xtt = GetGenericTypeRecursive(typestr, idx + l, out xpassed);
-					if (xtt == null)
+					string xargTypeName = GetGenericTypeRecursive(typestr, idx + l, out xpassed);
+					if (xargTypeName == null)
 						return null;
-					lNewType += "[" + xtt + "],";
+					lNewType += "[" + xargTypeName + "],";
 					l = l + xpassed;
 				}
 				passedidx = l;
