@@ -51,10 +51,10 @@ namespace GGExplorer.Client.Forms.TR
                     control.Text = link.PropertyName;
                     // Column 0 has an absolute width. It only ever widens, to the widest label
                     // plus 10 pixels.
-                    int num2 = TextRenderer.MeasureText(control.Text, control.Font).Width + 10;
-                    if (table.ColumnStyles[0].Width < num2)
+                    int labelWidth = TextRenderer.MeasureText(control.Text, control.Font).Width + 10;
+                    if (table.ColumnStyles[0].Width < labelWidth)
                     {
-                        table.ColumnStyles[0].Width = num2;
+                        table.ColumnStyles[0].Width = labelWidth;
                     }
                     control.TextAlign = ContentAlignment.MiddleLeft;
                     control.Dock = DockStyle.Fill;
@@ -66,15 +66,15 @@ namespace GGExplorer.Client.Forms.TR
                         case ETrPropertyType.String:
                         case ETrPropertyType.MultilineString:
                         {
-                            TextBox local1 = new TextBox();
-                            local1.MaxLength = (int) link.Maximum;
+                            TextBox textBox = new TextBox();
+                            textBox.MaxLength = (int) link.Maximum;
                             if (link.PropertyType == ETrPropertyType.MultilineString)
                             {
-                                local1.Multiline = true;
-                                local1.Height = 120;
+                                textBox.Multiline = true;
+                                textBox.Height = 120;
                             }
-                            local1.Text = (value == null) ? "" : value.ValueString;
-                            c = local1;
+                            textBox.Text = (value == null) ? "" : value.ValueString;
+                            c = textBox;
                             break;
                         }
                         case ETrPropertyType.Number:
@@ -91,9 +91,9 @@ namespace GGExplorer.Client.Forms.TR
                         {
                             ComboBox box = new ComboBox();
                             box.DropDownStyle = ComboBoxStyle.DropDownList;
-                            foreach (string str3 in link.VariantsList)
+                            foreach (string variant in link.VariantsList)
                             {
-                                box.Items.Add(str3);
+                                box.Items.Add(variant);
                             }
                             // With no stored value, the first variant is preselected.
                             if (value == null)
@@ -113,16 +113,16 @@ namespace GGExplorer.Client.Forms.TR
                             // The height starts at 10 and grows by each check box's height so that
                             // every variant fits.
                             panel.Height = 10;
-                            foreach (string str4 in link.VariantsList)
+                            foreach (string variant in link.VariantsList)
                             {
-                                CheckBox box2 = new CheckBox();
-                                box2.Text = str4;
-                                panel.Controls.Add(box2);
-                                panel.Height += box2.Height;
-                                box2.Dock = DockStyle.Top;
+                                CheckBox checkBox = new CheckBox();
+                                checkBox.Text = variant;
+                                panel.Controls.Add(checkBox);
+                                panel.Height += checkBox.Height;
+                                checkBox.Dock = DockStyle.Top;
                                 // The stored format puts "\n" after each chosen variant, e.g.
                                 // "A\nB\n". It is built the same way when saving.
-                                box2.Checked = (value != null) && ("\n" + value.ValueString).Contains("\n" + str4 + "\n");
+                                checkBox.Checked = (value != null) && ("\n" + value.ValueString).Contains("\n" + variant + "\n");
                             }
                             c = panel;
                             break;
@@ -178,8 +178,8 @@ namespace GGExplorer.Client.Forms.TR
                             case ETrPropertyType.Number:
                             {
                                 // Converted to double to compare with the property's bounds.
-                                double num2 = (double) ((NumericUpDown) controlFromPosition).Value;
-                                if ((num2 >= tag.Minimum) && (num2 <= tag.Maximum))
+                                double number = (double) ((NumericUpDown) controlFromPosition).Value;
+                                if ((number >= tag.Minimum) && (number <= tag.Maximum))
                                 {
                                     continue;
                                 }
