@@ -76,10 +76,10 @@ namespace GGExplorer.Client.Map
 
         public int CompareTo(object pObj)
         {
-            ICustomMapObject obj2 = pObj as ICustomMapObject;
-            if (obj2 != null)
+            ICustomMapObject other = pObj as ICustomMapObject;
+            if (other != null)
             {
-                return this.ZIndex.CompareTo(obj2.ZIndex);
+                return this.ZIndex.CompareTo(other.ZIndex);
             }
             return 0;
         }
@@ -93,33 +93,33 @@ namespace GGExplorer.Client.Map
                 currentMap.SetLineWidth(MapSkin.Current.DistMeasureLineWidth);
                 currentMap.SetColor(MapSkin.Current.DistMeasureLineColor);
                 currentMap.DrawPolyline(this.mRuler);
-                float num = 0f;
-                float num2 = 0f;
-                Vector2F vectorf2 = new Vector2F();
-                Vector2F vectorf3 = new Vector2F();
+                float distance = 0f;
+                float lastSegment = 0f;
+                Vector2F lastPoint = new Vector2F();
+                Vector2F lastPixel = new Vector2F();
                 for (int i = 0; i < this.mRuler.Count; i++)
                 {
                     Vector2F point = this.mRuler[i];
-                    Vector2F vectorf = currentMap.DegreeToPixel(point);
+                    Vector2F pixel = currentMap.DegreeToPixel(point);
                     // Middle points closer than 16 pixels on screen to the last drawn point are
                     // skipped. Their distance is then counted from the last drawn point, so the
                     // total follows the drawn dots, not every vertex.
-                    if (((i != 0) && (i != (this.mRuler.Count - 1))) && ((vectorf - vectorf3).Length() < 16f))
+                    if (((i != 0) && (i != (this.mRuler.Count - 1))) && ((pixel - lastPixel).Length() < 16f))
                     {
                         continue;
                     }
                     currentMap.DrawBitmap(point, MapSkin.Current.DistMeasureDotImage, this.Alpha, true);
-                    if (!vectorf2.IsEmpty)
+                    if (!lastPoint.IsEmpty)
                     {
-                        // num2 holds the length of the latest drawn segment, so num - num2 below
-                        // is the total without the segment that follows the mouse.
-                        num2 = (float) GeoTools.GetMeterDistance(vectorf2, point, 0f, true);
-                        num += num2;
+                        // lastSegment holds the length of the latest drawn segment, so distance -
+                        // lastSegment below is the total without the segment that follows the mouse.
+                        lastSegment = (float) GeoTools.GetMeterDistance(lastPoint, point, 0f, true);
+                        distance += lastSegment;
                     }
-                    vectorf2 = point;
-                    vectorf3 = vectorf;
+                    lastPoint = point;
+                    lastPixel = pixel;
                     VDCache cache = null;
-                    string distanceRound = Format.GetDistanceRound(num);
+                    string distanceRound = Format.GetDistanceRound(distance);
                     // The label cache is indexed by loop position and only grows, so after points
                     // are removed, old entries past Count stay until DropCache or Reset.
                     if (i < this.mCache.Count)
@@ -146,9 +146,9 @@ namespace GGExplorer.Client.Map
                 }
                 // A 1E-05 tolerance stops a float round-off from raising DistanceChanged on every
                 // redraw.
-                if (Math.Abs((float) (this.Distance - num)) > 1E-05f)
+                if (Math.Abs((float) (this.Distance - distance)) > 1E-05f)
                 {
-                    this.Distance = num;
+                    this.Distance = distance;
                     if (this.DistanceChanged != null)
                     {
                         // BeginInvoke queues the handlers on the form thread, after this draw pass
@@ -156,9 +156,9 @@ namespace GGExplorer.Client.Map
                         FMain.Instance.BeginInvoke(this.DistanceChanged, new object[] { this, EventArgs.Empty });
                     }
                 }
-                if (Math.Abs((float) (this.DistanceNoLast - (num - num2))) > 1E-05f)
+                if (Math.Abs((float) (this.DistanceNoLast - (distance - lastSegment))) > 1E-05f)
                 {
-                    this.DistanceNoLast = num - num2;
+                    this.DistanceNoLast = distance - lastSegment;
                     if (this.DistanceNoLastChanged != null)
                     {
                         FMain.Instance.BeginInvoke(this.DistanceNoLastChanged, new object[] { this, EventArgs.Empty });
