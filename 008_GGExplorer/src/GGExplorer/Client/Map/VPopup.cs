@@ -84,10 +84,10 @@ namespace GGExplorer.Client.Map
                 this.StartAnimation();
                 // Closing starts the fade-out and at once shows the next queued popup, so the two
                 // fade over each other.
-                int num = mPopups.IndexOf(this) + 1;
-                if (num < mPopups.Count)
+                int nextIndex = mPopups.IndexOf(this) + 1;
+                if (nextIndex < mPopups.Count)
                 {
-                    mPopups[num].Show();
+                    mPopups[nextIndex].Show();
                 }
                 if (this.OnClosed != null)
                 {
@@ -98,10 +98,10 @@ namespace GGExplorer.Client.Map
 
         public int CompareTo(object pObj)
         {
-            ICustomMapObject obj2 = pObj as ICustomMapObject;
-            if (obj2 != null)
+            ICustomMapObject other = pObj as ICustomMapObject;
+            if (other != null)
             {
-                return this.ZIndex.CompareTo(obj2.ZIndex);
+                return this.ZIndex.CompareTo(other.ZIndex);
             }
             return 0;
         }
