@@ -255,16 +255,16 @@ namespace GGExplorer.Common
 			}
 			if (ADCMask32 != 0)
 			{
-				int i2 = 0;
+				int adcCount = 0;
 				for (int i = 0; i < 32; i++)
 				{
 					if ((ADCMask32 & (1 << i)) != 0)
 					{
-                        i2++;
+                        adcCount++;
 					}
 				}
-				ADC = new ushort[i2];
-				for (int i = 0; i < i2; i++)
+				ADC = new ushort[adcCount];
+				for (int i = 0; i < adcCount; i++)
 				{
 					ADC[i] = pReader.ReadUInt16();
 				}
@@ -373,15 +373,15 @@ namespace GGExplorer.Common
 			pWriter.Write((byte)ADCMask32);
 			if (ADCMask32 != 0)
 			{
-				int i2 = 0;
+				int adcCount = 0;
 				for (int i = 0; i < 8; i++)
 				{
 					if ((ADCMask32 & (1 << i)) != 0)
 					{
-						i2 ++;
+						adcCount ++;
 					}
 				}
-				for (int i = 0; i < i2; i++)
+				for (int i = 0; i < adcCount; i++)
 				{
 					pWriter.Write(ADC[i]);
 				}
