@@ -60,32 +60,32 @@ namespace GGExplorer.Client.Map
                 CLog.Instance.AppendDebug("PointToAddress URL={0}, Response='{1}'", new object[] { url, adresData });
                 // The CSV reply has a header row of column names and then data rows, and only the
                 // first data row is used. Any short or empty reply gives the "unknown" text.
-                string[] strArray1 = adresData.Split(new char[] { '\n' });
-                if (strArray1.Length < 2)
+                string[] lines = adresData.Split(new char[] { '\n' });
+                if (lines.Length < 2)
                 {
                     return "Невідомо";
                 }
-                string s1 = strArray1[0];
-                string s2 = strArray1[1];
-                if (string.IsNullOrEmpty(s2))
+                string header = lines[0];
+                string firstRow = lines[1];
+                if (string.IsNullOrEmpty(firstRow))
                 {
                     return "Невідомо";
                 }
-                if (string.IsNullOrEmpty(s1))
+                if (string.IsNullOrEmpty(header))
                 {
                     return "Невідомо";
                 }
-                List<string> list = new List<string>((IEnumerable<string>)s1.Split(new char[] { ';' }));
-                string[] strArray2 = s2.Split(new char[] { ';' });
+                List<string> list = new List<string>((IEnumerable<string>)header.Split(new char[] { ';' }));
+                string[] cells = firstRow.Split(new char[] { ';' });
                 // With 5 cells or fewer the row is not treated as an address. A street_type column
                 // picks the street format, otherwise the administrative format is used.
-                if (strArray2.Length > 5)
+                if (cells.Length > 5)
                 {
                     if (list.IndexOf("street_type") >= 0)
                     {
-                        return GetCell("{0}", "street_type", strArray2, list) + GetCell(" {0}", "street", strArray2, list) + GetCell(" {0}", "name", strArray2, list) + GetCell(", {0}", "settlement_type", strArray2, list) + GetCell(" {0}", "settlement", strArray2, list);
+                        return GetCell("{0}", "street_type", cells, list) + GetCell(" {0}", "street", cells, list) + GetCell(" {0}", "name", cells, list) + GetCell(", {0}", "settlement_type", cells, list) + GetCell(" {0}", "settlement", cells, list);
                     }
-                    return GetCell("{0}", "type", strArray2, list) + GetCell(" {0}", "name", strArray2, list) + GetCell(", {0}", "level2", strArray2, list) + GetCell(", {0}", "level1", strArray2, list) + GetCell(", {0}", "country", strArray2, list);
+                    return GetCell("{0}", "type", cells, list) + GetCell(" {0}", "name", cells, list) + GetCell(", {0}", "level2", cells, list) + GetCell(", {0}", "level1", cells, list) + GetCell(", {0}", "country", cells, list);
                 }
                 return "Невідомо";
             }
@@ -111,51 +111,51 @@ namespace GGExplorer.Client.Map
         /// </summary>
         public static List<Vector2F> Route(List<Vector2F> pPoints)
         {
-            List<Vector2F> list1 = new List<Vector2F>();
+            List<Vector2F> route = new List<Vector2F>();
             for (int index = 1; index < pPoints.Count; ++index)
             {
-                Vector2F pStart = GeoTools.MercatorToWorld(pPoints[index - 1]);
+                Vector2F start = GeoTools.MercatorToWorld(pPoints[index - 1]);
                 Vector2F geo = GeoTools.MercatorToWorld(pPoints[index]);
-                string str1;
+                string featureCsv;
                 string[] routeCells;
-                List<string> pNames;
-                using (StreamReader visicomCall = VisicomAPI.MakeVisicomCall(string.Format("route.csv?start={0},{1}&finish={2},{3}", (object)pStart.X.ToString().Replace(',', '.'), (object)pStart.Y.ToString().Replace(',', '.'), geo.X.ToString().Replace(',', '.'), (object)geo.Y.ToString().Replace(',', '.'))))
+                List<string> names;
+                using (StreamReader visicomCall = VisicomAPI.MakeVisicomCall(string.Format("route.csv?start={0},{1}&finish={2},{3}", (object)start.X.ToString().Replace(',', '.'), (object)start.Y.ToString().Replace(',', '.'), geo.X.ToString().Replace(',', '.'), (object)geo.Y.ToString().Replace(',', '.'))))
                 {
-                    pNames = new List<string>((IEnumerable<string>)visicomCall.ReadLine().Split(new char[] { ';' }));
+                    names = new List<string>((IEnumerable<string>)visicomCall.ReadLine().Split(new char[] { ';' }));
                     routeCells = visicomCall.ReadLine().Split(new char[] { ';' });
                 }
                 // The route row only gives a feature id. Its LINESTRING geometry takes a second
                 // call.
-                using (StreamReader streamReader = VisicomAPI.MakeVisicomCall(string.Format("feature/{0}.csv", (object)routeCells[pNames.IndexOf("id")])))
+                using (StreamReader streamReader = VisicomAPI.MakeVisicomCall(string.Format("feature/{0}.csv", (object)routeCells[names.IndexOf("id")])))
                 {
                     streamReader.ReadLine();
-                    str1 = streamReader.ReadToEnd();
+                    featureCsv = streamReader.ReadToEnd();
                 }
-                foreach (string str2 in str1.Split(new char[] { ';' }))
+                foreach (string cell in featureCsv.Split(new char[] { ';' }))
                 {
-                    if (str2.StartsWith("LINESTRING"))
+                    if (cell.StartsWith("LINESTRING"))
                     {
-                        string str3 = str2.Replace("LINESTRING", "").Replace("(", "").Replace(")", "").Trim();
+                        string coordinates = cell.Replace("LINESTRING", "").Replace("(", "").Replace(")", "").Trim();
                         char[] chArray1 = new char[] { ',' };
-                        foreach (string str4 in str3.Split(chArray1))
+                        foreach (string pair in coordinates.Split(chArray1))
                         {
                             char[] chArray2 = new char[] { ' ' };
-                            string[] strArray = str4.Trim().Split(chArray2);
+                            string[] xy = pair.Trim().Split(chArray2);
                             // Each coordinate pair is "x y". Pieces without two values are
                             // skipped.
-                            if (strArray.Length > 1)
+                            if (xy.Length > 1)
                             {
                                 Vector2F vector2F1 = new Vector2F();
-                                vector2F1.X = (float)CConvert.GetFloat(strArray[0]);
-                                vector2F1.Y = (float)CConvert.GetFloat(strArray[1]);
+                                vector2F1.X = (float)CConvert.GetFloat(xy[0]);
+                                vector2F1.Y = (float)CConvert.GetFloat(xy[1]);
                                 Vector2F vector2F2 = GeoTools.WorldToMercator(vector2F1);
-                                list1.Add(vector2F2);
+                                route.Add(vector2F2);
                             }
                         }
                     }
                 }
             }
-            return list1;
+            return route;
         }
 
         /// <summary>
@@ -243,15 +243,15 @@ namespace GGExplorer.Client.Map
         private static void SearchSyncProc(object pState)
         {
             object[] objArray = (object[])pState;
-            string pText = objArray[0] as string;
+            string text = objArray[0] as string;
             VisicomSearchResult visicomSearchResult = objArray[1] as VisicomSearchResult;
-            object pState1 = objArray[2];
+            object state = objArray[2];
             Dictionary<string, Vector2F> pResult = new Dictionary<string, Vector2F>();
             // Up to 10 hits, each costing one more feature call, so a single search can use up to
             // 11 quota calls.
             try
             {
-                VisicomAPI.SearchSyncPart("adr_address", pText, pResult, "{4}, {8} {3}, {2}");
+                VisicomAPI.SearchSyncPart("adr_address", text, pResult, "{4}, {8} {3}, {2}");
             }
             catch (Exception ex)
             {
@@ -262,7 +262,7 @@ namespace GGExplorer.Client.Map
                 return;
             }
 
-            visicomSearchResult(pResult, pState1);
+            visicomSearchResult(pResult, state);
         }
 
         private static void SearchSyncPart(string pMethod, string pText, Dictionary<string, Vector2F> pResult, string pResultFormat)
