@@ -148,8 +148,7 @@ namespace GGExplorer.Client.Map
                                 Vector2F vector2F1 = new Vector2F();
                                 vector2F1.X = (float)CConvert.GetFloat(xy[0]);
                                 vector2F1.Y = (float)CConvert.GetFloat(xy[1]);
-                                Vector2F vector2F2 = GeoTools.WorldToMercator(vector2F1);
-                                route.Add(vector2F2);
+                                route.Add(GeoTools.WorldToMercator(vector2F1));
                             }
                         }
                     }
@@ -222,8 +221,7 @@ namespace GGExplorer.Client.Map
                 Vector2F vector2F1 = new Vector2F();
                 vector2F1.X = (float)CConvert.GetFloat(strArray[0]);
                 vector2F1.Y = (float)CConvert.GetFloat(strArray[1]);
-                Vector2F vector2F = GeoTools.WorldToMercator(vector2F1);
-                return vector2F;
+                return GeoTools.WorldToMercator(vector2F1);
             }
         }
 
@@ -293,8 +291,7 @@ namespace GGExplorer.Client.Map
                             Vector2F vector2F1 = new Vector2F();
                             vector2F1.X = (float)CConvert.GetFloat(strArray2[0]);
                             vector2F1.Y = (float)CConvert.GetFloat(strArray2[1]);
-                            Vector2F vector2F2 = GeoTools.WorldToMercator(vector2F1);
-                            pResult[key] = vector2F2;
+                            pResult[key] = GeoTools.WorldToMercator(vector2F1);
                         }
                     }
                 }
