@@ -146,8 +146,8 @@ namespace GGExplorer.Client.Map
                             if (xy.Length > 1)
                             {
                                 Vector2F vector2F1 = new Vector2F();
-                                vector2F1.X = (float)CConvert.GetFloat(xy[0]);
-                                vector2F1.Y = (float)CConvert.GetFloat(xy[1]);
+                                vector2F1.X = CConvert.GetFloat(xy[0]);
+                                vector2F1.Y = CConvert.GetFloat(xy[1]);
                                 route.Add(GeoTools.WorldToMercator(vector2F1));
                             }
                         }
@@ -219,8 +219,8 @@ namespace GGExplorer.Client.Map
                 char[] chArray1 = new char[] { ' ' };
                 strArray = str.Split(chArray1);
                 Vector2F vector2F1 = new Vector2F();
-                vector2F1.X = (float)CConvert.GetFloat(strArray[0]);
-                vector2F1.Y = (float)CConvert.GetFloat(strArray[1]);
+                vector2F1.X = CConvert.GetFloat(strArray[0]);
+                vector2F1.Y = CConvert.GetFloat(strArray[1]);
                 return GeoTools.WorldToMercator(vector2F1);
             }
         }
@@ -289,8 +289,8 @@ namespace GGExplorer.Client.Map
                             char[] chArray1 = new char[] { ' ' };
                             strArray2 = str.Split(chArray1);
                             Vector2F vector2F1 = new Vector2F();
-                            vector2F1.X = (float)CConvert.GetFloat(strArray2[0]);
-                            vector2F1.Y = (float)CConvert.GetFloat(strArray2[1]);
+                            vector2F1.X = CConvert.GetFloat(strArray2[0]);
+                            vector2F1.Y = CConvert.GetFloat(strArray2[1]);
                             pResult[key] = GeoTools.WorldToMercator(vector2F1);
                         }
                     }
