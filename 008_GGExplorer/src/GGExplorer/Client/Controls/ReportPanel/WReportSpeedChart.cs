@@ -38,7 +38,7 @@ namespace GGExplorer.Client.Controls.ReportPanel
       mMinTime = mReport.DataRaw[0].DEventTime.ToOADate();
       for (int i = 0; i < lRows; i++)
       {
-        TrackingDataCell lDataCell = (TrackingDataCell)mReport.DataRaw[i];
+        TrackingDataCell lDataCell = mReport.DataRaw[i];
         if (lDataCell.HasFlag(ETrackingDataFlags.Operate))
         {
           DateTime lDate = lDataCell.DEventTime;
