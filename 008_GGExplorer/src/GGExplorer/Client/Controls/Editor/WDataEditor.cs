@@ -1644,7 +1644,7 @@ namespace GGExplorer.Client.Controls.Editor
                             // In Details view only about 150 cached items from the top visible row
                             // are cleared. Rows further down keep their old values until the cache
                             // is rebuilt.
-                            var last = (int)System.Math.Min(mEntityCache.Length - 1, pList.TopItem.Index + 150);
+                            var last = System.Math.Min(mEntityCache.Length - 1, pList.TopItem.Index + 150);
                             for (var i = pList.TopItem.Index; i < last; i++)
                             {
                                 mEntityCache[i] = null;
