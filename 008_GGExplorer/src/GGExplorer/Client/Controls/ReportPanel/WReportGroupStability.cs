@@ -220,7 +220,7 @@ namespace GGExplorer.Client.Controls.ReportPanel
 			failRow[dcReceivedTime]    = pCell.DReceivedTime;
 			failRow[dcSpeed]           = pCell.Speed;
 			failRow[dcCellTransportID] = pCell.TransportID;
-			failRow[dcEventNum]        = (int)pEventNum;
+			failRow[dcEventNum]        = pEventNum;
 			failRow[dcCell]            = pCell;
 			// Only enabled ADC sensors are written; the other ADC columns remain DBNull.
 			foreach (SensorConfigAdc adc in pCell.Transport.Config.SensorAdc)
