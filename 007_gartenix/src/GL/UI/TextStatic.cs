@@ -149,7 +149,7 @@ namespace gartenix.GL.UI
 					targetX = Location.X;
 					break;
 				case EWidgetAlignHorizontal.Center:
-					targetX = Location.X - (mSize.Width / (int)2);
+					targetX = Location.X - (mSize.Width / 2);
 					break;
 				case EWidgetAlignHorizontal.Right:
 					targetX = Location.X - mSize.Width;
@@ -163,7 +163,7 @@ namespace gartenix.GL.UI
 					targetY = Location.Y;
 					break;
 				case EWidgetAlignVertical.Center:
-					targetY = Location.Y - (mSize.Height / (int)2);
+					targetY = Location.Y - (mSize.Height / 2);
 					break;
 				case EWidgetAlignVertical.Bottom:
 					targetY = Location.Y - mSize.Height;
