@@ -1010,8 +1010,7 @@ namespace GGExplorer.Client.Forms.Tool
                 {
                     if (radioButton.Checked)
                     {
-                        var rb = radioButton;
-                        var tag = (JObject)rb.Tag;
+                        var tag = (JObject)radioButton.Tag;
                         var gotoToken = tag["goto"];
                         if (gotoToken != null)
                         {
