@@ -336,10 +336,6 @@ namespace GGExplorer.Client.Forms.Tool
 
         private void lstItems_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (mSelectedItem != null)
-            {
-                var mark = mSelectedItem.Mark;
-            }
             var item = GetSelectedItem();
             if (item != null)
             {
