@@ -67,10 +67,10 @@ namespace GGExplorer.Client.Forms.Transport.TORT
         private void btnSave_Click(object sender, EventArgs e)
         {
             // Only warns: the whole list is still saved.
-            int num = 0x4f;
-            if (this.GetNetworksCount() > num)
+            int maxNetworks = 79;
+            if (this.GetNetworksCount() > maxNetworks)
             {
-                GGMessageBox.Warning(string.Format("Увага!\n\nПри збереженні більше {0} мереж трекеру будуть передані лише перші {0}.", num));
+                GGMessageBox.Warning(string.Format("Увага!\n\nПри збереженні більше {0} мереж трекеру будуть передані лише перші {0}.", maxNetworks));
             }
             this.mTrans.Config.Ext.SettingsWorkModeMainProfile1.OperNumList = this.txtOperNumList.Text;
             // The control maxima (65535, 255, and the default 100 for the speeds) fit the target
@@ -98,7 +98,7 @@ namespace GGExplorer.Client.Forms.Transport.TORT
 
         private int GetNetworksCount()
         {
-            int num = 0;
+            int count = 0;
             // Splits on '\n' only, so each piece keeps the trailing '\r' from CRLF. Only pieces
             // that CConvert.GetInt reads as above zero are counted, and a duplicate counts each
             // time.
@@ -106,10 +106,10 @@ namespace GGExplorer.Client.Forms.Transport.TORT
             {
                 if (CConvert.GetInt(str) > 0)
                 {
-                    num++;
+                    count++;
                 }
             }
-            return num;
+            return count;
         }
 
         private void InitializeComponent()
