@@ -388,10 +388,10 @@ namespace GGExplorer.Client.BusinessLogic
 
 				if (mMaxVisicomCalls < 0)
 				{
-					int num = GGLogicBase<TUserRow, GGUser>.GetByCompany(this).Count;
+					int userCount = GGLogicBase<TUserRow, GGUser>.GetByCompany(this).Count;
 					// Guards against division by zero when the company has no users.
-					num = num == 0 ? 1 : num;
-					mMaxVisicomCalls = GGLogicBase<TTransportRow, GGTransport>.GetByCompany(this).Count * 40 / num;
+					userCount = userCount == 0 ? 1 : userCount;
+					mMaxVisicomCalls = GGLogicBase<TTransportRow, GGTransport>.GetByCompany(this).Count * 40 / userCount;
 				}
 				return mMaxVisicomCalls;
 			}
