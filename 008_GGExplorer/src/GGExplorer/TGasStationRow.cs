@@ -97,43 +97,43 @@ namespace GGExplorer
 							// Each column sets both the current and the original value, so a
 							// freshly loaded row reports no changes and RevertChanges returns to
 							// the loaded values.
-							mID = _mID = pReader.IsDBNull(i) ? 0 : (long)pReader.GetInt64(i);
+							mID = _mID = pReader.IsDBNull(i) ? 0 : pReader.GetInt64(i);
 							break;
 						case "Deleted":
 							mDeleted = _mDeleted = !pReader.IsDBNull(i) && pReader.GetBoolean(i);
 							break;
 						case "Revision":
-							mRevision = _mRevision = pReader.IsDBNull(i) ? 0 : (int)pReader.GetInt32(i);
+							mRevision = _mRevision = pReader.IsDBNull(i) ? 0 : pReader.GetInt32(i);
 							break;
 						case "CompanyID":
-							mCompanyID = _mCompanyID = pReader.IsDBNull(i) ? 0 : (long)pReader.GetInt64(i);
+							mCompanyID = _mCompanyID = pReader.IsDBNull(i) ? 0 : pReader.GetInt64(i);
 							break;
 						case "GasProviderID":
-							mGasProviderID = _mGasProviderID = pReader.IsDBNull(i) ? 0 : (long)pReader.GetInt64(i);
+							mGasProviderID = _mGasProviderID = pReader.IsDBNull(i) ? 0 : pReader.GetInt64(i);
 							break;
 						case "Lat":
-							mLat = _mLat = pReader.IsDBNull(i) ? 0 : (double)pReader.GetDouble(i);
+							mLat = _mLat = pReader.IsDBNull(i) ? 0 : pReader.GetDouble(i);
 							break;
 						case "Lng":
-							mLng = _mLng = pReader.IsDBNull(i) ? 0 : (double)pReader.GetDouble(i);
+							mLng = _mLng = pReader.IsDBNull(i) ? 0 : pReader.GetDouble(i);
 							break;
 						case "Radius":
-							mRadius = _mRadius = pReader.IsDBNull(i) ? 0 : (double)pReader.GetDouble(i);
+							mRadius = _mRadius = pReader.IsDBNull(i) ? 0 : pReader.GetDouble(i);
 							break;
 						case "Description":
 							// A NULL text column becomes "", so a loaded row never holds null
 							// strings; rows built in code can still hold null until a value is
 							// set.
-							mDescription = _mDescription = pReader.IsDBNull(i) ? "" : (string)pReader.GetString(i);
+							mDescription = _mDescription = pReader.IsDBNull(i) ? "" : pReader.GetString(i);
 							break;
 						case "Phone":
-							mPhone = _mPhone = pReader.IsDBNull(i) ? "" : (string)pReader.GetString(i);
+							mPhone = _mPhone = pReader.IsDBNull(i) ? "" : pReader.GetString(i);
 							break;
 						case "Address":
-							mAddress = _mAddress = pReader.IsDBNull(i) ? "" : (string)pReader.GetString(i);
+							mAddress = _mAddress = pReader.IsDBNull(i) ? "" : pReader.GetString(i);
 							break;
 						case "FuelTypes":
-							mFuelTypes = _mFuelTypes = (EFuelType)(pReader.IsDBNull(i) ? 0 : (int)pReader.GetInt32(i));
+							mFuelTypes = _mFuelTypes = (EFuelType)(pReader.IsDBNull(i) ? 0 : pReader.GetInt32(i));
 							break;
 						case "Approved":
 							mApproved = _mApproved = !pReader.IsDBNull(i) && pReader.GetBoolean(i);
@@ -141,13 +141,13 @@ namespace GGExplorer
 						case "ServiceQuality":
 							// ServiceQuality is stored as UInt8 and read with GetByte, so the enum
 							// value must fit in 0 to 255.
-							mServiceQuality = _mServiceQuality = (EServiceQuality)(pReader.IsDBNull(i) ? 0 : (byte)pReader.GetByte(i));
+							mServiceQuality = _mServiceQuality = (EServiceQuality)(pReader.IsDBNull(i) ? 0 : pReader.GetByte(i));
 							break;
 						case "Color":
-							mColor = _mColor = pReader.IsDBNull(i) ? 0 : (int)pReader.GetInt32(i);
+							mColor = _mColor = pReader.IsDBNull(i) ? 0 : pReader.GetInt32(i);
 							break;
 						case "MinRadiusPx":
-							mMinRadiusPx = _mMinRadiusPx = (byte)(pReader.IsDBNull(i) ? 0 : (byte)pReader.GetByte(i));
+							mMinRadiusPx = _mMinRadiusPx = (byte)(pReader.IsDBNull(i) ? 0 : pReader.GetByte(i));
 							break;
 					}
 				}

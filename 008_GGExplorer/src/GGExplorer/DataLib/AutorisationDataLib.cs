@@ -31,7 +31,7 @@ namespace GGExplorer.DataLib
                         mID = _mID = (pReader.IsDBNull(i) ? 0L : pReader.GetInt64(i));
                         break;
                     case "Deleted":
-                        mDeleted = _mDeleted = (!pReader.IsDBNull(i) && (Boolean)pReader.GetBoolean(i));
+                        mDeleted = _mDeleted = (!pReader.IsDBNull(i) && pReader.GetBoolean(i));
                         break;
                     case "Revision":
                         mRevision = _mRevision = (pReader.IsDBNull(i) ? 0 : pReader.GetInt32(i));
@@ -53,7 +53,7 @@ namespace GGExplorer.DataLib
                         mIconTxt = _mIconTxt = (pReader.IsDBNull(i) ? "" : pReader.GetString(i));
                         break;
                     case "Approved":
-                        mApproved = _mApproved = (!pReader.IsDBNull(i) && (Boolean)pReader.GetBoolean(i));
+                        mApproved = _mApproved = (!pReader.IsDBNull(i) && pReader.GetBoolean(i));
                         break;
                     default:  
                         break;

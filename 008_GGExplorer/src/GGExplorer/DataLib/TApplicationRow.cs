@@ -90,68 +90,68 @@ namespace GGExplorer.DataLib
 				switch (pReader.GetName(iColumn))
 				{
 					case "ID":
-						mID = (pReader.IsDBNull(iColumn)) ? (long)0 : (System.Int64)pReader.GetInt64(iColumn);
+						mID = (pReader.IsDBNull(iColumn)) ? (long)0 : pReader.GetInt64(iColumn);
 						_mID = mID;
 						break;
 					case "Deleted":
-						mDeleted = (pReader.IsDBNull(iColumn)) ? false : (System.Boolean)pReader.GetBoolean(iColumn);
+						mDeleted = (pReader.IsDBNull(iColumn)) ? false : pReader.GetBoolean(iColumn);
 						_mDeleted = mDeleted;
 						break;
 					case "Revision":
-						mRevision = (pReader.IsDBNull(iColumn)) ? (int)0 : (System.Int32)pReader.GetInt32(iColumn);
+						mRevision = (pReader.IsDBNull(iColumn)) ? (int)0 : pReader.GetInt32(iColumn);
 						_mRevision = mRevision;
 						break;
 					case "CompanyID":
-						mCompanyID = (pReader.IsDBNull(iColumn)) ? (long)0 : (System.Int64)pReader.GetInt64(iColumn);
+						mCompanyID = (pReader.IsDBNull(iColumn)) ? (long)0 : pReader.GetInt64(iColumn);
 						_mCompanyID = mCompanyID;
 						break;
 					case "ServiceID":
-						mServiceID = (pReader.IsDBNull(iColumn)) ? (long)0 : (System.Int64)pReader.GetInt64(iColumn);
+						mServiceID = (pReader.IsDBNull(iColumn)) ? (long)0 : pReader.GetInt64(iColumn);
 						_mServiceID = mServiceID;
 						break;
 					case "Cost":
-						mCost = (pReader.IsDBNull(iColumn)) ? (double)0 : (System.Double)pReader.GetDouble(iColumn);
+						mCost = (pReader.IsDBNull(iColumn)) ? (double)0 : pReader.GetDouble(iColumn);
 						_mCost = mCost;
 						break;
 					case "ApplicationText":
-						_mApplicationText = mApplicationText = (pReader.IsDBNull(iColumn)) ? "" : (System.String)pReader.GetString(iColumn);
+						_mApplicationText = mApplicationText = (pReader.IsDBNull(iColumn)) ? "" : pReader.GetString(iColumn);
 						break;
 					case "ApproveText":
-						_mApproveText = mApproveText = (pReader.IsDBNull(iColumn)) ? "" : (System.String)pReader.GetString(iColumn);
+						_mApproveText = mApproveText = (pReader.IsDBNull(iColumn)) ? "" : pReader.GetString(iColumn);
 						break;
 					case "CreatedAt":
-						mCreatedAt = (pReader.IsDBNull(iColumn)) ? DateTime.MinValue : (System.DateTime)pReader.GetDateTime(iColumn);
+						mCreatedAt = (pReader.IsDBNull(iColumn)) ? DateTime.MinValue : pReader.GetDateTime(iColumn);
 						_mCreatedAt = mCreatedAt;
 						break;
 					case "CreatedBy":
-						mCreatedBy = (pReader.IsDBNull(iColumn)) ? (long)0 : (System.Int64)pReader.GetInt64(iColumn);
+						mCreatedBy = (pReader.IsDBNull(iColumn)) ? (long)0 : pReader.GetInt64(iColumn);
 						_mCreatedBy = mCreatedBy;
 						break;
 					case "ApprovedAt":
-						mApprovedAt = (pReader.IsDBNull(iColumn)) ? DateTime.MinValue : (System.DateTime)pReader.GetDateTime(iColumn);
+						mApprovedAt = (pReader.IsDBNull(iColumn)) ? DateTime.MinValue : pReader.GetDateTime(iColumn);
 						_mApprovedAt = mApprovedAt;
 						break;
 					case "ApprovedBy":
-						mApprovedBy = (pReader.IsDBNull(iColumn)) ? (long)0 : (System.Int64)pReader.GetInt64(iColumn);
+						mApprovedBy = (pReader.IsDBNull(iColumn)) ? (long)0 : pReader.GetInt64(iColumn);
 						_mApprovedBy = mApprovedBy;
 						break;
 					case "PaperizedAt":
-						mPaperizedAt = (pReader.IsDBNull(iColumn)) ? DateTime.MinValue : (System.DateTime)pReader.GetDateTime(iColumn);
+						mPaperizedAt = (pReader.IsDBNull(iColumn)) ? DateTime.MinValue : pReader.GetDateTime(iColumn);
 						_mPaperizedAt = mPaperizedAt;
 						break;
 					case "PaperizedBy":
-						mPaperizedBy = (pReader.IsDBNull(iColumn)) ? (long)0 : (System.Int64)pReader.GetInt64(iColumn);
+						mPaperizedBy = (pReader.IsDBNull(iColumn)) ? (long)0 : pReader.GetInt64(iColumn);
 						_mPaperizedBy = mPaperizedBy;
 						break;
 					case "TransportList":
-						_mTransportList = mTransportList = (pReader.IsDBNull(iColumn)) ? "" : (System.String)pReader.GetString(iColumn);
+						_mTransportList = mTransportList = (pReader.IsDBNull(iColumn)) ? "" : pReader.GetString(iColumn);
 						break;
 					case "PeriodFrom":
-						mPeriodFrom = (pReader.IsDBNull(iColumn)) ? DateTime.MinValue : (System.DateTime)pReader.GetDateTime(iColumn);
+						mPeriodFrom = (pReader.IsDBNull(iColumn)) ? DateTime.MinValue : pReader.GetDateTime(iColumn);
 						_mPeriodFrom = mPeriodFrom;
 						break;
 					case "PeriodTo":
-						mPeriodTo = (pReader.IsDBNull(iColumn)) ? DateTime.MinValue : (System.DateTime)pReader.GetDateTime(iColumn);
+						mPeriodTo = (pReader.IsDBNull(iColumn)) ? DateTime.MinValue : pReader.GetDateTime(iColumn);
 						_mPeriodTo = mPeriodTo;
 						break;
 					case "Type":
@@ -160,10 +160,10 @@ namespace GGExplorer.DataLib
 						_mType = mType = (EApplicationType)((pReader.IsDBNull(iColumn)) ? 0 : pReader.GetByte(iColumn));
 						break;
 					case "Config":
-						_mConfig = mConfig = (pReader.IsDBNull(iColumn)) ? "" : (System.String)pReader.GetString(iColumn);
+						_mConfig = mConfig = (pReader.IsDBNull(iColumn)) ? "" : pReader.GetString(iColumn);
 						break;
 					case "Number":
-						mNumber = (pReader.IsDBNull(iColumn)) ? (int)0 : (System.Int32)pReader.GetInt32(iColumn);
+						mNumber = (pReader.IsDBNull(iColumn)) ? (int)0 : pReader.GetInt32(iColumn);
 						_mNumber = mNumber;
 						break;
 				}

@@ -106,7 +106,7 @@ internal class TCompanyRow : CRow, ICloneable, IComparable, ISyncRow
 				// Status is read as a single byte to match the TinyInt schema type, then cast to
 				// ECompanyStatus. A stored value with no named member is still accepted as a
 				// number.
-				case "Status": mStatus = _mStatus = (pReader.IsDBNull(i) ? 0 : (ECompanyStatus)(byte)pReader.GetByte(i)); break;
+				case "Status": mStatus = _mStatus = (pReader.IsDBNull(i) ? 0 : (ECompanyStatus)pReader.GetByte(i)); break;
 
 				default: break;
 				}

@@ -96,7 +96,7 @@ new CColumnSchema("Enabled", EDataBaseTypes.Boolean, "", false, false, 0, 1, fal
 				{
 					case "ID":
 
- 					mID = _mID = pReader.IsDBNull(i) ? 0L : (long) pReader.GetInt64(i);
+ 					mID = _mID = pReader.IsDBNull(i) ? 0L : pReader.GetInt64(i);
 											
 
 						break;
@@ -108,25 +108,25 @@ new CColumnSchema("Enabled", EDataBaseTypes.Boolean, "", false, false, 0, 1, fal
 						break;
 					case "Revision":
 
- 					mRevision = _mRevision = pReader.IsDBNull(i) ? 0 : (int) pReader.GetInt32(i);
+ 					mRevision = _mRevision = pReader.IsDBNull(i) ? 0 : pReader.GetInt32(i);
 											
 
 						break;
 					case "CompanyID":
 
- 					mCompanyID = _mCompanyID = pReader.IsDBNull(i) ? 0L : (long) pReader.GetInt64(i);
+ 					mCompanyID = _mCompanyID = pReader.IsDBNull(i) ? 0L : pReader.GetInt64(i);
 											
 
 						break;
 					case "TransportID":
 
- 					mTransportID = _mTransportID = pReader.IsDBNull(i) ? 0L : (long) pReader.GetInt64(i);
+ 					mTransportID = _mTransportID = pReader.IsDBNull(i) ? 0L : pReader.GetInt64(i);
 											
 
 						break;
 					case "FuelingTime":
 
- 					mFuelingTime = _mFuelingTime = pReader.IsDBNull(i) ? 0 : (int) pReader.GetInt32(i);
+ 					mFuelingTime = _mFuelingTime = pReader.IsDBNull(i) ? 0 : pReader.GetInt32(i);
 											
 
 						break;

@@ -38,22 +38,22 @@ namespace GGExplorer.DataLib
                         // Each column sets both the current and the original value, so a freshly
                         // read row reports no pending edits. Null database values become 0, false
                         // or an empty string.
-                        this.mID = this._mID = (!pReader.IsDBNull(i) ? (long)pReader.GetInt64(i) : (long)0);
+                        this.mID = this._mID = (!pReader.IsDBNull(i) ? pReader.GetInt64(i) : (long)0);
                         break;
                     case "Deleted":
-                        this.mDeleted = this._mDeleted = (!pReader.IsDBNull(i) ? (bool)pReader.GetBoolean(i) : (bool)false);
+                        this.mDeleted = this._mDeleted = (!pReader.IsDBNull(i) ? pReader.GetBoolean(i) : (bool)false);
                         break;
                     case "Revision":
-                        this.mRevision = this._mRevision = (!pReader.IsDBNull(i) ? (int)pReader.GetInt32(i) : (int)0);
+                        this.mRevision = this._mRevision = (!pReader.IsDBNull(i) ? pReader.GetInt32(i) : (int)0);
                         break;
                     case "CompanyID":
-                        this.mCompanyID = this._mCompanyID = (!pReader.IsDBNull(i) ? (long)pReader.GetInt64(i) : (long)0);
+                        this.mCompanyID = this._mCompanyID = (!pReader.IsDBNull(i) ? pReader.GetInt64(i) : (long)0);
                         break;
                     case "Name":
-                        this.mName = this._mName = (!pReader.IsDBNull(i) ? (string)pReader.GetString(i) : (string)"");
+                        this.mName = this._mName = (!pReader.IsDBNull(i) ? pReader.GetString(i) : (string)"");
                         break;
                     case "Description":
-                        this.mDescription = this._mDescription = (!pReader.IsDBNull(i) ? (string)pReader.GetString(i) : (string)"");
+                        this.mDescription = this._mDescription = (!pReader.IsDBNull(i) ? pReader.GetString(i) : (string)"");
                         break;
                 }
             }

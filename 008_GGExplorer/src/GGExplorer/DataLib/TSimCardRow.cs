@@ -120,10 +120,10 @@ namespace GGExplorer.DataLib
 					case "Number":                    
 						// A DB NULL string becomes "", so a round trip through Update writes ""
 						// back rather than NULL.
-						mNumber = _mNumber = pReader.IsDBNull(i) ? "" : (string)pReader.GetString(i);
+						mNumber = _mNumber = pReader.IsDBNull(i) ? "" : pReader.GetString(i);
 						break;
 					case "Account":                    
-						mAccount = _mAccount = pReader.IsDBNull(i) ? "" : (string)pReader.GetString(i);
+						mAccount = _mAccount = pReader.IsDBNull(i) ? "" : pReader.GetString(i);
 						break;
 					case "Pin1Set":                    
 						mPin1Set = _mPin1Set = (pReader.IsDBNull(i) ? false : pReader.GetBoolean(i));
@@ -132,7 +132,7 @@ namespace GGExplorer.DataLib
 						mPin2Set = _mPin2Set = (pReader.IsDBNull(i) ? false : pReader.GetBoolean(i));
 						break;
 					case "Tarif":                    
-						mTarif = _mTarif = pReader.IsDBNull(i) ? "" : (string)pReader.GetString(i);
+						mTarif = _mTarif = pReader.IsDBNull(i) ? "" : pReader.GetString(i);
 						break;
 					case "ModifyTime":                    
 						// A DB NULL time becomes DateTime.MinValue, and Insert and Update send
@@ -140,16 +140,16 @@ namespace GGExplorer.DataLib
 						mModifyTime = _mModifyTime = pReader.IsDBNull(i) ? DateTime.MinValue : pReader.GetDateTime(i);
 						break;
 					case "Location":                    
-						mLocation = _mLocation = pReader.IsDBNull(i) ? "" : (string)pReader.GetString(i);
+						mLocation = _mLocation = pReader.IsDBNull(i) ? "" : pReader.GetString(i);
 						break;
 					case "Comment":                    
-						mComment = _mComment = pReader.IsDBNull(i) ? "" : (string)pReader.GetString(i);
+						mComment = _mComment = pReader.IsDBNull(i) ? "" : pReader.GetString(i);
 						break;
 					case "Extra":                    
-						mExtra = _mExtra = pReader.IsDBNull(i) ? "" : (string)pReader.GetString(i);
+						mExtra = _mExtra = pReader.IsDBNull(i) ? "" : pReader.GetString(i);
 						break;
 					case "PhoneNumber":                    
-						mPhoneNumber = _mPhoneNumber = pReader.IsDBNull(i) ? "" : (string)pReader.GetString(i);
+						mPhoneNumber = _mPhoneNumber = pReader.IsDBNull(i) ? "" : pReader.GetString(i);
 						break;
 
 				}

@@ -76,27 +76,27 @@ namespace GGExplorer.DataLib
 					case "ID":
 						// A NULL value becomes 0, false or "". Current and original values are set
 						// together, so a freshly read row holds no pending changes.
-						mID =  _mID = pReader.IsDBNull(i) ? (Int64)0 : (Int64)pReader.GetInt64(i);
+						mID =  _mID = pReader.IsDBNull(i) ? (Int64)0 : pReader.GetInt64(i);
 						break;
 					case "Deleted":
-						mDeleted = _mDeleted = pReader.IsDBNull(i) ? false : (Boolean)pReader.GetBoolean(i);
+						mDeleted = _mDeleted = pReader.IsDBNull(i) ? false : pReader.GetBoolean(i);
 						break;
 					case "Revision":
-						mRevision = _mRevision = pReader.IsDBNull(i) ? (Int32) 0 : (Int32)pReader.GetInt32(i);
+						mRevision = _mRevision = pReader.IsDBNull(i) ? (Int32) 0 : pReader.GetInt32(i);
 						break;
 					case "CompanyID":
-						mCompanyID = _mCompanyID = pReader.IsDBNull(i) ? (Int64)0 : (Int64)pReader.GetInt64(i);
+						mCompanyID = _mCompanyID = pReader.IsDBNull(i) ? (Int64)0 : pReader.GetInt64(i);
 						break;
 					case "Name":
-						mName = _mName = pReader.IsDBNull(i) ? "" : (String)pReader.GetString(i);
+						mName = _mName = pReader.IsDBNull(i) ? "" : pReader.GetString(i);
 						break;
 					case "Description":
-						mDescription = _mDescription = pReader.IsDBNull(i) ? "" : (String)pReader.GetString(i);
+						mDescription = _mDescription = pReader.IsDBNull(i) ? "" : pReader.GetString(i);
 						break;
 					case "Permissions":
 						// Permissions is stored as Int64 and cast straight to EGroupPermission.
 						// Bit values with no named member are kept as they are.
-						mPermissions = _mPermissions = (EGroupPermission)(pReader.IsDBNull(i) ? (Int64)0 : (Int64)pReader.GetInt64(i));
+						mPermissions = _mPermissions = (EGroupPermission)(pReader.IsDBNull(i) ? (Int64)0 : pReader.GetInt64(i));
 						break;
 				}
 			}

@@ -61,16 +61,16 @@ namespace GGExplorer.DataLib
 					{
 						// A database NULL becomes 0, false or an empty string, so after a save and
 						// reload NULL and the default value can no longer be told apart.
-						case "ID": mID = _mID = pReader.IsDBNull(i) ? (long)0 : (long)pReader.GetInt64(i); break;
-						case "Deleted": mDeleted = _mDeleted = pReader.IsDBNull(i) ? false : (bool)pReader.GetBoolean(i); break;
-						case "Revision": mRevision = _mRevision = pReader.IsDBNull(i) ? (int)0 : (int)pReader.GetInt32(i); break;
-						case "CompanyID": mCompanyID = _mCompanyID = pReader.IsDBNull(i) ? (long)0 : (long)pReader.GetInt64(i); break;
-						case "Name": mName = _mName = pReader.IsDBNull(i) ? "" : (string)pReader.GetString(i); break;
-						case "Description": mDescription = _mDescription = pReader.IsDBNull(i) ? "" : (string)pReader.GetString(i); break;
-						case "PolygonTxt": mPolygonTxt = _mPolygonTxt = pReader.IsDBNull(i) ? "" : (string)pReader.GetString(i); break;
-						case "GroupID": mGroupID = _mGroupID = pReader.IsDBNull(i) ? (long)0 : (long)pReader.GetInt64(i); break;
-						case "Color": mColor = _mColor = pReader.IsDBNull(i) ? (int)0 : (int)pReader.GetInt32(i); break;
-						case "Approved": mApproved = _mApproved = pReader.IsDBNull(i) ? false : (bool)pReader.GetBoolean(i); break;
+						case "ID": mID = _mID = pReader.IsDBNull(i) ? (long)0 : pReader.GetInt64(i); break;
+						case "Deleted": mDeleted = _mDeleted = pReader.IsDBNull(i) ? false : pReader.GetBoolean(i); break;
+						case "Revision": mRevision = _mRevision = pReader.IsDBNull(i) ? (int)0 : pReader.GetInt32(i); break;
+						case "CompanyID": mCompanyID = _mCompanyID = pReader.IsDBNull(i) ? (long)0 : pReader.GetInt64(i); break;
+						case "Name": mName = _mName = pReader.IsDBNull(i) ? "" : pReader.GetString(i); break;
+						case "Description": mDescription = _mDescription = pReader.IsDBNull(i) ? "" : pReader.GetString(i); break;
+						case "PolygonTxt": mPolygonTxt = _mPolygonTxt = pReader.IsDBNull(i) ? "" : pReader.GetString(i); break;
+						case "GroupID": mGroupID = _mGroupID = pReader.IsDBNull(i) ? (long)0 : pReader.GetInt64(i); break;
+						case "Color": mColor = _mColor = pReader.IsDBNull(i) ? (int)0 : pReader.GetInt32(i); break;
+						case "Approved": mApproved = _mApproved = pReader.IsDBNull(i) ? false : pReader.GetBoolean(i); break;
 					}
 				}
 				// Set last so that the row counts as freshly loaded even though field assignments

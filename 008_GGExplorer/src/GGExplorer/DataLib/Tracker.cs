@@ -64,20 +64,20 @@ namespace GGExplorer.DataLib {
                 switch (pReader.GetName(_fieldCount)) {
                     // A database NULL becomes 0, false or an empty string, so a stored NULL cannot
                     // be told apart from those values after loading.
-                    case "ID": mID = _mID = pReader.IsDBNull(_fieldCount) ? (long)0 : (long)pReader.GetInt64(_fieldCount); break;
-                    case "Deleted": mDeleted = _mDeleted = pReader.IsDBNull(_fieldCount) ? false : (bool)pReader.GetBoolean(_fieldCount); break;
-                    case "Revision": mRevision = _mRevision = pReader.IsDBNull(_fieldCount) ? (int)0 : (int)pReader.GetInt32(_fieldCount); break;
-                    case "CompanyID": mCompanyID = _mCompanyID = pReader.IsDBNull(_fieldCount) ? (long)0 : (long)pReader.GetInt64(_fieldCount); break;
-                    case "IMEI": mIMEI = _mIMEI = pReader.IsDBNull(_fieldCount) ? (long)0 : (long)pReader.GetInt64(_fieldCount); break;
-                    case "Phone": mPhone = _mPhone = pReader.IsDBNull(_fieldCount) ? (long)0 : (long)pReader.GetInt64(_fieldCount); break;
-                    case "Settings": mSettings = _mSettings = pReader.IsDBNull(_fieldCount) ? "" : (string)pReader.GetString(_fieldCount); break;
-                    case "Blocked": mBlocked = _mBlocked = pReader.IsDBNull(_fieldCount) ? false : (bool)pReader.GetBoolean(_fieldCount); break;
+                    case "ID": mID = _mID = pReader.IsDBNull(_fieldCount) ? (long)0 : pReader.GetInt64(_fieldCount); break;
+                    case "Deleted": mDeleted = _mDeleted = pReader.IsDBNull(_fieldCount) ? false : pReader.GetBoolean(_fieldCount); break;
+                    case "Revision": mRevision = _mRevision = pReader.IsDBNull(_fieldCount) ? (int)0 : pReader.GetInt32(_fieldCount); break;
+                    case "CompanyID": mCompanyID = _mCompanyID = pReader.IsDBNull(_fieldCount) ? (long)0 : pReader.GetInt64(_fieldCount); break;
+                    case "IMEI": mIMEI = _mIMEI = pReader.IsDBNull(_fieldCount) ? (long)0 : pReader.GetInt64(_fieldCount); break;
+                    case "Phone": mPhone = _mPhone = pReader.IsDBNull(_fieldCount) ? (long)0 : pReader.GetInt64(_fieldCount); break;
+                    case "Settings": mSettings = _mSettings = pReader.IsDBNull(_fieldCount) ? "" : pReader.GetString(_fieldCount); break;
+                    case "Blocked": mBlocked = _mBlocked = pReader.IsDBNull(_fieldCount) ? false : pReader.GetBoolean(_fieldCount); break;
                     // The byte is cast to ETrackerFace without a range check, so an undefined byte
                     // gives an enum value with no named member.
-                    case "TrackerFace": mTrackerFace = _mTrackerFace = (ETrackerFace)(pReader.IsDBNull(_fieldCount) ? (byte)0 : (byte)pReader.GetByte(_fieldCount)); break;
-                    case "SerialNumber": mSerialNumber = _mSerialNumber = pReader.IsDBNull(_fieldCount) ? "" : (string)pReader.GetString(_fieldCount); break;
-                    case "TransportID": mTransportID = _mTransportID = pReader.IsDBNull(_fieldCount) ? (long)0 : (long)pReader.GetInt64(_fieldCount); break;
-                    case "DeviceID": mDeviceID = _mDeviceID = pReader.IsDBNull(_fieldCount) ? (int)0 : (int)pReader.GetInt32(_fieldCount); break;
+                    case "TrackerFace": mTrackerFace = _mTrackerFace = (ETrackerFace)(pReader.IsDBNull(_fieldCount) ? (byte)0 : pReader.GetByte(_fieldCount)); break;
+                    case "SerialNumber": mSerialNumber = _mSerialNumber = pReader.IsDBNull(_fieldCount) ? "" : pReader.GetString(_fieldCount); break;
+                    case "TransportID": mTransportID = _mTransportID = pReader.IsDBNull(_fieldCount) ? (long)0 : pReader.GetInt64(_fieldCount); break;
+                    case "DeviceID": mDeviceID = _mDeviceID = pReader.IsDBNull(_fieldCount) ? (int)0 : pReader.GetInt32(_fieldCount); break;
                 }
             }
             // Set last, after all fields are read, so the property setters' Modify calls never run
