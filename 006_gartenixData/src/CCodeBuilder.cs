@@ -134,7 +134,7 @@ namespace gartenix.Data
         WriteComment(pOut,8,e.Description);
 				// The description is escaped for the attribute string. Only WriteComment
 				// replaces double quotes with single quotes.
-				pOut.WriteLine("        [Description(\"" + e.Description.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\")]");
+				pOut.WriteLine("        [Description(\"" + EscapeString(e.Description) + "\")]");
 				if(!string.IsNullOrEmpty(e.Group))
 				{
 					pOut.WriteLine("        [Category(\"" + e.Group + "\")]");
@@ -416,7 +416,7 @@ namespace gartenix.Data
 			pOut.WriteLine("        public static readonly ReadOnlyCollection<CColumnSchema> ColumnsDescription = new ReadOnlyCollection<CColumnSchema>(new CColumnSchema[] {");
 			foreach(CColumnSchema col in tab.Columns)
 			{
-        pOut.Write("            new CColumnSchema(\"" + col.Name + "\", EDataBaseTypes." + col.Type + ", \"" + col.Description.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\", " + col.AllowNull.ToString().ToLower() + ", " + col.AutoIncrement.ToString().ToLower() + ", " + col.AutoIncrementStart + ", " + col.AutoIncrementStep + ", " + col.CodeIndexed.ToString().ToLower() + ", " + col.ColumnWidth + ", " + col.DataBaseIndexed.ToString().ToLower() + ", \"" + col.ForeignColumn + "\", \"" + col.ForeignTable + "\", \"" + col.Group + "\", " + col.Primary.ToString().ToLower() + ", " + col.ReadOnly.ToString().ToLower() + ", " + col.Unique.ToString().ToLower() + ", " + col.Visible.ToString().ToLower() + ", \"" + col.EnumType + "\", EColumnAccessModifier." + col.AccessModifier + ", EColumnAccessModifier." + col.SetterAccessModifier + ")");
+        pOut.Write("            new CColumnSchema(\"" + col.Name + "\", EDataBaseTypes." + col.Type + ", \"" + EscapeString(col.Description) + "\", " + col.AllowNull.ToString().ToLower() + ", " + col.AutoIncrement.ToString().ToLower() + ", " + col.AutoIncrementStart + ", " + col.AutoIncrementStep + ", " + col.CodeIndexed.ToString().ToLower() + ", " + col.ColumnWidth + ", " + col.DataBaseIndexed.ToString().ToLower() + ", \"" + col.ForeignColumn + "\", \"" + col.ForeignTable + "\", \"" + col.Group + "\", " + col.Primary.ToString().ToLower() + ", " + col.ReadOnly.ToString().ToLower() + ", " + col.Unique.ToString().ToLower() + ", " + col.Visible.ToString().ToLower() + ", \"" + col.EnumType + "\", EColumnAccessModifier." + col.AccessModifier + ", EColumnAccessModifier." + col.SetterAccessModifier + ")");
         if (col == tab.Columns[tab.Columns.Count - 1])
           pOut.WriteLine("  });");
         else
@@ -944,13 +944,15 @@ namespace gartenix.Data
 				pOut.Write("        public static " + GetProcReturn(pr) + " " + pr.Name + "(IDataConnection pConn");
 				// With no parameters, the connection-taking signature ends right after pConn, so
 				// no trailing comma is produced.
-				pOut.WriteLine(GetPrototypeParams(pr).Length == 0 ? ")" : ", " + GetPrototypeParams(pr) + ")");
+				string lPrototypeParams = GetPrototypeParams(pr);
+				pOut.WriteLine(lPrototypeParams.Length == 0 ? ")" : ", " + lPrototypeParams + ")");
 				pOut.WriteLine("        {");
         if (pr.Return == "void")
           pOut.Write("            " + mDataSchema.DataBaseName + "." + pr.Name + "(");
         else
           pOut.Write("            return " + mDataSchema.DataBaseName + "." + pr.Name + "(");
-				pOut.WriteLine(GetCallParams(pr).Length == 0 ? "pConn);" : "pConn, " + GetCallParams(pr) + ");");
+				string lCallParams = GetCallParams(pr);
+				pOut.WriteLine(lCallParams.Length == 0 ? "pConn);" : "pConn, " + lCallParams + ");");
 				pOut.WriteLine("        }");
 
 				WriteProcComment(pOut, 8, pr, false);
@@ -960,13 +962,13 @@ namespace gartenix.Data
 					pOut.WriteLine("        [DataObjectMethod(DataObjectMethodType.Update)]");	
 				if(pr.Name == tab.Name + "Delete")
 					pOut.WriteLine("        [DataObjectMethod(DataObjectMethodType.Delete)]");
-				pOut.WriteLine("        public static " + GetProcReturn(pr) + " " + pr.Name + "(" + GetPrototypeParams(pr) + ")");
+				pOut.WriteLine("        public static " + GetProcReturn(pr) + " " + pr.Name + "(" + lPrototypeParams + ")");
 				pOut.WriteLine("        {");
         if (pr.Return == "void")
           pOut.Write("            " + mDataSchema.DataBaseName + "." + pr.Name + "(");
         else
           pOut.Write("            return " + mDataSchema.DataBaseName + "." + pr.Name + "(");
-				pOut.WriteLine(GetCallParams(pr) + ");");
+				pOut.WriteLine(lCallParams + ");");
 				pOut.WriteLine("        }");
 			}
 			// метод для выбора с db
@@ -1049,6 +1051,14 @@ namespace gartenix.Data
 				default:
 					return "public";
 			}
+		}
+
+		/// <summary>
+		/// Escapes backslashes and double quotes so the text can stand inside a generated string literal.
+		/// </summary>
+		private static string EscapeString(string pText)
+		{
+			return pText.Replace("\\", "\\\\").Replace("\"", "\\\"");
 		}
 
 		/// <summary>
