@@ -144,16 +144,15 @@ namespace GGExplorer.Client.BusinessLogic
         public override void CheckFields(ETableAction pAction)
         {
             Name = CheckName(Name, "Назва", false, "Name");
-            // Names must be unique within one group; the service itself is skipped.
+            // The cached group is dropped so the checks below use the current GroupID.
             mGroup = null;
+            // Names must be unique within one group; the service itself is skipped.
             foreach (var serv in GGService.GetByGroup(Group))
             {
                 if (serv.ID == ID) { continue; } // это же самый сервис
                 if (Name == serv.Name) { throw new Exception(string.Format("Назва '{0}' вже використовується у рамках цього агента. Виберіть іншу назву", Name)); }
             }
 
-            // The cached group is dropped so the checks below use the current GroupID.
-            mGroup = null;
             if (Group == null) { throw new Exception("Сервіси обов'язково повинен мати агента!"); }
             if (DependOn != null && DependOn.Group != Group) { throw new Exception("Залежні сервіс повинні належати одному агенту!"); }
             // Services are always stored without a company.
