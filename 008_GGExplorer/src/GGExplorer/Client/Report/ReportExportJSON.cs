@@ -220,8 +220,8 @@ namespace GGExplorer.Client.Report
 
         /// <summary>
         /// Delta-encodes the track: every point carries "t", and other fields appear only when they
-        /// differ from the previous point beyond a threshold, so a reader must carry the last value
-        /// forward.
+        /// differ beyond a threshold from the value last written for that field, so a reader must
+        /// carry the last value forward.
         /// </summary>
         private JToken ExportData()
         {
