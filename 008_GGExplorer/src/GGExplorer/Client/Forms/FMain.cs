@@ -808,14 +808,7 @@ namespace GGExplorer.Client.Forms
                         mapRenvaLin.RestoreMapView();
                     InitBarLocation();
                     Text = "GG-Explorer - " + GGCompany.Selected.DisplayName;
-                    switch (UpdateManager.Instance.State)
-                    {
-                        case EUpdateManagerState.NeedUpdate:
-                        case EUpdateManagerState.NoUpdate:
-                        default:
-                            tmrUpdateCheck.Start();
-                            break;
-                    }
+                    tmrUpdateCheck.Start();
                     break;
                 case 1:
                     if (!string.IsNullOrEmpty(GGUser.Current.GuiSettings.LastAccordionFilter))
