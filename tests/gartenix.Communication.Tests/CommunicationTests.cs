@@ -131,6 +131,21 @@ namespace gartenix.Communication.Tests
 		}
 
 		[Fact]
+		public void A_request_waiting_behind_one_that_times_out_ends()
+		{
+			var client = new TestClient(StartServer(false));
+			Assert.Equal(5, client.Call("Add", 2, 3));
+			RpcRequest<int> slow = client.Request<int>("Sleep", 1500), waiting = client.Request<int>("Add", 2, 3);
+			var done = new ManualResetEvent(false);
+			waiting.Completed += r => done.Set();
+			slow.StartAsync();
+			Thread.Sleep(200);
+			waiting.StartAsync();
+			Assert.True(done.WaitOne(5000));
+			Assert.Equal(ECommRequestState.Error, waiting.State);
+		}
+
+		[Fact]
 		public void Http_face_starts_again_after_a_stop()
 		{
 			CommConfig http = StartServer(true);

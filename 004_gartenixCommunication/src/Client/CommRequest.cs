@@ -391,31 +391,42 @@ namespace gartenix.Communication.Client {
             ICommBackend lNewBackend;
             State = ECommRequestState.WaitLock;
             lNewBackend = pBackend.LockConnection();
-            State = ECommRequestState.Connecting;
-            lNewBackend.RequestConnect();
-            State = ECommRequestState.Sending;
-            byte[] lReq = BaseStreamOperations.Serialize(pRequest, Formatter, Compressor, Encryptor);
-            BytesToSend = lReq.Length;
-            lNewBackend.SendRequest(lReq);
-            State = ECommRequestState.WaitResponse;
-            BytesToReceive = lNewBackend.WaitResponse();
-            if (BytesToReceive == 0)
+            try
             {
-                throw new Exception("Zero-sized reply. Disconnecting");
+                State = ECommRequestState.Connecting;
+                lNewBackend.RequestConnect();
+                State = ECommRequestState.Sending;
+                byte[] lReq = BaseStreamOperations.Serialize(pRequest, Formatter, Compressor, Encryptor);
+                BytesToSend = lReq.Length;
+                lNewBackend.SendRequest(lReq);
+                State = ECommRequestState.WaitResponse;
+                BytesToReceive = lNewBackend.WaitResponse();
+                if (BytesToReceive == 0)
+                {
+                    throw new Exception("Zero-sized reply. Disconnecting");
+                }
+                State = ECommRequestState.Receiving;
+                lReq = lNewBackend.ReceiveResponse(BytesToReceive);
+                if (BytesReceived == 0)
+                {
+                    mAbsRecvBytes = lNewBackend.BytesRecv;
+                }
+                if (BytesSent == 0)
+                {
+                    mAbsSentBytes = lNewBackend.BytesSent;
+                }
+                Response = (TResponse)BaseStreamOperations.Deserialize(lReq, Formatter, Compressor, Encryptor);
+                lNewBackend.RequestDisconnect();
             }
-            State = ECommRequestState.Receiving;
-            lReq = lNewBackend.ReceiveResponse(BytesToReceive);
-            if (BytesReceived == 0)
+            catch
             {
-                mAbsRecvBytes = lNewBackend.BytesRecv;
+                lNewBackend.Disconnect();
+                throw;
             }
-            if (BytesSent == 0)
+            finally
             {
-                mAbsSentBytes = lNewBackend.BytesSent;
+                pBackend.ReleaseLock();
             }
-            Response = (TResponse)BaseStreamOperations.Deserialize(lReq, Formatter, Compressor, Encryptor);
-            lNewBackend.RequestDisconnect();
-            pBackend.ReleaseLock();
             State = ECommRequestState.Completed;
         }
 
