@@ -162,6 +162,9 @@ namespace gartenix.Communication.Tests
 			var client = new TestClient(busy, idle);
 			Assert.Equal(5, client.Call("Add", 2, 3));
 			Assert.Equal(idle.Port, client.Backend.Config.Port);
+			for (int i = 0; i < 50 && mServers[0].Sessions.Count > 0; i++)
+				Thread.Sleep(100);
+			Assert.Equal(0, mServers[0].Sessions.Count);
 		}
 
 		[Fact]

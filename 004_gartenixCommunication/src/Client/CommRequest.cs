@@ -167,6 +167,13 @@ namespace gartenix.Communication.Client {
             State = ECommRequestState.Connecting;
             ConnectToAllServers (pConfig);
             SelectMinLoadServer (mConnectingBackends);
+            foreach (ICommBackend pBackend in mConnectingBackends)
+            {
+                if (pBackend != Backend)
+                {
+                    pBackend.Dispose();
+                }
+            }
             mConnectingBackends = null;
             OnBackendSelected (Backend);
             State = ECommRequestState.Connected;
