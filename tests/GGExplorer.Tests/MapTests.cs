@@ -181,6 +181,44 @@ namespace GGExplorer.Tests
 		}
 
 		/// <summary>
+		/// A point clicked closer to the one before than the measure spaces its dots gets no dot
+		/// of its own, yet the line through it counts in full, as drawn, at any zoom.
+		/// </summary>
+		[Fact]
+		public void DistanceMeasureCountsAPointTooCloseForADotOfItsOwn()
+		{
+			MapBase map = FMain.Instance.CurrentMap;
+			VDistanceMeasure measure = new VDistanceMeasure();
+			measure.StartEdit(null, true);
+			Vector2F a = Mercator(50.45f, 30.45f), c = Mercator(50.45f, 30.60f);
+			Vector2F b = map.PixelToDegree(map.DegreeToPixel(a) - new Vector2F(0, 10)); // ten pixels above a
+			foreach (Vector2F point in new[] { a, b, c })
+				measure.OnMouseClick(new MapMouseEventArgs(point, map.DegreeToPixel(point), MouseButtons.Left));
+			ProgramStart.WaitFor(() => measure.Distance > 0);
+			Assert.Equal((GeoTools.GetMeterDistance(a, b) + GeoTools.GetMeterDistance(b, c)) / 1000, measure.Distance / 1000, 2);
+			Application.OpenForms.OfType<FTravelCost>().Single().Close();
+		}
+
+		/// <summary>
+		/// The route window's ruler, too, counts a point clicked too close for a marker of its own
+		/// in full.
+		/// </summary>
+		[Fact]
+		public void RouteRulerCountsAPointTooCloseForAMarkerOfItsOwn()
+		{
+			MapBase map = FMain.Instance.CurrentMap;
+			VVisicomRoute route = new VVisicomRoute();
+			route.StartEdit(null, true);
+			Vector2F a = Mercator(50.45f, 30.45f), c = Mercator(50.45f, 30.60f);
+			Vector2F b = map.PixelToDegree(map.DegreeToPixel(a) - new Vector2F(0, 10)); // ten pixels above a
+			foreach (Vector2F point in new[] { a, b, c })
+				route.OnMouseClick(new MapMouseEventArgs(point, map.DegreeToPixel(point), MouseButtons.Left));
+			ProgramStart.WaitFor(() => route.Distance > 0);
+			Assert.Equal((GeoTools.GetMeterDistance(a, b) + GeoTools.GetMeterDistance(b, c)) / 1000, route.Distance / 1000, 2);
+			Application.OpenForms.OfType<FVisicomRoute>().Single().Close();
+		}
+
+		/// <summary>
 		/// A vehicle's tracker, loaded as the main window's start loads them once the user is in,
 		/// is drawn on the map at the last position that comes for it.
 		/// </summary>

@@ -101,11 +101,13 @@ namespace GGExplorer.Client.Map
                 {
                     Vector2F point = this.mRuler[i];
                     Vector2F pixel = currentMap.DegreeToPixel(point);
-                    // Middle points closer than 16 pixels on screen to the last drawn point are
-                    // skipped. Their distance is then counted from the last drawn point, so the
-                    // total follows the drawn dots, not every vertex.
+                    // Middle points closer than 16 pixels on screen to the last drawn point get no
+                    // dot or label, but their segments are counted, so the total follows every
+                    // vertex at any zoom.
                     if (((i != 0) && (i != (this.mRuler.Count - 1))) && ((pixel - lastPixel).Length() < 16f))
                     {
+                        distance += (float) GeoTools.GetMeterDistance(lastPoint, point, 0f, true);
+                        lastPoint = point;
                         continue;
                     }
                     currentMap.DrawBitmap(point, MapSkin.Current.DistMeasureDotImage, this.Alpha, true);

@@ -96,21 +96,23 @@ namespace GGExplorer.Client.Map
                 var v = Ruler[i];
                 // Marker
                 var px = m.DegreeToPixel(v);
-                // Interior points closer than 16 px to the last drawn point are skipped entirely,
-                // so the marker, label and their length are not added. The first and last points
-                // are always drawn. The bitwise & evaluates both sides, which is harmless for
-                // bools.
+                // Interior points closer than 16 px to the last drawn point get no marker or
+                // label, but their length is added. The first and last points are always drawn.
+                // The bitwise & evaluates both sides, which is harmless for bools.
                 if (i != 0 & i != imax - 1)
                     if ((px - pxPrev).Length() < 16)
+                    {
+                        dt += (float)GGExplorer.Common.GeoTools.GetMeterDistance(prev, v, 0, true);
+                        prev = v;
                         continue;
+                    }
                 m.DrawBitmap(v, MapSkin.Current.DistMeasureDotImage, Alpha, true);
 
                 // Distance
                 if (!prev.IsEmpty)
                 {
-                    // Distance is measured from the last drawn point, not the last ruler point.
-                    // Because of this, skipped points shorten the total to the chord between the
-                    // drawn neighbours.
+                    // Distance is measured from the last ruler point, which a skipped point also
+                    // moves on, so the total follows every vertex at any zoom.
                     d = (float)GGExplorer.Common.GeoTools.GetMeterDistance(prev, v, 0, true);
                     dt += d;
                 }
