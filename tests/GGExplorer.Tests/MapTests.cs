@@ -125,6 +125,37 @@ namespace GGExplorer.Tests
 		}
 
 		/// <summary>
+		/// A pan of the main window's map whose ticks come late, as when the window is held up,
+		/// ends short of its target and pans on from where it stopped; at the end the map is back
+		/// at the zoom it had before the pan.
+		/// </summary>
+		[Fact]
+		public void PanThatEndsShortOfItsTargetKeepsTheZoomItStartedAt()
+		{
+			MapBase map = FMain.Instance.CurrentMap;
+			var pan = (System.Windows.Forms.Timer)typeof(MapBase).GetField("mMoveTimer", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(map);
+			ProgramStart.WaitFor(() => !pan.Enabled); // a pan that another case started
+			Vector2F centre = map.CenterCoord, end = Mercator(50.50f, 30.65f);
+			float zoom = map.Zoom, moveTime = GGUser.Current.GuiSettings.MapMoveTime;
+			GGUser.Current.GuiSettings.MapMoveTime = 0;
+			map.CenterMap(Mercator(50.40f, 30.45f));
+			map.Zoom = 0.6f;
+			Pump(0.2);
+			GGUser.Current.GuiSettings.MapMoveTime = 1;
+			map.CenterMap(end);
+			Pump(0.5);
+			// The window is held up past the pan's end, so its next tick finds the map halfway.
+			System.Threading.Thread.Sleep(1000);
+			ProgramStart.WaitFor(() => !pan.Enabled);
+			Assert.True((end - map.CenterCoord).Length() < 0.005, "centre " + map.CenterCoord); // the pan's snap distance
+			Assert.Equal(0.6f, map.Zoom, 3);
+			GGUser.Current.GuiSettings.MapMoveTime = 0;
+			map.Zoom = zoom;
+			map.CenterMap(centre);
+			GGUser.Current.GuiSettings.MapMoveTime = moveTime;
+		}
+
+		/// <summary>
 		/// The search that the tools menu opens finds the road by a part of its name on the main
 		/// window's map, and choosing the result puts the cursor on the road.
 		/// </summary>
@@ -267,6 +298,13 @@ namespace GGExplorer.Tests
 			while (DateTime.Now < end)
 				Application.DoEvents();
 			return pMap.TakeScreenShot();
+		}
+
+		static void Pump(double pSeconds)
+		{
+			DateTime end = DateTime.Now.AddSeconds(pSeconds);
+			while (DateTime.Now < end)
+				Application.DoEvents();
 		}
 
 		static Color Pixel(Bitmap pFrame, WGGMap pMap, Vector2F pPoint)

@@ -283,13 +283,14 @@ namespace GGExplorer.Client.Map
         mMoveTimer.Stop();
 
         // Near enough snaps to the target; otherwise a new animated pan starts from where the map
-        // ended up.
+        // ended up, back at the starting zoom so that the new pan takes it as its own.
         if ((CenterCoord - mMoveEndVector).Length() < 0.005)
         {
           CenterDotOnScreen(mMoveEndVector);
         }
         else
         {
+          Zoom = mMoveInitZoom;
           CenterMap(mMoveEndVector);
         }
         Zoom = mMoveInitZoom;
