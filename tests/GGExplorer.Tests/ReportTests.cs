@@ -378,6 +378,36 @@ namespace GGExplorer.Tests
 		}
 
 		/// <summary>
+		/// Two motohour sensors on channels the track doesn't give count no engine hours, and the
+		/// report of the spent fuel still completes, with no rate per engine hour.
+		/// </summary>
+		[Fact]
+		public void ReportWithTwoMotohourSensorsWithoutHoursCompletes()
+		{
+			TransportConfig config = GGTransport.GetByID(ReportTrack.TransportID).Config;
+			for (int i = 1; i <= 2; i++)
+			{
+				config.SensorAdc[i].Enabled = true;
+				config.SensorAdc[i].SensorType = EAdcSensorType.Motohour;
+			}
+			try
+			{
+				ReportResult report = BuildReport();
+				Assert.Equal(1.02f, report.FuelDepletion, 2);
+				Assert.Equal(TimeSpan.Zero, report.EngineWorktime[config.SensorAdc[2]]);
+				Assert.True(float.IsNaN(report.FuelDepletionPerHour));
+			}
+			finally
+			{
+				for (int i = 1; i <= 2; i++)
+				{
+					config.SensorAdc[i].Enabled = false;
+					config.SensorAdc[i].SensorType = EAdcSensorType.Generic;
+				}
+			}
+		}
+
+		/// <summary>
 		/// An edge report opened again from the previous reports and composed unchanged shows the
 		/// vehicle at the moment it was asked for, not an hour before.
 		/// </summary>

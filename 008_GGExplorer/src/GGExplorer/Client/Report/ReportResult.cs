@@ -85,7 +85,7 @@ namespace GGExplorer.Client.Report
       public List<Halt> Halts = new List<Halt>();
     }
 
-    private AutoResetEvent mEngineHoursReady = new AutoResetEvent(false);
+    private ManualResetEvent mEngineHoursReady = new ManualResetEvent(false);
     private bool mPathVisibleReal = true;
 
     public ReportResult(GGReport pReportRequest)
@@ -837,9 +837,10 @@ namespace GGExplorer.Client.Report
       }
       finally
       {
-        // This is set a second time in the finally block so that CalcThreadProc1 never waits
-        // forever on an error or abort that happens before the earlier Set call.
+        // Both events are set in the finally block too, so that CalcThreadProc1 never waits
+        // forever on an error or abort that happens before the earlier Set calls.
         mHaltsCalcFinished.Set(); // даже в случае аборта или ошибки запускаем CalcFuelDepletion
+        mEngineHoursReady.Set();
       }
     }
 
