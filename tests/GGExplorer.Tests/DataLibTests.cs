@@ -378,5 +378,18 @@ namespace GGExplorer.Tests
 			Assert.StartsWith("CREATE TABLE 'C_03_24.dbf' (Date DateTime, DocNumber Char(254), Paid Char(5), Code Char(254), Count Numeric(3,0), Price Numeric(15,5));\n",
 				(string)vGetQuery.Invoke(null, new object[] { vBills, "C_03_24.dbf" }));
 		}
+
+		/// <summary>
+		/// A month in which no company has an agent gives no bill to export, and no table is made.
+		/// </summary>
+		[Fact]
+		public void DbfExportOfNoBillsMakesNoTable()
+		{
+			string vPath = Path.Combine(Path.GetTempPath(), "C_03_24.dbf");
+
+			DbfCreator<Bill>.Create(new List<Bill>(), vPath);
+
+			Assert.False(File.Exists(vPath));
+		}
 	}
 }

@@ -76,13 +76,13 @@ namespace ListToDBF
         }
 
         /// <summary>
-        /// Creates a FoxPro table and fills it with the records. A null list does nothing. With no
-        /// connection string, filePath serves both as SourceDB and as the table name, and text is
-        /// sent through code page 1251.
+        /// Creates a FoxPro table and fills it with the records. A null or empty list does nothing,
+        /// since the columns come from the records. With no connection string, filePath serves both
+        /// as SourceDB and as the table name, and text is sent through code page 1251.
         /// </summary>
         public static void Create(List<T> billList, string filePath, string connString)
         {
-            if (billList != null)
+            if (billList != null && billList.Count > 0)
             {
                 string cString = string.Empty;
                 if (string.IsNullOrEmpty(connString))
