@@ -5,12 +5,18 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
+using System.Security.Cryptography;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using gartenix.Communication.Client;
+using gartenix.Communication.RPC;
 using gartenix.Communication.Server;
+using gartenix.Communication.Server.Faces;
 using gartenix.Core;
+using gartenix.Core.Compression;
+using gartenix.Core.Formatters;
 using gartenix.Data;
 using GGExplorer.Client;
 using GGExplorer.Client.BusinessLogic;
@@ -114,6 +120,38 @@ namespace GGExplorer.Server.Tests
 			mRoot.Invoke((Action)Application.ExitThread);
 			Assert.True(mThread.Join(20000));
 		}
+	}
+
+	/// <summary>
+	/// A server that answers the client's request for a session key and keeps the key it was sent.
+	/// </summary>
+	public class KeyProbe : RpcSession
+	{
+		public static byte[] Received;
+
+		public KeyProbe(ISessionBack pBack) : base(pBack)
+		{
+			Serializer = new CaldavoBinFormatter();
+			Compressor = new LzmaCompression();
+		}
+
+		[SharedMethod]
+		public byte[] GetSessionKey(byte[] pKey)
+		{
+			Received = pKey;
+			using (var lRsa = new RSACryptoServiceProvider())
+			{
+				lRsa.ImportCspBlob(pKey);
+				return lRsa.Encrypt(new byte[32], false);
+			}
+		}
+
+		protected override Exception OnPreMethodCall(string pMethod) => null;
+		protected override void OnPostMethodCall(string pMethod) { }
+		protected override void OnResponseSent(string pMethodName, Stopwatch pTime, Stopwatch pNetworkTime, Stopwatch pUserTime, int pDataSize) { }
+		protected override void OnDisconnected() { }
+		protected override bool OnConnected() => true;
+		protected override void OnError(Exception pError) { }
 	}
 
 	public class ServerTests : IClassFixture<StandIn>
@@ -577,6 +615,40 @@ namespace GGExplorer.Server.Tests
 				Assert.Equal(new[] { lReport.Request.TransportSingle }, ((WReportTransportList)lRequest.Controls.Find("pnlTransportList", true)[0]).SelectedTransport);
 				lRequest.Close();
 			}));
+		}
+
+		/// <summary>
+		/// The session key is asked for with the client's public key alone, so that only the
+		/// client can read the key that comes back.
+		/// </summary>
+		[Fact]
+		public void SessionKeyIsAskedForWithThePublicKeyAlone()
+		{
+			var lListener = new TcpListener(IPAddress.Loopback, 0);
+			lListener.Start();
+			int lPort = ((IPEndPoint)lListener.LocalEndpoint).Port;
+			lListener.Stop();
+			var lServer = new CommServer<KeyProbe>();
+			lServer.RegisterServerFace(new TcpSerialFace(new IPEndPoint(IPAddress.Loopback, lPort), Program.MagicNumber, 0, TimeSpan.MinValue));
+			lServer.Start();
+			try
+			{
+				var lBackend = new TcpSerialBackend();
+				lBackend.Connect(new CommConfig { Host = "127.0.0.1", Port = lPort, MagicNumber = Program.MagicNumber, TimeoutConnect = 2000, TimeoutRead = 2000, TimeoutRequest = 2000 });
+				for (int i = 0; i < 40 && lBackend.State != ECommBackendState.Connected; i++)
+					Thread.Sleep(50);
+				var lClient = (GGNetwork)Activator.CreateInstance(typeof(GGNetwork), true);
+				typeof(GGNetwork).GetMethod("SetChannelEncryption", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lClient, new object[] { lBackend });
+				using (var lRsa = new RSACryptoServiceProvider())
+				{
+					lRsa.ImportCspBlob(KeyProbe.Received);
+					Assert.True(lRsa.PublicOnly);
+				}
+			}
+			finally
+			{
+				lServer.Stop(true);
+			}
 		}
 	}
 }

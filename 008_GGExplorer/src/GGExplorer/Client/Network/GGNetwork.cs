@@ -131,7 +131,7 @@ namespace GGExplorer.Client.Network
             byte[] lPublicKey;
             byte[] lPrivateKey;
             lRSA.GenerateKeys(out lPrivateKey, out lPublicKey, 1024);
-            byte[] lSessionKey = InvokeOnBackend<byte[]>(pBackend, "GetSessionKey", lPrivateKey).Start();
+            byte[] lSessionKey = InvokeOnBackend<byte[]>(pBackend, "GetSessionKey", lPublicKey).Start();
             lSessionKey = lRSA.DecryptBlock(lSessionKey);
             mEncryptor = new CXorEncryption(lSessionKey);
         }
