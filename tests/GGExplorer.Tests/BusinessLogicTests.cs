@@ -119,6 +119,29 @@ namespace GGExplorer.Tests
 			Assert.True(GGUser.Current.Can(EGroupPermission.Login | EGroupPermission.LoadMaps));
 		}
 
+		/// <summary>
+		/// A user who may edit user groups makes a group with a right of his own and one he lacks,
+		/// as the group editor saves it.
+		/// </summary>
+		[Fact]
+		public void GroupWithARightTheUserLacksIsNotSaved()
+		{
+			AddGroup(102, CompanyID, "Kadry", EGroupPermission.Login | EGroupPermission.LoadMaps | EGroupPermission.UserGroupEdit);
+			AddUser(302, CompanyID, 102, "kadry", DateTime.Now.AddYears(1));
+			SaveSettings();
+			LogIn("kadry");
+			try
+			{
+				GGUserGroup vGroup = new GGUserGroup(GGCompany.Selected) { Name = "Wide", Description = "", Permissions = EGroupPermission.Login | EGroupPermission.CompanyChange };
+				Assert.Throws<Exception>(() => vGroup.Save());
+			}
+			finally
+			{
+				SaveSettings();
+				LogIn("admin");
+			}
+		}
+
 		[Fact]
 		public void ServerRowReplacesTheCachedRowInPlace()
 		{

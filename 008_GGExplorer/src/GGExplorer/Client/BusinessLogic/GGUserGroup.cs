@@ -194,9 +194,9 @@ namespace GGExplorer.Client.BusinessLogic
 
         private Boolean IsGreaterThan(EGroupPermission pPermission)
         {
-            // This is true only for a strict superset. Equal sets are not greater, and {A,B} and
-            // {A,C} are not greater than each other.
-            return (mRow.Permissions != pPermission) && ((mRow.Permissions | pPermission) == mRow.Permissions);
+            // This is true when this set holds any right outside pPermission. Equal sets and
+            // subsets are not greater, while {A,C} is greater than {A,B} and {A,B} than {A,C}.
+            return ((mRow.Permissions | pPermission) != pPermission);
         }
 
         public static ReadOnlyCollection<GGUserGroup> GetByCompany(GGCompany pCompany, Boolean pIncludeSystemGroup)
