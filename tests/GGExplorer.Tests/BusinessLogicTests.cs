@@ -119,6 +119,24 @@ namespace GGExplorer.Tests
 			Assert.True(GGUser.Current.Can(EGroupPermission.Login | EGroupPermission.LoadMaps));
 		}
 
+		[Fact]
+		public void MaskOfTheLimitedCompanyIsLiftedWhenTheCompanyIsNormalAgain()
+		{
+			bool vNetwork;
+			Login("lim", Password, out vNetwork);
+			GGUser.Current.UpdatePermissionMask();
+			GGCompany.Selected.Status = ECompanyStatus.Normal;
+			try
+			{
+				GGUser.Current.UpdatePermissionMask();
+				Assert.True(GGUser.Current.Can(EGroupPermission.UserEdit));
+			}
+			finally
+			{
+				GGCompany.Selected.Status = ECompanyStatus.Limited;
+			}
+		}
+
 		/// <summary>
 		/// A user who may edit user groups makes a group with a right of his own and one he lacks,
 		/// as the group editor saves it.

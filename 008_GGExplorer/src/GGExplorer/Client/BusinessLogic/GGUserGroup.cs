@@ -239,6 +239,10 @@ namespace GGExplorer.Client.BusinessLogic
             {
                 mDisableMask = EGroupPermission.Login | EGroupPermission.LoadMaps;
             }
+            else
+            {
+                mDisableMask = EGroupPermission.All;
+            }
         }
 
         public override void DropCache()
