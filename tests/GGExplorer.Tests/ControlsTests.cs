@@ -15,7 +15,9 @@ using GGExplorer.Client.Forms.Admin;
 using GGExplorer.Client.Forms.Report;
 using GGExplorer.Client.Forms.Transport;
 using GGExplorer.Client.Network;
+using GGExplorer.Client.Properties;
 using GGExplorer.DataLib;
+using gartenix.Calc;
 using Xunit;
 using static GGExplorer.Tests.ProgramStart;
 
@@ -281,6 +283,28 @@ namespace GGExplorer.Tests
 			LogIn("admin");
 			Control page = (Control)typeof(FMain).GetField("mRuntimeReport", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(FMain.Instance);
 			Assert.Contains(page.Controls.Find("pnlFlow4", true).Single().Controls.Cast<Control>(), c => c.Tag == GGTransport.GetByID(transport.ID));
+		}
+
+		/// <summary>
+		/// An objects panel made with a group property that its objects lack lists them all under
+		/// the no-group node; a zone saved after the bind joins that node.
+		/// </summary>
+		[Fact]
+		public void PanelWithoutAGroupPropertyTakesAZoneSavedAfterItsBind()
+		{
+			using (var panel = new WAccObjects<GGZone, GGZoneGroup>("Folder", "", "", Resources.zone16, Resources.zonegrp16, ETableID.TZone, ETableID.TZoneGroup))
+			{
+				TreeView tree = panel.Controls.OfType<TreeView>().Single();
+				panel.DataBind();
+				WaitFor(() => tree.Nodes.Count == 1);
+				GGZone zone = new GGZone("Сад", null) { Description = "" };
+				zone.Polygon.Add(new Vector2F(31, 51));
+				zone.Polygon.Add(new Vector2F(31.1f, 51));
+				zone.Polygon.Add(new Vector2F(31, 51.1f));
+				zone.Save();
+
+				Assert.Contains(tree.Nodes[0].Nodes.Cast<TreeNode>(), n => n.Tag == zone);
+			}
 		}
 
 		[Fact]

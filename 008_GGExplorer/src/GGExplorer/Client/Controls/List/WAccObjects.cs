@@ -361,8 +361,9 @@ namespace GGExplorer.Client.Controls.List
     private void ObjectRowChanged(IGGLogicBase pObject)
     {
       // Only the Company group property is read directly; any other property name goes through
-      // GetGroup. The ID -1 stands for the no-group node and matches sessionID below.
-      IGGLogicBase newObjGroup = (mGroupProperty.Name == "Company") ? pObject.Company : (IGGLogicBase)pObject.GetGroup();
+      // GetGroup, and without a group property every object is in the no-group node. The ID -1
+      // stands for the no-group node and matches sessionID below.
+      IGGLogicBase newObjGroup = (mGroupProperty == null) ? null : (mGroupProperty.Name == "Company") ? pObject.Company : (IGGLogicBase)pObject.GetGroup();
       long newGroupID = newObjGroup == null ? -1 : newObjGroup.ID;
       bool found = false;
       foreach (TreeNode groupnode in trvObjects.Nodes)
