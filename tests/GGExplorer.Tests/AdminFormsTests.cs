@@ -158,6 +158,7 @@ namespace GGExplorer.Tests
 			}
 			finally
 			{
+				SaveSettings();
 				LogIn("admin");
 			}
 		}

@@ -286,6 +286,41 @@ namespace GGExplorer.Tests
 		}
 
 		/// <summary>
+		/// A user who does not see all transport gets the vehicles panel by vehicle group, whose
+		/// menu on a group offers the group's properties.
+		/// </summary>
+		[Fact]
+		public void VehicleGroupMenuOffersPropertiesToAUserWhoDoesNotSeeAllTransport()
+		{
+			GGTransportGroup group = new GGTransportGroup(GGCompany.Selected) { Name = "Колона", Description = "" };
+			group.Save();
+			new GGTransport(GGCompany.Selected) { CustomID = "Л-1", Group = group }.Save();
+			AddGroup(8305, CompanyID, "Логісти", EGroupPermission.Login | EGroupPermission.TransportGroupEdit);
+			AddUser(8306, CompanyID, 8305, "logist", DateTime.Now.AddYears(1));
+			SaveSettings();
+			LogIn("logist");
+			try
+			{
+				Func<Control, IEnumerable<Control>> all = null;
+				all = c => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(all(x)));
+				var panel = all(FMain.Instance).OfType<WAccObjects<GGTransport, GGTransportGroup>>().Single();
+				TreeView tree = panel.Controls.OfType<TreeView>().Single();
+				panel.DataBind();
+				WaitFor(() => tree.Nodes.Cast<TreeNode>().Any(n => n.Tag == group));
+				tree.SelectedNode = tree.Nodes.Cast<TreeNode>().Single(n => n.Tag == group);
+				ContextMenuStrip menu = tree.ContextMenuStrip;
+				Raise(menu, "OnOpening", new System.ComponentModel.CancelEventArgs());
+
+				Assert.True(menu.Items.Cast<ToolStripItem>().Single(i => i.Text == "Властивості").Available);
+			}
+			finally
+			{
+				SaveSettings();
+				LogIn("admin");
+			}
+		}
+
+		/// <summary>
 		/// An objects panel made with a group property that its objects lack lists them all under
 		/// the no-group node; a zone saved after the bind joins that node.
 		/// </summary>

@@ -53,7 +53,7 @@ namespace GGExplorer.Client.Controls.List
     private const int mnuTrackingIndex = 1;
     /// <summary>
     /// Index 5 exists only when the user can view all transport; without that permission it points
-    /// at the properties item.
+    /// at the properties item, which the opening handler leaves shown.
     /// </summary>
     private const int mnuDataTableIndex = 5;
     private ContextMenuStrip mnuMain = new ContextMenuStrip();
@@ -476,7 +476,7 @@ namespace GGExplorer.Client.Controls.List
         mnuMain.Items[mnuReportIndex].Enabled = !ReportView.Instance.HasGroupReport;
 
         mnuMain.Items[mnuPathIndex].Visible = (transport != null);
-        mnuMain.Items[mnuDataTableIndex].Visible = (transport != null);
+        if (mnuMain.Items[mnuDataTableIndex].Text == "Таблиця даних") mnuMain.Items[mnuDataTableIndex].Visible = (transport != null);
       }
       if (transport != null)
       {
