@@ -180,6 +180,33 @@ namespace GGExplorer.Tests
 			Assert.Equal(EGroupPermission.LoadMaps, GGUserGroup.GetByID(101).Permissions);
 		}
 
+		/// <summary>
+		/// A deactivation refused since the vehicle has a request that the user may not delete
+		/// leaves the commands on, so the next login still tells the clients.
+		/// </summary>
+		[Fact]
+		public void RefusedDeactivationLeavesTheCommandsOn()
+		{
+			LogIn("admin");
+			AddGroup(103, CompanyID, "Installers", EGroupPermission.Login | EGroupPermission.TrackerEdit | EGroupPermission.TrackerActivate);
+			AddUser(303, CompanyID, 103, "fitter", DateTime.Now.AddYears(1));
+			GGTransport transport = new GGTransport(GGCompany.Selected) { CustomID = "Д-1" };
+			transport.Save();
+			new TTrackerRow { ID = 9903, CompanyID = CompanyID, TransportID = transport.ID, TrackerFace = ETrackerFace.GGTracker, Settings = "", SerialNumber = "Д-1" }.Insert();
+			GGTracker.LoadData();
+			new TRequestRow { ID = 9904, CompanyID = CompanyID, RequestorID = 21, RequestText = "Рейс", ApproveText = "", CreateDate = DateTime.Now, ApproveDate = DateTime.Now, RequestDateFrom = DateTime.Now, RequestDateTo = DateTime.Now, Type = ERequestType.SwitchOff, TransportIDs = transport.ID + "|" }.Insert();
+			GGRequest.LoadData();
+			SaveSettings();
+			LogIn("fitter");
+
+			Assert.Throws<AccessDeniedException>(() => GGTracker.GetByID(9903).Deactivate());
+			SaveSettings();
+			Cmd.AddClient(this);
+			LogIn("admin");
+			Cmd.RemoveClient(this);
+			Assert.Equal(ECmd.UserLoggedIn, mSeen & ECmd.UserLoggedIn);
+		}
+
 		[Fact]
 		public void CsvReaderSplitsQuotedFields()
 		{

@@ -350,19 +350,26 @@ namespace GGExplorer.Client.BusinessLogic
 				GGTransport transport = Transport;
 
 				// Command handling is switched off during the transaction so listeners see no
-				// half-done change; the change notices are sent once after commit.
+				// half-done change; the change notices are sent once after commit. A failure
+				// leaves the transaction to the connection's dispose, which rolls it back, and
+				// switches command handling on again.
 				Cmd.CommandFilter = ECmd.None;
-				connection.BeginTransaction();
+				try
+				{
+					connection.BeginTransaction();
 
-				Transport.Delete(connection);
-				mRow.CompanyID = 0;
-				mRow.TransportID = 0;
+					Transport.Delete(connection);
+					mRow.CompanyID = 0;
+					mRow.TransportID = 0;
 
-				Update(connection);
+					Update(connection);
 
-				connection.CommitTransaction();
-
-				Cmd.CommandFilter = ECmd.All;
+					connection.CommitTransaction();
+				}
+				finally
+				{
+					Cmd.CommandFilter = ECmd.All;
+				}
 				Cmd.Do(ECmd.DataRowChanged, this);
 				Cmd.Do(ECmd.DataRowChanged, (IGGLogicBase)transport);
 				Cmd.Do(ECmd.DataTableChanged, ETableID.TTracker);
