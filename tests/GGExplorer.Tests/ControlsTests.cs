@@ -342,6 +342,30 @@ namespace GGExplorer.Tests
 			}
 		}
 
+		/// <summary>
+		/// Another user logged in after the administrator finds on the "Показники" page only the
+		/// vehicles of their own profiles.
+		/// </summary>
+		[Fact]
+		public void IndicatorsOfTheEarlierLoginAreDroppedAtTheNextOne()
+		{
+			GGTransport transport = new GGTransport(GGCompany.Selected) { CustomID = "П-3" };
+			transport.Save();
+			GGUser.Current.GuiSettings.RuntimeReportProfile1.Transport.Add(new RuntimeReportTransport { TransportID = transport.ID });
+			SaveSettings();
+			LogIn("admin");
+			AddGroup(8307, CompanyID, "Диспетчери", EGroupPermission.Login | EGroupPermission.TransportView);
+			AddUser(8308, CompanyID, 8307, "disp8307", DateTime.Now.AddYears(1));
+			SaveSettings();
+			LogIn("disp8307");
+			Control page = (Control)typeof(FMain).GetField("mRuntimeReport", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(FMain.Instance);
+			Control[] shown = page.Controls.Find("pnlFlow1", true).Single().Controls.Cast<Control>().ToArray();
+			SaveSettings();
+			LogIn("admin");
+
+			Assert.DoesNotContain(shown, c => c.Tag == transport);
+		}
+
 		[Fact]
 		public void AboutShowsItsOkButtonBelowTheCopyright()
 		{

@@ -20,8 +20,8 @@ namespace GGExplorer.Client.Controls
 		}
 
 		/// <summary>
-		/// Runs on every login and refills all four pages from the user's saved profiles.
-		/// AddTransport skips vehicles a page already holds.
+		/// Runs on every login and refills all four pages from the user's saved profiles, dropping
+		/// what an earlier login left on them. AddTransport skips vehicles a page already holds.
 		/// </summary>
 		void GGUser_LoginProcessed(GGExplorer.Common.ELoginResult pResult, Exception pError)
 		{
@@ -40,6 +40,7 @@ namespace GGExplorer.Client.Controls
 
 		void LoadProfile(RuntimeReportProfile pProfile, FlowLayoutPanel pPanel)
 		{
+			pPanel.Controls.Clear();
 			foreach (RuntimeReportTransport lTrConfig in pProfile.Transport)
 			{
 				// If an ID is not found, AddTransport ignores the result, and the next SaveConfig
