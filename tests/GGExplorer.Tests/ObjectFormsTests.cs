@@ -50,6 +50,24 @@ namespace GGExplorer.Tests
 		}
 
 		/// <summary>
+		/// A colour given to a saved mark is kept when the mark then moves to another group.
+		/// </summary>
+		[Fact]
+		public void MarkMovedToAnotherGroupKeepsItsNewColour()
+		{
+			GGMapMarkGroup group = new GGMapMarkGroup(false) { Name = "Стоянки", Description = "" };
+			group.Save();
+			GGMapMark mark = new GGMapMark { Location = new Vector2F(30.5f, 56.2f), Color = Color.Red };
+			mark.Save();
+			mark.Color = Color.Blue;
+			mark.Group = group;
+			mark.Save();
+
+			GGMapMark.LoadData();
+			Assert.Equal(Color.Blue.ToArgb(), GGMapMark.GetByID(mark.ID).Color.ToArgb());
+		}
+
+		/// <summary>
 		/// A mark made from the map's menu (Створити → Мітку) stands where the map was
 		/// right-clicked, wherever the mouse then moves over the map.
 		/// </summary>

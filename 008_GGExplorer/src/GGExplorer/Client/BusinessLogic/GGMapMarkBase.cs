@@ -43,8 +43,10 @@ namespace GGExplorer.Client.BusinessLogic
             set
             {
                 // Only the ID is stored; DropCache clears the cached group so the next read looks
-                // it up again.
+                // it up again. The config goes into the row first, since DropCache makes the next
+                // read parse it from there, and edits not yet saved would be lost.
                 mRow.GroupID = value == null ? 0 : value.ID;
+                SaveConfig();
                 DropCache();
             }
         }
@@ -142,6 +144,7 @@ namespace GGExplorer.Client.BusinessLogic
                 if (this.RowState == ERowState.New)
                 {
                     mRow.CompanyID = value ? 0 : GGCompany.Selected.ID;
+                    SaveConfig();
                     DropCache();
                 }
             }
