@@ -8,6 +8,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
+using gartenix.Calc;
 using GGExplorer.Client;
 using GGExplorer.Client.BusinessLogic;
 using GGExplorer.Client.Network;
@@ -205,6 +206,34 @@ namespace GGExplorer.Tests
 			LogIn("admin");
 			Cmd.RemoveClient(this);
 			Assert.Equal(ECmd.UserLoggedIn, mSeen & ECmd.UserLoggedIn);
+		}
+
+		static float Length(params Vector2F[] pPoints)
+		{
+			GGRoute route = new GGRoute();
+			foreach (Vector2F v in pPoints)
+				route.AddPoint(v);
+			return route.Distance;
+		}
+
+		/// <summary>
+		/// A route read once gives the length of its points as they stand after each later edit.
+		/// </summary>
+		[Fact]
+		public void RouteLengthFollowsItsPointEdits()
+		{
+			Vector2F a = new Vector2F(30.5f, 50.4f), b = new Vector2F(30.6f, 50.4f), c = new Vector2F(30.7f, 50.5f), d = new Vector2F(30.55f, 50.45f);
+			GGRoute route = new GGRoute();
+			route.AddPoint(a);
+			route.AddPoint(b);
+			Assert.Equal(Length(a, b), route.Distance);
+
+			route.AddPoint(c);
+			Assert.Equal(Length(a, b, c), route.Distance);
+			route.InsertPoint(1, d);
+			Assert.Equal(Length(a, d, b, c), route.Distance);
+			route.RemovePoint(1);
+			Assert.Equal(Length(a, b, c), route.Distance);
 		}
 
 		[Fact]

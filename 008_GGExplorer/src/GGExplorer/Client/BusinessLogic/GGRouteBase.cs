@@ -20,8 +20,8 @@ namespace GGExplorer.Client.BusinessLogic
         {
             get
             {
-                // NaN marks the cached sum as empty, and DropCache resets it. An empty previous
-                // vector marks the first point, so a single point gives 0.
+                // NaN marks the cached sum as empty, and DropCache and the point edits reset it.
+                // An empty previous vector marks the first point, so a single point gives 0.
                 if (Single.IsNaN(mDistance))
                 {
                     mDistance = 0f;
@@ -275,6 +275,7 @@ namespace GGExplorer.Client.BusinessLogic
             // after removing 3, become 2 and 4.
             mTitles.Remove(pIndex);
             Polyline.RemoveAt(pIndex);
+            mDistance = Single.NaN;
             Dictionary<Int32, String> newTitles = new Dictionary<Int32, String>();
             foreach (Int32 i in mTitles.Keys)
                 if (i > pIndex)
@@ -288,17 +289,20 @@ namespace GGExplorer.Client.BusinessLogic
         {
             mTitles.Clear();
             Polyline.Clear();
+            mDistance = Single.NaN;
         }
 
         public void AddPoint(Vector2F pV)
         {
             // Appending needs no title remap because no existing index changes.
             Polyline.Add(pV);
+            mDistance = Single.NaN;
         }
 
         public void InsertPoint(Int32 pIndex, Vector2F pV)
         {
             Polyline.Insert(pIndex, pV);
+            mDistance = Single.NaN;
             // Titles at or after the insertion index move up one so each stays with its point:
             // titles at 1 and 3, after inserting at 3, become 1 and 4.
             Dictionary<Int32, String> newTitles = new Dictionary<Int32, String>();
