@@ -59,10 +59,7 @@ namespace GGExplorer.Server.Tests
 			Directory.CreateDirectory(lConfig);
 			Process.Start(new ProcessStartInfo("bash", "-c \"openssl req -x509 -newkey rsa:2048 -nodes -days 30 -subj /CN=project.helpdesk.example -addext subjectAltName=DNS:project.helpdesk.example -keyout helpdesk.key -out helpdesk.pem 2>/dev/null"
 				+ " && openssl pkcs12 -export -in helpdesk.pem -inkey helpdesk.key -passout pass: -certpbe PBE-SHA1-3DES -keypbe PBE-SHA1-3DES -macalg sha1 -out helpdesk.pfx && cert-sync --quiet --user helpdesk.pem\"") { WorkingDirectory = lConfig, UseShellExecute = false }).WaitForExit();
-			var lListener = new TcpListener(IPAddress.Loopback, 0);
-			lListener.Start();
-			int lPort = ((IPEndPoint)lListener.LocalEndpoint).Port;
-			lListener.Stop();
+			int lPort = FreePort();
 			string lDir = Path.GetDirectoryName(typeof(StandIn).Assembly.Location);
 			mServer = Program.Start(Path.Combine(lDir, "data.json"), lPort, null);
 			mWebServices = WebServices.Program.Start(0, Path.Combine(lDir, "../map/Украина/Украина.mp"), Path.Combine(lDir, "visits.csv"), Path.Combine(lConfig, "helpdesk.pfx"));
@@ -89,6 +86,18 @@ namespace GGExplorer.Server.Tests
 				GGNetwork.Instance.StartNetwork();
 			}));
 			FirstLogin = Login("Dispatcher", "dispatch-1", "easttrans");
+		}
+
+		/// <summary>
+		/// A port of 127.0.0.1 that nothing listens on.
+		/// </summary>
+		internal static int FreePort()
+		{
+			var lListener = new TcpListener(IPAddress.Loopback, 0);
+			lListener.Start();
+			int lPort = ((IPEndPoint)lListener.LocalEndpoint).Port;
+			lListener.Stop();
+			return lPort;
 		}
 
 		internal ELoginResult Login(string pLogin, string pPassword, string pCompany)
@@ -624,10 +633,7 @@ namespace GGExplorer.Server.Tests
 		[Fact]
 		public void SessionKeyIsAskedForWithThePublicKeyAlone()
 		{
-			var lListener = new TcpListener(IPAddress.Loopback, 0);
-			lListener.Start();
-			int lPort = ((IPEndPoint)lListener.LocalEndpoint).Port;
-			lListener.Stop();
+			int lPort = StandIn.FreePort();
 			var lServer = new CommServer<KeyProbe>();
 			lServer.RegisterServerFace(new TcpSerialFace(new IPEndPoint(IPAddress.Loopback, lPort), Program.MagicNumber, 0, TimeSpan.MinValue));
 			lServer.Start();

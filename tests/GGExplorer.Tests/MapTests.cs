@@ -218,15 +218,8 @@ namespace GGExplorer.Tests
 		[Fact]
 		public void DistanceMeasureCountsAPointTooCloseForADotOfItsOwn()
 		{
-			MapBase map = FMain.Instance.CurrentMap;
 			VDistanceMeasure measure = new VDistanceMeasure();
-			measure.StartEdit(null, true);
-			Vector2F a = Mercator(50.45f, 30.45f), c = Mercator(50.45f, 30.60f);
-			Vector2F b = map.PixelToDegree(map.DegreeToPixel(a) - new Vector2F(0, 10)); // ten pixels above a
-			foreach (Vector2F point in new[] { a, b, c })
-				measure.OnMouseClick(new MapMouseEventArgs(point, map.DegreeToPixel(point), MouseButtons.Left));
-			ProgramStart.WaitFor(() => measure.Distance > 0);
-			Assert.Equal((GeoTools.GetMeterDistance(a, b) + GeoTools.GetMeterDistance(b, c)) / 1000, measure.Distance / 1000, 2);
+			ClickThroughAPointTooCloseForADot(measure, () => measure.Distance);
 			Application.OpenForms.OfType<FTravelCost>().Single().Close();
 		}
 
@@ -237,16 +230,25 @@ namespace GGExplorer.Tests
 		[Fact]
 		public void RouteRulerCountsAPointTooCloseForAMarkerOfItsOwn()
 		{
-			MapBase map = FMain.Instance.CurrentMap;
 			VVisicomRoute route = new VVisicomRoute();
-			route.StartEdit(null, true);
+			ClickThroughAPointTooCloseForADot(route, () => route.Distance);
+			Application.OpenForms.OfType<FVisicomRoute>().Single().Close();
+		}
+
+		/// <summary>
+		/// Starts pRuler's edit, clicks a point, one ten pixels above it and a far one, and checks
+		/// that pDistance gives the whole line through the three.
+		/// </summary>
+		static void ClickThroughAPointTooCloseForADot(ICustomMapObject pRuler, Func<float> pDistance)
+		{
+			MapBase map = FMain.Instance.CurrentMap;
+			pRuler.StartEdit(null, true);
 			Vector2F a = Mercator(50.45f, 30.45f), c = Mercator(50.45f, 30.60f);
 			Vector2F b = map.PixelToDegree(map.DegreeToPixel(a) - new Vector2F(0, 10)); // ten pixels above a
 			foreach (Vector2F point in new[] { a, b, c })
-				route.OnMouseClick(new MapMouseEventArgs(point, map.DegreeToPixel(point), MouseButtons.Left));
-			ProgramStart.WaitFor(() => route.Distance > 0);
-			Assert.Equal((GeoTools.GetMeterDistance(a, b) + GeoTools.GetMeterDistance(b, c)) / 1000, route.Distance / 1000, 2);
-			Application.OpenForms.OfType<FVisicomRoute>().Single().Close();
+				pRuler.OnMouseClick(new MapMouseEventArgs(point, map.DegreeToPixel(point), MouseButtons.Left));
+			ProgramStart.WaitFor(() => pDistance() > 0);
+			Assert.Equal((GeoTools.GetMeterDistance(a, b) + GeoTools.GetMeterDistance(b, c)) / 1000, pDistance() / 1000, 2);
 		}
 
 		/// <summary>
@@ -294,9 +296,7 @@ namespace GGExplorer.Tests
 
 		static Bitmap Frame(WGGMap pMap)
 		{
-			DateTime end = DateTime.Now.AddSeconds(0.5);
-			while (DateTime.Now < end)
-				Application.DoEvents();
+			Pump(0.5);
 			return pMap.TakeScreenShot();
 		}
 

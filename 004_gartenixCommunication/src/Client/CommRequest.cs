@@ -167,11 +167,11 @@ namespace gartenix.Communication.Client {
             State = ECommRequestState.Connecting;
             ConnectToAllServers (pConfig);
             SelectMinLoadServer (mConnectingBackends);
-            foreach (ICommBackend pBackend in mConnectingBackends)
+            foreach (ICommBackend lBackend in mConnectingBackends)
             {
-                if (pBackend != Backend)
+                if (lBackend != Backend)
                 {
-                    pBackend.Dispose();
+                    lBackend.Dispose();
                 }
             }
             mConnectingBackends = null;
