@@ -188,6 +188,7 @@ namespace GGExplorer.Tests
 		[Fact]
 		public void RefusedDeactivationLeavesTheCommandsOn()
 		{
+			SaveSettings();
 			LogIn("admin");
 			AddGroup(103, CompanyID, "Installers", EGroupPermission.Login | EGroupPermission.TrackerEdit | EGroupPermission.TrackerActivate);
 			AddUser(303, CompanyID, 103, "fitter", DateTime.Now.AddYears(1));
