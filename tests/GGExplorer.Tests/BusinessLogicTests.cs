@@ -161,6 +161,23 @@ namespace GGExplorer.Tests
 			}
 		}
 
+		/// <summary>
+		/// A system group whose one member works for the limited company is not deleted by the
+		/// start's administrator.
+		/// </summary>
+		[Fact]
+		public void SystemGroupWithAMemberOfAnotherCompanyIsNotDeleted()
+		{
+			AddGroup(104, 0, "Shared", EGroupPermission.Login);
+			AddUser(304, 200, 104, "shared", DateTime.Now.AddYears(1));
+			SaveSettings();
+			LogIn("admin");
+
+			Exception vError = Assert.Throws<Exception>(() => GGUserGroup.GetByID(104).Delete());
+			Assert.Contains("в ній є користувачі", vError.Message);
+			Assert.False(GGUserGroup.GetByID(104).Deleted);
+		}
+
 		[Fact]
 		public void ServerRowReplacesTheCachedRowInPlace()
 		{

@@ -288,9 +288,8 @@ namespace GGExplorer.Client.BusinessLogic
 
             Name = CheckName(Name, "Група користувачів", true, "Name");
 
-            // Deletion is refused while Users, taken within the selected company, still lists
-            // members.
-            if ((pAction == ETableAction.Deleted) && this.Users.Count > 0)
+            // Deletion is refused while any user, of any company, is still a member.
+            if ((pAction == ETableAction.Deleted) && GGUser.GetByField("GroupID", this.ID.ToString(), false).Count > 0)
                 throw new Exception("Неможливо видалити групу, тому що в ній є користувачі. Перенесіть їх до іншої групи");
             
         }
