@@ -343,6 +343,33 @@ namespace GGExplorer.Tests
 		}
 
 		/// <summary>
+		/// "Зняти позначки" in an objects panel's menu hides its zones and has the map drawn again.
+		/// </summary>
+		[Fact]
+		public void UncheckAllHasTheMapDrawnAgain()
+		{
+			GGZone zone = new GGZone("Поле", null) { Description = "" };
+			zone.Polygon.Add(new Vector2F(32, 51));
+			zone.Polygon.Add(new Vector2F(32.1f, 51));
+			zone.Polygon.Add(new Vector2F(32, 51.1f));
+			zone.Save();
+			Timer refresh = (Timer)typeof(GGExplorer.Client.Map.MapBase).GetField("mRefreshTimer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(FMain.Instance.CurrentMap);
+			using (var panel = new WAccObjects<GGZone, GGZoneGroup>("Folder", "", "", Resources.zone16, Resources.zonegrp16, ETableID.TZone, ETableID.TZoneGroup))
+			{
+				TreeView tree = panel.Controls.OfType<TreeView>().Single();
+				panel.DataBind();
+				WaitFor(() => tree.Nodes.Count == 1);
+				Func<string, ToolStripItem> item = text => tree.ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == text);
+				refresh.Stop();
+				item("Зняти позначки").PerformClick();
+
+				Assert.False(zone.Visible);
+				Assert.True(refresh.Enabled);
+				item("Відзначити все").PerformClick();
+			}
+		}
+
+		/// <summary>
 		/// Another user logged in after the administrator finds on the "Показники" page only the
 		/// vehicles of their own profiles.
 		/// </summary>

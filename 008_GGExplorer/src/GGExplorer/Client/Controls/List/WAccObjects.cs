@@ -553,7 +553,8 @@ namespace GGExplorer.Client.Controls.List
       try
       {
         // mMassCheck suppresses a map refresh and a settings save per node; one ScheduleUpdate
-        // follows at the end. The finally block resets the flag even if a node handler throws.
+        // and one refresh follow at the end. The finally block resets the flag even if a node
+        // handler throws.
         mMassCheck = true;
         trvObjects.BeginUpdate();
         foreach (TreeNode comp in trvObjects.Nodes)
@@ -574,6 +575,7 @@ namespace GGExplorer.Client.Controls.List
         }
         trvObjects.EndUpdate();
         GGUser.Current.ScheduleUpdate();
+        FMain.Instance.CurrentMap.Refresh();
       }
       finally
       {
