@@ -476,7 +476,7 @@ namespace GGExplorer.Server.Tests
 		/// <summary>
 		/// A route made on the map gets its line: from the ruler's first point through the place
 		/// found by its name (one that the map has not is left out) to the ruler's last, each leg
-		/// the stand-in's straight line.
+		/// the stand-in's straight line, in place of the line it had.
 		/// </summary>
 		[Fact]
 		public void RouteMadeOnTheMapGetsItsLineThroughThePlaceFound()
@@ -484,10 +484,20 @@ namespace GGExplorer.Server.Tests
 			Func<float, float, gartenix.Calc.Vector2F> lMercator = (lat, lng) => GeoTools.WorldToMercator(new gartenix.Calc.Vector2F(lng, lat));
 			gartenix.Calc.Vector2F lFrom = lMercator(50.50f, 30.45f), lTown = lMercator(50.452f, 30.552f), lTo = lMercator(50.37f, 30.69f);
 			var lRoute = new GGRoute();
+			lRoute.AddPoint(lTo);
+			lRoute.AddPoint(lFrom);
+			lRoute.SetTitle(1, "Депо");
+			Assert.True(lRoute.Distance > 0 && lRoute.WidthDegree > 0);
 			lRoute.Trace(new gartenix.Calc.Geometry2.Polyline2F { lFrom, lTo }, new List<string> { "Київ", "Зеленодар" });
 
 			Assert.Equal(4, lRoute.Polyline.Count);
 			Assert.All(new[] { lFrom, lTown, lTown, lTo }.Zip(lRoute.Polyline, (a, b) => GeoTools.GetMeterDistance(a, b)), d => Assert.InRange(d, 0, 1));
+			// The line drawn before keeps neither its title nor its length and width.
+			var lSame = new GGRoute();
+			foreach (gartenix.Calc.Vector2F v in lRoute.Polyline)
+				lSame.AddPoint(v);
+			Assert.Null(lRoute.GetTitle(1));
+			Assert.Equal(new[] { lSame.Distance, lSame.WidthDegree }, new[] { lRoute.Distance, lRoute.WidthDegree });
 		}
 
 		/// <summary>

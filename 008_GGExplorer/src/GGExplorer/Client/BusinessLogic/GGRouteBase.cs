@@ -439,7 +439,7 @@ namespace GGExplorer.Client.BusinessLogic
         {
             // Waypoints are the first point of pLine, then the resolved places, then the rest of
             // pLine: [A,B,C] with places [P,Q] gives [A,P,Q,B,C]. The routed result replaces the
-            // current line.
+            // current line, with none of the old line's titles, length or width in degrees.
             List<Vector2F> t = new List<Vector2F>();
             List<Vector2F> p = GGExplorer.Client.Map.VisicomAPI.ResolvePlaces(pPlaces);
             if (pLine.Count > 0)
@@ -449,6 +449,9 @@ namespace GGExplorer.Client.BusinessLogic
                 t.Add(pLine[i]);
 
             mLine = new Polyline2F(GGExplorer.Client.Map.VisicomAPI.Route(t));
+            mTitles.Clear();
+            mDistance = Single.NaN;
+            mWidthDegree = Single.NaN;
         }
     }
 }
