@@ -408,6 +408,31 @@ namespace GGExplorer.Tests
 		}
 
 		/// <summary>
+		/// A vehicle whose fuel sensor is a flowmeter, with no level sensor, spends the fuel that
+		/// the flowmeter counted.
+		/// </summary>
+		[Fact]
+		public void FlowmeterWithoutALevelSensorGivesTheSpentFuel()
+		{
+			GGTransport vehicle = GGTransport.GetByID(ReportTrack.TransportID);
+			System.Reflection.FieldInfo fuelAdc = typeof(GGTransport).GetField("mFuelAdc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+			SensorConfigAdc adc = vehicle.Config.SensorAdc[0];
+			adc.SensorType = EAdcSensorType.Flowmeter;
+			fuelAdc.SetValue(vehicle, null);
+			try
+			{
+				ReportResult report = BuildReport();
+				Assert.True(report.ConsumptionByFlowmeter[adc] > 0);
+				Assert.Equal(report.ConsumptionByFlowmeter[adc], report.FuelDepletion);
+			}
+			finally
+			{
+				adc.SensorType = EAdcSensorType.Fueling;
+				fuelAdc.SetValue(vehicle, null);
+			}
+		}
+
+		/// <summary>
 		/// An edge report opened again from the previous reports and composed unchanged shows the
 		/// vehicle at the moment it was asked for, not an hour before.
 		/// </summary>

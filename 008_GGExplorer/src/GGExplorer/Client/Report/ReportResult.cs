@@ -700,10 +700,10 @@ namespace GGExplorer.Client.Report
 
         mCalcThread1.Join();
         mCalcThread2.Join();
-        // Fallback used when level sensors produce no depletion. Only the first flowmeter in the
-        // dictionary is used, because the loop breaks after one pass. For example, 30 L over a
-        // Distance of 150000 m gives 30 / 150 * 100 = 20 L per 100 km.
-        if (Single.IsNaN(FuelDepletion) && ConsumptionByFlowmeter.Keys.Count > 0)
+        // Fallback used when level sensors produce no depletion, or there are none. Only the first
+        // flowmeter in the dictionary is used, because the loop breaks after one pass. For
+        // example, 30 L over a Distance of 150000 m gives 30 / 150 * 100 = 20 L per 100 km.
+        if ((Single.IsNaN(FuelDepletion) || Request.TransportSingle.FuelAdc.Count == 0) && ConsumptionByFlowmeter.Keys.Count > 0)
           foreach (SensorConfigAdc adc in ConsumptionByFlowmeter.Keys)
           {
             FuelDepletion = ConsumptionByFlowmeter[adc];
