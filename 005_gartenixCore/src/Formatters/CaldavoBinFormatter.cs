@@ -177,6 +177,12 @@ namespace gartenix.Core.Formatters
 					return EPrimitiveType.DateTime;
 				case "Boolean":
 					return EPrimitiveType.Boolean;
+				case "SByte":
+					return EPrimitiveType.Int8;
+				case "Decimal":
+					return EPrimitiveType.Decimal;
+				case "TimeSpan":
+					return EPrimitiveType.TimeSpan;
 				default: 
 					return EPrimitiveType.Reference;
 			}
@@ -259,6 +265,15 @@ namespace gartenix.Core.Formatters
 					break;
 				case EPrimitiveType.Boolean:
 					pWr.Write((bool)pValue);
+					break;
+				case EPrimitiveType.Int8:
+					pWr.Write((sbyte)pValue);
+					break;
+				case EPrimitiveType.Decimal:
+					pWr.Write((decimal)pValue);
+					break;
+				case EPrimitiveType.TimeSpan:
+					pWr.Write(((TimeSpan)pValue).Ticks);
 					break;
 			}
 		}
@@ -698,6 +713,12 @@ namespace gartenix.Core.Formatters
 					return new DateTime(lTicks, (DateTimeKind)lkind);
 				case EPrimitiveType.Boolean:
 					return pRd.ReadBoolean();
+				case EPrimitiveType.Int8:
+					return pRd.ReadSByte();
+				case EPrimitiveType.Decimal:
+					return pRd.ReadDecimal();
+				case EPrimitiveType.TimeSpan:
+					return new TimeSpan(pRd.ReadInt64());
 			}
 
 			return null;

@@ -21,7 +21,10 @@ namespace gartenix.Core.Formatters
 		Char,
 		Guid,
 		DateTime,
-		Boolean
+		Boolean,
+		Int8,
+		Decimal,
+		TimeSpan
 	}
 
 	/// <summary>
