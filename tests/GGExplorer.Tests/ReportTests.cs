@@ -74,12 +74,12 @@ namespace GGExplorer.Tests
 	public class ReportTests : IClassFixture<ReportTrack>
 	{
 		/// <summary>
-		/// Builds the report of the track's day as FReportTripRequest starts it, waiting for
-		/// Completed on the main window's thread.
+		/// Builds the report of the track's day (or of pDays after it) as FReportTripRequest starts
+		/// it, waiting for Completed on the main window's thread.
 		/// </summary>
-		private static ReportResult BuildReport()
+		private static ReportResult BuildReport(int pDays = 0)
 		{
-			DateTime day = DataLibTests.Start.ToLocalTime().Date;
+			DateTime day = DataLibTests.Start.ToLocalTime().Date.AddDays(pDays);
 			ReportResult report = new ReportResult(new GGReport(day, day.AddDays(1).AddSeconds(-1), GGTransport.GetByID(ReportTrack.TransportID)));
 			bool completed = false;
 			report.Completed += delegate { completed = true; };
@@ -430,6 +430,30 @@ namespace GGExplorer.Tests
 				adc.SensorType = EAdcSensorType.Fueling;
 				fuelAdc.SetValue(vehicle, null);
 			}
+		}
+
+		/// <summary>
+		/// A day whose fuel readings are off the sensor's table for three points at its start and
+		/// at its end: the fuel sensor's own levels and spent fuel are those of the whole vehicle,
+		/// which leaves the points without a level out.
+		/// </summary>
+		[Fact]
+		public void SensorsFuelLeavesOutThePointsWithoutALevel()
+		{
+			List<TrackingDataCell> track = DataLibTests.Track(ReportTrack.TransportID);
+			foreach (TrackingDataCell cell in track)
+			{
+				cell.EventTime += 2 * 86400;
+				cell.ReceivedTime += 2 * 86400;
+			}
+			foreach (int i in new[] { 2, 3, 4, 37, 38, 39 })
+				track[i].ADC = new ushort[] { 1500 };
+			ReportTrack.WriteHourFiles(track);
+
+			ReportResult report = BuildReport(2);
+			ReportResult.SensorFueling sensor = report.FuelBySensor[0];
+			Assert.False(float.IsNaN(sensor.FuelDepletion));
+			Assert.Equal(new[] { report.FuelAtStart, report.FuelAtEnd, report.FuelDepletion }, new[] { sensor.FuelAtStart, sensor.FuelAtEnd, sensor.FuelDepletion });
 		}
 
 		/// <summary>

@@ -1399,6 +1399,8 @@ namespace GGExplorer.Client.Report
             if (j >= DataRaw.Count)
               break;
             lFuel = pAdc.GetValueFiltered(DataRaw[j], lIgnSensor);
+            if (Single.IsNaN(lFuel))
+              continue;
             if (Math.Abs(lPrevFuel - lFuel) > 10)
               break;
             lFuelng.FuelAtStart += lFuel;
@@ -1423,15 +1425,22 @@ namespace GGExplorer.Client.Report
 
       // generate fuel at end
       lFuel = 0;
-      lPrevFuel = pAdc.GetValueFiltered(DataRaw[DataRaw.Count - 1], lIgnSensor);
+      // As in the overall window, the end is the last cell with a value and cells without one
+      // are skipped.
+      int lCurIndex = DataRaw.Count - 1;
+      while (lCurIndex > 0 && Single.IsNaN(pAdc.GetValueFiltered(DataRaw[lCurIndex], lIgnSensor)))
+        lCurIndex--;
+      lPrevFuel = pAdc.GetValueFiltered(DataRaw[lCurIndex], lIgnSensor);
       lFuelng.FuelAtEnd = lPrevFuel;
       lCount = 1;
 
-      for (int j = DataRaw.Count - 2; j > DataRaw.Count - 20; j--)
+      for (int j = lCurIndex - 1; j > lCurIndex - 20; j--)
       {
         if (j < 0)
           break;
         lFuel = pAdc.GetValueFiltered(DataRaw[j], lIgnSensor);
+        if (Single.IsNaN(lFuel))
+          continue;
         if (Math.Abs(lPrevFuel - lFuel) > 10)
           break;
         lFuelng.FuelAtEnd += lFuel;
