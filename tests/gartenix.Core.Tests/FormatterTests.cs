@@ -94,7 +94,7 @@ namespace gartenix.Core.Tests
 		[Fact]
 		public void FormatterRestoresPrimitiveRoots()
 		{
-			foreach (object xvalue in new object[] { 42, new Dictionary<int, byte[]> { { 1, new byte[] { 7 } } }, (sbyte)-5, 12.34m, TimeSpan.FromMinutes(90) })
+			foreach (object xvalue in new object[] { 42, new Dictionary<int, byte[]> { { 1, new byte[] { 7 } } }, (sbyte)-5, 12.34m, TimeSpan.FromMinutes(90), new List<string> { "a", null } })
 			{
 				var lStream = new MemoryStream();
 				new CaldavoBinFormatter().Serialize(lStream, xvalue);

@@ -472,7 +472,8 @@ namespace gartenix.Core.Formatters
 
 			EPrimitiveType ptype = GetElementType(pType);
 
-			if (ptype == EPrimitiveType.Reference)
+			// A null string has no value form, so a list that holds one is a list of references.
+			if (ptype == EPrimitiveType.Reference || lIlist.Contains(null))
 			{
 				pDesc.ReferenceFlags |= EReferenceFlags.IList;
 				pDesc.ArrayObjectIndexes = new int[lIlist.Count];
