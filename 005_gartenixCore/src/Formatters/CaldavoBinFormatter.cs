@@ -472,8 +472,9 @@ namespace gartenix.Core.Formatters
 
 			EPrimitiveType ptype = GetElementType(pType);
 
-			// A null string has no value form, so a list that holds one is a list of references.
-			if (ptype == EPrimitiveType.Reference || lIlist.Contains(null))
+			// A null string has no value form, so a list of strings that holds one is a list of
+			// references. Only strings are searched: a byte array would box every byte.
+			if (ptype == EPrimitiveType.Reference || (ptype == EPrimitiveType.String && lIlist.Contains(null)))
 			{
 				pDesc.ReferenceFlags |= EReferenceFlags.IList;
 				pDesc.ArrayObjectIndexes = new int[lIlist.Count];
